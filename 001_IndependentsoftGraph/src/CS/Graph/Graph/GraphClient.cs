@@ -1,0 +1,148 @@
+using System;
+using System.IO;
+using System.Collections.Generic;
+using System.Collections;
+using System.Net.Http;
+using System.Web;
+using Independentsoft.Json.Parser;
+using Independentsoft.Graph.Users;
+using Independentsoft.Graph.Teams;
+using Independentsoft.Graph.QueryOptions;
+using Independentsoft.Graph.Identity;
+
+
+
+namespace Independentsoft.Graph
+{
+    public partial class GraphClient
+    {
+		public async System.Threading.Tasks.Task<ChatMessage> GetChatMessageAsync(string teamId, string channelId, string chatMessageId)
+		{
+			return await GetChatMessageInternalAsync(teamId, channelId, chatMessageId, null).ConfigureAwait(false);
+		}
+
+		public async System.Threading.Tasks.Task<ChatMessage> GetChatMessageAsync(string teamId, string channelId, string chatMessageId, string userId)
+		{
+			return await GetChatMessageInternalAsync(teamId, channelId, chatMessageId, new UserId(userId)).ConfigureAwait(false);
+		}
+
+		public async System.Threading.Tasks.Task<ChatMessage> GetChatMessageAsync(string teamId, string channelId, string chatMessageId, UserId userId)
+		{
+			return await GetChatMessageInternalAsync(teamId, channelId, chatMessageId, userId).ConfigureAwait(false);
+		}
+
+		private async System.Threading.Tasks.Task<ChatMessage> GetChatMessageInternalAsync(string teamId, string channelId, string chatMessageId, UserId userId)
+		{
+			if (teamId == null)
+			{
+				throw new ArgumentNullException("teamId");
+			}
+
+			if (channelId == null)
+			{
+				throw new ArgumentNullException("channelId");
+			}
+
+			if (chatMessageId == null)
+			{
+				throw new ArgumentNullException("chatMessageId");
+			}
+
+			string uri = CreateUri(teamId, channelId, chatMessageId, userId);
+
+			ChatMessage chatMessage = null;
+
+			using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Get, uri))
+			{
+				using (HttpResponseMessage responseMessage = await SendAsync(requestMessage).ConfigureAwait(false))
+				{
+					if (responseMessage.IsSuccessStatusCode)
+					{
+						using (Stream responseStream = await responseMessage.Content.ReadAsStreamAsync().ConfigureAwait(false))
+						{
+							JsonObject rootElement = (JsonObject)new JsonParser(new StreamReader(responseStream)).Parse();
+
+							if (rootElement != null)
+							{
+								chatMessage = new ChatMessage(rootElement);
+							}
+						}
+					}
+					else
+					{
+						await HandleErrorAsync(responseMessage, uri, null).ConfigureAwait(false);
+					}
+				}
+			}
+
+			return chatMessage;
+		}
+
+		public async System.Threading.Tasks.Task<IList<ChatMessage>> GetChatMessagesAsync(string chatId)
+		{
+			return await GetChatMessagesAsync(chatId, (UserId)null, null).ConfigureAwait(false);
+		}
+
+		public async System.Threading.Tasks.Task<IList<ChatMessage>> GetChatMessagesAsync(string chatId, Query query)
+		{
+			return await GetChatMessagesAsync(chatId, (UserId)null, query).ConfigureAwait(false);
+		}
+
+		public async System.Threading.Tasks.Task<IList<ChatMessage>> GetChatMessagesAsync(string teamId, string channelId)
+		{
+			 return await GetChatMessagesAsync(teamId, channelId, null, null).ConfigureAwait(false);
+		}
+
+		public async System.Threading.Tasks.Task<IList<ChatMessage>> GetChatMessagesAsync(string teamId, string channelId, UserId userId, Query query)
+		{
+			if (teamId == null)
+			{
+				throw new ArgumentNullException("teamId");
+			}
+
+			if (channelId == null)
+			{
+				throw new ArgumentNullException("channelId");
+			}
+
+
+			string uri = CreateUri(teamId, channelId, userId);
+
+			if (query != null)
+			{
+				uri += query.ToString();
+			}
+
+			IList<ChatMessage> items = new List<ChatMessage>();
+
+			using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Get, uri))
+			{
+				using (HttpResponseMessage responseMessage = await SendAsync(requestMessage).ConfigureAwait(false))
+				{
+					if (responseMessage.IsSuccessStatusCode)
+					{
+						using (Stream responseStream = await responseMessage.Content.ReadAsStreamAsync().ConfigureAwait(false))
+						{
+							JsonObject rootElement = (JsonObject)new JsonParser(new StreamReader(responseStream)).Parse();
+
+							if (rootElement != null)
+							{
+								foreach (JsonValue value in rootElement.GetArrayValues("value"))
+								{
+									ChatMessage chatMessage = new ChatMessage((JsonObject)value);
+									items.Add(chatMessage);
+								}
+							}
+						}
+					}
+					else
+					{
+						await HandleErrorAsync(responseMessage, uri, null).ConfigureAwait(false);
+					}
+				}
+			}
+
+			return items;
+		}
+	}
+}

@@ -1,0 +1,61 @@
+using System;
+using System.Globalization;
+
+namespace Independentsoft.Graph.QueryOptions;
+
+public class IsGreaterThanOrEqualTo : ICondition
+{
+    private readonly string name;
+    private readonly string value;
+
+    public IsGreaterThanOrEqualTo(string propertyName, long value)
+    {
+        if (propertyName == null)
+        {
+            throw new ArgumentNullException(nameof(propertyName));
+        }
+
+        name = propertyName;
+        this.value = value.ToString(CultureInfo.InvariantCulture);
+    }
+
+    public IsGreaterThanOrEqualTo(string propertyName, double value)
+    {
+        if (propertyName == null)
+        {
+            throw new ArgumentNullException(nameof(propertyName));
+        }
+
+        name = propertyName;
+        this.value = value.ToString(CultureInfo.InvariantCulture);
+    }
+
+    public IsGreaterThanOrEqualTo(string propertyName, DateTime value)
+    {
+        if (propertyName == null)
+        {
+            throw new ArgumentNullException(nameof(propertyName));
+        }
+
+        name = propertyName;
+
+        if (propertyName.IndexOf("Date", StringComparison.Ordinal) > -1)
+        {
+            this.value = "\"" + Converter.ConvertDateTimeToString(value) + "\"";
+        }
+        else
+        {
+            this.value = Converter.ConvertDateTimeToString(value);
+        }
+    }
+
+    public string ToSearchString()
+    {
+        return (name + ">=" + value);
+    }
+
+    public override string ToString()
+    {
+        return (name + " ge " + value);
+    }
+}

@@ -1,0 +1,43 @@
+using Independentsoft.Json.Parser;
+using System;
+
+namespace Independentsoft.Graph.Files
+{
+    public class DriveItemMediaSource : ICreatable
+    {
+        public MediaSourceContentCategory ContentCategory = MediaSourceContentCategory.None;
+
+        public DriveItemMediaSource()
+        {
+
+        }
+
+        internal DriveItemMediaSource(JsonObject jsonObject)
+        {
+            string contentCategoryString = jsonObject.GetStringValue("contentCategory");
+            if (contentCategoryString != null)
+            {
+                ContentCategory = Enums.ParseMediaSourceContentCategory(contentCategoryString);
+            }
+        }
+
+        public string ToCreateJson()
+        {
+            string value = "{";
+
+            switch (ContentCategory)
+            {
+                case MediaSourceContentCategory.None:
+                    break;
+                default:
+                    value += Json.JsonWriter.WriteStringValue("contentCategory", Enums.ToString(ContentCategory));
+                    break;
+            }
+
+            value = value.TrimEnd(',');
+            value += "}";
+
+            return value;
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using Independentsoft.Json.Parser;
+using System;
+
+namespace Independentsoft.Graph.Files
+{
+    public class FolderProperties : ICreatable
+    {
+        public int ChildCount
+        {
+            get { return childCount; }
+        }
+
+        public FolderView View
+        {
+            get { return view; }
+        }
+
+        private readonly int childCount;
+        private readonly FolderView view;
+
+        public FolderProperties()
+        {
+
+        }
+
+        internal FolderProperties(JsonObject jsonObject)
+        {
+            childCount = jsonObject.GetIntValue("childCount");
+
+            JsonObject viewJsonObject = jsonObject.GetObjectValue("specialFolder");
+            if (viewJsonObject != null)
+            {
+                view = new FolderView(viewJsonObject);
+            }
+        }
+
+        public string ToCreateJson()
+        {
+            string value = "{";
+
+            value += Json.JsonWriter.WriteNumberValue("childCount", ChildCount);
+
+            value = value.TrimEnd(',');
+            value += "}";
+
+            return value;
+        }
+    }
+}

@@ -1,0 +1,99 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Threading.Tasks;
+using Independentsoft.Graph.Calendars;
+using Independentsoft.Graph.Calendars.CalendarGroups;
+using Independentsoft.Graph.Users;
+using Independentsoft.Json.Parser;
+
+namespace Independentsoft.Graph
+{
+	public partial class GraphClient
+	{
+		public async Task<IList<Event>> GetEvents()
+		{
+			return await GetEvents(new UserId()).ConfigureAwait(false);
+		}
+
+		public async Task<IList<Event>> GetEvents(UserId userId)
+		{
+			return await GetEvents(null, null, userId).ConfigureAwait(false);
+		}
+
+		public async Task<IList<Event>> GetEvents(CalendarId calendarId)
+		{
+			return await GetEvents(calendarId, null, new UserId()).ConfigureAwait(false);
+		}
+
+		public async Task<IList<Event>> GetEvents(CalendarId calendarId, CalendarGroupId calendarGroupId)
+		{
+			return await GetEvents(calendarId, calendarGroupId, new UserId()).ConfigureAwait(false);
+		}
+
+		public async Task<IList<Event>> GetEvents(string calendarId)
+		{
+			return await GetEvents(new CalendarId(calendarId)).ConfigureAwait(false);
+		}
+
+		public async Task<IList<Event>> GetEvents(string calendarId, UserId userId)
+		{
+			return await GetEvents(new CalendarId(calendarId), userId).ConfigureAwait(false);
+		}
+
+		public async Task<IList<Event>> GetEvents(string calendarId, string calendarGroupId)
+		{
+			return await GetEvents(new CalendarId(calendarId), new CalendarGroupId(calendarGroupId)).ConfigureAwait(false);
+		}
+
+		public async Task<IList<Event>> GetEvents(string calendarId, string calendarGroupId, string userId)
+		{
+			return await GetEvents(new CalendarId(calendarId), new CalendarGroupId(calendarGroupId), new UserId(userId)).ConfigureAwait(false);
+		}
+
+        public async Task<Event> GetEvent(EventMessageId eventMessageId, UserId userId)
+        {
+            if (eventMessageId == null)
+            {
+                throw new ArgumentNullException(nameof(eventMessageId));
+            }
+
+            string fileUrl = GetBaseUri(userId) + "events/" + eventMessageId.Id + "/event";
+
+            Event calendarEvent = null;
+
+            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, fileUrl))
+            {
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
+                {
+                    if (response.IsSuccessStatusCode)
+                    {
+                        using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
+                        {
+                            JsonParser jsonParser = new JsonParser(new StreamReader(stream));
+                            JsonObject internalJsonObject = (JsonObject)jsonParser.Parse();
+
+                            if (internalJsonObject != null)
+                            {
+                                JsonObject jsonObject = internalJsonObject.GetObjectValue("value");
+                                if (jsonObject != null)
+                                {
+                                    calendarEvent = new Event(jsonObject);
+                                }
+                            }
+                        }
+                    }
+                    else
+                    {
+                        await GetError(response, fileUrl, null).ConfigureAwait(false);
+                    }
+                }
+            }
+
+            return calendarEvent;
+        }
+	}
+}

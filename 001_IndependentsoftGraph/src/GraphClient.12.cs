@@ -1,0 +1,14 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using Independentsoft.Graph.Users;
+
+namespace Independentsoft.Graph
+{
+	public partial class GraphClient
+	{
+		public async Task<Independentsoft.Msg.Message> getMessageMimeAsync(string id, UserId userId, IList<ExtendedPropertyId> extendedPropertyValues)
+		{
+			return await CreateMsgMessageAsync(id, userId, extendedPropertyValues).ConfigureAwait(false);
+		}
+	}
+}

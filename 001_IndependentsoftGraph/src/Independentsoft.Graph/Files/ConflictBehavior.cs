@@ -1,0 +1,9 @@
+namespace Independentsoft.Graph.Files
+{
+    public enum ConflictBehavior
+    {
+        Replace,
+        Rename,
+        Fail
+    }
+}

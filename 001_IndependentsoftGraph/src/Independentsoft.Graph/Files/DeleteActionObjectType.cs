@@ -1,0 +1,8 @@
+namespace Independentsoft.Graph.Files
+{
+    public enum DeleteActionObjectType
+    {
+        File,
+        Folder
+    }
+}

@@ -1,0 +1,7 @@
+namespace Independentsoft.Graph.Files
+{
+    public static class DeletedPropertiesPropertyName
+    {
+        public const string State = "state";
+    }
+}

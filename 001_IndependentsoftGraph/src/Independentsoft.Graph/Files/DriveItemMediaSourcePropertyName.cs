@@ -1,0 +1,7 @@
+namespace Independentsoft.Graph.Files
+{
+    public static class DriveItemMediaSourcePropertyName
+    {
+        public const string ContentCategory = "contentCategory";
+    }
+}

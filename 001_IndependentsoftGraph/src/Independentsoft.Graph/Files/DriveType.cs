@@ -1,0 +1,9 @@
+namespace Independentsoft.Graph.Files
+{
+    public enum DriveType
+    {
+        Personal,
+        Business,
+        DocumentLibrary
+    }
+}

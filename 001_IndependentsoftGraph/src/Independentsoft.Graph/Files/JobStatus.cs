@@ -1,0 +1,14 @@
+namespace Independentsoft.Graph.Files
+{
+    public enum JobStatus
+    {
+        NotStarted,
+        InProgress,
+        Completed,
+        Updating,
+        Failed,
+        DeletePending,
+        DeleteFailed,
+        Waiting
+    }
+}

@@ -1,0 +1,7 @@
+namespace Independentsoft.Graph.Files
+{
+    public static class MentionActionPropertyName
+    {
+        public const string Mentionees = "mentionees";
+    }
+}

@@ -1,0 +1,7 @@
+namespace Independentsoft.Graph.Files
+{
+    public static class PendingContentUpdatePropertyName
+    {
+        public const string QueuedTime = "queuedDateTime";
+    }
+}

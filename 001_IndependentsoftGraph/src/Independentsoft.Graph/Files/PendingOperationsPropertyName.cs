@@ -1,0 +1,7 @@
+namespace Independentsoft.Graph.Files
+{
+    public static class PendingOperationsPropertyName
+    {
+        public const string PendingContentUpdate = "pendingContentUpdate";
+    }
+}

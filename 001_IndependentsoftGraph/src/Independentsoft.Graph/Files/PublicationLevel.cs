@@ -1,0 +1,8 @@
+namespace Independentsoft.Graph.Files
+{
+    public enum PublicationLevel
+    {
+        Published,
+        Checkout
+    }
+}

@@ -1,0 +1,7 @@
+namespace Independentsoft.Graph.Files
+{
+    public static class ShareActionPropertyName
+    {
+        public const string Recipients = "recipients";
+    }
+}

@@ -1,0 +1,10 @@
+namespace Independentsoft.Graph.Files
+{
+    public enum SharedScope
+    {
+        Anonymous,
+        Organization,
+        Users,
+        None
+    }
+}

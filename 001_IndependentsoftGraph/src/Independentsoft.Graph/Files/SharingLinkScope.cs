@@ -1,0 +1,11 @@
+namespace Independentsoft.Graph.Files
+{
+    public enum SharingLinkScope
+    {
+        Organization,
+        Anonymous,
+        ExistingAccess,
+        Users,
+        None
+    }
+}

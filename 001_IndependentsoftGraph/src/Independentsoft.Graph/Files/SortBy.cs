@@ -1,0 +1,13 @@
+namespace Independentsoft.Graph.Files
+{
+    public enum SortBy
+    {
+        Name,
+        Type,
+        Size,
+        CreatedTime,
+        LastModifiedTime,
+        Sequence,
+        Default
+    }
+}

@@ -1,0 +1,12 @@
+namespace Independentsoft.Graph.Files
+{
+    public enum StandardDriveFolder
+    {
+        Documents,
+        Photos,
+        CameraRoll,
+        AppRoot,
+        Music,
+        None
+    }
+}

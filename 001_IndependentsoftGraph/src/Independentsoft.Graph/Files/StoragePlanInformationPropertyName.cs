@@ -1,0 +1,7 @@
+namespace Independentsoft.Graph.Files
+{
+    public static class StoragePlanInformationPropertyName
+    {
+        public const string UpgradeAvailable = "upgradeAvailable";
+    }
+}

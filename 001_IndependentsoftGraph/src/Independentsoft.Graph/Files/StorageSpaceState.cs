@@ -1,0 +1,10 @@
+namespace Independentsoft.Graph.Files
+{
+    public enum StorageSpaceState
+    {
+        Normal,
+        Nearing,
+        Critical,
+        Exceeded
+    }
+}

@@ -1,0 +1,10 @@
+namespace Independentsoft.Graph.Files
+{
+    public enum ViewType
+    {
+        Icons,
+        Details,
+        Thumbnails,
+        Default
+    }
+}

@@ -1,0 +1,137 @@
+using System;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Independentsoft.Graph.Mails;
+
+namespace Independentsoft.Graph
+{
+    public partial class GraphClient
+    {
+	    public async Task<byte[]> GetAppCatalogPackageBinary(string siteId, string fileName, ResourceId resourceId = null)
+	    {
+		    if (siteId == null)
+		    {
+			    throw new ArgumentNullException(nameof(siteId));
+		    }
+
+		    if (fileName == null)
+		    {
+			    throw new ArgumentNullException(nameof(fileName));
+		    }
+
+		    fileName = fileName.Replace("!", "");
+
+            string uri = GetUri(resourceId, siteId) + "/teams/appCatalogs/teamsApps/" + fileName;
+
+            byte[] binary = null;
+
+            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, uri))
+            {
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
+                {
+                    if (response.IsSuccessStatusCode)
+                    {
+                        binary = await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
+                    }
+                    else
+                    {
+                        await CreateAndThrowExceptionAsync(response, uri, null).ConfigureAwait(false);
+                    }
+                }
+            }
+
+            return binary;
+	    }
+
+	    public async Task<string> CopyDriveItem(string driveId, string driveItemId, Graph.Files.ItemReference parentReference, ResourceId resourceId = null)
+	    {
+		    return await CopyDriveItemInternal(driveId, driveItemId, parentReference, resourceId).ConfigureAwait(false);
+	    }
+
+	    internal async Task<string> CopyDriveItemCore(string driveId, string driveItemId, Graph.Files.ItemReference parentReference, ResourceId resourceId, string name)
+	    {
+		    if (driveItemId == null)
+		    {
+			    throw new ArgumentNullException(nameof(driveItemId));
+		    }
+
+		    string uri = GetUri(resourceId, driveItemId) + "/copy";
+		    string body = "{";
+
+		    if (parentReference != null)
+		    {
+			    body += $"\"parentReference\":{parentReference.ToJson()},";
+		    }
+
+		    if (name != null)
+		    {
+			    body += $"\"name\":\"{name}\",";
+		    }
+
+		    body = body.TrimEnd(',');
+
+		    body += "}";
+
+		    using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, uri))
+		    {
+			    request.Content = new StringContent(body, RequestEncoding, "application/json");
+
+			    using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
+			    {
+				    if (response.IsSuccessStatusCode)
+				    {
+					    if (response.Headers.Location != null && response.Headers.Location.AbsoluteUri != null)
+					    {
+						    int beginIndexOfId = response.Headers.Location.AbsoluteUri.IndexOf("/monitor/", StringComparison.Ordinal);
+
+						    if (beginIndexOfId > 0)
+						    {
+							    return response.Headers.Location.AbsoluteUri.Substring(0, beginIndexOfId);
+						    }
+						    else
+						    {
+							    return response.Headers.Location.AbsoluteUri;
+						    }
+					    }
+				    }
+				    else
+				    {
+					    await CreateAndThrowExceptionAsync(response, uri, body).ConfigureAwait(false);
+				    }
+			    }
+		    }
+
+		    return null;
+	    }
+
+		public async Task<string> CopyDriveItem(string driveId, string driveItemId)
+	    {
+		    return await CopyDriveItem(driveId, driveItemId, null, null).ConfigureAwait(false);
+	    }
+
+		public async Task<string> CopyDriveItem(string driveId, string driveItemId, ResourceId resourceId = null)
+	    {
+		    return await CopyDriveItem(driveId, driveItemId, null, resourceId).ConfigureAwait(false);
+	    }
+
+		public async Task<string> CopyDriveItem(string driveId, string driveItemId, Graph.Files.ItemReference parentReference)
+	    {
+		    return await CopyDriveItem(driveId, driveItemId, parentReference, null).ConfigureAwait(false);
+	    }
+		
+		public async Task<MailFolder> CopyMailFolder(string mailFolderId, StandardMailboxFolder standardMailboxFolder)
+	    {
+		    return await CopyMailFolder(mailFolderId, standardMailboxFolder.ToSpecializedString(), new Users.UserId()).ConfigureAwait(false);
+	    }
+		
+		public async Task<MailFolder> CopyMailFolder(string mailFolderId, StandardMailboxFolder standardMailboxFolder, string destinationUserId)
+	    {
+		    return await CopyMailFolder(mailFolderId, standardMailboxFolder.ToSpecializedString(), new Users.UserId(destinationUserId)).ConfigureAwait(false);
+	    }
+		
+		public async Task<MailFolder> CopyMailFolder(string mailFolderId, StandardMailboxFolder standardMailboxFolder, Independentsoft.Graph.Users.UserId destinationUserId)
+	    {
+		    return await CopyMailFolder(mailFolderId, standardMailboxFolder.ToSpecializedString(), destinationUserId).ConfigureAwait(false);
+	    }
+    }
+}

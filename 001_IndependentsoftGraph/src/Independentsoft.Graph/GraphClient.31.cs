@@ -1,0 +1,193 @@
+using System;
+using System.IO;
+using System.Net.Http;
+using System.Threading.Tasks;
+using Independentsoft.Json.Parser;
+
+namespace Independentsoft.Graph 
+{
+    public partial class GraphClient
+    {
+		public async Task<OAuthToken> GetOAuthTokenAsync(string authorizationCode, string authorizationCodeRedirectUri, string clientSecret)
+		{
+			if (authorizationCode == null)
+			{
+				throw new ArgumentNullException(nameof(authorizationCode));
+			}
+
+			this.AuthorizationCode = authorizationCode;
+
+			if (authorizationCodeRedirectUri == null)
+			{
+				throw new ArgumentNullException(nameof(authorizationCodeRedirectUri));
+			}
+
+			this.AuthorizationCodeRedirectUri = authorizationCodeRedirectUri;
+
+			string resource = GetOAuthTokenEndpointUrl() + "oauth2/v2.0/token";
+
+			string parameters = "";
+			parameters += "client_id=" + ClientId;
+			parameters += "&scope=" + CommonFunctions.EncodeUrl(Scope);
+			parameters += "&code=" + authorizationCode;
+			parameters += "&redirect_uri=" + authorizationCodeRedirectUri; 
+			parameters += "&grant_type=authorization_code";
+
+			if (clientSecret != null)
+			{
+                this.ClientSecret = clientSecret;
+                parameters += "&client_secret=" + clientSecret;
+			}
+			
+			HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Post, resource);
+			httpRequestMessage.Content = new StringContent(parameters, RequestEncoding, "application/x-www-form-urlencoded");
+
+			try
+			{
+				HttpResponseMessage httpResponseMessage = await SendRequestAsync(httpRequestMessage, true).ConfigureAwait(false);
+				try
+				{
+					if (httpResponseMessage.IsSuccessStatusCode)
+					{
+                        using (Stream stream = await httpResponseMessage.Content.ReadAsStreamAsync().ConfigureAwait(false))
+                        {
+                            JsonObject jsonError = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
+                            if (jsonError != null)
+                            {
+                                this.OAuthToken = new OAuthToken(jsonError);
+                            }
+                        }
+					}
+					else
+					{
+						await ThrowExceptionAsync(httpResponseMessage, resource, parameters).ConfigureAwait(false);
+					}
+				}
+				finally
+				{
+					httpResponseMessage.Dispose();
+				}
+			}
+			finally
+			{
+				httpRequestMessage.Dispose();
+			}
+
+			return this.OAuthToken;
+		}
+
+		public async Task<OAuthToken> GetOAuthTokenAsync(string clientSecret)
+		{
+			if (clientSecret == null)
+			{
+				throw new ArgumentNullException(nameof(clientSecret));
+			}
+
+            this.ClientSecret = clientSecret;
+
+			string resource = GetOAuthTokenEndpointUrl() + "oauth2/v2.0/token";
+
+			string parameters = "";
+			parameters += "client_id=" + ClientId;
+			parameters += "&scope=" + CommonFunctions.EncodeUrl(Scope);
+			parameters += "&client_secret=" + clientSecret;
+			parameters += "&grant_type=client_credentials";
+
+			HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Post, resource);
+			httpRequestMessage.Content = new StringContent(parameters, RequestEncoding, "application/x-www-form-urlencoded");
+
+			try
+			{
+				HttpResponseMessage httpResponseMessage = await SendRequestAsync(httpRequestMessage, true).ConfigureAwait(false);
+				try
+				{
+					if (httpResponseMessage.IsSuccessStatusCode)
+					{
+                        using (Stream stream = await httpResponseMessage.Content.ReadAsStreamAsync().ConfigureAwait(false))
+                        {
+                            JsonObject jsonError = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
+                            if (jsonError != null)
+                            {
+                                this.OAuthToken = new OAuthToken(jsonError);
+                            }
+                        }
+					}
+					else
+					{
+						await ThrowExceptionAsync(httpResponseMessage, resource, parameters).ConfigureAwait(false);
+					}
+				}
+				finally
+				{
+					httpResponseMessage.Dispose();
+				}
+			}
+			finally
+			{
+				httpRequestMessage.Dispose();
+			}
+
+			return this.OAuthToken;
+		}
+
+		public async Task<OAuthToken> GetOAuthTokenWithClientAssertionAsync(string clientAssertion)
+		{
+			if (clientAssertion == null)
+			{
+				throw new ArgumentNullException(nameof(clientAssertion));
+			}
+
+			this.ClientAssertion = clientAssertion;
+
+			string resource = GetOAuthTokenEndpointUrl() + "oauth2/v2.0/token";
+
+			string parameters = "";
+			parameters += "client_id=" + ClientId;
+			parameters += "&scope=" + CommonFunctions.EncodeUrl(Scope);
+			parameters += "&client_assertion=" + clientAssertion;
+			parameters += "&grant_type=client_credentials";
+			parameters += "&client_assertion_type=urn:ietf:params:oauth:client-assertion-type:jwt-bearer";
+
+			HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Post, resource);
+			httpRequestMessage.Content = new StringContent(parameters, RequestEncoding, "application/x-www-form-urlencoded");
+
+			try
+			{
+				HttpResponseMessage httpResponseMessage = await SendRequestAsync(httpRequestMessage, true).ConfigureAwait(false);
+				try
+				{
+					if (httpResponseMessage.IsSuccessStatusCode)
+					{
+                        using (Stream stream = await httpResponseMessage.Content.ReadAsStreamAsync().ConfigureAwait(false))
+                        {
+                            JsonObject jsonError = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
+                            if (jsonError != null)
+                            {
+                                this.OAuthToken = new OAuthToken(jsonError);
+                            }
+                        }
+					}
+					else
+					{
+						await ThrowExceptionAsync(httpResponseMessage, resource, parameters).ConfigureAwait(false);
+					}
+				}
+				finally
+				{
+					httpResponseMessage.Dispose();
+				}
+			}
+			finally
+			{
+				httpRequestMessage.Dispose();
+			}
+
+			return this.OAuthToken;
+		}
+
+		public async Task<OAuthToken> RefreshOAuthTokenFromClientSecretAsync(string oAuthTokenRefreshToken)
+		{
+			return await RefreshOAuthTokenAsync(oAuthTokenRefreshToken).ConfigureAwait(false);
+		}
+    }
+}

@@ -1,0 +1,147 @@
+using Independentsoft.Graph.Applications;
+using Independentsoft.Json.Parser;
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace Independentsoft.Graph
+{
+	public partial class GraphClient
+	{
+		public async Task<OAuthToken> GetOAuthTokenWithDeviceCode(string deviceCode)
+		{
+			if (deviceCode == null)
+			{
+				throw new System.ArgumentNullException("deviceCode");
+			}
+
+			DeviceCode = deviceCode;
+
+			string uri = GetAccountUrlPart() + "token";
+			string body = "";
+
+			body += "client_id=" + ClientId;
+			body += "&code=" + deviceCode;
+			body += "&scope=https://graph.microsoft.com/.default";
+
+
+			using (HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Post, uri))
+			{
+				httpRequestMessage.Content = new StringContent(body, RequestEncoding, "application/x-www-form-urlencoded");
+
+				using (HttpResponseMessage httpResponseMessage = await SendRequestAsync(httpRequestMessage, true).ConfigureAwait(false))
+				{
+					if (httpResponseMessage.IsSuccessStatusCode)
+					{
+						using (var stream = await httpResponseMessage.Content.ReadAsStreamAsync().ConfigureAwait(false))
+						{
+							JsonObject jsonObject = (JsonObject)new JsonParser(new System.IO.StreamReader(stream)).Parse();
+							if (jsonObject != null)
+							{
+								OAuthToken = new OAuthToken(jsonObject);
+							}
+						}
+					}
+					else
+					{
+						await OnRequestErrorAsync(httpResponseMessage, uri, body).ConfigureAwait(false);
+					}
+				}
+			}
+
+			return OAuthToken;
+		}
+
+		public async Task<OAuthToken> GetOAuthTokenWithUsernamePassword(string username, string password)
+		{
+			return await GetOAuthTokenWithUsernamePassword(username, password, null).ConfigureAwait(false);
+		}
+
+		public async Task<OAuthToken> GetOAuthTokenWithUsernamePassword(string username, string password, string clientSecret)
+		{
+			return await GetOAuthTokenWithUsernamePassword(username, password, clientSecret, null).ConfigureAwait(false);
+		}
+
+		public async Task<OAuthToken> GetOAuthTokenWithUsernamePassword(string username, string password, string clientSecret, string clientAssertion)
+		{
+			return await RequestOAuthTokenWithUsernamePassword(username, password, clientSecret, clientAssertion).ConfigureAwait(false);
+		}
+
+		private async Task<OAuthToken> RequestOAuthTokenWithUsernamePassword(string username, string password, string clientSecret, string clientAssertion)
+		{
+			if (username == null)
+			{
+				throw new System.ArgumentNullException("username");
+			}
+
+			Username = username;
+
+			if (password == null)
+			{
+				throw new System.ArgumentNullException("password");
+			}
+
+			Password = password;
+
+			string uri = GetAccountUrlPart() + "token";
+			string body = "";
+
+			body += "client_id=" + ClientId;
+			body += "&scope=" + UrlUtil.Encode(Scope);
+			body += "&username=" + Uri.EscapeDataString(username);
+			body += "&password=" + Uri.EscapeDataString(password);
+			body += "&grant_type=password";
+
+			if (clientSecret != null)
+			{
+				ClientSecret = clientSecret;
+				body += "&client_secret=" + clientSecret;
+			}
+
+			if (clientAssertion != null)
+			{
+				ClientAssertion = clientAssertion;
+				body += "&client_assertion=" + clientAssertion;
+			}
+
+
+
+			using (HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Post, uri))
+			{
+				httpRequestMessage.Content = new StringContent(body, RequestEncoding, "application/x-www-form-urlencoded");
+
+				using (HttpResponseMessage httpResponseMessage = await SendRequestAsync(httpRequestMessage, true).ConfigureAwait(false))
+				{
+					if (httpResponseMessage.IsSuccessStatusCode)
+					{
+						using (var stream = await httpResponseMessage.Content.ReadAsStreamAsync().ConfigureAwait(false))
+						{
+							JsonObject jsonObject = (JsonObject)new JsonParser(new System.IO.StreamReader(stream)).Parse();
+							if (jsonObject != null)
+							{
+								OAuthToken = new OAuthToken(jsonObject);
+							}
+						}
+					}
+					else
+					{
+						await OnRequestErrorAsync(httpResponseMessage, uri, body).ConfigureAwait(false);
+					}
+				}
+			}
+
+			return OAuthToken;
+		}
+
+		public async Task<IList<Independentsoft.Graph.Calendars.Event>> GetOccurrences(string calendarId, DateTime startTime, DateTime endTime)
+		{
+			return await GetOccurrences(calendarId, startTime, endTime, new Users.UserId(), null).ConfigureAwait(false);
+		}
+
+		public async Task<IList<Independentsoft.Graph.Calendars.Event>> GetOccurrences(string calendarId, DateTime startTime, DateTime endTime, Graph.QueryOptions.Query query)
+		{
+			return await GetOccurrences(calendarId, startTime, endTime, new Users.UserId(), query).ConfigureAwait(false);
+		}
+	}
+}

@@ -1,0 +1,14 @@
+namespace Independentsoft.Graph.Groups
+{
+    public enum GroupColorTheme
+    {
+        Teal,
+        Purple,
+        Green,
+        Blue,
+        Pink,
+        Orange,
+        Red,
+        None
+    }
+}

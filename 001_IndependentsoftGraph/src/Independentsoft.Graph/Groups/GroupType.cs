@@ -1,0 +1,8 @@
+namespace Independentsoft.Graph.Groups
+{
+    public enum GroupType
+    {
+        Unified,
+        DynamicMembership
+    }
+}

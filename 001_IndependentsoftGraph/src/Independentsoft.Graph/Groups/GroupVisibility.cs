@@ -1,0 +1,10 @@
+namespace Independentsoft.Graph.Groups
+{
+    public enum GroupVisibility
+    {
+        Private,
+        Public,
+        HiddenMembership,
+        None
+    }
+}

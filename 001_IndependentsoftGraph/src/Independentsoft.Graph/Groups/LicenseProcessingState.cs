@@ -1,0 +1,10 @@
+namespace Independentsoft.Graph.Groups
+{
+    public enum LicenseProcessingState
+    {
+        QueuedForProcessing,
+        ProcessingInProgress,
+        ProcessingComplete,
+        None
+    }
+}

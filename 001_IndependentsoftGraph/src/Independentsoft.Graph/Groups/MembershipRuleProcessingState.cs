@@ -1,0 +1,9 @@
+namespace Independentsoft.Graph.Groups
+{
+    public enum MembershipRuleProcessingState
+    {
+        On,
+        Paused,
+        None
+    }
+}

@@ -1,0 +1,9 @@
+namespace Independentsoft.Graph.Mails
+{
+    public enum InferenceClassification
+    {
+        Focused,
+        Other,
+        None
+    }
+}

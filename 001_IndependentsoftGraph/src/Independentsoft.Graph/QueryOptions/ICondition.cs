@@ -1,0 +1,7 @@
+namespace Independentsoft.Graph.QueryOptions
+{
+    public interface ICondition
+    {
+        string ToSearchString();
+    }
+}

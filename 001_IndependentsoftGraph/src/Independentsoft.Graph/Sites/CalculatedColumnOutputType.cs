@@ -1,0 +1,11 @@
+namespace Independentsoft.Graph.Sites
+{
+    public enum CalculatedColumnOutputType
+    {
+        Boolean,
+        Currency,
+        DateTime,
+        Number,
+        Text
+    }
+}

@@ -1,0 +1,9 @@
+namespace Independentsoft.Graph.Sites
+{
+    public enum ChoiceColor
+    {
+        Red,
+        Blue,
+        Green
+    }
+}

@@ -1,0 +1,9 @@
+namespace Independentsoft.Graph.Sites
+{
+    public enum ChoicesDisplayAs
+    {
+        CheckBoxes,
+        DropDownMenu,
+        RadioButtons
+    }
+}

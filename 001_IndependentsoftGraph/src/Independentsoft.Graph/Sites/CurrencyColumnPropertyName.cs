@@ -1,0 +1,7 @@
+namespace Independentsoft.Graph.Sites
+{
+    public static class CurrencyColumnPropertyName
+    {
+        public const string Locale = "locale";
+    }
+}

@@ -1,0 +1,9 @@
+namespace Independentsoft.Graph.Sites
+{
+    public enum DateTimeDisplayAs
+    {
+        Friendly,
+        Standard,
+        Default
+    }
+}

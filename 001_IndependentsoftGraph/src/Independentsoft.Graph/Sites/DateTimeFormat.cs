@@ -1,0 +1,9 @@
+namespace Independentsoft.Graph.Sites
+{
+    public enum DateTimeFormat
+    {
+        DateOnly,
+        DateTime,
+        None
+    }
+}

@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Independentsoft.Json.Parser;
+
+namespace Independentsoft.Graph
+{
+    public class StandardTimeZoneOffset : ICreatable, IUpdatable
+    {
+        public Time       Time;
+        public int         DayOccurrence;
+        public DayOfWeek   DayOfWeek = DayOfWeek.None;
+        public int         Month;
+        public int         Year;
+
+        public StandardTimeZoneOffset()
+        {
+            
+        }
+
+        internal StandardTimeZoneOffset(JsonObject jsonValue)
+        {
+            string value = jsonValue.GetStringValue("time");
+
+            if (value != null)
+            {
+                Time = new Time(value);
+            }
+
+            DayOccurrence = jsonValue.GetIntValue("dayOccurrence");
+
+            string dayOfWeek = jsonValue.GetStringValue("dayOfWeek");
+
+            if (dayOfWeek != null)
+            {
+                DayOfWeek = EnumUtil.ParseDayOfWeek(dayOfWeek);
+            }
+
+            Month = jsonValue.GetIntValue("month");
+            Year  = jsonValue.GetIntValue("year");
+        }
+
+        public string ToCreateJson()
+        {
+            string item = "{";
+            
+            if (Time != null)
+            {
+                item = item + JsonHelper.CreateStringProperty("time", Time.ToString());
+            }
+            
+            if (DayOccurrence > 0)
+            {
+                item = item + JsonHelper.CreateIntProperty("dayOccurrence", DayOccurrence);
+            }
+
+            if (DayOfWeek != DayOfWeek.None)
+            {
+                item = item + JsonHelper.CreateStringProperty("dayOfWeek", EnumUtil.FormatDayOfWeek(DayOfWeek));
+            }
+
+            if (Month > 0)
+            {
+                item = item + JsonHelper.CreateIntProperty("month", Month);
+            }
+
+            if (Year > 0)
+            {
+                item = item + JsonHelper.CreateIntProperty("year", Year);
+            }
+
+            item = item.TrimEnd(',');
+            item = item + "}";
+
+            return item;
+        }
+
+        public string ToUpdateJson()
+        {
+            return ToUpdateJson(null);
+        }
+
+        public string ToUpdateJson(IList<string> propertyNames)
+        {
+            if (propertyNames == null)
+            {
+                propertyNames = new List<string>();
+            }
+
+            string item = "{";
+           
+            if (propertyNames.Contains("time") || (propertyNames.Count == 0 && Time != null))
+            {
+                item = item + JsonHelper.UpdateStringProperty("time", Time.ToString());
+            }
+           
+            if (propertyNames.Contains("dayOccurrence") || (propertyNames.Count == 0 && DayOccurrence > 0))
+            {
+                item = item + JsonHelper.UpdateIntProperty("dayOccurrence", DayOccurrence);
+            }
+     
+            if (propertyNames.Contains("dayOfWeek") || (propertyNames.Count == 0 && DayOfWeek != DayOfWeek.None))
+            {
+                item = item + JsonHelper.UpdateStringProperty("dayOfWeek", EnumUtil.FormatDayOfWeek(DayOfWeek));
+            }
+            
+            if (propertyNames.Contains("month") || (propertyNames.Count == 0 && Month > 0))
+            {
+                item = item + JsonHelper.UpdateIntProperty("month", Month);
+            }
+
+            if (propertyNames.Contains("year") || (propertyNames.Count == 0 && Year > 0))
+            {
+                item = item + JsonHelper.UpdateIntProperty("year", Year);
+            }
+
+            item = item.TrimEnd(',');
+            item = item + "}";
+
+            return item;
+        }
+    }
+}

@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using Independentsoft.Json.Parser;
+using Independentsoft.Json.Writer;
+
+namespace Independentsoft.Graph.Teams
+{
+    public class AzureCommunicationServicesUserIdentity : ICreatable, IUpdatable
+    {
+        public string Id;
+        public string DisplayName;
+        public string AzureCommunicationServicesResourceId;
+
+        public AzureCommunicationServicesUserIdentity()
+        {
+        }
+
+        internal AzureCommunicationServicesUserIdentity(JsonObject json)
+        {
+            Id = json.GetStringValue("id");
+            DisplayName = json.GetStringValue("displayName");
+            AzureCommunicationServicesResourceId = json.GetStringValue("azureCommunicationServicesResourceId");
+        }
+
+        public string ToCreateJson()
+        {
+            string json = "";
+
+            if (!string.IsNullOrEmpty(Id))
+            {
+                json += JsonBuilder.PropertyString("id", Id);
+            }
+            if (!string.IsNullOrEmpty(DisplayName))
+            {
+                json += JsonBuilder.PropertyString("displayName", DisplayName);
+            }
+            if (!string.IsNullOrEmpty(AzureCommunicationServicesResourceId))
+            {
+                json += JsonBuilder.PropertyString("azureCommunicationServicesResourceId", AzureCommunicationServicesResourceId);
+            }
+
+            json = json.TrimEnd(',');
+            json = "{" + json + "}";
+
+            return json;
+        }
+
+        public string ToUpdateJson()
+        {
+            return ToUpdateJson(null);
+        }
+
+        public string ToUpdateJson(IList<string> propertyNames)
+        {
+            if (propertyNames == null)
+            {
+                propertyNames = new List<string>();
+            }
+
+            string json = "";
+
+            if (propertyNames.Contains("id") || (propertyNames.Count == 0 && !string.IsNullOrEmpty(Id)))
+            {
+                json += JsonBuilder.RequiredPropertyString("id", Id);
+            }
+            if (propertyNames.Contains("displayName") || (propertyNames.Count == 0 && !string.IsNullOrEmpty(DisplayName)))
+            {
+                json += JsonBuilder.RequiredPropertyString("displayName", DisplayName);
+            }
+            if (propertyNames.Contains("azureCommunicationServicesResourceId") || (propertyNames.Count == 0 && !string.IsNullOrEmpty(AzureCommunicationServicesResourceId)))
+            {
+                json += JsonBuilder.RequiredPropertyString("azureCommunicationServicesResourceId", AzureCommunicationServicesResourceId);
+            }
+
+            json = json.TrimEnd(',');
+            json = "{" + json + "}";
+
+            return json;
+        }
+
+        public override string ToString()
+        {
+            return DisplayName;
+        }
+    }
+}

@@ -1,0 +1,147 @@
+using System;
+using System.Collections.Generic;
+using Independentsoft.Json.Parser;
+
+namespace Independentsoft.Graph.Teams
+{
+	/// <summary>
+	/// Represents an identity of a communications application resource type.
+	/// </summary>
+	/// <example> 
+	/// Required setup in Global.asax.cs:
+	/// GraphManager.SetCredentials("{access-token}");
+	/// 
+	/// Code Snippet:
+	/// CommunicationsApplicationIdentity communicationsApplicationIdentity = new CommunicationsApplicationIdentity();
+	///			
+	/// communicationsApplicationIdentity.Id = "TestId";
+	/// communicationsApplicationIdentity.DisplayName = "TestDisplayName";
+	/// communicationsApplicationIdentity.ApplicationType = "TestApplicationType";
+	/// communicationsApplicationIdentity.IsHidden = true;
+	/// </example>
+	public class CommunicationsApplicationIdentity : ICreatable, IUpdatable
+	{
+		/// <summary> 
+		/// The identifier of the application. 
+		/// </summary>
+		public string Id;
+		/// <summary> 
+		/// The display name of the application. 
+		/// </summary>
+		public string DisplayName;
+		/// <summary> 
+		/// The application type. Each type could have different billing and metering rates. Possible values are: interactiveVoice, bot, pstnBridge, captionBot, unknownFutureValue, liveTranscriptionBot, confinedClient. 
+		/// </summary>
+		public string ApplicationType;
+		/// <summary> 
+		/// Set only for specific application types if the application should be hidden; otherwise it would be FALSE even if a value is not explicitly set. E.g. captionBot. 
+		/// </summary>
+		public bool IsHidden;
+
+		/// <summary>
+		/// Initializes a new instance of the <strong>CommunicationsApplicationIdentity</strong>.
+		/// </summary>
+		public CommunicationsApplicationIdentity()
+		{
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the <strong>CommunicationsApplicationIdentity</strong>.
+		/// </summary>
+		/// <param name="jsonObject">JSON object.</param>
+		internal CommunicationsApplicationIdentity(JsonObject jsonObject)
+		{
+            Id = jsonObject.GetStringValue("Id");
+            DisplayName = jsonObject.GetStringValue("DisplayName");
+            ApplicationType = jsonObject.GetStringValue("ApplicationType");
+            IsHidden = jsonObject.GetBooleanValue("IsHidden");
+        }
+
+		/// <summary>
+		/// Creates JSON request.
+		/// </summary>
+		public string ToCreateJson()
+		{
+			string json = "{";
+
+			if (!String.IsNullOrEmpty(Id))
+			{
+				json += JsonPropertyValue.Serialize("Id", Id);
+			}
+
+			if (!String.IsNullOrEmpty(DisplayName))
+			{
+				json += JsonPropertyValue.Serialize("DisplayName", DisplayName);
+			}
+
+			if (!String.IsNullOrEmpty(ApplicationType))
+			{
+				json += JsonPropertyValue.Serialize("ApplicationType", ApplicationType);
+			}
+
+			if (IsHidden != false)
+			{
+				json += JsonPropertyValue.Serialize("IsHidden", IsHidden);
+			}
+
+			json = json.TrimEnd(new char[] { ',' });
+			json += "}";
+
+			return json;
+		}
+
+		/// <summary>
+		/// Creates JSON request.
+		/// </summary>
+		public string ToUpdateJson()
+		{
+			return ToUpdateJson(null);
+		}
+
+		/// <summary>
+		/// Creates JSON request.
+		/// </summary>
+		/// <param name="propertyNames">A List(of string) parameter used to specify json property names that should be included in json request.</param>
+		public string ToUpdateJson(IList<string> propertyNames)
+		{
+			if (propertyNames == null)
+			{
+				propertyNames = new List<string>();
+			}
+			string json = "{";
+
+			if (propertyNames.Contains("Id") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(Id))))
+			{
+				json += JsonPropertyValue.Serialize("Id", Id);
+			}
+
+			if (propertyNames.Contains("DisplayName") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(DisplayName))))
+			{
+				json += JsonPropertyValue.Serialize("DisplayName", DisplayName);
+			}
+
+			if (propertyNames.Contains("ApplicationType") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(ApplicationType))))
+			{
+				json += JsonPropertyValue.Serialize("ApplicationType", ApplicationType);
+			}
+
+			if (propertyNames.Contains("IsHidden") || (propertyNames.Count == 0))
+			{
+				json += JsonPropertyValue.Serialize("IsHidden", IsHidden);
+			}
+
+			json = json.TrimEnd(new char[] { ',' });
+			json += "}";
+
+			return json;
+		}
+
+		/// <summary>
+		/// A string that represents the object.
+		/// </summary>
+		public override string ToString()
+		{
+			return DisplayName;
+		}
+	}
+}

@@ -1,0 +1,115 @@
+using System;
+using System.Collections.Generic;
+using Independentsoft.Json.Parser;
+
+namespace Independentsoft.Graph.Teams
+{
+	/// <summary>
+	/// Represents an identity of an encrypted resource.
+	/// </summary>
+	/// <example> 
+	/// Required setup in Global.asax.cs:
+	/// GraphManager.SetCredentials("{access-token}");
+	/// 
+	/// Code Snippet:
+	/// CommunicationsEncryptedIdentity communicationsEncryptedIdentity = new CommunicationsEncryptedIdentity();
+	///			
+	/// communicationsEncryptedIdentity.Id = "TestId";
+	/// communicationsEncryptedIdentity.DisplayName = "TestDisplayName";
+	/// </example>
+	public class CommunicationsEncryptedIdentity : ICreatable, IUpdatable
+	{
+		/// <summary> 
+		/// Read-Only. The identifier of the encrypted resource. 
+		/// </summary>
+		public string Id;
+		/// <summary> 
+		/// The display name of the encrypted resource. 
+		/// </summary>
+		public string DisplayName;
+
+		/// <summary>
+		/// Initializes a new instance of the <strong>CommunicationsEncryptedIdentity</strong>.
+		/// </summary>
+		public CommunicationsEncryptedIdentity()
+		{
+		}
+
+		/// <summary>
+		/// Initializes a new instance of the <strong>CommunicationsEncryptedIdentity</strong>.
+		/// </summary>
+		/// <param name="jsonObject">JSON object.</param>
+		internal CommunicationsEncryptedIdentity(JsonObject jsonObject)
+		{
+            Id = jsonObject.GetStringValue("Id");
+            DisplayName = jsonObject.GetStringValue("DisplayName");
+        }
+
+		/// <summary>
+		/// Creates JSON request.
+		/// </summary>
+		public string ToCreateJson()
+		{
+			string json = "{";
+
+			if (!String.IsNullOrEmpty(Id))
+			{
+				json += JsonPropertyValue.Serialize("Id", Id);
+			}
+
+			if (!String.IsNullOrEmpty(DisplayName))
+			{
+				json += JsonPropertyValue.Serialize("DisplayName", DisplayName);
+			}
+
+			json = json.TrimEnd(new char[] { ',' });
+			json += "}";
+
+			return json;
+		}
+
+		/// <summary>
+		/// Creates JSON request.
+		/// </summary>
+		public string ToUpdateJson()
+		{
+			return ToUpdateJson(null);
+		}
+
+		/// <summary>
+		/// Creates JSON request.
+		/// </summary>
+		/// <param name="propertyNames">A List(of string) parameter used to specify json property names that should be included in json request.</param>
+		public string ToUpdateJson(IList<string> propertyNames)
+		{
+			if (propertyNames == null)
+			{
+				propertyNames = new List<string>();
+			}
+			string json = "{";
+
+			if (propertyNames.Contains("Id") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(Id))))
+			{
+				json += JsonPropertyValue.Serialize("Id", Id);
+			}
+
+			if (propertyNames.Contains("DisplayName") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(DisplayName))))
+			{
+				json += JsonPropertyValue.Serialize("DisplayName", DisplayName);
+			}
+
+			json = json.TrimEnd(new char[] { ',' });
+			json += "}";
+
+			return json;
+		}
+
+		/// <summary>
+		/// A string that represents the object.
+		/// </summary>
+		public override string ToString()
+		{
+			return DisplayName;
+		}
+	}
+}

@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Independentsoft.Json;
+using Independentsoft.Json.Parser;
+
+namespace Independentsoft.Graph.Teams
+{
+    public class CommunicationsPhoneIdentity : ICreatable, IUpdatable
+    {
+		public string Id { get; set; }
+		public string DisplayName { get; set; }
+
+		public CommunicationsPhoneIdentity()
+		{
+		}
+
+		internal CommunicationsPhoneIdentity(JsonObject parameters)
+		{
+			Id = parameters.GetStringValue("id");
+			DisplayName = parameters.GetStringValue("displayName");
+		}
+
+		public string ToCreateJson()
+		{
+			string returnValue = "{";
+
+			if (!string.IsNullOrEmpty(Id))
+			{
+				returnValue += JsonHelper.GetJsonStringValue("id", Id);
+			}
+			if (!string.IsNullOrEmpty(DisplayName))
+			{
+				returnValue += JsonHelper.GetJsonStringValue("displayName", DisplayName);
+			}
+			returnValue = returnValue.TrimEnd(',');
+
+			returnValue += "}";
+
+			return returnValue;
+		}
+
+		public string ToUpdateJson()
+        {
+			return ToUpdateJson(null);
+        }
+		
+		public string ToUpdateJson(IList<string> propertyNames)
+		{
+			if (propertyNames == null)
+			{
+				propertyNames = new List<string>();
+			}
+			
+			string returnValue = "{";
+
+			if (propertyNames.Contains("id") || (propertyNames.Count == 0 && !string.IsNullOrEmpty(Id)))
+			{
+				returnValue += JsonHelper.GetJsonStringValueForUpdate("id", Id);
+			}
+			if (propertyNames.Contains("displayName") || (propertyNames.Count == 0 && !string.IsNullOrEmpty(DisplayName)))
+			{
+				returnValue += JsonHelper.GetJsonStringValueForUpdate("displayName", DisplayName);
+			}
+			returnValue = returnValue.TrimEnd(',');
+
+			returnValue += "}";
+
+			return returnValue;
+		}
+		
+		public override string ToString()
+		{
+			return DisplayName;
+		}
+	}
+}

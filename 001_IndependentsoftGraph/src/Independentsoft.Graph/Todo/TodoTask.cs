@@ -1,0 +1,225 @@
+using System;
+using System.Collections.Generic;
+using Independentsoft.Graph.Calendars;
+using Independentsoft.Json.Parser;
+using Independentsoft.Json.Writer;
+
+namespace Independentsoft.Graph.Todo
+{
+    public class TodoTask : ICreatable, IUpdatable
+    {
+        private readonly DateTime bodyLastModifiedTime = DateTime.MinValue;
+        private readonly IList<string> categories = new List<string>();
+        private readonly DateTime createdTime = DateTime.MinValue;
+        private readonly bool hasAttachments;
+        private readonly DateTime lastModifiedTime = DateTime.MinValue;
+
+        public string Id;
+        public ItemBody Body;
+        public DateTime BodyLastModifiedTime => bodyLastModifiedTime;
+        public IList<string> Categories => categories;
+        public DateTimeTimeZone CompletedTime;
+        public DateTime CreatedTime => createdTime;
+        public DateTimeTimeZone DueTime;
+        public bool HasAttachments => hasAttachments;
+        public Importance Importance = Importance.None;
+        public bool IsReminderOn;
+        public DateTime LastModifiedTime => lastModifiedTime;
+        public Recurrence Recurrence;
+        public DateTime ReminderTime = DateTime.MinValue;
+        public DateTimeTimeZone StartTime;
+        public TodoTaskStatus Status = TodoTaskStatus.None;
+        public string Title;
+
+        public TodoTask()
+        {
+        }
+
+        internal TodoTask(JsonObject json)
+        {
+            Id = json.GetStringValue("id");
+            JsonObject body = json.GetObjectValue("body");
+
+            if (body != null)
+            {
+                Body = new ItemBody(body);
+            }
+
+            foreach (string item in json.GetStringArrayValues("categories"))
+            {
+                categories.Add(item);
+            }
+
+            JsonObject completedTime = json.GetObjectValue("completedTime");
+
+            if (completedTime != null)
+            {
+                CompletedTime = new DateTimeTimeZone(completedTime);
+            }
+
+            createdTime = json.GetDateTimeValue("createdDateTime");
+
+            JsonObject dueTime = json.GetObjectValue("dueDateTime");
+
+            if (dueTime != null)
+            {
+                DueTime = new DateTimeTimeZone(dueTime);
+            }
+
+            hasAttachments = json.GetBooleanValue("hasAttachments");
+
+            string importance = json.GetStringValue("importance");
+
+            if (importance != null)
+            {
+                Importance = importance.ToImportance();
+            }
+
+            IsReminderOn = json.GetBooleanValue("isReminderOn");
+            lastModifiedTime = json.GetDateTimeValue("lastModifiedDateTime");
+
+            JsonObject recurrence = json.GetObjectValue("recurrence");
+
+            if (recurrence != null)
+            {
+                Recurrence = new Recurrence(recurrence);
+            }
+
+            ReminderTime = json.GetDateTimeValue("reminderDateTime");
+
+            JsonObject startTime = json.GetObjectValue("startDateTime");
+
+            if (startTime != null)
+            {
+                StartTime = new DateTimeTimeZone(startTime);
+            }
+
+            string status = json.GetStringValue("status");
+
+            if (status != null)
+            {
+                Status = status.ToTaskStatus();
+            }
+
+            Title = json.GetStringValue("title");
+        }
+        
+        public string ToCreateJson()
+        {
+            string json = "";
+
+            if (Body != null)
+            {
+                json += JsonBuilder.PropertyString("body", Body);
+            }
+            if (Categories.Count > 0)
+            {
+                json += JsonBuilder.PropertyString("categories", Categories);
+            }
+            if (CompletedTime != null)
+            {
+                json += JsonBuilder.PropertyString("completedTime", CompletedTime);
+            }
+            if (DueTime != null)
+            {
+                json += JsonBuilder.PropertyString("dueDateTime", DueTime);
+            }
+            if (Importance != Importance.None)
+            {
+                json += JsonBuilder.PropertyString("importance", Importance.ToImportanceString());
+            }
+            if (IsReminderOn)
+            {
+                json += JsonBuilder.PropertyString("isReminderOn", IsReminderOn);
+            }
+            if (Recurrence != null)
+            {
+                json += JsonBuilder.PropertyString("recurrence", Recurrence);
+            }
+            if (ReminderTime > DateTime.MinValue)
+            {
+                json += JsonBuilder.PropertyString("reminderDateTime", ReminderTime);
+            }
+            if (StartTime != null)
+            {
+                json += JsonBuilder.PropertyString("startDateTime", StartTime);
+            }
+            if (Status != TodoTaskStatus.None)
+            {
+                json += JsonBuilder.PropertyString("status", Status.ToTaskStatusString());
+            }
+            if (Title != null)
+            {
+                json += JsonBuilder.PropertyString("title", Title);
+            }
+
+            json = json.TrimEnd(',');
+            json = "{" + json + "}";
+
+            return json;
+        }
+
+        public string ToUpdateJson()
+        {
+            return ToUpdateJson(null);
+        }
+
+        public string ToUpdateJson(IList<string> propertyNames)
+        {
+            if (propertyNames == null)
+            {
+                propertyNames = new List<string>();
+            }
+
+            string json = "";
+
+            if (propertyNames.Contains("body") || (propertyNames.Count == 0 && Body != null))
+            {
+                json += JsonBuilder.RequiredPropertyString("body", Body);
+            }
+
+            if (propertyNames.Contains("completedTime") || (propertyNames.Count == 0 && CompletedTime != null))
+            {
+                json += JsonBuilder.RequiredPropertyString("completedTime", CompletedTime);
+            }
+            if (propertyNames.Contains("dueDateTime") || (propertyNames.Count == 0 && DueTime != null))
+            {
+                json += JsonBuilder.RequiredPropertyString("dueDateTime", DueTime);
+            }
+            if (propertyNames.Contains("importance") || (propertyNames.Count == 0 && Importance != Importance.None))
+            {
+                json += JsonBuilder.RequiredPropertyString("importance", Importance.ToImportanceString());
+            }
+            if (propertyNames.Contains("isReminderOn") || (propertyNames.Count == 0))
+            {
+                json += JsonBuilder.RequiredPropertyString("isReminderOn", IsReminderOn);
+            }
+            if (propertyNames.Contains("reminderDateTime") || (propertyNames.Count == 0 && ReminderTime > DateTime.MinValue))
+            {
+                json += JsonBuilder.RequiredPropertyString("reminderDateTime", ReminderTime);
+            }
+            if (propertyNames.Contains("startDateTime") || (propertyNames.Count == 0 && StartTime != null))
+            {
+                json += JsonBuilder.RequiredPropertyString("startDateTime", StartTime);
+            }
+            if (propertyNames.Contains("status") || (propertyNames.Count == 0 && Status != TodoTaskStatus.None))
+            {
+                json += JsonBuilder.RequiredPropertyString("status", Status.ToTaskStatusString());
+            }
+            if (propertyNames.Contains("title") || (propertyNames.Count == 0 && Title != null))
+            {
+                json += JsonBuilder.RequiredPropertyString("title", Title);
+            }
+
+            json = json.TrimEnd(',');
+            json = "{" + json + "}";
+
+            return json;
+        }
+
+        public override string ToString()
+        {
+            return Title;
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using Independentsoft.Json.Parser;
+using System.Collections.Generic;
+
+namespace Independentsoft.Graph.Calendars
+{
+    public class LocationConstraint
+    {
+        private readonly IList<LocationConstraintItem> locations = new List<LocationConstraintItem>();
+        public bool IsRequired;
+        public bool SuggestLocation;
+        public IList<LocationConstraintItem> Locations
+        {
+            get { return locations; }
+        }
+
+        public LocationConstraint()
+        {
+        }
+
+        internal LocationConstraint(JsonObject jsonObject)
+        {
+            IsRequired = jsonObject.GetBooleanValue("isRequired");
+            foreach (JsonObject jo in jsonObject.GetArrayValues("locations"))
+            {
+                Locations.Add(new LocationConstraintItem(jo));
+            }
+            SuggestLocation = jsonObject.GetBooleanValue("suggestLocation");
+        }
+    }
+}

@@ -1,0 +1,450 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Independentsoft.IO.StructuredStorage;
+
+namespace Independentsoft.Msg
+{
+	public partial class Message
+	{
+		#region Member Variables
+
+		private string ayc = "Message";
+		private Sensitivity sensitivity = Sensitivity.None;
+		private Importance importance = Importance.None;
+		private Priority priority = Priority.None;
+		private FlagStatus flagStatus = FlagStatus.None;
+		private ObjectType objectType = ObjectType.None;
+		private IList<MessageFlag> messageFlags = new List<MessageFlag>();
+		private IList<StoreSupportMask> storeSupportMasks = new List<StoreSupportMask>();
+		private IDictionary<string, PropertyEntry> propertyEntries;
+		private string ayd;
+		private string aye;
+		private string ayf;
+		private string ayg;
+		private string ayh;
+		private string ayi;
+		private string ayj;
+		private string ayk;
+		private string ayl;
+		private string aym;
+		private byte[] ayn;
+		private byte[] ayo;
+		private byte[] ayp;
+		private byte[] ayq;
+		private byte[] ayr;
+		private byte[] ays;
+		private IList<string> bbj = new List<string>();
+		private IList<string> bbk = new List<string>();
+		private IList<string> bbl = new List<string>();
+		private string bbm;
+		private string bbn;
+		private string bbo;
+		bool bbp;
+		private bool bbq;
+		private bool bbr;
+		private bool bbs;
+		private string bbt;
+		private DateTime bbu;
+		private DateTime bbv;
+		private bool bbw;
+		private string bbx;
+		private string bcc;
+		private string bcd;
+		private string bce;
+		private DateTime ayt;
+		private DateTime ayu;
+		private DateTime ayv;
+		private DateTime ayw;
+		private DateTime ayx;
+		private DateTime ayy;
+		private DateTime ayz;
+		private string aza;
+		private string azb;
+		private string azc;
+		private string azd;
+		private string aze;
+		private string azf;
+		private uint azg;
+		private uint azh;
+		private uint azi;
+		private uint azj;
+		private byte[] azk;
+		private bool azl;
+		private bool azm;
+		private bool azn;
+		private bool azo;
+		private bool azp;
+		private bool azq;
+		private bool azr;
+		private bool azs;
+		private byte[] azt;
+		private FlagIcon flagIcon;
+		private string baa;
+		private string bab;
+		private byte[] bac;
+		private string bad;
+		private byte[] bae;
+		private string baf;
+		private string bag;
+		private byte[] bah;
+		private string bai;
+		private byte[] baj;
+		private string bak;
+		private string bal;
+		private string bam;
+		private byte[] ban;
+		private string bao;
+		private byte[] bap;
+		private string baq;
+		private string bar;
+		private string bas;
+		private byte[] bat;
+		private string bau;
+		private byte[] bav;
+		private string baw;
+		private System.DateTime bax;
+		private LastVerbExecuted lastVerbExecuted;
+		private string bbb;
+		private uint bbc;
+		private System.DateTime  bbd;
+		private System.DateTime bbe;
+		private System.DateTime bbf;
+		private bool bbg;
+		private System.DateTime bbh;
+		private uint bbi;
+		private BusyStatus busyStatus = BusyStatus.None;
+		private MeetingStatus meetingStatus = MeetingStatus.None;
+		private ResponseStatus responseStatus = ResponseStatus.None;
+		private RecurrenceType recurrenceType = RecurrenceType.None;
+		internal RecurrencePattern recurrencePattern;
+		private byte[] bcg;
+		uint bci;
+		private DateTime bcj;
+		private DateTime bck;
+		private string bcl;
+		private string bcm;
+		private double bcn;
+		private uint bco;
+		private uint bcp;
+		private bool bcq;
+		private bool bcr;
+		private DateTime bcs;
+		private int bch = -1;
+		uint bcw;
+		uint bcx;
+		uint bcy;
+		uint bcz;
+		private DateTime bdb;
+		private DateTime bdc;
+		private string bdd;
+		private string bde;
+		private uint bdf;
+		private DateTime bdg;
+		private TaskStatus taskStatus = TaskStatus.None;
+		private TaskOwnership taskOwnership = TaskOwnership.None;
+		private TaskDelegationState taskDelegationState = TaskDelegationState.None;
+		private NoteColor noteColor = NoteColor.None;
+		private IList<string> bdh = new List<string>();
+		private string bdi;
+		private string bdj;
+		private string bdk;
+		private string bdl;
+		private string bdm;
+		private string bdn;
+		private string bdo;
+		private string bdp;
+		private string bdq;
+		private string bdr;
+		private string bds;
+		private string bdt;
+		private string bdu;
+		private string bdv;
+		private string bdw;
+		private string bdx;
+		private string bdy;
+		private string bdz;
+		private string bea;
+		private string beb;
+		private string bec;
+		private string bed;
+		private string bee;
+		private string bef;
+		private string beg;
+		private string beh;
+		private string bei;
+		private string bej;
+		private string bek;
+		private string bel;
+		private string bem;
+		private string ben;
+		private string beo;
+		private string bep;
+		private string beq;
+		private string ber;
+		private string bes;
+		private string bet;
+		private string beu;
+		private string bev;
+		private string bew;
+		private string bex;
+		private string bey;
+		private string bez;
+		private string bfa;
+		private string bfb;
+		private string bfc;
+		private string bfd;
+		private string bfe;
+		private string bff;
+		private string bfg;
+		private string bfh;
+		private string bfi;
+		private string bfj;
+		private string bfk;
+		private string bfl;
+		private string bfm;
+		private string bfn;
+		private string bfo;
+		private string bfp;
+		private DateTime bfq;
+		private Gender gender = Gender.None;
+		private SelectedMailingAddress selectedMailingAddress = SelectedMailingAddress.None;
+		private bool bft;
+		private string bfu;
+		private string bfv;
+		private string bfw;
+		private string bfx;
+		private string bfy;
+		private string bfz;
+		private string bga;
+		private string bgb;
+		private string bgc;
+		private string bgd;
+		private string bge;
+		private string bgf;
+		private string bgg;
+		private string bgh;
+		private string bgi;
+		private string bgj;
+		private string bgk;
+		private string bgl;
+		private System.Collections.Generic.IList<Recipient> recipients = new System.Collections.Generic.List<Recipient>();
+		private System.Collections.Generic.IList<Attachment> attachments = new System.Collections.Generic.List<Attachment>();
+		private byte[] bgm;
+		private byte[] bgn;
+		private byte[] bgo;
+		private ExtendedPropertyList extendedProperties = new ExtendedPropertyList();
+		private IList<NamedProperty> namedProperties = new List<NamedProperty>();
+		private System.Text.Encoding encoding = System.Text.Encoding.UTF8;
+		bool isEmbedded;
+		private string bgt = "IPC.Note";
+		private uint bgu = 30;
+		private string bgv = "IPM.Note";
+		private uint bgw = 4126;
+		#endregion
+
+		public Message()
+		{
+			storeSupportMasks.Add(StoreSupportMask.Attachments);
+			storeSupportMasks.Add(StoreSupportMask.Categorize);
+			storeSupportMasks.Add(StoreSupportMask.Create);
+			storeSupportMasks.Add(StoreSupportMask.EntryIdUnique);
+			storeSupportMasks.Add(StoreSupportMask.Html);
+			storeSupportMasks.Add(StoreSupportMask.ItemProc);
+			storeSupportMasks.Add(StoreSupportMask.Modify);
+			storeSupportMasks.Add(StoreSupportMask.MultiValueProperties);
+			storeSupportMasks.Add(StoreSupportMask.Notify);
+			storeSupportMasks.Add(StoreSupportMask.Ole);
+			storeSupportMasks.Add(StoreSupportMask.Pusher);
+			storeSupportMasks.Add(StoreSupportMask.ReadOnly);
+			storeSupportMasks.Add(StoreSupportMask.Restrictions);
+			storeSupportMasks.Add(StoreSupportMask.Rtf);
+			storeSupportMasks.Add(StoreSupportMask.Search);
+			storeSupportMasks.Add(StoreSupportMask.Sort);
+			storeSupportMasks.Add(StoreSupportMask.Submit);
+			storeSupportMasks.Add(StoreSupportMask.UncompressedRtf);
+			storeSupportMasks.Add(StoreSupportMask.Unicode);
+		}
+
+		public Message(string filePath):this()
+		{
+			Open(filePath);
+		}
+
+		public Message(System.IO.Stream stream):this()
+		{
+			Open(stream);
+		}
+
+		public Message(Independentsoft.Email.Mime.Message mimeMessage):this()
+		{
+			Convert(mimeMessage);
+		}
+
+		public void Open(string filePath)
+		{
+			using (FileStream stream = new FileStream(filePath, FileMode.Open, FileAccess.Read))
+			{
+				Open(stream);
+			}
+		}
+
+		public void Open(System.IO.Stream stream)
+		{
+			Parse(stream);
+		}
+
+		private void Parse(System.IO.Stream stream)
+		{
+			CompoundFile rootFile = new CompoundFile(stream);
+			Storage nameidStorage = (Storage)rootFile.Root.DirectoryEntries["__nameid_version1.0"];
+			Independentsoft.IO.StructuredStorage.Stream guidStream = null;
+			Independentsoft.IO.StructuredStorage.Stream entryStream = null;
+			Independentsoft.IO.StructuredStorage.Stream stringStream = null;
+
+			if (nameidStorage != null)
+			{
+				guidStream = (Independentsoft.IO.StructuredStorage.Stream)nameidStorage.DirectoryEntries["__substg1.0_00020102"];
+				entryStream = (Independentsoft.IO.StructuredStorage.Stream)nameidStorage.DirectoryEntries["__substg1.0_00030102"];
+				stringStream = (Independentsoft.IO.StructuredStorage.Stream)nameidStorage.DirectoryEntries["__substg1.0_00040102"];
+			}
+
+			IDictionary<string, string> sourceKeys = new Dictionary<string, string>();
+			namedProperties = new List<NamedProperty>();
+
+			if (entryStream != null)
+			{
+				uint countEntry = (uint)entryStream.Size / 8;
+
+				byte[] buffer = entryStream.Buffer;
+
+				if (buffer == null)
+				{
+					countEntry = 0;
+				}
+				else if (countEntry > (uint)(buffer.Length / 8))
+				{
+					countEntry = (uint)(buffer.Length / 8);
+				}
+
+				for (int i = 0; i < countEntry; i++)
+				{
+					uint nameidValue = BitConverter.ToUInt32(buffer, i * 8);
+					uint nameidType = BitConverter.ToUInt32(buffer, i * 8 + 4);
+
+					ushort index = (ushort)(nameidType >> 16);
+					ushort kindIndex = (ushort)((nameidType << 16) >> 16);
+					ushort kindValue = (ushort)(kindIndex >> 1);
+					ushort kindType = (ushort)((kindIndex << 15));
+
+					NamedProperty namedProperty = new NamedProperty();
+
+					if (kindType == 0)
+					{
+						uint number = nameidValue;
+
+						namedProperty.Id = number;
+						namedProperty.Kind = NamedPropertyKind.Number;
+					}
+					else
+					{
+						int offsetString = (int)nameidValue;
+						byte[] stringBuffer = stringStream != null ? stringStream.Buffer : null;
+
+						if (stringBuffer != null && offsetString >= 0 && offsetString <= stringBuffer.Length - 4)
+						{
+							uint stringLength = BitConverter.ToUInt32(stringBuffer, offsetString);
+
+							if (stringLength <= (uint)(stringBuffer.Length - offsetString - 4))
+							{
+								string name = System.Text.Encoding.Unicode.GetString(stringBuffer, offsetString + 4, (int)stringLength);
+
+								namedProperty.Name = name;
+							}
+						}
+
+						namedProperty.Kind = NamedPropertyKind.String;
+					}
+
+					if (kindValue == 1) //MAPI
+					{
+						namedProperty.PropertySet = StandardPropertySet.Mapi;
+					}
+					else if (kindValue == 2)
+					{
+						namedProperty.PropertySet = StandardPropertySet.PublicStrings;
+					}
+					else if (kindValue > 2)
+					{
+						int offset = kindValue - 3;
+
+						byte[] propertySetBuffer = guidStream != null ? guidStream.Buffer : null;
+
+						if (propertySetBuffer != null && offset * 16 + 16 <= propertySetBuffer.Length)
+						{
+							byte[] propertySetValue = new byte[16];
+							Array.Copy(propertySetBuffer, offset * 16, propertySetValue, 0, 16);
+
+							namedProperty.PropertySet = propertySetValue;
+						}
+					}
+
+					if (namedProperty.Id > 0)
+					{
+						string key = Constant.ToHex(namedProperty.Id, namedProperty.PropertySet);
+						string sourceKeyValue = string.Format("00000{0:X}", 32768 + index);
+
+						if (!sourceKeys.ContainsKey(key))
+						{
+							sourceKeys.Add(key, sourceKeyValue);
+						}
+					}
+					else if (namedProperty.Name != null)
+					{
+						string key = Constant.ToHex(namedProperty.Name, namedProperty.PropertySet);
+						string sourceKeyValue = string.Format("00000{0:X}", 32768 + index);
+
+						if (!sourceKeys.ContainsKey(key))
+						{
+							sourceKeys.Add(key, sourceKeyValue);
+						}
+					}
+
+					namedProperties.Add(namedProperty);
+				}
+			}
+
+			for(int i = 0; i < namedProperties.Count; i++) 
+			{
+				NamedProperty namedProperty = namedProperties[i];
+				
+				if (namedProperty.Name != null)
+				{
+					ExtendedProperty property = new ExtendedProperty(new ExtendedPropertyName(namedProperty.Name, namedProperty.PropertySet));
+					extendedProperties.Add(property);
+					continue;
+				}
+
+				if (namedProperty.Id > 0)
+				{
+					ExtendedProperty property = new ExtendedProperty(new ExtendedPropertyId((int)namedProperty.Id, namedProperty.PropertySet));
+					extendedProperties.Add(property);
+					continue;
+				}
+			}
+			
+			Parse(rootFile.Root.DirectoryEntries, sourceKeys);
+		}
+
+		private Message(DirectoryEntryList directoryEntryList, bool v)
+		{
+			isEmbedded = v;
+			Parse(directoryEntryList);
+		}
+
+		private void Parse(DirectoryEntryList directoryEntryList)
+		{
+			Parse(directoryEntryList, null);
+		}
+	}
+}

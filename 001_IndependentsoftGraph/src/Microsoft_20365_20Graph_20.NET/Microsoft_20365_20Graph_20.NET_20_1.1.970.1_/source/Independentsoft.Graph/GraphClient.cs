@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.IO;
+using Independentsoft.Json.Parser;
+using System.Threading.Tasks;
+using Independentsoft.Graph.Users;
+using Independentsoft.Graph.Calendars;
+using Independentsoft.Graph.Archivable;
+using Independentsoft.Graph.Calendars.Events;
+using Independentsoft.Graph.SharedObjects;
+using Independentsoft.Graph.QueryOptions;
+
+namespace Independentsoft.Graph
+{
+    public partial class GraphClient
+    {
+		public async Task<IList<Attachment>> GetAttachments(ResourceId itemId, OutlookResourceId resourceId, QueryOptions.Query query = null)
+		{
+			if(resourceId == null)
+			{
+				throw new ArgumentNullException("resourceId");
+			}
+
+			string uriString = GetUriString(itemId, resourceId);
+
+			if (query != null)
+			{
+				uriString += query.ToString();
+			}
+
+			List<Attachment> attachments = new List<Attachment>();
+
+			using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Get, uriString))
+			{
+				using (var httpResponse = await SendAsync(requestMessage).ConfigureAwait(false))
+				{
+					if (httpResponse.IsSuccessStatusCode)
+					{
+						using (var stream = await httpResponse.Content.ReadAsStreamAsync().ConfigureAwait(false))
+						{
+							JsonObject jsonObject = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
+
+							if (jsonObject != null)
+							{
+								foreach (JsonObject jobj in jsonObject.GetArrayValues("value"))
+								{
+									switch (jobj.GetStringValue("@odata.type"))
+									{
+										case "#Microsoft.Graph.fileAttachment":
+											FileAttachment fileAttachment = new FileAttachment(jobj);
+											attachments.Add(fileAttachment);
+											break;
+										case "#Microsoft.Graph.itemAttachment":
+											ItemAttachment itemAttachment = new ItemAttachment(jobj);
+											attachments.Add(itemAttachment);
+											break;
+										case "#Microsoft.Graph.referenceAttachment":
+											ReferenceAttachment referenceAttachment = new ReferenceAttachment(jobj);
+											attachments.Add(referenceAttachment);
+											break;
+									}
+								}
+							}
+						}
+					}
+					else
+					{
+						await OnError(httpResponse, uriString, null).ConfigureAwait(false);
+					}
+				}
+			}
+
+			return attachments;
+		}
+
+
+		public async Task<AutomaticRepliesSettings> GetAutomaticRepliesSettings()
+		{
+			return await GetAutomaticRepliesSettings(new UserId()).ConfigureAwait(false);
+		}
+
+		public async Task<AutomaticRepliesSettings> GetAutomaticRepliesSettings(string userId)
+		{
+			return await GetAutomaticRepliesSettings(new UserId(userId)).ConfigureAwait(false);
+		}
+
+		public async Task<AutomaticRepliesSettings> GetAutomaticRepliesSettings(UserId userId)
+		{
+			return await GetAutomaticRepliesSettingsInternal(userId).ConfigureAwait(false);
+		}
+
+		private async Task<AutomaticRepliesSettings> GetAutomaticRepliesSettingsInternal(UserId userId)
+		{
+			string uriString = GetUserUriString(userId) + "/mailboxSettings/automaticRepliesSetting";
+
+			AutomaticRepliesSettings automaticRepliesSettings = null;
+
+			using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Get, uriString))
+			{
+				using (var httpResponse = await SendAsync(requestMessage).ConfigureAwait(false))
+				{
+					if (httpResponse.IsSuccessStatusCode)
+					{
+						using (var stream = await httpResponse.Content.ReadAsStreamAsync().ConfigureAwait(false))
+						{
+							JsonObject jsonObject = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
+
+							if (jsonObject != null)
+							{
+								automaticRepliesSettings = new AutomaticRepliesSettings(jsonObject);
+							}
+						}
+					}
+					else
+					{
+						await OnError(httpResponse, uriString, null).ConfigureAwait(false);
+					}
+				}
+			}
+
+			return automaticRepliesSettings;
+		}
+
+
+		public async Task<Calendar> GetCalendar(string calendarId)
+		{
+			return await GetCalendar(calendarId, new UserId()).ConfigureAwait(false);
+		}
+
+		public async Task<Calendar> GetCalendar(string calendarId, string userId)
+		{
+			return await GetCalendar(calendarId, new UserId(userId)).ConfigureAwait(false);
+
+		}
+	}
+}

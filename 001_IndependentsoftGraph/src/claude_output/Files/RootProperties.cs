@@ -1,0 +1,11 @@
+using Independentsoft.Json.Parser;
+
+namespace Independentsoft.Graph.Files
+{
+    public class RootProperties
+    {
+        public RootProperties()
+        {
+        }
+    }
+}

@@ -1,0 +1,135 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Threading.Tasks;
+using Independentsoft.Graph.Calendars;
+using Independentsoft.Graph.Users;
+
+namespace Independentsoft.Graph
+{
+	public partial class GraphClient
+	{
+		/// <summary>
+		/// Gets the availability of the users to schedule a meeting.
+		/// </summary>
+		/// <param name="attendees">A collection of attendees to book the meeting for.</param>
+		/// <param name="timeConstraint">The time range in which the meeting should take place.</param>
+		/// <returns>Suggested meeting times.</returns>
+		public async Task<MeetingTimeSuggestionsResult> FindMeetingTimes(IList<Attendee> attendees, TimeConstraint timeConstraint)
+		{
+			return await FindMeetingTimes(attendees, timeConstraint, new UserId()).ConfigureAwait(false);
+		}
+
+		/// <summary>
+		/// Deletes the specified calendar of the specified user.
+		/// </summary>
+		/// <param name="id">Calendar identifier.</param>
+		/// <param name="userId">User identifier.</param>
+		public async Task DeleteCalendar(string id, UserId userId)
+		{
+			await DeleteCalendarInternal(id, userId).ConfigureAwait(false);
+		}
+
+		private async Task DeleteCalendarInternal(string id, UserId userId)
+		{
+			if (id == null)
+			{
+				throw new ArgumentNullException("id");
+			}
+
+			string uri = GetCalendarsUrl(userId) + "(\'" + id;
+
+			using (HttpRequestMessage httpRequest = new HttpRequestMessage(HttpMethod.Delete, uri))
+			{
+				using (HttpResponseMessage httpResponse = await SendAsync(httpRequest).ConfigureAwait(false))
+				{
+					if (!httpResponse.IsSuccessStatusCode)
+					{					
+						await CheckResponseAndThrowException(httpResponse, uri, null).ConfigureAwait(false);
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Deletes the specified user.
+		/// </summary>
+		/// <param name="userId">User identifier.</param>
+		public async Task DeleteUser(string userId)
+		{
+			await DeleteUserInternal(new UserId(userId)).ConfigureAwait(false);
+		}
+
+		private async Task DeleteUserInternal(UserId userId)
+		{
+			if (userId == null)
+			{
+				throw new ArgumentNullException("userId");
+			}
+
+			string uri = GetUserUrl(userId);
+
+			using (HttpRequestMessage httpRequest = new HttpRequestMessage(HttpMethod.Delete, uri))
+			{
+				using (HttpResponseMessage httpResponse = await SendAsync(httpRequest).ConfigureAwait(false))
+				{
+					if (!httpResponse.IsSuccessStatusCode)
+					{					
+						await CheckResponseAndThrowException(httpResponse, uri, null).ConfigureAwait(false);
+					}
+				}
+			}
+		}
+
+		/// <summary>
+		/// Dismisses the reminder of the specified event of the current user.
+		/// </summary>
+		/// <param name="id">Event identifier.</param>
+		public async Task DismissReminder(string id)
+		{
+			await DismissReminder(id, new UserId()).ConfigureAwait(false);
+		}
+
+		/// <summary>
+		/// Dismisses the reminder of the specified event of the specified user.
+		/// </summary>
+		/// <param name="id">Event identifier.</param>
+		/// <param name="userId">User identifier.</param>
+		public async Task DismissReminder(string id, string userId)
+		{
+			await DismissReminder(id, new UserId(userId)).ConfigureAwait(false);
+		}
+
+		/// <summary>
+		/// Dismisses the reminder of the specified event of the specified user.
+		/// </summary>
+		/// <param name="id">Event identifier.</param>
+		/// <param name="userId">User identifier.</param>
+		public async Task DismissReminder(string id, UserId userId)
+		{
+			await DismissReminderInternal(id, userId).ConfigureAwait(false);
+		}
+
+		private async Task DismissReminderInternal(string id, UserId userId)
+		{
+			if (id == null)
+			{
+				throw new ArgumentNullException("id");
+			}
+
+			string uri = GetEventsUrl(userId) + "(\'" + id + "\')/dismissReminder";
+			
+			using (HttpRequestMessage httpRequest = new HttpRequestMessage(HttpMethod.Post, uri))
+			{
+				using (HttpResponseMessage httpResponse = await SendAsync(httpRequest).ConfigureAwait(false))
+				{
+					if (!httpResponse.IsSuccessStatusCode)
+					{					
+						await CheckResponseAndThrowException(httpResponse, uri, null).ConfigureAwait(false);
+					}
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,117 @@
+using Independentsoft.Graph.ChangeNotifications;
+using System;
+using System.Collections.Generic;
+
+namespace Independentsoft.Graph.Contacts
+{
+    /// <summary>
+    /// Represents a ContactFolder.</summary>
+    public class ContactFolder : ICreatable, IUpdatable
+    {
+        /// <summary>
+        /// The ID for the contact folder.
+        /// </summary>
+        public string Id;
+
+        /// <summary>
+        /// The folder’s display name.
+        /// </summary>
+        public string DisplayName;
+
+        /// <summary>
+        /// The ID of the folder's parent folder.
+        /// </summary>
+        public string ParentFolderId;
+
+        /// <summary>
+        /// Identifies a contact folder (under the root contact folder) that is returned from the list childFolders operation.
+        /// </summary>
+        public StandardMailboxFolder StandardMailboxFolder 
+        {
+			get { return standardMailboxFolder; }			
+		}
+
+		private StandardMailboxFolder standardMailboxFolder = StandardMailboxFolder.None;
+
+		public ContactFolder()
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the ContactFolder class.
+        /// </summary>
+        /// <param name="displayName">The folder's display name</param>
+        public ContactFolder(string displayName)
+        {
+            DisplayName = displayName;
+        }
+
+		internal ContactFolder(Json.Parser.JsonObject jsonObject)
+        {
+			Id = jsonObject.GetStringValue(JsonNames.Id);
+			DisplayName = jsonObject.GetStringValue(JsonNames.DisplayName);
+			ParentFolderId = jsonObject.GetStringValue(JsonNames.ParentFolderId);
+
+			string standardMailboxFolderValue = jsonObject.GetStringValue(JsonNames.StandardMailboxFolder);
+
+			if(!string.IsNullOrEmpty(standardMailboxFolderValue))
+			{
+				standardMailboxFolder = Serializer.StringToStandardMailboxFolder(standardMailboxFolderValue);
+			}
+		}
+
+		 /// <exclude />
+		public string ToCreateJson()
+		{
+			string content = "";
+
+			if (!string.IsNullOrEmpty(DisplayName))
+			{
+				content = content + JsonUtil.CreatePropertyString(JsonNames.DisplayName, DisplayName);
+			}
+
+			if ((string.IsNullOrEmpty(ParentFolderId) ? false : true))
+			{
+				content = content + JsonUtil.CreatePropertyString(JsonNames.ParentFolderId, ParentFolderId);
+			}
+			
+			content = content.TrimEnd(',');
+			content = content + "}";
+
+			return content;
+        }
+
+		 /// <exclude />
+        public string ToUpdateJson()
+        {
+			return ToUpdateJson(null);
+		}
+
+
+		 /// <exclude />
+        public string ToUpdateJson(IList<string> propertyNames)
+        {
+			if(propertyNames == null)
+			{
+				propertyNames = new List<string>();
+			}
+
+			string content = "";
+
+			if (propertyNames.Contains(JsonNames.DisplayName) || (propertyNames.Count == 0 && DisplayName != null))
+			{
+				content = content + JsonUtil.CreateUpdatePropertyString(JsonNames.DisplayName, DisplayName);
+			}            
+
+			content = content.TrimEnd(',');
+			content = content + "}";
+
+            return content;
+		}
+
+        public override string ToString()
+        {
+            return DisplayName;
+        }
+    }
+}

@@ -1,0 +1,160 @@
+using System;
+using System.IO;
+using System.Threading.Tasks;
+using System.Net.Http;
+using Independentsoft.Graph.Users;
+using Independentsoft.Graph.Workbooks;
+
+namespace Independentsoft.Graph
+{
+    public partial class GraphClient 
+    {
+        public async Task<UploadSession> CreateOutlookItemAttachmentUploadSessionAsync(OutlookResourceId resourceId, AttachmentItem attachment, UserId userId)
+        {
+            if(attachment == null)
+            {
+                throw new ArgumentNullException("attachment");
+            }
+
+            if(resourceId == null)
+            {
+                throw new ArgumentNullException("resourceId");
+            }
+
+            string url = GetAttachmentUploadSessionUrl(userId, resourceId);
+
+            string requestBody = String.Concat("{\"AttachmentItem\":", attachment.ToCreateJson(), "}");
+
+            UploadSession uploadSession = null;
+
+            using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Post, url))
+            {
+                requestMessage.Content = new StringContent(requestBody, RequestEncoding, "application/json");
+
+                using (HttpResponseMessage responseMessage = await SendAsync(requestMessage).ConfigureAwait(continueOnCapturedContext: false)) 
+                {
+                    if (responseMessage.IsSuccessStatusCode)
+                    {
+                        using (var responseStream = await responseMessage.Content.ReadAsStreamAsync().ConfigureAwait(continueOnCapturedContext: false))
+                        {
+                            Independentsoft.Json.Parser.JsonObject jsonObject = (Independentsoft.Json.Parser.JsonObject)(new Independentsoft.Json.Parser.JsonParser((new StreamReader(responseStream)))).Parse();
+
+                            if (jsonObject != null)
+                            {
+                                uploadSession = new UploadSession(jsonObject);
+                            }
+                        }
+                    }
+                    else
+                    {
+                        await AssertResponseAsync(responseMessage, url, requestBody).ConfigureAwait(continueOnCapturedContext: false);
+                    }
+                }
+            }
+
+            return uploadSession;
+        }
+
+        public async Task<User> CreateUserAsync(User user)
+        {
+            return await CreateUserCoreAsync(user).ConfigureAwait(continueOnCapturedContext: false);
+        }
+
+        private async Task<User> CreateUserCoreAsync(User user)
+        {
+            if (user == null)
+            {
+                throw new ArgumentNullException("user");
+            }
+
+            string url = GetUserUrl();
+            string requestBody = user.ToCreateJson();
+
+            User createUser = null;
+
+            using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Post, url))
+            {
+                requestMessage.Content = new StringContent(requestBody, RequestEncoding, "application/json");
+
+                using (HttpResponseMessage responseMessage = await SendAsync(requestMessage).ConfigureAwait(continueOnCapturedContext: false))
+                {
+                    if (responseMessage.IsSuccessStatusCode)
+                    {
+                        using (var responseStream = await responseMessage.Content.ReadAsStreamAsync().ConfigureAwait(continueOnCapturedContext: false))
+                        {
+                            Independentsoft.Json.Parser.JsonObject jsonObject = (Independentsoft.Json.Parser.JsonObject)(new Independentsoft.Json.Parser.JsonParser((new StreamReader(responseStream)))).Parse();
+
+                            if (jsonObject != null)
+                            {
+                                createUser = new User(jsonObject);
+                            }
+                        }
+                    }
+                    else
+                    {
+                        await AssertResponseAsync(responseMessage, url, requestBody).ConfigureAwait(continueOnCapturedContext: false);
+                    }
+                }
+            }
+
+            return createUser;
+        }
+
+        public async Task<Chart> CreateWorkbookChartAsync(Chart chart, string workbookId, string workSheetId)
+        {
+            return await CreateWorkbookChart(chart, workbookId, workSheetId, null).ConfigureAwait(continueOnCapturedContext: false);
+        }
+
+        public async Task<Chart> CreateWorkbookChartAsync(Chart chart, string workbookId, string workSheetId, ResourceId resourceId)
+        {
+            return await CreateWorkbookChartCoreAsync(chart, workbookId, workSheetId, resourceId).ConfigureAwait(continueOnCapturedContext: false);
+        }
+
+        private async Task<Chart> CreateWorkbookChartCoreAsync(Chart chart, string workbookId, string workSheetId, ResourceId resourceId)
+        {
+            if(chart == null)
+            {
+                throw new ArgumentNullException("chart");
+            }
+
+            string url = GetWorkbookUrl(workbookId)+"/workSheets/" + workSheetId + "/Charts/add";
+
+            var jsonBuilder = new Independentsoft.Json.Builder.JsonObjectBuilder();
+
+            jsonBuilder.AddMember("type", chart.Type.ToString());
+            jsonBuilder.AddMember("sourceData", chart.SourceData);
+            jsonBuilder.AddMember("seriesBy", chart.SeriesBy.ToString());
+
+            string requestBody = jsonBuilder.ToString();
+
+            Chart newChart = null;
+
+            using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Post, url))
+            {
+                requestMessage.Content = new StringContent(requestBody, RequestEncoding, "application/json");
+
+                using (HttpResponseMessage responseMessage = await SendAsync(requestMessage).ConfigureAwait(continueOnCapturedContext: false)) 
+                {
+                    if (responseMessage.IsSuccessStatusCode)
+                    {
+                        using (var responseStream = await responseMessage.Content.ReadAsStreamAsync().ConfigureAwait(continueOnCapturedContext: false))
+                        {
+                            Independentsoft.Json.Parser.JsonObject jsonObject = (Independentsoft.Json.Parser.JsonObject)(new Independentsoft.Json.Parser.JsonParser((new StreamReader(responseStream)))).Parse();
+
+                            if (jsonObject != null)
+                            {
+                                newChart = new Chart(jsonObject);
+                            }
+                        }
+                    }
+                    else
+                    {
+                        await AssertResponseAsync(responseMessage, url, requestBody).ConfigureAwait(continueOnCapturedContext: false);
+                    }
+                }
+            }
+
+            return newChart;
+        }
+    }
+}

@@ -1,0 +1,970 @@
+using System;
+using System.Text;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using System.Net;
+using System.Xml.Serialization;
+using System.Net.Http;
+using System.Net.Http.Headers;
+
+namespace Independentsoft.Graph
+{
+	public partial class GraphClient
+	{
+		public async Task<IList<Teams.Channel>> GetAllChannels(string teamId, QueryOptions.Query query)
+		{
+			return await GetAllChannelsAsync(teamId, query).ConfigureAwait(false);
+		}
+		
+		private async Task<IList<Teams.Channel>> GetAllChannelsAsync(string teamId, QueryOptions.Query query)
+		{
+			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/allChannels");
+			requestUrl.AddParameter("id", teamId, ParameterType.Url);
+
+
+			requestUrl.AddParameter("$filter", query.Filter, ParameterType.QueryString);
+			requestUrl.AddParameter("$orderby", query.OrderBy, ParameterType.QueryString);
+			requestUrl.AddParameter("$select", query.Select, ParameterType.QueryString);
+			requestUrl.AddParameter("$expand", query.Expand, ParameterType.QueryString);
+			requestUrl.AddParameter("$top", query.Top, ParameterType.QueryString);
+			requestUrl.AddParameter("$search", query.Search, ParameterType.QueryString);
+
+
+			HttpClientHandler handler = new HttpClientHandler()
+			{
+				PreAuthenticate = true
+			};
+
+			if (proxy != null)
+			{
+				handler.Proxy = proxy;
+			}
+
+			using (HttpClient client = new HttpClient(handler))
+			{				
+				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
+				{					
+					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
+
+					if (accessToken != null)
+					{				
+						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
+						{
+							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
+						}
+						else 
+						{							
+							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
+						}
+					}
+
+					await SetHttpHeadersAsync(request).ConfigureAwait(false);
+
+					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
+					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
+
+					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
+					{
+						return Teams.Channel.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
+					}
+
+					return new List<Teams.Channel>();
+				}
+			}
+		}
+
+		public async Task<IList<Teams.Channel>> GetIncomingChannels(string teamId)
+		{
+			return await GetIncomingChannelsAsync(teamId).ConfigureAwait(false);
+		}
+		
+		private async Task<IList<Teams.Channel>> GetIncomingChannelsAsync(string teamId)
+		{
+			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/incomingChannels");
+			requestUrl.AddParameter("id", teamId, ParameterType.Url);
+
+
+
+			HttpClientHandler handler = new HttpClientHandler()
+			{
+				PreAuthenticate = true
+			};
+
+			if (proxy != null)
+			{
+				handler.Proxy = proxy;
+			}
+
+			using (HttpClient client = new HttpClient(handler))
+			{				
+				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
+				{					
+					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
+
+					if (accessToken != null)
+					{				
+						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
+						{
+							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
+						}
+						else 
+						{							
+							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
+						}
+					}
+
+					await SetHttpHeadersAsync(request).ConfigureAwait(false);
+
+					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
+					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
+
+					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
+					{
+						return Teams.Channel.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
+					}
+
+					return new List<Teams.Channel>();
+				}
+			}
+		}
+
+		public async Task<IList<Teams.Channel>> GetIncomingChannels(string teamId, QueryOptions.Query query)
+		{
+			return await GetIncomingChannelsAsync(teamId, query).ConfigureAwait(false);
+		}
+		
+		private async Task<IList<Teams.Channel>> GetIncomingChannelsAsync(string teamId, QueryOptions.Query query)
+		{
+			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/incomingChannels");
+			requestUrl.AddParameter("id", teamId, ParameterType.Url);
+
+
+			requestUrl.AddParameter("$filter", query.Filter, ParameterType.QueryString);
+			requestUrl.AddParameter("$orderby", query.OrderBy, ParameterType.QueryString);
+			requestUrl.AddParameter("$select", query.Select, ParameterType.QueryString);
+			requestUrl.AddParameter("$expand", query.Expand, ParameterType.QueryString);
+			requestUrl.AddParameter("$top", query.Top, ParameterType.QueryString);
+			requestUrl.AddParameter("$search", query.Search, ParameterType.QueryString);
+
+
+			HttpClientHandler handler = new HttpClientHandler()
+			{
+				PreAuthenticate = true
+			};
+
+			if (proxy != null)
+			{
+				handler.Proxy = proxy;
+			}
+
+			using (HttpClient client = new HttpClient(handler))
+			{				
+				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
+				{					
+					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
+
+					if (accessToken != null)
+					{				
+						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
+						{
+							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
+						}
+						else 
+						{							
+							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
+						}
+					}
+
+					await SetHttpHeadersAsync(request).ConfigureAwait(false);
+
+					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
+					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
+
+					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
+					{
+						return Teams.Channel.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
+					}
+
+					return new List<Teams.Channel>();
+				}
+			}
+		}
+
+		public async Task<IList<Teams.Channel>> GetChannels(string teamId)
+		{
+			return await GetChannelsAsync(teamId).ConfigureAwait(false);
+		}
+		
+		private async Task<IList<Teams.Channel>> GetChannelsAsync(string teamId)
+		{
+			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/channels");
+			requestUrl.AddParameter("id", teamId, ParameterType.Url);
+
+
+
+			HttpClientHandler handler = new HttpClientHandler()
+			{
+				PreAuthenticate = true
+			};
+
+			if (proxy != null)
+			{
+				handler.Proxy = proxy;
+			}
+
+			using (HttpClient client = new HttpClient(handler))
+			{				
+				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
+				{					
+					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
+
+					if (accessToken != null)
+					{				
+						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
+						{
+							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
+						}
+						else 
+						{							
+							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
+						}
+					}
+
+					await SetHttpHeadersAsync(request).ConfigureAwait(false);
+
+					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
+					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
+
+					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
+					{
+						return Teams.Channel.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
+					}
+
+					return new List<Teams.Channel>();
+				}
+			}
+		}
+
+		public async Task<IList<Teams.Channel>> GetChannels(string teamId, QueryOptions.Query query)
+		{
+			return await GetChannelsAsync(teamId, query).ConfigureAwait(false);
+		}
+		
+		private async Task<IList<Teams.Channel>> GetChannelsAsync(string teamId, QueryOptions.Query query)
+		{
+			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/channels");
+			requestUrl.AddParameter("id", teamId, ParameterType.Url);
+
+
+			requestUrl.AddParameter("$filter", query.Filter, ParameterType.QueryString);
+			requestUrl.AddParameter("$orderby", query.OrderBy, ParameterType.QueryString);
+			requestUrl.AddParameter("$select", query.Select, ParameterType.QueryString);
+			requestUrl.AddParameter("$expand", query.Expand, ParameterType.QueryString);
+			requestUrl.AddParameter("$top", query.Top, ParameterType.QueryString);
+			requestUrl.AddParameter("$search", query.Search, ParameterType.QueryString);
+
+
+			HttpClientHandler handler = new HttpClientHandler()
+			{
+				PreAuthenticate = true
+			};
+
+			if (proxy != null)
+			{
+				handler.Proxy = proxy;
+			}
+
+			using (HttpClient client = new HttpClient(handler))
+			{				
+				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
+				{					
+					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
+
+					if (accessToken != null)
+					{				
+						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
+						{
+							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
+						}
+						else 
+						{							
+							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
+						}
+					}
+
+					await SetHttpHeadersAsync(request).ConfigureAwait(false);
+
+					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
+					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
+
+					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
+					{
+						return Teams.Channel.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
+					}
+
+					return new List<Teams.Channel>();
+				}
+			}
+		}
+
+		public async Task<Teams.Channel> GetChannel(string teamId, string channelId)
+		{
+			return await GetChannelAsync(teamId, channelId).ConfigureAwait(false);
+		}
+		
+		private async Task<Teams.Channel> GetChannelAsync(string teamId, string channelId)
+		{
+			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/channels/{1}");
+			requestUrl.AddParameter("id", teamId, ParameterType.Url);
+			requestUrl.AddParameter("channelId", channelId, ParameterType.Url);
+
+
+
+			HttpClientHandler handler = new HttpClientHandler()
+			{
+				PreAuthenticate = true
+			};
+
+			if (proxy != null)
+			{
+				handler.Proxy = proxy;
+			}
+
+			using (HttpClient client = new HttpClient(handler))
+			{				
+				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
+				{					
+					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
+
+					if (accessToken != null)
+					{				
+						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
+						{
+							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
+						}
+						else 
+						{							
+							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
+						}
+					}
+
+					await SetHttpHeadersAsync(request).ConfigureAwait(false);
+
+					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
+					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
+
+					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
+					{
+						return Teams.Channel.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
+					}
+
+					return new Teams.Channel();
+				}
+			}
+		}
+
+		public async Task<Teams.Channel> CreateChannel(string teamId, Teams.Channel channel)
+		{
+			return await CreateChannelAsync(teamId, channel).ConfigureAwait(false);
+		}
+		
+		private async Task<Teams.Channel> CreateChannelAsync(string teamId, Teams.Channel channel)
+		{
+			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/channels");
+			requestUrl.AddParameter("id", teamId, ParameterType.Url);
+
+
+
+			HttpClientHandler handler = new HttpClientHandler()
+			{
+				PreAuthenticate = true
+			};
+
+			if (proxy != null)
+			{
+				handler.Proxy = proxy;
+			}
+
+			using (HttpClient client = new HttpClient(handler))
+			{				
+				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, requestUrl.ToString()))
+				{					
+					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
+
+					if (accessToken != null)
+					{				
+						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
+						{
+							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
+						}
+						else 
+						{							
+							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
+						}
+					}
+
+					if (Regex.IsMatch(channel.ToJsonString(), "(:\\s*null)"))
+					{
+						string json = Regex.Replace(channel.ToJsonString(), "(,\\s*\".*\"\\s*:\\s*null)|((\".*\"\\s*:\\s*null,\\s*))", "");
+
+                        request.Content = new StringContent(json, Encoding.UTF8, "application/json");
+					}
+                    else
+					{
+                        request.Content = new StringContent(channel.ToJsonString(), Encoding.UTF8, "application/json");
+					}
+
+					await SetHttpHeadersAsync(request).ConfigureAwait(false);
+
+					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
+					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
+
+					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
+					{
+						return Teams.Channel.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
+					}
+
+					return new Teams.Channel();
+				}
+			}
+		}
+
+		public async Task<Teams.Channel> UpdateChannel(string teamId, Teams.Channel channel)
+		{
+			return await UpdateChannelAsync(teamId, channel).ConfigureAwait(false);
+		}
+		
+		public async Task<Teams.Channel> UpdateChannel(string teamId, Teams.Channel channel, IList<string> propertyNames)
+		{
+			return await UpdateChannelAsync(teamId, channel, propertyNames).ConfigureAwait(false);
+		}
+		
+		private async Task<Teams.Channel> UpdateChannelAsync(string teamId, Teams.Channel channel)
+		{
+			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/channels/{1}");
+			requestUrl.AddParameter("id", teamId, ParameterType.Url);
+			requestUrl.AddParameter("channelId", channel.Id, ParameterType.Url);
+
+
+
+			HttpClientHandler handler = new HttpClientHandler()
+			{
+				PreAuthenticate = true
+			};
+
+			if (proxy != null)
+			{
+				handler.Proxy = proxy;
+			}
+
+			using (HttpClient client = new HttpClient(handler))
+			{				
+				using (HttpRequestMessage request = new HttpRequestMessage(new HttpMethod("PATCH"), requestUrl.ToString()))
+				{					
+					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
+
+					if (accessToken != null)
+					{				
+						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
+						{
+							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
+						}
+						else 
+						{							
+							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
+						}
+					}
+
+					if (Regex.IsMatch(channel.ToJsonString(), "(:\\s*null)"))
+					{
+						string json = Regex.Replace(channel.ToJsonString(), "(,\\s*\".*\"\\s*:\\s*null)|((\".*\"\\s*:\\s*null,\\s*))", "");
+
+                        request.Content = new StringContent(json, Encoding.UTF8, "application/json");
+					}
+                    else
+					{
+                        request.Content = new StringContent(channel.ToJsonString(), Encoding.UTF8, "application/json");
+					}
+
+					await SetHttpHeadersAsync(request).ConfigureAwait(false);
+
+					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
+					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
+
+					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
+					{
+						return Teams.Channel.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
+					}
+
+					return new Teams.Channel();
+				}
+			}
+		}
+
+		private async Task<Teams.Channel> UpdateChannelAsync(string teamId, Teams.Channel channel, IList<string> propertyNames)
+		{
+			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/channels/{1}");
+			requestUrl.AddParameter("id", teamId, ParameterType.Url);
+			requestUrl.AddParameter("channelId", channel.Id, ParameterType.Url);
+
+
+
+			HttpClientHandler handler = new HttpClientHandler()
+			{
+				PreAuthenticate = true
+			};
+
+			if (proxy != null)
+			{
+				handler.Proxy = proxy;
+			}
+
+			using (HttpClient client = new HttpClient(handler))
+			{				
+				using (HttpRequestMessage request = new HttpRequestMessage(new HttpMethod("PATCH"), requestUrl.ToString()))
+				{					
+					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
+
+					if (accessToken != null)
+					{				
+						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
+						{
+							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
+						}
+						else 
+						{							
+							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
+						}
+					}
+
+					if (Regex.IsMatch(channel.ToJsonString(propertyNames), "(:\\s*null)"))
+					{
+						string json = Regex.Replace(channel.ToJsonString(propertyNames), "(,\\s*\".*\"\\s*:\\s*null)|((\".*\"\\s*:\\s*null,\\s*))", "");
+
+                        request.Content = new StringContent(json, Encoding.UTF8, "application/json");
+					}
+                    else
+					{
+                        request.Content = new StringContent(channel.ToJsonString(propertyNames), Encoding.UTF8, "application/json");
+					}
+
+					await SetHttpHeadersAsync(request).ConfigureAwait(false);
+
+					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
+					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
+
+					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
+					{
+						return Teams.Channel.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
+					}
+
+					return new Teams.Channel();
+				}
+			}
+		}
+
+		public async Task DeleteChannel(string teamId, string channelId)
+		{
+			await DeleteChannelAsync(teamId, channelId).ConfigureAwait(false);
+		}
+		
+		private async Task DeleteChannelAsync(string teamId, string channelId)
+		{
+			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/channels/{1}");
+			requestUrl.AddParameter("id", teamId, ParameterType.Url);
+			requestUrl.AddParameter("channelId", channelId, ParameterType.Url);
+
+
+
+			HttpClientHandler handler = new HttpClientHandler()
+			{
+				PreAuthenticate = true
+			};
+
+			if (proxy != null)
+			{
+				handler.Proxy = proxy;
+			}
+
+			using (HttpClient client = new HttpClient(handler))
+			{				
+				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Delete, requestUrl.ToString()))
+				{					
+					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
+
+					if (accessToken != null)
+					{				
+						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
+						{
+							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
+						}
+						else 
+						{							
+							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
+						}
+					}
+
+					await SetHttpHeadersAsync(request).ConfigureAwait(false);
+
+					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
+					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
+
+					await ValidateResponseAsync(response).ConfigureAwait(false);
+				}
+			}
+		}
+
+		public async Task<IList<Teams.ConversationMember>> GetChannelMembers(string teamId, string channelId)
+		{
+			return await GetChannelMembersAsync(teamId, channelId).ConfigureAwait(false);
+		}
+		
+		public async Task<IList<Teams.ConversationMember>> GetChannelMembers(string teamId, string channelId, QueryOptions.Query query)
+		{
+			return await GetChannelMembersAsync(teamId, channelId, query).ConfigureAwait(false);
+		}
+		
+		private async Task<IList<Teams.ConversationMember>> GetChannelMembersAsync(string teamId, string channelId)
+		{
+			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/channels/{1}/members");
+			requestUrl.AddParameter("id", teamId, ParameterType.Url);
+			requestUrl.AddParameter("channelId", channelId, ParameterType.Url);
+
+
+
+			HttpClientHandler handler = new HttpClientHandler()
+			{
+				PreAuthenticate = true
+			};
+
+			if (proxy != null)
+			{
+				handler.Proxy = proxy;
+			}
+
+			using (HttpClient client = new HttpClient(handler))
+			{				
+				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
+				{					
+					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
+
+					if (accessToken != null)
+					{				
+						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
+						{
+							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
+						}
+						else 
+						{							
+							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
+						}
+					}
+
+					await SetHttpHeadersAsync(request).ConfigureAwait(false);
+
+					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
+					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
+
+					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
+					{
+						return Teams.ConversationMember.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
+					}
+
+					return new List<Teams.ConversationMember>();
+				}
+			}
+		}
+
+		private async Task<IList<Teams.ConversationMember>> GetChannelMembersAsync(string teamId, string channelId, QueryOptions.Query query)
+		{
+			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/channels/{1}/members");
+			requestUrl.AddParameter("id", teamId, ParameterType.Url);
+			requestUrl.AddParameter("channelId", channelId, ParameterType.Url);
+
+
+			requestUrl.AddParameter("$filter", query.Filter, ParameterType.QueryString);
+			requestUrl.AddParameter("$orderby", query.OrderBy, ParameterType.QueryString);
+			requestUrl.AddParameter("$select", query.Select, ParameterType.QueryString);
+			requestUrl.AddParameter("$expand", query.Expand, ParameterType.QueryString);
+			requestUrl.AddParameter("$top", query.Top, ParameterType.QueryString);
+			requestUrl.AddParameter("$search", query.Search, ParameterType.QueryString);
+
+
+			HttpClientHandler handler = new HttpClientHandler()
+			{
+				PreAuthenticate = true
+			};
+
+			if (proxy != null)
+			{
+				handler.Proxy = proxy;
+			}
+
+			using (HttpClient client = new HttpClient(handler))
+			{				
+				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
+				{					
+					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
+
+					if (accessToken != null)
+					{				
+						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
+						{
+							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
+						}
+						else 
+						{							
+							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
+						}
+					}
+
+					await SetHttpHeadersAsync(request).ConfigureAwait(false);
+
+					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
+					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
+
+					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
+					{
+						return Teams.ConversationMember.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
+					}
+
+					return new List<Teams.ConversationMember>();
+				}
+			}
+		}
+
+		public async Task<Teams.ConversationMember> GetChannelMember(string teamId, string channelId, string memberId)
+		{
+			return await GetChannelMemberAsync(teamId, channelId, memberId).ConfigureAwait(false);
+		}
+		
+		private async Task<Teams.ConversationMember> GetChannelMemberAsync(string teamId, string channelId, string memberId)
+		{
+			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/channels/{1}/members/{2}");
+			requestUrl.AddParameter("id", teamId, ParameterType.Url);
+			requestUrl.AddParameter("channelId", channelId, ParameterType.Url);
+			requestUrl.AddParameter("conversationMemberId", memberId, ParameterType.Url);
+
+
+
+			HttpClientHandler handler = new HttpClientHandler()
+			{
+				PreAuthenticate = true
+			};
+
+			if (proxy != null)
+			{
+				handler.Proxy = proxy;
+			}
+
+			using (HttpClient client = new HttpClient(handler))
+			{				
+				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
+				{					
+					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
+
+					if (accessToken != null)
+					{				
+						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
+						{
+							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
+						}
+						else 
+						{							
+							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
+						}
+					}
+
+					await SetHttpHeadersAsync(request).ConfigureAwait(false);
+
+					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
+					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
+
+					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
+					{
+						return Teams.ConversationMember.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
+					}
+
+					return new Teams.ConversationMember();
+				}
+			}
+		}
+
+		public async Task<Teams.ConversationMember> AddChannelMember(string teamId, string channelId, Teams.ConversationMember member)
+		{
+			return await AddChannelMemberAsync(teamId, channelId, member).ConfigureAwait(false);
+		}
+		
+		private async Task<Teams.ConversationMember> AddChannelMemberAsync(string teamId, string channelId, Teams.ConversationMember member)
+		{
+			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/channels/{1}/members");
+			requestUrl.AddParameter("id", teamId, ParameterType.Url);
+			requestUrl.AddParameter("channelId", channelId, ParameterType.Url);
+
+
+
+			HttpClientHandler handler = new HttpClientHandler()
+			{
+				PreAuthenticate = true
+			};
+
+			if (proxy != null)
+			{
+				handler.Proxy = proxy;
+			}
+
+			using (HttpClient client = new HttpClient(handler))
+			{				
+				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, requestUrl.ToString()))
+				{					
+					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
+
+					if (accessToken != null)
+					{				
+						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
+						{
+							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
+						}
+						else 
+						{							
+							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
+						}
+					}
+
+					if (Regex.IsMatch(member.ToJsonString(), "(:\\s*null)"))
+					{
+						string json = Regex.Replace(member.ToJsonString(), "(,\\s*\".*\"\\s*:\\s*null)|((\".*\"\\s*:\\s*null,\\s*))", "");
+
+                        request.Content = new StringContent(json, Encoding.UTF8, "application/json");
+					}
+                    else
+					{
+                        request.Content = new StringContent(member.ToJsonString(), Encoding.UTF8, "application/json");
+					}
+
+					await SetHttpHeadersAsync(request).ConfigureAwait(false);
+
+					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
+					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
+
+					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
+					{
+						return Teams.ConversationMember.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
+					}
+
+					return new Teams.ConversationMember();
+				}
+			}
+		}
+
+		public async Task DeleteChannelMember(string teamId, string channelId, string memberId)
+		{
+			await DeleteChannelMemberAsync(teamId, channelId, memberId).ConfigureAwait(false);
+		}
+		
+		private async Task DeleteChannelMemberAsync(string teamId, string channelId, string memberId)
+		{
+			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/channels/{1}/members/{2}");
+			requestUrl.AddParameter("id", teamId, ParameterType.Url);
+			requestUrl.AddParameter("channelId", channelId, ParameterType.Url);
+			requestUrl.AddParameter("conversationMemberId", memberId, ParameterType.Url);
+
+
+
+			HttpClientHandler handler = new HttpClientHandler()
+			{
+				PreAuthenticate = true
+			};
+
+			if (proxy != null)
+			{
+				handler.Proxy = proxy;
+			}
+
+			using (HttpClient client = new HttpClient(handler))
+			{				
+				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Delete, requestUrl.ToString()))
+				{					
+					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
+
+					if (accessToken != null)
+					{				
+						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
+						{
+							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
+						}
+						else 
+						{							
+							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
+						}
+					}
+
+					await SetHttpHeadersAsync(request).ConfigureAwait(false);
+
+					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
+					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
+
+					await ValidateResponseAsync(response).ConfigureAwait(false);
+				}
+			}
+		}
+
+		public async Task<IList<Teams.ChatMessage>> GetChannelMessages(string teamId, string channelId)
+		{
+			return await GetChannelMessagesAsync(teamId, channelId).ConfigureAwait(false);
+		}
+		
+		private async Task<IList<Teams.ChatMessage>> GetChannelMessagesAsync(string teamId, string channelId)
+		{
+			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/channels/{1}/messages");
+			requestUrl.AddParameter("id", teamId, ParameterType.Url);
+			requestUrl.AddParameter("channelId", channelId, ParameterType.Url);
+
+
+
+			HttpClientHandler handler = new HttpClientHandler()
+			{
+				PreAuthenticate = true
+			};
+
+			if (proxy != null)
+			{
+				handler.Proxy = proxy;
+			}
+
+			using (HttpClient client = new HttpClient(handler))
+			{				
+				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
+				{					
+					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
+
+					if (accessToken != null)
+					{				
+						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
+						{
+							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
+						}
+						else 
+						{							
+							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
+						}
+					}
+
+					await SetHttpHeadersAsync(request).ConfigureAwait(false);
+
+					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
+					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
+
+					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
+					{
+						return Teams.ChatMessage.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
+					}
+
+					return new List<Teams.ChatMessage>();
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,491 @@
+using System;
+using System.Threading.Tasks;
+using Independentsoft.Graph.Users;
+using Independentsoft.Graph.Workbooks;
+
+namespace Independentsoft.Graph
+{
+	public partial class GraphClient
+	{
+		#region CreateWorkbookSession
+
+		/// <param name="workbookId" >key: id of workbook</param>
+		public Task<WorkbookSessionInfo> CreateWorkbookSession(string workbookId, bool persistChanges)
+		{
+			return cjd(workbookId, persistChanges, null);
+		}
+
+		/// <param name="workbookId" >key: id of workbook</param>
+		public Task<WorkbookSessionInfo> CreateWorkbookSession(string workbookId, ResourceId resourceId)
+		{
+			return cjd(workbookId, true, resourceId);
+		}
+
+		/// <param name="workbookId" >key: id of workbook</param>
+		public Task<WorkbookSessionInfo> CreateWorkbookSession(string workbookId, bool persistChanges, ResourceId resourceId)
+		{
+			return cjd(workbookId, persistChanges, resourceId);
+		}
+
+		#endregion
+
+		#region RefreshWorkbookSession
+
+		/// <param name="workbookId" >key: id of workbook</param>
+		public Task RefreshWorkbookSession(string workbookId)
+		{
+			return cje(workbookId, null, null);
+		}
+
+		/// <param name="workbookId" >key: id of workbook</param>
+		/// <param name="sessionId" >key: id of workbookSessionInfo</param>
+		public Task RefreshWorkbookSession(string workbookId, string sessionId)
+		{
+			return cje(workbookId, sessionId, null);
+		}
+
+		/// <param name="workbookId" >key: id of workbook</param>
+		public Task RefreshWorkbookSession(string workbookId, ResourceId resourceId)
+		{
+			return cje(workbookId, null, resourceId);
+		}
+
+		/// <param name="workbookId" >key: id of workbook</param>
+		/// <param name="sessionId" >key: id of workbookSessionInfo</param>
+		public Task RefreshWorkbookSession(string workbookId, string sessionId, ResourceId resourceId)
+		{
+			return cje(workbookId, sessionId, resourceId);
+		}
+
+		#endregion
+
+		#region CloseWorkbookSession
+
+		/// <param name="workbookId" >key: id of workbook</param>
+		public Task CloseWorkbookSession(string workbookId)
+		{
+			return cjf(workbookId, null, null);
+		}
+
+		/// <param name="workbookId" >key: id of workbook</param>
+		/// <param name="sessionId" >key: id of workbookSessionInfo</param>
+		public Task CloseWorkbookSession(string workbookId, string sessionId)
+		{
+			return cjf(workbookId, sessionId, null);
+		}
+
+		/// <param name="workbookId" >key: id of workbook</param>
+		public Task CloseWorkbookSession(string workbookId, ResourceId resourceId)
+		{
+			return cjf(workbookId, null, resourceId);
+		}
+
+		/// <param name="workbookId" >key: id of workbook</param>
+		/// <param name="sessionId" >key: id of workbookSessionInfo</param>
+		public Task CloseWorkbookSession(string workbookId, string sessionId, ResourceId resourceId)
+		{
+			return cjf(workbookId, sessionId, resourceId);
+		}
+
+		#endregion
+
+
+
+		#region Paths
+		private string cjg(string workbookId, UserId userId)
+		{
+			String path = cle();
+
+			if (userId != null)
+			{
+				path += userId.Path;
+			}
+
+			path = path + "/workbooks/" + workbookId + "/createSession";
+
+			return path;
+		}
+
+		private string cjh(UserId userId)
+		{
+			String path = cle();
+
+			if (userId != null)
+			{
+				path += userId.Path;
+			}
+
+			path += "/workbooks";
+
+			return path;
+		}
+
+		private string cji()
+		{
+			return cle() + "/workbooks";
+		}
+
+		private string cjj(string workbookId)
+		{
+			return cle() + "/workbooks/" + workbookId + "/createSession";
+		}
+
+		private string cjk(string workbookId, string sessionId)
+		{
+			return cle() + "/workbooks/" + workbookId + "/" + sessionId + "/refreshSession";
+		}
+
+		private string cjl(string workbookId, string sessionId, string columnId)
+		{
+			return cle() + "/workbooks/" + workbookId + "/" + sessionId + "/columns/" + columnId;
+		}
+
+		private string cjm(string workbookId, string sessionId, string columnId, string cellAddress)
+		{
+			return cle() + "/workbooks/" + workbookId + "/" + sessionId + "/columns/" + columnId + "/cellAddress(address='" + cellAddress;
+		}
+
+		private string cjn(string workbookId, string sessionId, string columnId)
+		{
+			return cle() + "/workbooks/" + workbookId + "/" + sessionId + "/columns/" + columnId + "/delete";
+		}
+
+		private string cjo(string workbookId, string sessionId, string columnId)
+		{
+			return cle() + "/workbooks/" + workbookId + "/" + sessionId + "/columns/" + columnId;
+		}
+
+		private string cjp(string workbookId, string sessionId)
+		{
+			return cle() + "/workbooks/" + workbookId + "/" + sessionId + "/close";
+		}
+
+		private string cjq(string workbookId, string sessionId)
+		{
+			return cle() + "/workbooks/" + workbookId + "/" + sessionId;
+		}
+
+		private string cjr(string workbookId)
+		{
+			return cle() + "/workbooks/" + workbookId + "/refreshSession";
+		}
+
+		private string cjs(string workbookId)
+		{
+			return cle() + "/workbooks/" + workbookId + "/close";
+		}
+
+		private string cjt(string workbookId)
+		{
+			return cle() + "/workbooks/" + workbookId + "/delete";
+		}
+
+		private string cju(string workbookId, string sessionId, string rangeAddress, UserId userId)
+		{
+			String path = cle();
+
+			if (userId != null)
+			{
+				path += userId.Path;
+			}
+
+			path = path + "/workbooks/" + workbookId + "/" + sessionId + "/range(address='" + rangeAddress;
+
+			return path;
+		}
+
+		private string cjv(string workbookId, string sessionId, UserId userId)
+		{
+			String path = cle();
+
+			if (userId != null)
+			{
+				path += userId.Path;
+			}
+
+			path = path + "/workbooks/" + workbookId + "/" + sessionId + "/delete";
+
+			return path;
+		}
+
+		private string cjw(string workbookId, string sessionId, UserId userId)
+		{
+			String path = cle();
+
+			if (userId != null)
+			{
+				path += userId.Path;
+			}
+
+			path = path + "/workbooks/" + workbookId + "/" + sessionId;
+
+			return path;
+		}
+
+		private string cjx(UserId userId)
+		{
+			String path = cle();
+
+			if (userId != null)
+			{
+				path += userId.Path;
+			}
+
+			path += "/workbooks/functions";
+
+			return path;
+		}
+
+		private string cjy(string workbookId, UserId userId)
+		{
+			String path = cle();
+
+			if (userId != null)
+			{
+				path += userId.Path;
+			}
+
+			path = path + "/workbooks/" + workbookId + "/functions";
+
+			return path;
+		}
+
+		private string cjz(UserId userId)
+		{
+			String path = cle();
+
+			if (userId != null)
+			{
+				path += userId.Path;
+			}
+
+			path += "/workbooks/application/functions";
+
+			return path;
+		}
+
+		private string cka(UserId userId)
+		{
+			String path = cle();
+
+			if (userId != null)
+			{
+				path += userId.Path + "/workbooks/application";
+			}		
+
+			return path;
+		}
+
+		private string ckb(string itemId, UserId userId)
+		{
+			String path = cle();
+
+			if (userId != null)
+			{
+				path += userId.Path + "/workbooks";
+			}
+
+			path = path + "/" + itemId;
+
+			return path;
+		}
+
+		private string ckc(UserId userId)
+		{
+			String path = cle();
+			
+			if (userId != null)
+			{
+				path += userId.Path;
+				path += "/workbooks/worksheets";
+			}
+			else
+			{
+				path += "/workbooks/worksheets";
+			}
+
+			return path;
+		}
+
+		private string ckd(string sessionId)
+		{
+			String path = cle();
+			
+			if (sessionId != null)
+			{
+				path = path + "/workbooks/getActiveChartsInAllWorksheets(session_id='" + sessionId + "')";
+			}
+			else
+			{
+				path += "/workbooks/getActiveChartsInAllWorksheets()";
+			}		
+
+			return path;
+		}
+
+		private string cke(string sheetName)
+		{
+			return cle() + "/workbooks/worksheets/" + sheetName;
+		}
+
+		private string ckf(string sheetName)
+		{
+			return cle() + "/workbooks/worksheets/" + sheetName + "/delete";
+		}
+
+		private string ckg(string sheetName)
+		{
+			return cle() + "/workbooks/worksheets/" + sheetName + "/add";
+		}
+
+		private string ckh()
+		{
+			return cle() + "/workbooks/worksheets";
+		}
+
+		private string cki(UserId userId)
+		{
+			String path = cle();
+
+			if (userId != null)
+			{
+				path += userId.Path;
+			}
+			else
+			{
+				path += new UserId().Path;
+			}
+
+			path = path + "/me/drive/items/worksheets";
+
+			return path;
+		}
+
+		private string ckj(ResourceId resourceId, string sessionId)
+		{
+			String path = cle();
+
+			if (resourceId != null)
+			{
+				path += resourceId.Path;
+			}
+
+			if (sessionId != null && sessionId.Length > 0)
+			{
+				path += "?session_id=" + sessionId;
+			}
+
+			path += "/workbooks/getActiveChartsInWorksheet";
+
+			return path;
+		}
+
+		private string ckk(ResourceId resourceId, string sessionId)
+		{
+			String path = cle();
+
+			if (resourceId != null)
+			{
+				path += resourceId.Path;
+			}
+
+			if (sessionId != null && sessionId.Length > 0)
+			{
+				path += "?session_id=" + sessionId;
+			}
+
+			path += "/workbooks/chartAreaPositionAndSize";
+
+			return path;
+		}
+
+		private string ckl(ResourceId resourceId, string sessionId)
+		{
+			String path = cle();
+
+			if (resourceId != null)
+			{
+				path += resourceId.Path;
+			}
+
+			if (sessionId != null && sessionId.Length > 0)
+			{
+				path += "?session_id=" + sessionId;
+			}
+
+			path += "/workbooks/chartTitle";
+
+			return path;
+		}
+
+		private string ckm(ResourceId resourceId, string sessionId)
+		{
+			String path = cle();
+
+			if (resourceId != null)
+			{
+				path += resourceId.Path;
+			}
+
+			if (sessionId != null && sessionId.Length > 0)
+			{
+				path += "?session_id=" + sessionId + "/workbooks/chartAt(index=0)";
+			}
+			else
+			{
+				path += "/workbooks/chartAt(index=0)";
+			}
+
+			return path;
+		}
+
+		private string ckn(ResourceId resourceId, string sessionId)
+		{
+			String path = cle();
+
+			if (resourceId != null)
+			{
+				path += resourceId.Path;
+			}
+
+			if (sessionId != null && sessionId.Length > 0)
+			{
+				path += "/workbooks/charts/Add?session_id=" + sessionId;
+			}
+			else
+			{
+				path += "/workbooks/charts/Add";
+			}
+
+			return path;
+		}
+
+		private string cko(string sessionId)
+		{
+			String path = cle();
+			
+			if (sessionId != null && sessionId.Length > 0)
+			{
+				path = path + "/workbooks/getActiveChartsInAllWorksheets?session_id=" + sessionId + "";
+			}
+			else
+			{
+				path += "/workbooks/getActiveChartsInAllWorksheets";
+			}
+
+			return path;
+		}
+
+		private string ckp(UserId userId)
+		{
+			return cle() + userId.Path + "/drive";
+		}
+
+		private string ckq(UserId userId)
+		{
+			return ckr(userId, null);
+		}
+
+		#endregion
+	}
+}
