@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Independentsoft.Json.Extensions;
+using System.Globalization;
 using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph
@@ -61,12 +61,12 @@ namespace Independentsoft.Graph
 
             if (Time.CompareTo(DateTime.MinValue) > 0)
             {
-                json = json + @"""dateTime"": " + Time.ToString(Constants.DateTimeFormatter).ToJsonValue() + ",";
+                json = json + JsonWriter.StringProperty("dateTime", Time.ToString("yyyy-MM-ddTHH:mm:ss.fffffff", CultureInfo.InvariantCulture));
             }
 
             if (!string.IsNullOrEmpty(TimeZoneName))
             {
-                json = json + @"""timeZone"": " + TimeZoneName.ToJsonValue() + ",";
+                json = json + JsonWriter.StringProperty("timeZone", TimeZoneName);
             }
 
             json = json.TrimEnd(new char[] { ',' });
@@ -92,12 +92,12 @@ namespace Independentsoft.Graph
 
             if (propertyNames.Contains("dateTime") || (propertyNames.Count == 0 && Time.CompareTo(DateTime.MinValue) > 0))
             {
-                json = json + @"""dateTime"": " + Time.ToString(Constants.DateTimeFormatter).ToJsonValue() + ",";
+                json = json + JsonWriter.StringProperty("dateTime", Time.ToString("yyyy-MM-ddTHH:mm:ss.fffffff", CultureInfo.InvariantCulture));
             }
 
             if (propertyNames.Contains("timeZone") || (propertyNames.Count == 0 && TimeZoneName != null))
             {
-                json = json + @"""timeZone"": " + TimeZoneName.ToJsonValue() + ",";
+                json = json + JsonWriter.StringProperty("timeZone", TimeZoneName);
             }
 
             json = json.TrimEnd(new char[] { ',' });

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Independentsoft.Json.Extensions;
 using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph
@@ -64,7 +63,7 @@ namespace Independentsoft.Graph
 
             if (d != null)
             {
-                DayOfWeek = d.ToDayOfWeek();
+                DayOfWeek = m.bza(d);
             }
 
             Month = node.GetIntValue("month");
@@ -78,32 +77,32 @@ namespace Independentsoft.Graph
 
             if (Time != null)
             {
-                json = json + @"""time"": " + Time.ToString().ToJsonValue() + ",";
+                json = json + JsonWriter.StringProperty("time", Time.ToString());
             }
 
             if (DayOccurrence > 0)
             {
-                json = json + @"""dayOccurrence"": " + DayOccurrence.ToJsonValue() + ",";
+                json = json + JsonWriter.IntProperty("dayOccurrence", DayOccurrence);
             }
 
             if (DayOfWeek != DayOfWeek.None)
             {
-                json = json + @"""dayOfWeek"": " + DayOfWeek.ToJsonValue() + ",";
+                json = json + JsonWriter.StringProperty("dayOfWeek", m.bzb(DayOfWeek));
             }
 
             if (Month > 0)
             {
-                json = json + @"""month"": " + Month.ToJsonValue() + ",";
+                json = json + JsonWriter.IntProperty("month", Month);
             }
 
             if (Year > 0)
             {
-                json = json + @"""year"": " + Year.ToJsonValue() + ",";
+                json = json + JsonWriter.IntProperty("year", Year);
             }
 
             if (DaylightBias > 0)
             {
-                json = json + @"""daylightBias"": " + DaylightBias.ToJsonValue() + ",";
+                json = json + JsonWriter.IntProperty("daylightBias", DaylightBias);
             }
 
             json = json.TrimEnd(new char[] { ',' });
@@ -129,32 +128,32 @@ namespace Independentsoft.Graph
 
             if (propertyNames.Contains("time") || (propertyNames.Count == 0 && Time != null))
             {
-                json = json + @"""time"": " + Time.ToString().ToJsonValue() + ",";
+                json = json + JsonWriter.StringProperty("time", Time.ToString());
             }
 
             if (propertyNames.Contains("dayOccurrence") || (propertyNames.Count == 0 && DayOccurrence > 0))
             {
-                json = json + @"""dayOccurrence"": " + DayOccurrence.ToJsonValue() + ",";
+                json = json + JsonWriter.IntProperty("dayOccurrence", DayOccurrence);
             }
 
             if (propertyNames.Contains("dayOfWeek") || (propertyNames.Count == 0 && DayOfWeek != DayOfWeek.None))
             {
-                json = json + @"""dayOfWeek"": " + DayOfWeek.ToJsonValue() + ",";
+                json = json + JsonWriter.StringProperty("dayOfWeek", m.bzb(DayOfWeek));
             }
 
             if (propertyNames.Contains("month") || (propertyNames.Count == 0 && Month > 0))
             {
-                json = json + @"""month"": " + Month.ToJsonValue() + ",";
+                json = json + JsonWriter.IntProperty("month", Month);
             }
 
             if (propertyNames.Contains("year") || (propertyNames.Count == 0 && Year > 0))
             {
-                json = json + @"""year"": " + Year.ToJsonValue() + ",";
+                json = json + JsonWriter.IntProperty("year", Year);
             }
 
             if (propertyNames.Contains("daylightBias") || (propertyNames.Count == 0 && DaylightBias > 0))
             {
-                json = json + @"""daylightBias"": " + DaylightBias.ToJsonValue() + ",";
+                json = json + JsonWriter.IntProperty("daylightBias", DaylightBias);
             }
 
             json = json.TrimEnd(new char[] { ',' });

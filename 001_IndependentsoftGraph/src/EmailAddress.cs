@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Independentsoft.Json.Extensions;
 using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph
@@ -55,12 +54,12 @@ namespace Independentsoft.Graph
 
             if (!string.IsNullOrEmpty(Address))
             {
-                json = json + @"""address"": " + Address.ToJsonValue() + ",";
+                json = json + JsonWriter.CreateStringProperty("address", Address);
             }
 
             if (!string.IsNullOrEmpty(Name))
             {
-                json = json + @"""name"": " + Name.ToJsonValue() + ",";
+                json = json + JsonWriter.CreateStringProperty("name", Name);
             }
 
             json = json.TrimEnd(new char[] { ',' });
@@ -86,12 +85,12 @@ namespace Independentsoft.Graph
 
             if (propertyNames.Contains("address") || (propertyNames.Count == 0 && Address != null))
             {
-                json = json + @"""address"": " + Address.ToJsonValue() + ",";
+                json = json + JsonWriter.UpdateStringProperty("address", Address);
             }
 
             if (propertyNames.Contains("name") || (propertyNames.Count == 0 && Name != null))
             {
-                json = json + @"""name"": " + Name.ToJsonValue() + ",";
+                json = json + JsonWriter.UpdateStringProperty("name", Name);
             }
 
             json = json.TrimEnd(new char[] { ',' });

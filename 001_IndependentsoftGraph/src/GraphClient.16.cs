@@ -50,7 +50,7 @@ namespace Independentsoft.Graph
             
             string postData = "";
             postData += "client_id=" + clientId;
-            postData += "&scope=" + Text.GetCommaDelimitedString(scope);
+            postData += "&scope=" + GetClientScopeAsSpaceDelimitedString(scope);
             postData += "&refresh_token=" + refreshToken;
             postData += "&grant_type=refresh_token";
 
@@ -63,7 +63,7 @@ namespace Independentsoft.Graph
             {
                 requestMessage.Content = new StringContent(postData, RequestEncoding, "application/x-www-form-urlencoded");
 
-                using (HttpResponseMessage response = await GetResponseAsync(requestMessage, true).ConfigureAwait(false))
+                using (HttpResponseMessage response = await SendAsync(requestMessage, true).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -80,70 +80,12 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await CreateAndThrowExceptionAsync(response, url, postData).ConfigureAwait(false);
+                        await OnRequestError(response, url, postData).ConfigureAwait(false);
                     }
                 }
             }
 
             return OAuthToken;
-        }
-
-        public async Task RefreshWorkbookSession(string sessionId)
-        {
-            await RefreshWorkbookSession(sessionId, (string)null, (ResourceId)null).ConfigureAwait(false);
-        }
-
-        public async Task RefreshWorkbookSession(string sessionId, string id)
-        {
-            await RefreshWorkbookSession(sessionId, id, (ResourceId)null).ConfigureAwait(false);
-        }
-
-        public async Task RefreshWorkbookSession(string sessionId, ResourceId resourceId)
-        {
-            await RefreshWorkbookSession(sessionId, (string)null, resourceId).ConfigureAwait(false);
-        }
-
-        public async Task RefreshWorkbookSession(string sessionId, string id, ResourceId resourceId)
-        {
-            await RefreshWorkbookSessionInternal(sessionId, id, resourceId).ConfigureAwait(false);
-        }
-
-        private async Task RefreshWorkbookSessionInternal(string sessionId, string id, ResourceId resourceId)
-        {                 
-            string sessionName = null;
-
-            if (id != null)
-            {
-                sessionName = "Documents/" + id;
-            }
-            else if (resourceId != null)
-            {
-                sessionName = resourceId.GetPath();
-            }
-
-            string url = null;
-
-            if (sessionName != null)
-            {
-                url = BaseAddress + "drives/" + NationalCloud.Root + "/root:/" + sessionName + ":/workbook/refreshSession";
-            }
-            else
-            {
-                url = BaseAddress + "drive/items/root/workbook/refreshSession";
-            }
-
-            using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Post, url))
-            {
-                requestMessage.Headers.Add("workbook-session-id", sessionId);
-
-                using (HttpResponseMessage response = await GetResponseAsync(requestMessage).ConfigureAwait(false))
-                {
-                    if (!response.IsSuccessStatusCode)
-                    {
-                        await CreateAndThrowExceptionAsync(response, url, null).ConfigureAwait(false);
-                    }
-                }
-            }
         }
     }
 }

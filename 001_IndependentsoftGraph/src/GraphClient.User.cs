@@ -5,6 +5,7 @@ using System.Text;
 using System.Threading.Tasks;
 using Independentsoft.Graph.QueryOptions;
 using Independentsoft.Graph.Users;
+using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph
 {
@@ -21,36 +22,19 @@ namespace Independentsoft.Graph
 
             try
             {
-                string url = userUrl;
+                string url = (_serviceRootUrl + "/users");
 
-                if (credential is AzureCredential)
-                {
-                    AddAccessToken(httpClient);
-                }
-                else
-                {
-                    if (string.IsNullOrEmpty(userUrl))
-                    {
-                        throw new ArgumentException("The user URL is required.", nameof(userUrl));
-                    }
-                }
-
-                JsonFormatWriter writer = new JsonFormatWriter();
-
-                StringContent content = new StringContent(user.ToJson(writer, true));
+                StringContent content = new StringContent(user.ToCreateJson());
 				content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/json");
-				var response = await httpClient.PostAsync(url, content).ConfigureAwait(continueOnCapturedContext: false);
+				var response = await SendAsync(new HttpRequestMessage(HttpMethod.Post, url) { Content = content }).ConfigureAwait(continueOnCapturedContext: false);
 
                 if (response.StatusCode != System.Net.HttpStatusCode.Created)
                 {
-                    ODataParser parser = new ODataParser(response.Content.ReadAsStringAsync().Result, Format.Json);
-                    ODataError odataError = parser.ParseError();
-                    throw ExceptionFactory.Create(response.StatusCode, odataError.Message);
+                    await OnRequestError(response, url, null).ConfigureAwait(continueOnCapturedContext: false);
                 }
 
                 string body = await response.Content.ReadAsStringAsync().ConfigureAwait(continueOnCapturedContext: false);
-                ODataParser bodyParser = new ODataParser(body);
-                return bodyParser.ParseUser();
+                return new User((JsonObject)new JsonParser(body).Parse());
             }
             finally
             {
@@ -74,7 +58,7 @@ namespace Independentsoft.Graph
 
             try
             {
-                string url = userUrl;
+                string url = (_serviceRootUrl + "/users");
 
                 if (string.IsNullOrEmpty(user.Id))
                 {
@@ -83,20 +67,11 @@ namespace Independentsoft.Graph
 
                 url += "/" + user.Id;
 
-                if (credential is AzureCredential)
-                {
-                    AddAccessToken(httpClient);
-                }
-
-                JsonFormatWriter writer = new JsonFormatWriter();
-
-                var response = await httpClient.SendAsync(new HttpRequestMessage(new HttpMethod("PATCH"), url) { Content = new StringContent(user.ToJson(writer, true, propertyNames), Encoding.UTF8, "application/json") }).ConfigureAwait(continueOnCapturedContext: false);
+                var response = await SendAsync(new HttpRequestMessage(new HttpMethod("PATCH"), url) { Content = new StringContent(user.ToUpdateJson(propertyNames), Encoding.UTF8, "application/json") }).ConfigureAwait(continueOnCapturedContext: false);
 
                 if (!response.IsSuccessStatusCode)
                 {
-                    ODataParser parser = new ODataParser(response.Content.ReadAsStringAsync().Result, Format.Json);
-                    ODataError odataError = parser.ParseError();
-                    throw ExceptionFactory.Create(response.StatusCode, odataError.Message);
+                    await OnRequestError(response, url, null).ConfigureAwait(continueOnCapturedContext: false);
                 }
             }
             finally
@@ -116,12 +91,7 @@ namespace Independentsoft.Graph
 
             try
             {
-                if (credential is AzureCredential)
-                {
-                    AddAccessToken(httpClient);
-                }
-
-                string url = userUrl;
+                string url = (_serviceRootUrl + "/users");
 
                 if (!string.IsNullOrEmpty(url) && userId.Id != null)
                 {
@@ -132,13 +102,11 @@ namespace Independentsoft.Graph
                     throw new ArgumentException("user ID is required");
                 }
 
-                var response = await httpClient.DeleteAsync(url).ConfigureAwait(continueOnCapturedContext: false);
+                var response = await SendAsync(new HttpRequestMessage(HttpMethod.Delete, url)).ConfigureAwait(continueOnCapturedContext: false);
 
                 if (!response.IsSuccessStatusCode)
                 {
-                    ODataParser parser = new ODataParser(response.Content.ReadAsStringAsync().Result, Format.Json);
-                    ODataError odataError = parser.ParseError();
-                    throw ExceptionFactory.Create(response.StatusCode, odataError.Message);
+                    await OnRequestError(response, url, null).ConfigureAwait(continueOnCapturedContext: false);
                 }
             }
             finally
@@ -172,35 +140,27 @@ namespace Independentsoft.Graph
 
                 if (userId.IsMe)
                 {
-					url = userMeUrl;
+					url = _serviceRootUrl + "/me";
 				}
                 else
                 {
-                    url = userUrl;
+                    url = (_serviceRootUrl + "/users");
 
-                    if (!string.IsNullOrEmpty(userUrl) && userId.Id != null)
+                    if (!string.IsNullOrEmpty((_serviceRootUrl + "/users")) && userId.Id != null)
                     {
                         url += "/" + userId.Id;
                     }
                 }
 
-                if (credential is AzureCredential)
-                {
-                    AddAccessToken(httpClient);
-                }
-
-                var response = await httpClient.GetAsync(url).ConfigureAwait(continueOnCapturedContext: false);
+                var response = await SendAsync(new HttpRequestMessage(HttpMethod.Get, url)).ConfigureAwait(continueOnCapturedContext: false);
 
                 if (!response.IsSuccessStatusCode)
                 {
-                    ODataParser parser = new ODataParser(response.Content.ReadAsStringAsync().Result, Format.Json);
-                    ODataError odataError = parser.ParseError();
-                    throw ExceptionFactory.Create(response.StatusCode, odataError.Message);
+                    await OnRequestError(response, url, null).ConfigureAwait(continueOnCapturedContext: false);
                 }
 
                 string body = await response.Content.ReadAsStringAsync().ConfigureAwait(continueOnCapturedContext: false);
-                ODataParser bodyParser = new ODataParser(body);
-                User user = bodyParser.ParseUser();
+                User user = new User((JsonObject)new JsonParser(body).Parse());
 
 				return user;
             }
@@ -226,34 +186,26 @@ namespace Independentsoft.Graph
 
             try
             {
-                string url = userUrl;
+                string url = (_serviceRootUrl + "/users");
                 if (query != null)
                 {
                     url += query.ToString();
                 }
 
-                if (credential is AzureCredential)
-                {
-                    AddAccessToken(httpClient);
-                }
-
                 IList<User> result = new List<User>();
                 while (true)
                 {
-                    var response = await httpClient.GetAsync(url).ConfigureAwait(continueOnCapturedContext: false);
+                    var response = await SendAsync(new HttpRequestMessage(HttpMethod.Get, url)).ConfigureAwait(continueOnCapturedContext: false);
 
                     if (!response.IsSuccessStatusCode)
                     {
-                        ODataParser odataParser = new ODataParser(response.Content.ReadAsStringAsync().Result, Format.Json);
-                        ODataError odataError = odataParser.ParseError();
-                        throw ExceptionFactory.Create(response.StatusCode, odataError.Message);
+                        await OnRequestError(response, url, null).ConfigureAwait(continueOnCapturedContext: false);
                     }
 
                     string body = await response.Content.ReadAsStringAsync().ConfigureAwait(continueOnCapturedContext: false);
-                    ODataParser bodyParser = new ODataParser(body);
-                    ODataCollection<User> collection = bodyParser.ParseUsers();
+                    UserChanges collection = new UserChanges((JsonObject)new JsonParser(body).Parse());
 
-                    foreach (User item in collection.Items)
+                    foreach (User item in collection.Users)
                     {
                         result.Add(item);
                     }
@@ -277,7 +229,7 @@ namespace Independentsoft.Graph
 
         public async Task<UserChanges> GetUserChanges()
         {
-            return await QueryAsync<UserChanges>(query: null, queryType: QueryType.User, userId: null).ConfigureAwait(continueOnCapturedContext: false);
+            return await GetUserChanges(query: null).ConfigureAwait(continueOnCapturedContext: false);
         }
 
         public async Task<UserChanges> GetUserChanges(string nextLinkOrDeltaLink)
@@ -291,23 +243,15 @@ namespace Independentsoft.Graph
 
             try
             {
-                if (credential is AzureCredential)
-                {
-                    AddAccessToken(httpClient);
-                }
-
-                var response = await httpClient.GetAsync(nextLinkOrDeltaLink).ConfigureAwait(continueOnCapturedContext: false);
+                var response = await SendAsync(new HttpRequestMessage(HttpMethod.Get, nextLinkOrDeltaLink)).ConfigureAwait(continueOnCapturedContext: false);
 
                 if (!response.IsSuccessStatusCode)
                 {
-                    ODataParser parser = new ODataParser(response.Content.ReadAsStringAsync().Result, Format.Json);
-                    ODataError odataError = parser.ParseError();
-                    throw ExceptionFactory.Create(response.StatusCode, odataError.Message);
+                    await OnRequestError(response, nextLinkOrDeltaLink, null).ConfigureAwait(continueOnCapturedContext: false);
                 }
 
                 string body = await response.Content.ReadAsStringAsync().ConfigureAwait(continueOnCapturedContext: false);
-                ODataParser bodyParser = new ODataParser(body);
-                UserChanges collection = bodyParser.ParseUserChanges();
+                UserChanges collection = new UserChanges((JsonObject)new JsonParser(body).Parse());
 
                 return collection;
 
@@ -320,7 +264,7 @@ namespace Independentsoft.Graph
 
         public async Task<UserChanges> GetUserChanges(Query query)
         {
-            return await QueryAsync<UserChanges>(query, queryType: QueryType.User, userId: null).ConfigureAwait(continueOnCapturedContext: false);
+            return await GetUserChanges(_serviceRootUrl + "/users/delta" + (query != null ? query.ToString() : "")).ConfigureAwait(continueOnCapturedContext: false);
         }
     }
 }

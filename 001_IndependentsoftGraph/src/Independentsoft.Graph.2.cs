@@ -35,7 +35,7 @@ namespace Independentsoft.Graph
 			string stringValue = jsonObject.GetStringValue("type");
 			if (stringValue != null)
 			{
-				Type = Json.StringToPhysicalAddressType(stringValue);
+				Type = GraphEnumMapping.ToPhysicalAddressType(stringValue);
 			}
 		}
 
@@ -44,31 +44,31 @@ namespace Independentsoft.Graph
 			string json = "";
 			if (!string.IsNullOrEmpty(City))
 			{
-				json += Json.GetPropertyStringValue("city", City);
+				json += JsonWriter.CreateStringProperty("city", City);
 			}
 			if (!string.IsNullOrEmpty(Country))
 			{
-				json += Json.GetPropertyStringValue("countryOrRegion", Country);
+				json += JsonWriter.CreateStringProperty("countryOrRegion", Country);
 			}
 			if (!string.IsNullOrEmpty(PostalCode))
 			{
-				json += Json.GetPropertyStringValue("postalCode", PostalCode);
+				json += JsonWriter.CreateStringProperty("postalCode", PostalCode);
 			}
 			if (!string.IsNullOrEmpty(PostOfficeBox))
 			{
-				json += Json.GetPropertyStringValue("postOfficeBox", PostOfficeBox);
+				json += JsonWriter.CreateStringProperty("postOfficeBox", PostOfficeBox);
 			}
 			if (!string.IsNullOrEmpty(State))
 			{
-				json += Json.GetPropertyStringValue("state", State);
+				json += JsonWriter.CreateStringProperty("state", State);
 			}
 			if (!string.IsNullOrEmpty(Street))
 			{
-				json += Json.GetPropertyStringValue("street", Street);
+				json += JsonWriter.CreateStringProperty("street", Street);
 			}
 			if (Type != PhysicalAddressType.None)
 			{
-				json += Json.GetPropertyStringValue("type", Json.PhysicalAddressTypeToString(Type));
+				json += JsonWriter.CreateStringProperty("type", GraphEnumMapping.ToString(Type));
 			}
 			json = json.TrimEnd(',');
 			return "{" + json + "}";
@@ -88,31 +88,31 @@ namespace Independentsoft.Graph
 			string json = "";
 			if (propertyNames.Contains("city") || (propertyNames.Count == 0 && City != null))
 			{
-				json += Json.GetPropertyNullableStringValue("city", City);
+				json += JsonWriter.UpdateStringProperty("city", City);
 			}
 			if (propertyNames.Contains("countryOrRegion") || (propertyNames.Count == 0 && Country != null))
 			{
-				json += Json.GetPropertyNullableStringValue("countryOrRegion", Country);
+				json += JsonWriter.UpdateStringProperty("countryOrRegion", Country);
 			}
 			if (propertyNames.Contains("postalCode") || (propertyNames.Count == 0 && PostalCode != null))
 			{
-				json += Json.GetPropertyNullableStringValue("postalCode", PostalCode);
+				json += JsonWriter.UpdateStringProperty("postalCode", PostalCode);
 			}
 			if (propertyNames.Contains("postOfficeBox") || (propertyNames.Count == 0 && PostOfficeBox != null))
 			{
-				json += Json.GetPropertyNullableStringValue("postOfficeBox", PostOfficeBox);
+				json += JsonWriter.UpdateStringProperty("postOfficeBox", PostOfficeBox);
 			}
 			if (propertyNames.Contains("state") || (propertyNames.Count == 0 && State != null))
 			{
-				json += Json.GetPropertyNullableStringValue("state", State);
+				json += JsonWriter.UpdateStringProperty("state", State);
 			}
 			if (propertyNames.Contains("street") || (propertyNames.Count == 0 && Street != null))
 			{
-				json += Json.GetPropertyNullableStringValue("street", Street);
+				json += JsonWriter.UpdateStringProperty("street", Street);
 			}
 			if (propertyNames.Contains("type") || (propertyNames.Count == 0 && Type != PhysicalAddressType.None))
 			{
-				json += Json.GetPropertyNullableStringValue("type", Json.PhysicalAddressTypeToString(Type));
+				json += JsonWriter.UpdateStringProperty("type", GraphEnumMapping.ToString(Type));
 			}
 			json = json.TrimEnd(',');
 			return "{" + json + "}";
@@ -149,13 +149,13 @@ namespace Independentsoft.Graph
 			string stringValue = jsonObject.GetStringValue("permission");
 			if (stringValue != null && stringValue.Length > 0)
 			{
-				Permission = Json.StringToReferenceAttachmentPermission(stringValue);
+				Permission = m.bvw(stringValue);
 			}
 			PreviewUrl = jsonObject.GetStringValue("previewUrl");
 			string stringValue2 = jsonObject.GetStringValue("providerType");
 			if (stringValue2 != null && stringValue2.Length > 0)
 			{
-				ProviderType = Json.StringToReferenceAttachmentProvider(stringValue2);
+				ProviderType = m.bvy(stringValue2);
 			}
 			SourceUrl = jsonObject.GetStringValue("sourceUrl");
 			ThumbnailUrl = jsonObject.GetStringValue("thumbnailUrl");
@@ -164,18 +164,18 @@ namespace Independentsoft.Graph
 		public override string ToCreateJson()
 		{
 			string json = "";
-            json += Json.GetPropertyStringValue("@odata.type", "#microsoft.graph.referenceAttachment");
+            json += JsonWriter.CreateStringProperty("@odata.type", "#microsoft.graph.referenceAttachment");
             if (Name != null)
 			{
-				json += Json.GetPropertyStringValue("name", Name);
+				json += JsonWriter.CreateStringProperty("name", Name);
 			}
 			if (IsInline)
 			{
-				json += Json.GetPropertyBooleanValue("isInline", IsInline);
+				json += JsonWriter.CreateBoolProperty("isInline", IsInline);
 			}
 			if (ContentType != null)
 			{
-				json += Json.GetPropertyStringValue("contentType", ContentType);
+				json += JsonWriter.CreateStringProperty("contentType", ContentType);
 			}
 			json = json.TrimEnd(',');
 			return "{" + json + "}";
@@ -296,7 +296,7 @@ namespace Independentsoft.Graph
 				if (array.Length == 4 && array[2] == "String")
 				{
 					ExtendedPropertyName extendedPropertyName = new ExtendedPropertyName();
-					extendedPropertyName.Type = Json.StringToExtendedPropertyType(array[0]);
+					extendedPropertyName.Type = EnumConverter.ParseExtendedPropertyType(array[0]);
 					extendedPropertyName.Set = array[1];
 					extendedPropertyName.Name = array[3];
 					Id = extendedPropertyName;
@@ -304,7 +304,7 @@ namespace Independentsoft.Graph
 				else if (array.Length == 4 && array[2] == "Integer")
 				{
 					ExtendedPropertyNumericId extendedPropertyNumericId = new ExtendedPropertyNumericId();
-					extendedPropertyNumericId.Type = Json.StringToExtendedPropertyType(array[0]);
+					extendedPropertyNumericId.Type = EnumConverter.ParseExtendedPropertyType(array[0]);
 					extendedPropertyNumericId.Set = array[1];
 					extendedPropertyNumericId.Id = Convert.ToInt32(array[3], 16);
 					Id = extendedPropertyNumericId;
@@ -322,11 +322,11 @@ namespace Independentsoft.Graph
 			string json = "";
 			if (Id != null)
 			{
-				json += Json.GetPropertyStringValue("id", Id.ToString());
+				json += JsonWriter.StringProperty("id", Id.ToString());
 			}
 			if (Value != null)
 			{
-				json += Json.GetPropertyStringValue("value", Value);
+				json += JsonWriter.StringProperty("value", Value);
 			}
 			json = json.TrimEnd(',');
 			return "{" + json + "}";

@@ -2,11 +2,11 @@ using System.Collections.Generic;
 using System.IO;
 using System.Reflection;
 
-internal sealed class StringResources
+internal sealed class atj
 {
-	public static string Get(int id)
+	public static string qum(int id)
 	{
-		return StringResources.Table.Instance.Lookup(id);
+		return atj.Table.Instance.Lookup(id);
 	}
 
 	public static string Decode(int key)
@@ -31,21 +31,21 @@ internal sealed class StringResources
 
 	private sealed class Table
 	{
-		private static readonly StringResources.Decoder decoder;
+		private static readonly atj.Decoder decoder;
 
-		public static readonly StringResources.Table Instance;
+		public static readonly atj.Table Instance;
 
 		private Dictionary<int, string> entries;
 
 		static Table()
 		{
-			StringResources.Table.decoder = new StringResources.Decoder(StringResources.Decode);
-			StringResources.Table.Instance = new StringResources.Table();
+			atj.Table.decoder = new atj.Decoder(atj.Decode);
+			atj.Table.Instance = new atj.Table();
 		}
 
 		private Table()
 		{
-			TypeInfo typeInfo = IntrospectionExtensions.GetTypeInfo(typeof(StringResources.Table));
+			TypeInfo typeInfo = IntrospectionExtensions.GetTypeInfo(typeof(atj.Table));
 			string str = decoder(0);
 			Stream manifestResourceStream = typeInfo.Assembly.GetManifestResourceStream(str);
 			MemoryStream memoryStream = atx.qxw(manifestResourceStream);

@@ -1,5 +1,4 @@
 using Independentsoft.Json.Parser;
-using Independentsoft.Graph.Json;
 using System.Xml.Serialization;
 using System.Runtime.Serialization.Json;
 

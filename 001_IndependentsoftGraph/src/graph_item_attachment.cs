@@ -1,6 +1,5 @@
 using System;
 using Independentsoft.Json.Parser;
-using Independentsoft.Graph.Json;
 using Independentsoft.Graph.Mails;
 using System.Xml.Serialization;
 using System.Runtime.Serialization.Json;
@@ -42,7 +41,7 @@ namespace Independentsoft.Graph
 			}
 
 			Name = message.Subject;
-			this.messageJson = message.ToAttachmentJson();
+			this.messageJson = message.ToJson();
 		}
 
 		/// <summary>
@@ -56,7 +55,7 @@ namespace Independentsoft.Graph
 			}
 
 			Name = name;
-			this.messageJson = message.ToAttachmentJson();
+			this.messageJson = message.ToJson();
 		}
 
 		/// <summary>
@@ -66,16 +65,16 @@ namespace Independentsoft.Graph
 		{
 			string jsonString = "{";
 
-			jsonString += WriterHelper.ToString("TYPE_NAME", "TYPE_VALUE");
+			jsonString += JsonWriter.CreateStringProperty("@odata.type", "#microsoft.graph.itemAttachment");
 
 			if (Name != null)
 			{
-				jsonString += WriterHelper.ToString("name", Name);
+				jsonString += JsonWriter.CreateStringProperty("name", Name);
 			}
 
 			if (messageJson != null)
 			{
-				jsonString += ",\"item\":" + messageJson + "";
+				jsonString += "\"item\":" + messageJson + "";
 			}
 		
 			jsonString = jsonString.TrimEnd(',');

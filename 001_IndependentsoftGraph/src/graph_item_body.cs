@@ -1,6 +1,5 @@
 using System;
 using Independentsoft.Json.Parser;
-using Independentsoft.Graph.Json;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 using System.Runtime.Serialization.Json;
@@ -53,7 +52,7 @@ namespace Independentsoft.Graph
 			string contentTypeValue = jsonObject.GetStringValue("contentType");
 			if (contentTypeValue != null)
 			{
-				ContentType = contentTypeValue.ParseContentType();
+				ContentType = GraphEnumMapping.ToContentType(contentTypeValue);
 			}
 		}
 
@@ -66,8 +65,8 @@ namespace Independentsoft.Graph
 			
 			if (Content != null)
 			{
-				jsonString += WriterHelper.ToString("content", Content);
-				jsonString += WriterHelper.ToString("contentType", ContentType.ToContentTypeString());
+				jsonString += JsonWriter.CreateStringProperty("content", Content);
+				jsonString += JsonWriter.CreateStringProperty("contentType", GraphEnumMapping.ToString(ContentType));
 			}
 
 			jsonString = jsonString.TrimEnd(',');
@@ -98,12 +97,12 @@ namespace Independentsoft.Graph
 			
 			if (propertyNames.Contains("content") || propertyNames.Count == 0 && Content != null)
 			{
-				jsonString += WriterHelper.ToUpdateString("content", Content);
+				jsonString += JsonWriter.UpdateStringProperty("content", Content);
 			}
 
 			if (propertyNames.Contains("contentType") || propertyNames.Count == 0)
 			{
-				jsonString += WriterHelper.ToUpdateString("contentType", ContentType.ToContentTypeString());
+				jsonString += JsonWriter.UpdateStringProperty("contentType", GraphEnumMapping.ToString(ContentType));
 			}
 
 			jsonString = jsonString.TrimEnd(',');

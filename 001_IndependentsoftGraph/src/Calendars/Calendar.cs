@@ -119,7 +119,7 @@ namespace Independentsoft.Graph
 				{
 					if (!string.IsNullOrEmpty(item))
 					{
-						OnlineMeetingProvider value = Extensions.ConvertToOnlineMeetingProvider(item);
+						OnlineMeetingProvider value = m.ParseOnlineMeetingProvider(item);
 						this.AllowedOnlineMeetingProviders.Add(value);
 					}
 				}
@@ -129,12 +129,12 @@ namespace Independentsoft.Graph
 				string value2 = source.GetStringValue("color");
 				if (!string.IsNullOrEmpty(value2))
 				{
-					this.Color = Extensions.ConvertToCalendarColor(value2);
+					this.Color = m.bwc(value2);
 				}
 				string value3 = source.GetStringValue("defaultOnlineMeetingProvider");
 				if (!string.IsNullOrEmpty(value3))
 				{
-					this.DefaultOnlineMeetingProvider = Extensions.ConvertToOnlineMeetingProvider(value3);
+					this.DefaultOnlineMeetingProvider = m.ParseOnlineMeetingProvider(value3);
 				}
 				this.HexColor = source.GetStringValue("hexColor");
 				this.IsDefaultCalendar = source.GetBooleanValue("isDefaultCalendar");
@@ -159,35 +159,35 @@ namespace Independentsoft.Graph
 				string text = "{";
 				if (AllowedOnlineMeetingProviders.Count > 0)
 				{
-					text += Extensions.ToJsonArray("allowedOnlineMeetingProviders", AllowedOnlineMeetingProviders);
+					text += JsonWriter.StringListProperty("allowedOnlineMeetingProviders", new List<OnlineMeetingProvider>(AllowedOnlineMeetingProviders).ConvertAll(m.OnlineMeetingProviderToString));
 				}
 				if (Color != CalendarColor.None)
 				{
-					text += Extensions.ToJsonSimple("color", Extensions.ConvertFromCalendarColor(Color));
+					text += JsonWriter.StringProperty("color", m.bwd(Color));
 				}
 				if (DefaultOnlineMeetingProvider != OnlineMeetingProvider.Unknown)
 				{
-					text += Extensions.ToJsonSimple("defaultOnlineMeetingProvider", Extensions.ConvertFromOnlineMeetingProvider(DefaultOnlineMeetingProvider));
+					text += JsonWriter.StringProperty("defaultOnlineMeetingProvider", m.OnlineMeetingProviderToString(DefaultOnlineMeetingProvider));
 				}
 				if (!string.IsNullOrEmpty(HexColor))
 				{
-					text += Extensions.ToJsonSimple("hexColor", HexColor);
+					text += JsonWriter.StringProperty("hexColor", HexColor);
 				}
 				if (!string.IsNullOrEmpty(Name))
 				{
-					text += Extensions.ToJsonSimple("name", Name);
+					text += JsonWriter.StringProperty("name", Name);
 				}
 				if (IsDefaultCalendar)
 				{
-					text += Extensions.ToJsonSimple("isDefaultCalendar", IsDefaultCalendar);
+					text += JsonWriter.BoolProperty("isDefaultCalendar", IsDefaultCalendar);
 				}
 				if (IsRemovable)
 				{
-					text += Extensions.ToJsonSimple("isRemovable", IsRemovable);
+					text += JsonWriter.BoolProperty("isRemovable", IsRemovable);
 				}
 				if (IsTallyingResponses)
 				{
-					text += Extensions.ToJsonSimple("isTallyingResponses", IsTallyingResponses);
+					text += JsonWriter.BoolProperty("isTallyingResponses", IsTallyingResponses);
 				}
 				text = text.TrimEnd(',');
 				return text + "}";
@@ -216,15 +216,15 @@ namespace Independentsoft.Graph
 				string text = "{";
 				if (propertyNames.Contains("color") || (propertyNames.Count == 0 && Color != CalendarColor.None))
 				{
-					text += Extensions.ToJsonNull("color", Extensions.ConvertFromCalendarColor(Color));
+					text += JsonWriter.StringProperty("color", m.bwd(Color));
 				}
 				if (propertyNames.Contains("name") || (propertyNames.Count == 0 && Name != null))
 				{
-					text += Extensions.ToJsonNull("name", Name);
+					text += JsonWriter.StringProperty("name", Name);
 				}
 				if (propertyNames.Contains("isDefaultCalendar") || propertyNames.Count == 0)
 				{
-					text += Extensions.ToJsonNull("isDefaultCalendar", IsDefaultCalendar);
+					text += JsonWriter.BoolProperty("isDefaultCalendar", IsDefaultCalendar);
 				}
 				text = text.TrimEnd(',');
 				return text + "}";

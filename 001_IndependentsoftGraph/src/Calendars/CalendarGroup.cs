@@ -69,7 +69,7 @@ namespace Independentsoft.Graph
 				string text = "{";
 				if (!string.IsNullOrEmpty(Name))
 				{
-					text += Extensions.ToJsonSimple("name", Name);
+					text += JsonWriter.StringProperty("name", Name);
 				}
 				text = text.TrimEnd(',');
 				return text + "}";
@@ -98,7 +98,7 @@ namespace Independentsoft.Graph
 				string text = "{";
 				if (propertyNames.Contains("name") || (propertyNames.Count == 0 && Name != null))
 				{
-					text += Extensions.ToJsonNull("name", Name);
+					text += JsonWriter.StringProperty("name", Name);
 				}
 				text = text.TrimEnd(',');
 				return text + "}";

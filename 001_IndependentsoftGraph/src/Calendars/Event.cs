@@ -413,7 +413,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (importance != null)
             {
-                Importance = Converter.ConvertToImportance(importance);
+                Importance = m.ParseImportance(importance);
             }
 
             IsAllDay = jsonObject.GetBooleanValue("isAllDay");
@@ -479,7 +479,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (sensitivity != null)
             {
-                Sensitivity = Converter.ConvertToSensitivity(sensitivity);
+                Sensitivity = m.ParseSensitivity(sensitivity);
             }
             seriesMasterId = jsonObject.GetStringValue("seriesMasterId");
 
@@ -487,7 +487,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (showAs != null)
             {
-                ShowAs = Converter.ConvertToShowAs(showAs);
+                ShowAs = m.ParseShowAs(showAs);
             }
 
             JsonObject start = jsonObject.GetObjectValue("start");
@@ -503,7 +503,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (type != null)
             {
-                this.type = Converter.ConvertToEventType(type);
+                this.type = m.bwk(type);
             }
             uid = jsonObject.GetStringValue("iCalUId");
             webLink = jsonObject.GetStringValue("webLink");
@@ -542,22 +542,22 @@ namespace Independentsoft.Graph.Calendars
 
             if (Attendees.Count > 0)
             {
-                json += "\"attendees\": " + AttendeeConverter.ConvertToCreateJson(Attendees) + ",";
+                json += JsonWriter.CreatableObjectProperty("attendees", Attendees);
             }
 
             if (Body != null)
             {
-                json += "\"body\": " + ItemBodyConverter.ConvertToCreateJson(Body) + ",";
+                json += JsonWriter.CreatableObjectProperty("body", Body);
             }
 
             if (Categories.Count > 0)
             {
-                json += "\"categories\": " + JsonConverter.ConvertToCreateJson(Categories) + ",";
+                json += JsonWriter.StringListProperty("categories", Categories);
             }
 
             if (End != null)
             {
-                json += "\"end\": " + DateTimeTimeZoneConverter.ConvertToCreateJson(End) + ",";
+                json += JsonWriter.CreatableObjectProperty("end", End);
             }
 
             if (HasAttachments)
@@ -572,7 +572,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (Importance != Importance.None)
             {
-                json += "\"importance\": \"" + Converter.ConvertFromImportance(Importance) + "\",";
+                json += "\"importance\": \"" + m.FormatImportance(Importance) + "\",";
             }
 
             if (IsAllDay)
@@ -604,17 +604,17 @@ namespace Independentsoft.Graph.Calendars
 
             if (Location != null)
             {
-                json += "\"location\": " + LocationConverter.ConvertToCreateJson(Location) + ",";
+                json += JsonWriter.CreatableObjectProperty("location", Location);
             }
 
             if (Locations.Count > 0)
             {
-                json += "\"locations\": " + LocationConverter.ConvertToCreateJson(Locations) + ",";
+                json += JsonWriter.CreatableObjectProperty("locations", Locations);
             }
 
             if (Recurrence != null)
             {
-                json += "\"recurrence\": " + RecurrenceConverter.ConvertToCreateJson(Recurrence) + ",";
+                json += JsonWriter.CreatableObjectProperty("recurrence", Recurrence);
             }
 
             if (ReminderMinutesBeforeStart > 0)
@@ -629,22 +629,22 @@ namespace Independentsoft.Graph.Calendars
 
             if (Sensitivity != Sensitivity.None)
             {
-                json += "\"sensitivity\": \"" + Converter.ConvertFromSensitivity(Sensitivity) + "\",";
+                json += "\"sensitivity\": \"" + m.FormatSensitivity(Sensitivity) + "\",";
             }
 
             if (ShowAs != ShowAs.None)
             {
-                json += "\"showAs\": \"" + Converter.ConvertFromShowAs(ShowAs) + "\",";
+                json += "\"showAs\": \"" + m.FormatShowAs(ShowAs) + "\",";
             }
 
             if (Start != null)
             {
-                json += "\"start\": " + DateTimeTimeZoneConverter.ConvertToCreateJson(Start) + ",";
+                json += JsonWriter.CreatableObjectProperty("start", Start);
             }
 
             if (!string.IsNullOrEmpty(Subject))
             {
-                json += "\"subject\": \"" + JsonMaker.Escape(Subject) + "\",";
+                json += "\"subject\": \"" + JsonWriter.EscapeJson(Subject) + "\",";
             }
 
             if (ExtendedProperties.Count > 0)
@@ -666,12 +666,12 @@ namespace Independentsoft.Graph.Calendars
 
                 if (values.Count > 0)
                 {
-                    json += "\"singleValueExtendedProperties\": " + ExtendedPropertyConverter.ConvertToCreateJson(values) + ",";
+                    json += JsonWriter.RawProperty("singleValueExtendedProperties", values);
                 }
 
                 if (multiValues.Count > 0)
                 {
-                    json += "\"multiValueExtendedProperties\": " + ExtendedPropertyConverter.ConvertToCreateJson(multiValues) + ",";
+                    json += JsonWriter.RawProperty("multiValueExtendedProperties", multiValues);
                 }
             }
 
@@ -703,17 +703,17 @@ namespace Independentsoft.Graph.Calendars
 
             if (propertyNames.Contains("attendees") || propertyNames.Count == 0 && Attendees.Count > 0)
             {
-                json += "\"attendees\": " + AttendeeConverter.ConvertToUpdateJson(Attendees) + ",";
+                json += JsonWriter.UpdatableObjectProperty("attendees", Attendees);
             }
 
             if (propertyNames.Contains("body") || propertyNames.Count == 0 && Body != null)
             {
-                json += "\"body\": " + ItemBodyConverter.ConvertToUpdateJson(Body) + ",";
+                json += JsonWriter.UpdatableObjectProperty("body", Body);
             }
 
             if (propertyNames.Contains("end") || propertyNames.Count == 0 && End != null)
             {
-                json += "\"end\": " + DateTimeTimeZoneConverter.ConvertToUpdateJson(End) + ",";
+                json += JsonWriter.UpdatableObjectProperty("end", End);
             }
 
             if (propertyNames.Contains("hasAttachments") || propertyNames.Count == 0)
@@ -728,7 +728,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (propertyNames.Contains("importance") || propertyNames.Count == 0 && Importance != Importance.None)
             {
-                json += "\"importance\": \"" + Converter.ConvertFromImportance(Importance) + "\",";
+                json += "\"importance\": \"" + m.FormatImportance(Importance) + "\",";
             }
 
             if (propertyNames.Contains("isAllDay") || propertyNames.Count == 0)
@@ -763,17 +763,17 @@ namespace Independentsoft.Graph.Calendars
 
             if (propertyNames.Contains("location") || propertyNames.Count == 0 && Location != null)
             {
-                json += "\"location\": " + LocationConverter.ConvertToUpdateJson(Location) + ",";
+                json += JsonWriter.UpdatableObjectProperty("location", Location);
             }
 
             if (propertyNames.Contains("locations") || propertyNames.Count == 0 && Locations.Count > 0)
             {
-                json += "\"locations\": " + LocationConverter.ConvertToUpdateJson(Locations) + ",";
+                json += JsonWriter.UpdatableObjectProperty("locations", Locations);
             }
 
             if (propertyNames.Contains("recurrence") || propertyNames.Count == 0 && Recurrence != null)
             {
-                json += "\"recurrence\": " + RecurrenceConverter.ConvertToUpdateJson(Recurrence) + ",";
+                json += JsonWriter.UpdatableObjectProperty("recurrence", Recurrence);
             }
 
             if (propertyNames.Contains("reminderMinutesBeforeStart") || propertyNames.Count == 0 && ReminderMinutesBeforeStart > 0)
@@ -788,22 +788,22 @@ namespace Independentsoft.Graph.Calendars
 
             if (propertyNames.Contains("sensitivity") || propertyNames.Count == 0 && Sensitivity != Sensitivity.None)
             {
-                json += "\"sensitivity\": \"" + Converter.ConvertFromSensitivity(Sensitivity) + "\",";
+                json += "\"sensitivity\": \"" + m.FormatSensitivity(Sensitivity) + "\",";
             }
 
             if (propertyNames.Contains("showAs") || propertyNames.Count == 0 && ShowAs != ShowAs.None)
             {
-                json += "\"showAs\": \"" + Converter.ConvertFromShowAs(ShowAs) + "\",";
+                json += "\"showAs\": \"" + m.FormatShowAs(ShowAs) + "\",";
             }
 
             if (propertyNames.Contains("start") || propertyNames.Count == 0 && Start != null)
             {
-                json += "\"start\": " + DateTimeTimeZoneConverter.ConvertToUpdateJson(Start) + ",";
+                json += JsonWriter.UpdatableObjectProperty("start", Start);
             }
 
             if (propertyNames.Contains("subject") || propertyNames.Count == 0 && Subject != null)
             {
-                json += "\"subject\": \"" + JsonMaker.Escape(Subject) + "\",";
+                json += "\"subject\": \"" + JsonWriter.EscapeJson(Subject) + "\",";
             }
 
             if (propertyNames.Contains("extendedProperties") || (propertyNames.Count == 0 && ExtendedProperties.Count > 0))
@@ -825,12 +825,12 @@ namespace Independentsoft.Graph.Calendars
 
                 if (values.Count > 0)
                 {
-                    json += "\"singleValueExtendedProperties\": " + ExtendedPropertyConverter.ConvertToCreateJson(values) + ",";
+                    json += JsonWriter.RawProperty("singleValueExtendedProperties", values);
                 }
 
                 if (multiValues.Count > 0)
                 {
-                    json += "\"multiValueExtendedProperties\": " + ExtendedPropertyConverter.ConvertToCreateJson(multiValues) + ",";
+                    json += JsonWriter.RawProperty("multiValueExtendedProperties", multiValues);
                 }
             }
 

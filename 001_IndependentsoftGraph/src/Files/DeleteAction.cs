@@ -28,7 +28,7 @@ namespace Independentsoft.Graph.Files
 
 			if (objectTypeText != null)
 			{
-				objectType = Utils.ParseDeleteActionObjectType(objectTypeText);
+				objectType = EnumUtil.ParseDeleteActionObjectType(objectTypeText);
 			}
 		}
 	}

@@ -90,7 +90,7 @@ namespace Independentsoft.Graph.Files
 
 			if (typeText != null)
 			{
-				type = Utils.ParseDriveType(typeText);
+				type = m.ParseDriveType(typeText);
 			}
 
 			JsonObject lastModifiedByObject = jsonObject.GetObjectValue("lastModifiedBy");

@@ -332,7 +332,7 @@ namespace Independentsoft.Graph.Files
 
 			if (standardFolderText != null)
 			{
-				standardFolder = Utils.ParseStandardDriveFolder(standardFolderText);
+				standardFolder = m.bwo(standardFolderText);
 			}
 
 			JsonObject videoPropertiesObject = jsonObject.GetObjectValue("video");
@@ -353,17 +353,17 @@ namespace Independentsoft.Graph.Files
 
 			if (string.IsNullOrEmpty(Name) == false)
 			{
-				result += JsonUtils.GetJsonNameValuePair("name", Name);
+				result += JsonWriter.CreateStringProperty("name", Name);
 			}
 
 			if (string.IsNullOrEmpty(Description) == false)
 			{
-				result += JsonUtils.GetJsonNameValuePair("description", Description);
+				result += JsonWriter.CreateStringProperty("description", Description);
 			}
 
 			if (FolderProperties != null)
 			{
-				result += JsonUtils.GetJsonNameObjectPair("folder", FolderProperties);
+				result += JsonWriter.CreatableProperty("folder", FolderProperties);
 			}
 
 			result = result.TrimEnd(',');

@@ -17,7 +17,7 @@ namespace Independentsoft.Graph.Files
             string contentCategoryString = jsonObject.GetStringValue("contentCategory");
             if (contentCategoryString != null)
             {
-                ContentCategory = Enums.ParseMediaSourceContentCategory(contentCategoryString);
+                ContentCategory = EnumUtil.ParseMediaSourceContentCategory(contentCategoryString);
             }
         }
 
@@ -30,7 +30,7 @@ namespace Independentsoft.Graph.Files
                 case MediaSourceContentCategory.None:
                     break;
                 default:
-                    value += Json.JsonWriter.WriteStringValue("contentCategory", Enums.ToString(ContentCategory));
+                    value += JsonWriter.CreateStringProperty("contentCategory", EnumUtil.FormatMediaSourceContentCategory(ContentCategory));
                     break;
             }
 

@@ -18,7 +18,7 @@ namespace Independentsoft.Graph.Files
             string applicationString = jsonObject.GetStringValue("application");
             if (applicationString != null)
             {
-                Application = Enums.ParseDriveItemSourceApplication(applicationString);
+                Application = EnumUtil.ParseDriveItemSourceApplication(applicationString);
             }
 
             ExternalId = jsonObject.GetStringValue("externalId");
@@ -33,13 +33,13 @@ namespace Independentsoft.Graph.Files
                 case DriveItemSourceApplication.None:
                     break;
                 default:
-                    value += Json.JsonWriter.WriteStringValue("application", Enums.ToString(Application));
+                    value += JsonWriter.CreateStringProperty("application", EnumUtil.FormatDriveItemSourceApplication(Application));
                     break;
             }
 
             if (!string.IsNullOrEmpty(ExternalId))
             {
-                value += Json.JsonWriter.WriteStringValue("externalId", ExternalId);
+                value += JsonWriter.CreateStringProperty("externalId", ExternalId);
             }
 
             value = value.TrimEnd(',');

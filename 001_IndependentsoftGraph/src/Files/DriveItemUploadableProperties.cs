@@ -23,7 +23,7 @@ namespace Independentsoft.Graph.Files
             string conflictBehaviorString = jsonObject.GetStringValue("@microsoft.graph.conflictBehavior");
             if (conflictBehaviorString != null)
             {
-                ConflictBehavior = Enums.ParseConflictBehavior(conflictBehaviorString);
+                ConflictBehavior = m.ParseConflictBehavior(conflictBehaviorString);
             }
 
             Description = jsonObject.GetStringValue("description");
@@ -60,38 +60,38 @@ namespace Independentsoft.Graph.Files
                 case ConflictBehavior.Fail:
                     break;
                 default:
-                    value += Json.JsonWriter.WriteStringValue("@microsoft.graph.conflictBehavior", Enums.ToString(ConflictBehavior));
+                    value += JsonWriter.CreateStringProperty("@microsoft.graph.conflictBehavior", m.FormatConflictBehavior(ConflictBehavior));
                     break;
             }
 
             if (!string.IsNullOrEmpty(Description))
             {
-                value += Json.JsonWriter.WriteStringValue("description", Description);
+                value += JsonWriter.CreateStringProperty("description", Description);
             }
 
             if (DriveItemSource != null)
             {
-                value += Json.JsonWriter.WriteRawValue("@microsoft.graph.sourceUrl", DriveItemSource);
+                value += JsonWriter.CreatableProperty("@microsoft.graph.sourceUrl", DriveItemSource);
             }
 
             if (FileSize > 0)
             {
-                value += Json.JsonWriter.WriteNumberValue("fileSize", FileSize);
+                value += JsonWriter.CreateLongProperty("fileSize", FileSize);
             }
 
             if (FileSystemInfo != null)
             {
-                value += Json.JsonWriter.WriteObjectValue("fileSystemInfo", FileSystemInfo);
+                value += JsonWriter.RawProperty("fileSystemInfo", "{" + (JsonWriter.DateTimeProperty(FileSystemInfoPropertyName.CreatedTime, FileSystemInfo.CreatedTime, true) + JsonWriter.DateTimeProperty(FileSystemInfoPropertyName.LastAccessedTime, FileSystemInfo.LastAccessedTime, true) + JsonWriter.DateTimeProperty(FileSystemInfoPropertyName.LastModifiedTime, FileSystemInfo.LastModifiedTime, true)).TrimEnd(',') + "}");
             }
 
             if (MediaSource != null)
             {
-                value += Json.JsonWriter.WriteRawValue("@content.sourceUrl", MediaSource);
+                value += JsonWriter.CreatableProperty("@content.sourceUrl", MediaSource);
             }
 
             if (!string.IsNullOrEmpty(Name))
             {
-                value += Json.JsonWriter.WriteStringValue("name", Name);
+                value += JsonWriter.CreateStringProperty("name", Name);
             }
 
             value = value.TrimEnd(',');

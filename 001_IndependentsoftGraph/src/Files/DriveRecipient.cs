@@ -27,17 +27,17 @@ namespace Independentsoft.Graph.Files
 
             if (!string.IsNullOrEmpty(Email))
             {
-                value += Json.JsonWriter.WriteStringValue("email", Email);
+                value += JsonWriter.CreateStringProperty("email", Email);
             }
 
             if (!string.IsNullOrEmpty(Alias))
             {
-                value += Json.JsonWriter.WriteStringValue("alias", Alias);
+                value += JsonWriter.CreateStringProperty("alias", Alias);
             }
 
             if (!string.IsNullOrEmpty(ObjectId))
             {
-                value += Json.JsonWriter.WriteStringValue("objectId", ObjectId);
+                value += JsonWriter.CreateStringProperty("objectId", ObjectId);
             }
 
             value = value.TrimEnd(',');

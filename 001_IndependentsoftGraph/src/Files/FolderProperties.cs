@@ -38,7 +38,7 @@ namespace Independentsoft.Graph.Files
         {
             string value = "{";
 
-            value += Json.JsonWriter.WriteNumberValue("childCount", ChildCount);
+            value += JsonWriter.CreateIntProperty("childCount", ChildCount);
 
             value = value.TrimEnd(',');
             value += "}";

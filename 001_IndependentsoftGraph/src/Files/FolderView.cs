@@ -33,19 +33,19 @@ namespace Independentsoft.Graph.Files
             string sortByString = jsonObject.GetStringValue("sortBy");
             if (sortByString != null)
             {
-                sortBy = Enums.ParseSortBy(sortByString);
+                sortBy = m.ParseSortBy(sortByString);
             }
 
             string viewTypeString = jsonObject.GetStringValue("viewType");
             if (viewTypeString != null)
             {
-                viewType = Enums.ParseViewType(viewTypeString);
+                viewType = m.ParseViewType(viewTypeString);
             }
 
             string sortOrderString = jsonObject.GetStringValue("sortOrder");
             if (sortOrderString != null)
             {
-                sortOrder = Enums.ParseSortOrder(sortOrderString);
+                sortOrder = m.ParseSortOrder(sortOrderString);
             }
         }
     }

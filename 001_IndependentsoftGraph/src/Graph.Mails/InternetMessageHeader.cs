@@ -42,17 +42,17 @@ namespace Independentsoft.Graph.Mails
 
             if (Name != null)
             {
-                json += Json.GetJsonPart("name", Name);
+                json += JsonWriter.CreateStringProperty("name", Name);
 
                 if (Value != null)
                 {
-                    json += Json.GetJsonPart("value", Value);
+                    json += JsonWriter.CreateStringProperty("value", Value);
                 }
             }
 
             json = json.TrimEnd(new char[] { ',' });
 
-            json += "},";
+            json += "}";
 
             return json;
         }
@@ -73,17 +73,17 @@ namespace Independentsoft.Graph.Mails
 
             if (propertyNames.Contains("name") || ((propertyNames.Count == 0) && Name != null))
             {
-                json += Json.GetUpdateJsonPart("name", Name);
+                json += JsonWriter.UpdateStringProperty("name", Name);
             }
 
             if (propertyNames.Contains("value") || ((propertyNames.Count == 0) && Value != null))
             {
-                json += Json.GetUpdateJsonPart("value", Value);
+                json += JsonWriter.UpdateStringProperty("value", Value);
             }
 
             json = json.TrimEnd(new char[] { ',' });
 
-            json += "},";
+            json += "}";
 
             return json;
         }

@@ -98,7 +98,7 @@ namespace Independentsoft.Graph.Mails
 
             if (!string.IsNullOrEmpty(standardFolderValue))
             {
-                standardFolder = Enums.ConvertStringToStandardMailboxFolder(standardFolderValue);
+                standardFolder = m.bwa(standardFolderValue);
             }
         }
 
@@ -108,12 +108,12 @@ namespace Independentsoft.Graph.Mails
 
             if (!string.IsNullOrEmpty(DisplayName))
             {
-                json += Json.GetJsonPart("displayName", DisplayName);
+                json += JsonWriter.CreateStringProperty("displayName", DisplayName);
             }
 
             json = json.TrimEnd(new char[] { ',' });
 
-            json += "},";
+            json += "}";
 
             return json;
         }
@@ -134,12 +134,12 @@ namespace Independentsoft.Graph.Mails
 
             if (propertyNames.Contains("displayName") || ((propertyNames.Count == 0) && DisplayName != null))
             {
-                json += Json.GetUpdateJsonPart("displayName", DisplayName);
+                json += JsonWriter.UpdateStringProperty("displayName", DisplayName);
             }
 
             json = json.TrimEnd(new char[] { ',' });
 
-            json += "},";
+            json += "}";
 
             return json;
         }

@@ -174,7 +174,7 @@ namespace Independentsoft.Graph.QueryOptions
 
                         if (j < Conditions.Count - 1)
                         {
-                            builder.Append(", ");
+                            builder.Append(" OR ");
                         }
                     }
                     break;

@@ -149,7 +149,7 @@ namespace Independentsoft.Graph.QueryOptions
                         builder.Append("&");
                     }
 
-                    builder.Append("%24skipToken=" + Util.EncodeUrl(SkipToken));
+                    builder.Append("%24skipToken=" + Uri.EscapeDataString(SkipToken));
 
                     count++;
                     break;

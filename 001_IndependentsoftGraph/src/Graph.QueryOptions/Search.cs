@@ -47,7 +47,7 @@ namespace Independentsoft.Graph.QueryOptions
                 throw new ArgumentNullException("propertyValue");
             }
 
-            this.search = propertyName + ":" + Util.EncodeUrl(propertyValue);
+            this.search = propertyName + ":" + Uri.EscapeDataString(propertyValue);
         }
         
         /// <summary>

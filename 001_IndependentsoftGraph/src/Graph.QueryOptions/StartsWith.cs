@@ -28,7 +28,7 @@ namespace Independentsoft.Graph.QueryOptions
             }
 
             this.propertyName = propertyName;
-            this.propertyValue = "'" + Util.EncodeUrl(propertyValue) + "'";
+            this.propertyValue = "'" + Uri.EscapeDataString(propertyValue) + "'";
         }
 
         /// <summary>

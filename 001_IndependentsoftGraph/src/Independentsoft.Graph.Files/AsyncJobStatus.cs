@@ -67,7 +67,7 @@ namespace Independentsoft.Graph.Files
 
             if (status != null)
             {
-                this.status = GraphUtil.ParseJobStatus(status);
+                this.status = m.bwm(status);
             }
             operation = json.GetStringValue("operation");
             resourceId = json.GetStringValue("resourceId");

@@ -385,7 +385,7 @@ namespace Independentsoft.Graph.Groups
             {
                 if (type != null)
                 {
-                    GroupType groupType = GraphUtil.ParseGroupType(type);
+                    GroupType groupType = GraphEnumMapping.ToGroupType(type);
                     Types.Add(groupType);
                 }
             }
@@ -399,7 +399,7 @@ namespace Independentsoft.Graph.Groups
 
             if (licenseProcessingState != null)
             {
-				this.licenseProcessingState = GraphUtil.ParseLicenseProcessingState(licenseProcessingState);
+				this.licenseProcessingState = GraphEnumMapping.ToLicenseProcessingState(licenseProcessingState);
             }
 
             emailAddress = json.GetStringValue("mail");
@@ -410,7 +410,7 @@ namespace Independentsoft.Graph.Groups
 
             if (membershipRuleProcessingState != null)
             {
-                this.MembershipRuleProcessingState = GraphUtil.ParseMembershipRuleProcessingState(membershipRuleProcessingState);
+                this.MembershipRuleProcessingState = GraphEnumMapping.ToMembershipRuleProcessingState(membershipRuleProcessingState);
             }
 
             onPremisesLastSyncTime = json.GetDateTimeValue("onPremisesLastSyncDateTime");
@@ -439,7 +439,7 @@ namespace Independentsoft.Graph.Groups
 
             if (theme != null)
             {
-                this.Theme = GraphUtil.ParseGroupColorTheme(theme);
+                this.Theme = GraphEnumMapping.ToGroupColorTheme(theme);
             }
 
             unseenConversationsCount = json.GetIntValue("unseenConversationsCount");
@@ -449,7 +449,7 @@ namespace Independentsoft.Graph.Groups
 
             if (visibility != null)
             {
-                this.Visibility = GraphUtil.ParseGroupVisibility(visibility);
+                this.Visibility = GraphEnumMapping.ToGroupVisibility(visibility);
             }
 
             foreach (string owner in json.GetStringArrayValues("owners@odata.bind"))
@@ -470,76 +470,76 @@ namespace Independentsoft.Graph.Groups
 
             if (!String.IsNullOrEmpty(Classification))
             {
-                json += GraphUtil.CreateKeyValueJson("classification", Classification);
+                json += JsonWriter.CreateStringProperty("classification", Classification);
             }
 
             if (!String.IsNullOrEmpty(Description))
             {
-                json += GraphUtil.CreateKeyValueJson("description", Description);
+                json += JsonWriter.CreateStringProperty("description", Description);
             }
 
             if (!String.IsNullOrEmpty(DisplayName))
             {
-                json += GraphUtil.CreateKeyValueJson("displayName", DisplayName);
+                json += JsonWriter.CreateStringProperty("displayName", DisplayName);
             }
 
             if (Types.Count > 0)
             {
-                json += GraphUtil.CreateKeyValueArrayJson("groupTypes", CreateArrayOfTypes(Types));
+                json += JsonWriter.CreateStringListProperty("groupTypes", CreateArrayOfTypes(Types));
             }
 
-            json += GraphUtil.CreateKeyValueJson("mailEnabled", MailEnabled);
+            json += JsonWriter.CreateBoolProperty("mailEnabled", MailEnabled);
 
             if (!String.IsNullOrEmpty(MailNickname))
             {
-                json += GraphUtil.CreateKeyValueJson("mailNickname", MailNickname);
+                json += JsonWriter.CreateStringProperty("mailNickname", MailNickname);
             }
 
             if (!String.IsNullOrEmpty(MembershipRule))
             {
-                json += GraphUtil.CreateKeyValueJson("membershipRule", MembershipRule);
+                json += JsonWriter.CreateStringProperty("membershipRule", MembershipRule);
             }
 
             if (this.MembershipRuleProcessingState != MembershipRuleProcessingState.None)
             {
-                json += GraphUtil.CreateKeyValueJson("membershipRuleProcessingState", GraphUtil.ToString( this.MembershipRuleProcessingState));
+                json += JsonWriter.CreateStringProperty("membershipRuleProcessingState", GraphEnumMapping.ToString( this.MembershipRuleProcessingState));
             }
 
             if (!String.IsNullOrEmpty(PreferredDataLocation))
             {
-                json += GraphUtil.CreateKeyValueJson("preferredDataLocation", PreferredDataLocation);
+                json += JsonWriter.CreateStringProperty("preferredDataLocation", PreferredDataLocation);
             }
 
             if (!String.IsNullOrEmpty(PreferredLanguage))
             {
-                json += GraphUtil.CreateKeyValueJson("preferredLanguage", PreferredLanguage);
+                json += JsonWriter.CreateStringProperty("preferredLanguage", PreferredLanguage);
             }
 
             if (ProxyAddresses.Count > 0)
             {
-                json += GraphUtil.CreateKeyValueArrayJson("proxyAddresses", ProxyAddresses);
+                json += JsonWriter.CreateStringListProperty("proxyAddresses", ProxyAddresses);
             }
 
-            json += GraphUtil.CreateKeyValueJson("securityEnabled", SecurityEnabled);
+            json += JsonWriter.CreateBoolProperty("securityEnabled", SecurityEnabled);
 
             if (Theme != GroupColorTheme.None)
             {
-                json += GraphUtil.CreateKeyValueJson("theme", GraphUtil.ToString(Theme));
+                json += JsonWriter.CreateStringProperty("theme", GraphEnumMapping.ToString(Theme));
             }
 
             if (Visibility != GroupVisibility.None)
             {
-                json += GraphUtil.CreateKeyValueJson("visibility", GraphUtil.ToString(Visibility));
+                json += JsonWriter.CreateStringProperty("visibility", GraphEnumMapping.ToString(Visibility));
             }
 
             if (Owners.Count > 0)
             {
-                json += GraphUtil.CreateKeyValueArrayJson("owners@odata.bind", Owners);
+                json += JsonWriter.CreateStringListProperty("owners@odata.bind", Owners);
             }
 
             if (Members.Count > 0)
             {
-                json += GraphUtil.CreateKeyValueArrayJson("members@odata.bind", Members);
+                json += JsonWriter.CreateStringListProperty("members@odata.bind", Members);
             }
 
             json = json.TrimEnd(',');
@@ -566,97 +566,97 @@ namespace Independentsoft.Graph.Groups
 
             if (propertyNames.Contains("allowExternalSenders") || propertyNames.Count == 0)
             {
-                json += GraphUtil.CreateKeyValueJson("allowExternalSenders", AllowExternalSenders);
+                json += JsonWriter.UpdateBoolProperty("allowExternalSenders", AllowExternalSenders);
             }
 
             if (propertyNames.Contains("autoSubscribeNewMembers") || propertyNames.Count == 0)
             {
-                json += GraphUtil.CreateKeyValueJson("autoSubscribeNewMembers", AutoSubscribeNewMembers);
+                json += JsonWriter.UpdateBoolProperty("autoSubscribeNewMembers", AutoSubscribeNewMembers);
             }
 
             if (propertyNames.Contains("classification") || (propertyNames.Count == 0 && Classification != null))
             {
-                json += GraphUtil.CreateNullableKeyValueJson("classification",  Classification);
+                json += JsonWriter.UpdateStringProperty("classification",  Classification);
             }
 
             if (propertyNames.Contains("description") || (propertyNames.Count == 0 && Description != null))
             {
-                json += GraphUtil.CreateNullableKeyValueJson("description", Description);
+                json += JsonWriter.UpdateStringProperty("description", Description);
             }
 
             if (propertyNames.Contains("displayName") || (propertyNames.Count == 0 && DisplayName != null))
             {
-                json += GraphUtil.CreateNullableKeyValueJson("displayName", DisplayName);
+                json += JsonWriter.UpdateStringProperty("displayName", DisplayName);
             }
 
             if (propertyNames.Contains("groupTypes") || (propertyNames.Count == 0 && Types.Count > 0))
             {
-                json += GraphUtil.CreateNullableKeyValueArrayJson("groupTypes", CreateArrayOfTypes(Types));
+                json += JsonWriter.UpdateStringListProperty("groupTypes", CreateArrayOfTypes(Types));
             }            
 
             if (propertyNames.Contains("isSubscribedByMail") || propertyNames.Count == 0)
             {
-                json += GraphUtil.CreateKeyValueJson("isSubscribedByMail", IsSubscribedByMail);
+                json += JsonWriter.UpdateBoolProperty("isSubscribedByMail", IsSubscribedByMail);
             }
             
             if (propertyNames.Contains("mailEnabled") || propertyNames.Count == 0)
             {
-                json += GraphUtil.CreateKeyValueJson("mailEnabled", MailEnabled);
+                json += JsonWriter.UpdateBoolProperty("mailEnabled", MailEnabled);
             }
 
             if (propertyNames.Contains("mailNickname") || (propertyNames.Count == 0 && MailNickname != null))
             {
-                json += GraphUtil.CreateNullableKeyValueJson("mailNickname", MailNickname);
+                json += JsonWriter.UpdateStringProperty("mailNickname", MailNickname);
             }
 
             if (propertyNames.Contains("membershipRule") || (propertyNames.Count == 0 && MembershipRule != null))
             {
-                json += GraphUtil.CreateNullableKeyValueJson("membershipRule", MembershipRule);
+                json += JsonWriter.UpdateStringProperty("membershipRule", MembershipRule);
             }
 
             if (propertyNames.Contains("membershipRuleProcessingState") || propertyNames.Count == 0 && this.MembershipRuleProcessingState != MembershipRuleProcessingState.None)
             {
-                json += GraphUtil.CreateNullableKeyValueJson("membershipRuleProcessingState", GraphUtil.ToString(this.MembershipRuleProcessingState));
+                json += JsonWriter.UpdateStringProperty("membershipRuleProcessingState", GraphEnumMapping.ToString(this.MembershipRuleProcessingState));
             }
 
             if (propertyNames.Contains("preferredDataLocation") || (propertyNames.Count == 0 && PreferredDataLocation != null))
             {
-                json += GraphUtil.CreateNullableKeyValueJson("preferredDataLocation", PreferredDataLocation);
+                json += JsonWriter.UpdateStringProperty("preferredDataLocation", PreferredDataLocation);
             }
 
             if (propertyNames.Contains("preferredLanguage") || (propertyNames.Count == 0 && PreferredLanguage != null))
             {
-                json += GraphUtil.CreateNullableKeyValueJson("preferredLanguage", PreferredLanguage);
+                json += JsonWriter.UpdateStringProperty("preferredLanguage", PreferredLanguage);
             }
 
             if (propertyNames.Contains("proxyAddresses") || (propertyNames.Count == 0 && ProxyAddresses.Count > 0))
             {
-                json += GraphUtil.CreateNullableKeyValueArrayJson("proxyAddresses", ProxyAddresses);
+                json += JsonWriter.UpdateStringListProperty("proxyAddresses", ProxyAddresses);
             }
 
             if (propertyNames.Contains("securityEnabled") || propertyNames.Count == 0)
             {
-                json += GraphUtil.CreateKeyValueJson("securityEnabled", SecurityEnabled);
+                json += JsonWriter.UpdateBoolProperty("securityEnabled", SecurityEnabled);
             }
 
             if (propertyNames.Contains("theme") || (propertyNames.Count == 0 && Theme != GroupColorTheme.None))
             {
-                json += GraphUtil.CreateNullableKeyValueJson("theme", GraphUtil.ToString(Theme));
+                json += JsonWriter.UpdateStringProperty("theme", GraphEnumMapping.ToString(Theme));
             }
 
             if (propertyNames.Contains("visibility") || (propertyNames.Count == 0 && Visibility != GroupVisibility.None))
             {
-                json += GraphUtil.CreateNullableKeyValueJson("visibility", GraphUtil.ToString(Visibility));
+                json += JsonWriter.UpdateStringProperty("visibility", GraphEnumMapping.ToString(Visibility));
             }
 
             if (propertyNames.Contains("owners@odata.bind") || propertyNames.Count == 0 && Owners.Count > 0)
             {
-                json += GraphUtil.CreateNullableKeyValueArrayJson("owners@odata.bind", Owners);
+                json += JsonWriter.UpdateStringListProperty("owners@odata.bind", Owners);
             }
 
             if (propertyNames.Contains("members@odata.bind") || propertyNames.Count == 0 && Members.Count > 0)
             {
-                json += GraphUtil.CreateNullableKeyValueArrayJson("members@odata.bind", Members);
+                json += JsonWriter.UpdateStringListProperty("members@odata.bind", Members);
             }
 
             json = json.TrimEnd(',');
@@ -671,7 +671,7 @@ namespace Independentsoft.Graph.Groups
 
             foreach (GroupType type in types)
             {
-                result.Add(GraphUtil.ToGroupTypeString(type));
+                result.Add(GraphEnumMapping.ToString(type));
             }
 
             return result;

@@ -32,12 +32,12 @@ namespace Independentsoft.Graph
 
             if (DisabledPlans.Count > 0)
             {
-                json += JsonUtil.ToJsonString("disabledPlans", DisabledPlans);
+                json += JsonWriter.CreateStringListProperty("disabledPlans", DisabledPlans);
             }
 
             if (SkuId != null)
             {
-                json += JsonUtil.ToJsonString("skuId", SkuId);
+                json += JsonWriter.CreateStringProperty("skuId", SkuId);
             }
 
             json = json.TrimEnd(new char[] { ',' });
@@ -63,12 +63,12 @@ namespace Independentsoft.Graph
 
             if (propertyNames.Contains("disabledPlans") || (propertyNames.Count == 0 && DisabledPlans.Count > 0))
             {
-                json += JsonUtil.ToString("disabledPlans", DisabledPlans);
+                json += JsonWriter.UpdateStringListProperty("disabledPlans", DisabledPlans);
             }
 
             if (propertyNames.Contains("skuId") || (propertyNames.Count == 0 && SkuId != null))
             {
-                json += JsonUtil.ToString("skuId", SkuId);
+                json += JsonWriter.UpdateStringProperty("skuId", SkuId);
             }
 
             json = json.TrimEnd(new char[] { ',' });

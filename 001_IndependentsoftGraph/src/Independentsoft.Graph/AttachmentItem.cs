@@ -39,31 +39,31 @@ namespace Independentsoft.Graph
             string json = "{";
 
 
-            json += JsonUtil.ToJsonString("@odata.type", EnumUtil.ToString(Type));
+            json += JsonWriter.CreateStringProperty("@odata.type", m.bwj(Type));
 
             if (string.IsNullOrEmpty(ContentId) == false)
             {
-                json += JsonUtil.ToJsonString("contentId", ContentId);
+                json += JsonWriter.CreateStringProperty("contentId", ContentId);
             }
 
             if (string.IsNullOrEmpty(ContentType) == false)
             {
-                json += JsonUtil.ToJsonString("contentType", ContentType);
+                json += JsonWriter.CreateStringProperty("contentType", ContentType);
             }
 
             if (IsInline == true)
             {
-                json += JsonUtil.ToJsonString("isInline", IsInline);
+                json += JsonWriter.CreateBoolProperty("isInline", IsInline);
             }
 
             if (string.IsNullOrEmpty(Name) == false)
             {
-                json += JsonUtil.ToJsonString("name", Name);
+                json += JsonWriter.CreateStringProperty("name", Name);
             }
 
             if (Size > 0)
             {
-                json += JsonUtil.ToJsonString("size", Size);
+                json += JsonWriter.CreateLongProperty("size", Size);
             }
 
             json = json.TrimEnd(new char[] { ',' });

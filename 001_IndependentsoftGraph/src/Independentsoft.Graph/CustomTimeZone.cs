@@ -39,22 +39,22 @@ namespace Independentsoft.Graph
 
             if (Name != null)
             {
-                json += JsonUtil.ToJsonString("name", Name);
+                json += JsonWriter.CreateStringProperty("name", Name);
             }
    
             if (Bias > 0)
             {
-                json += JsonUtil.ToJsonString("bias", Bias);
+                json += JsonWriter.CreateIntProperty("bias", Bias);
             }
 
             if (StandardOffset != null)
             {
-                json += JsonUtil.ToJsonString("standardOffset", StandardOffset);
+                json += JsonWriter.CreatableObjectProperty("standardOffset", StandardOffset);
             }
 
             if (DaylightOffset != null)
             {
-                json += JsonUtil.ToJsonString("daylightOffset", DaylightOffset);
+                json += JsonWriter.CreatableObjectProperty("daylightOffset", DaylightOffset);
             }
 
             json = json.TrimEnd(new char[] { ',' });
@@ -80,22 +80,22 @@ namespace Independentsoft.Graph
 
             if (propertyNames.Contains("name") || (propertyNames.Count == 0 && Name != null))
             {
-                json += JsonUtil.ToString("name", Name);
+                json += JsonWriter.UpdateStringProperty("name", Name);
             }
 
             if (propertyNames.Contains("bias") || (propertyNames.Count == 0 && Bias > 0))
             {
-                json += JsonUtil.ToString("bias", Bias);
+                json += JsonWriter.UpdateIntProperty("bias", Bias);
             }
 
             if (propertyNames.Contains("standardOffset") || (propertyNames.Count == 0 && StandardOffset != null))
             {
-                json += JsonUtil.ToString("standardOffset", StandardOffset);
+                json += JsonWriter.UpdatableObjectProperty("standardOffset", StandardOffset);
             }
 
             if (propertyNames.Contains("daylightOffset") || (propertyNames.Count == 0 && DaylightOffset != null))
             {
-                json += JsonUtil.ToString("daylightOffset", DaylightOffset);
+                json += JsonWriter.UpdatableObjectProperty("daylightOffset", DaylightOffset);
             }       
 
             json = json.TrimEnd(new char[] { ',' });

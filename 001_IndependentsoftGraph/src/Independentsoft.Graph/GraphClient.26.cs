@@ -71,44 +71,6 @@ namespace Independentsoft.Graph
             return groups;
         }
 
-        public async Task<DeviceAuthorizationCode> RequestDeviceAuthorizationName()
-        {
-            string uri = Authority + DeviceAuthorizationCodePath;
-
-            string parameters = "";
-            parameters += "client_id=" + ClientId;
-            parameters += "&scope=" + ClientSettings.Encode(Scope);
-            
-            DeviceAuthorizationCode code = null;
-
-            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, uri))
-            {
-                request.Content = new StringContent(parameters, RequestEncoding, ContentType.FormUrlEncoded);
-
-                using (HttpResponseMessage response = await SendRequestAsync(request, true).ConfigureAwait(false))
-                {
-                    if (response.IsSuccessStatusCode)
-                    {
-                        using (Stream responseStream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
-                        {
-                            JsonObject jsonObject = (JsonObject)new JsonParser(new StreamReader(responseStream)).Parse();
-
-                            if (jsonObject != null)
-                            {
-                                code = new DeviceAuthorizationCode(jsonObject);
-                            }
-                        }
-                    }
-                    else
-                    {
-                        await ThrowException(response, uri, parameters).ConfigureAwait(false);
-                    }
-                }
-            }
-
-            return code;
-        }
-
         public Task<Drive> GetMyDrive()
         {
             return GetDrive(null, null);

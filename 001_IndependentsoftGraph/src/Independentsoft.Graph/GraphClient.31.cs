@@ -24,11 +24,11 @@ namespace Independentsoft.Graph
 
 			this.AuthorizationCodeRedirectUri = authorizationCodeRedirectUri;
 
-			string resource = GetOAuthTokenEndpointUrl() + "oauth2/v2.0/token";
+			string resource = GetAuthorityUrl(Tenant) + "/token";
 
 			string parameters = "";
 			parameters += "client_id=" + ClientId;
-			parameters += "&scope=" + CommonFunctions.EncodeUrl(Scope);
+			parameters += "&scope=" + GetClientScopeAsSpaceDelimitedString(Scope);
 			parameters += "&code=" + authorizationCode;
 			parameters += "&redirect_uri=" + authorizationCodeRedirectUri; 
 			parameters += "&grant_type=authorization_code";
@@ -44,7 +44,7 @@ namespace Independentsoft.Graph
 
 			try
 			{
-				HttpResponseMessage httpResponseMessage = await SendRequestAsync(httpRequestMessage, true).ConfigureAwait(false);
+				HttpResponseMessage httpResponseMessage = await SendAsync(httpRequestMessage, true).ConfigureAwait(false);
 				try
 				{
 					if (httpResponseMessage.IsSuccessStatusCode)
@@ -60,7 +60,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await ThrowExceptionAsync(httpResponseMessage, resource, parameters).ConfigureAwait(false);
+						await OnRequestError(httpResponseMessage, resource, parameters).ConfigureAwait(false);
 					}
 				}
 				finally
@@ -85,11 +85,11 @@ namespace Independentsoft.Graph
 
             this.ClientSecret = clientSecret;
 
-			string resource = GetOAuthTokenEndpointUrl() + "oauth2/v2.0/token";
+			string resource = GetAuthorityUrl(Tenant) + "/token";
 
 			string parameters = "";
 			parameters += "client_id=" + ClientId;
-			parameters += "&scope=" + CommonFunctions.EncodeUrl(Scope);
+			parameters += "&scope=" + GetClientScopeAsSpaceDelimitedString(Scope);
 			parameters += "&client_secret=" + clientSecret;
 			parameters += "&grant_type=client_credentials";
 
@@ -98,7 +98,7 @@ namespace Independentsoft.Graph
 
 			try
 			{
-				HttpResponseMessage httpResponseMessage = await SendRequestAsync(httpRequestMessage, true).ConfigureAwait(false);
+				HttpResponseMessage httpResponseMessage = await SendAsync(httpRequestMessage, true).ConfigureAwait(false);
 				try
 				{
 					if (httpResponseMessage.IsSuccessStatusCode)
@@ -114,7 +114,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await ThrowExceptionAsync(httpResponseMessage, resource, parameters).ConfigureAwait(false);
+						await OnRequestError(httpResponseMessage, resource, parameters).ConfigureAwait(false);
 					}
 				}
 				finally
@@ -139,11 +139,11 @@ namespace Independentsoft.Graph
 
 			this.ClientAssertion = clientAssertion;
 
-			string resource = GetOAuthTokenEndpointUrl() + "oauth2/v2.0/token";
+			string resource = GetAuthorityUrl(Tenant) + "/token";
 
 			string parameters = "";
 			parameters += "client_id=" + ClientId;
-			parameters += "&scope=" + CommonFunctions.EncodeUrl(Scope);
+			parameters += "&scope=" + GetClientScopeAsSpaceDelimitedString(Scope);
 			parameters += "&client_assertion=" + clientAssertion;
 			parameters += "&grant_type=client_credentials";
 			parameters += "&client_assertion_type=urn:ietf:params:oauth:client-assertion-type:jwt-bearer";
@@ -153,7 +153,7 @@ namespace Independentsoft.Graph
 
 			try
 			{
-				HttpResponseMessage httpResponseMessage = await SendRequestAsync(httpRequestMessage, true).ConfigureAwait(false);
+				HttpResponseMessage httpResponseMessage = await SendAsync(httpRequestMessage, true).ConfigureAwait(false);
 				try
 				{
 					if (httpResponseMessage.IsSuccessStatusCode)
@@ -169,7 +169,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await ThrowExceptionAsync(httpResponseMessage, resource, parameters).ConfigureAwait(false);
+						await OnRequestError(httpResponseMessage, resource, parameters).ConfigureAwait(false);
 					}
 				}
 				finally
@@ -187,7 +187,7 @@ namespace Independentsoft.Graph
 
 		public async Task<OAuthToken> RefreshOAuthTokenFromClientSecretAsync(string oAuthTokenRefreshToken)
 		{
-			return await RefreshOAuthTokenAsync(oAuthTokenRefreshToken).ConfigureAwait(false);
+			return await RefreshOAuthToken(ClientId, Tenant, oAuthTokenRefreshToken, Scope, ClientSecret).ConfigureAwait(false);
 		}
     }
 }

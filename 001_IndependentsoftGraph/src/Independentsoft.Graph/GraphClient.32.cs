@@ -1,4 +1,3 @@
-using Independentsoft.Graph.Applications;
 using Independentsoft.Json.Parser;
 using System;
 using System.Collections.Generic;
@@ -18,11 +17,12 @@ namespace Independentsoft.Graph
 
 			DeviceCode = deviceCode;
 
-			string uri = GetAccountUrlPart() + "token";
+			string uri = GetAuthorityUrl(Tenant) + "/token";
 			string body = "";
 
 			body += "client_id=" + ClientId;
-			body += "&code=" + deviceCode;
+			body += "&device_code=" + deviceCode;
+			body += "&grant_type=urn:ietf:params:oauth:grant-type:device_code";
 			body += "&scope=https://graph.microsoft.com/.default";
 
 
@@ -30,7 +30,7 @@ namespace Independentsoft.Graph
 			{
 				httpRequestMessage.Content = new StringContent(body, RequestEncoding, "application/x-www-form-urlencoded");
 
-				using (HttpResponseMessage httpResponseMessage = await SendRequestAsync(httpRequestMessage, true).ConfigureAwait(false))
+				using (HttpResponseMessage httpResponseMessage = await SendAsync(httpRequestMessage, true).ConfigureAwait(false))
 				{
 					if (httpResponseMessage.IsSuccessStatusCode)
 					{
@@ -45,7 +45,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await OnRequestErrorAsync(httpResponseMessage, uri, body).ConfigureAwait(false);
+						await OnRequestError(httpResponseMessage, uri, body).ConfigureAwait(false);
 					}
 				}
 			}
@@ -84,11 +84,11 @@ namespace Independentsoft.Graph
 
 			Password = password;
 
-			string uri = GetAccountUrlPart() + "token";
+			string uri = GetAuthorityUrl(Tenant) + "/token";
 			string body = "";
 
 			body += "client_id=" + ClientId;
-			body += "&scope=" + UrlUtil.Encode(Scope);
+			body += "&scope=" + GetClientScopeAsSpaceDelimitedString(Scope);
 			body += "&username=" + Uri.EscapeDataString(username);
 			body += "&password=" + Uri.EscapeDataString(password);
 			body += "&grant_type=password";
@@ -111,7 +111,7 @@ namespace Independentsoft.Graph
 			{
 				httpRequestMessage.Content = new StringContent(body, RequestEncoding, "application/x-www-form-urlencoded");
 
-				using (HttpResponseMessage httpResponseMessage = await SendRequestAsync(httpRequestMessage, true).ConfigureAwait(false))
+				using (HttpResponseMessage httpResponseMessage = await SendAsync(httpRequestMessage, true).ConfigureAwait(false))
 				{
 					if (httpResponseMessage.IsSuccessStatusCode)
 					{
@@ -126,22 +126,12 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await OnRequestErrorAsync(httpResponseMessage, uri, body).ConfigureAwait(false);
+						await OnRequestError(httpResponseMessage, uri, body).ConfigureAwait(false);
 					}
 				}
 			}
 
 			return OAuthToken;
-		}
-
-		public async Task<IList<Independentsoft.Graph.Calendars.Event>> GetOccurrences(string calendarId, DateTime startTime, DateTime endTime)
-		{
-			return await GetOccurrences(calendarId, startTime, endTime, new Users.UserId(), null).ConfigureAwait(false);
-		}
-
-		public async Task<IList<Independentsoft.Graph.Calendars.Event>> GetOccurrences(string calendarId, DateTime startTime, DateTime endTime, Graph.QueryOptions.Query query)
-		{
-			return await GetOccurrences(calendarId, startTime, endTime, new Users.UserId(), query).ConfigureAwait(false);
 		}
 	}
 }

@@ -4,7 +4,9 @@ using System.IO;
 using System.Net.Http;
 using System.Text;
 using System.Net.Http.Headers;
+using System.Threading.Tasks;
 using Independentsoft.Graph.Users;
+using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph
 {
@@ -28,6 +30,7 @@ namespace Independentsoft.Graph
         public Encoding RequestEncoding = System.Text.Encoding.UTF8;
         private static System.Net.Http.HttpClient httpClient;
         private string cachedValue;
+        private readonly System.Threading.SemaphoreSlim semaphoreSlim = new System.Threading.SemaphoreSlim(1, 1);
 
         public IList<HttpHeader> RequestHttpHeaders = new List<HttpHeader>();
 
@@ -107,9 +110,9 @@ namespace Independentsoft.Graph
                 throw new System.NullReferenceException("Client ID can't be null");
             }
 
-            string text = this.GetAuthority() + "/oauth2/v2.0/authorize?client_id=" + this.ClientId;
+            string text = GetAuthorityUrl(Tenant) + "/authorize?client_id=" + this.ClientId;
 
-            text = text + "&scope=" + Util.GetClientScopeAsSpaceDelimitedString(Scope);
+            text = text + "&scope=" + GetClientScopeAsSpaceDelimitedString(Scope);
 
             if (redirectUri != null)
             {
@@ -196,9 +199,9 @@ namespace Independentsoft.Graph
                 throw new System.ArgumentNullException("Client ID can't be null");
             }
 
-            string text = this.GetAuthority() + "/oauth2/v2.0/authorize?client_id=" + this.ClientId;
+            string text = GetAuthorityUrl(Tenant) + "/authorize?client_id=" + this.ClientId;
 
-            text = text + "&scope=" + Util.GetClientScopeAsSpaceDelimitedString(Scope);
+            text = text + "&scope=" + GetClientScopeAsSpaceDelimitedString(Scope);
             text = text + "&response_type=code";
             text = text + "&redirect_uri=" + redirectUri;
 
@@ -217,6 +220,156 @@ namespace Independentsoft.Graph
             }
           
             return text;
+        }
+
+        private const string _serviceRootUrl = "https://graph.microsoft.com/v1.0";
+
+        private static string GetAuthorityUrl(string tenant)
+        {
+            return "https://login.microsoftonline.com/" + (tenant ?? "common") + "/oauth2/v2.0";
+        }
+
+        private static string GetClientScopeAsSpaceDelimitedString(IList<string> scope)
+        {
+            return Uri.EscapeDataString(String.Join(" ", scope ?? new List<string>()));
+        }
+
+		private async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, bool skipAuthorization = false)
+		{
+			if ((!skipAuthorization) && (OAuthToken == null || OAuthToken.AccessToken == null || (OAuthToken != null && OAuthToken.RefreshToken == null && (OAuthToken.ExpiresOn == DateTime.MinValue || DateTime.Now > OAuthToken.ExpiresOn.AddSeconds(-30)))))
+			{
+				await GetAccessToken().ConfigureAwait(false);
+			}
+			else if ((!skipAuthorization) && OAuthToken != null && OAuthToken.RefreshToken != null && (OAuthToken.ExpiresOn == DateTime.MinValue || DateTime.Now > OAuthToken.ExpiresOn.AddSeconds(-30)))
+			{
+				await RefreshOAuthToken().ConfigureAwait(false);
+			}
+			
+			if (OAuthToken != null && OAuthToken.AccessToken != null && (httpClient.DefaultRequestHeaders.Authorization == null || (httpClient.DefaultRequestHeaders.Authorization != null && httpClient.DefaultRequestHeaders.Authorization.Parameter != OAuthToken.AccessToken)))
+			{
+				httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", OAuthToken.AccessToken);
+			}
+
+			foreach(HttpHeader header in RequestHttpHeaders)
+			{
+				if (header != null && header.Name != null && header.Name.Length > 0)
+				{
+					httpClient.DefaultRequestHeaders.Remove(header.Name);
+					httpClient.DefaultRequestHeaders.Add(header.Name, header.Value);
+				}
+			}
+
+			HttpResponseMessage response = await httpClient.SendAsync(request).ConfigureAwait(false);
+
+			ResponseHttpHeaders = new List<HttpHeader>();
+
+			foreach (var header in response.Headers)
+			{
+				ResponseHttpHeaders.Add(new HttpHeader(header.Key, String.Join(" ", header.Value)));
+			}
+
+			return response;
+		}
+
+		private static async Task OnRequestError(HttpResponseMessage response, string requestUri, string requestContent)
+		{
+			using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
+			{
+				JsonParser parser = new JsonParser(new StreamReader(stream));
+				JsonObject error = null;
+
+				try
+				{
+					error = parser.Parse() as JsonObject;
+				}
+				catch (JsonParseException)
+				{
+				}
+
+				if (error != null)
+				{
+					throw new GraphException(response, error, requestUri, requestContent);
+				}
+
+				throw new GraphException(response, new JsonObject(), requestUri, requestContent);
+			}
+		}
+
+        public async Task GetAccessToken()
+        {
+            if (ClientId != null && Username != null && Password != null)
+            {
+                OAuthToken = await GetOAuthTokenWithUsernamePassword(Username, Password).ConfigureAwait(false);
+            }
+            else if (ClientId != null && AuthorizationCode != null && AuthorizationCodeRedirectUri != null)
+            {
+                OAuthToken = await GetOAuthTokenWithAuthorizationCode(AuthorizationCode, AuthorizationCodeRedirectUri).ConfigureAwait(false);
+
+            }
+            else if (ClientId != null && DeviceCode != null)
+            {
+                OAuthToken = await GetOAuthTokenWithDeviceCode(DeviceCode).ConfigureAwait(false);
+            }
+            else if (ClientId != null && ClientSecret != null)
+            {
+                OAuthToken = await GetOAuthTokenAsync(ClientSecret).ConfigureAwait(false);
+            }
+            else if (ClientId != null && ClientAssertion != null)
+            {
+                OAuthToken = await GetOAuthTokenWithClientAssertionAsync(ClientAssertion).ConfigureAwait(false);
+            }
+            else if (ClientId == null)
+            {
+                throw new NullReferenceException("No authentication method is specified.");
+            }
+        }
+
+        public async Task<OAuthToken> GetOAuthTokenWithAuthorizationCode(string authorizationCode, string authorizationCodeRedirectUri)
+        {
+            return await GetOAuthTokenWithAuthorizationCode(authorizationCode, authorizationCodeRedirectUri, null).ConfigureAwait(false);
+        }
+
+        public async Task<OAuthToken> GetOAuthTokenWithAuthorizationCode(string authorizationCode, string authorizationCodeRedirectUri, string codeVerifier)
+        {
+            return await GetOAuthTokenAsync(authorizationCode, authorizationCodeRedirectUri, ClientSecret).ConfigureAwait(false);
+        }
+
+        public async Task<DeviceAuthorizationCode> RequestDeviceAuthorizationName()
+        {
+            string uri = GetAuthorityUrl(Tenant) + "/devicecode";
+
+            string parameters = "";
+            parameters += "client_id=" + ClientId;
+            parameters += "&scope=" + GetClientScopeAsSpaceDelimitedString(Scope);
+            
+            DeviceAuthorizationCode code = null;
+
+            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, uri))
+            {
+                request.Content = new StringContent(parameters, RequestEncoding, "application/x-www-form-urlencoded");
+
+                using (HttpResponseMessage response = await SendAsync(request, true).ConfigureAwait(false))
+                {
+                    if (response.IsSuccessStatusCode)
+                    {
+                        using (Stream responseStream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
+                        {
+                            JsonObject jsonObject = (JsonObject)new JsonParser(new StreamReader(responseStream)).Parse();
+
+                            if (jsonObject != null)
+                            {
+                                code = new DeviceAuthorizationCode(jsonObject);
+                            }
+                        }
+                    }
+                    else
+                    {
+                        await OnRequestError(response, uri, parameters).ConfigureAwait(false);
+                    }
+                }
+            }
+
+            return code;
         }
     }
 }

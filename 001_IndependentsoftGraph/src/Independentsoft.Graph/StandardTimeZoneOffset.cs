@@ -33,7 +33,7 @@ namespace Independentsoft.Graph
 
             if (dayOfWeek != null)
             {
-                DayOfWeek = EnumUtil.ParseDayOfWeek(dayOfWeek);
+                DayOfWeek = m.bza(dayOfWeek);
             }
 
             Month = jsonValue.GetIntValue("month");
@@ -46,27 +46,27 @@ namespace Independentsoft.Graph
             
             if (Time != null)
             {
-                item = item + JsonHelper.CreateStringProperty("time", Time.ToString());
+                item = item + JsonWriter.CreateStringProperty("time", Time.ToString());
             }
             
             if (DayOccurrence > 0)
             {
-                item = item + JsonHelper.CreateIntProperty("dayOccurrence", DayOccurrence);
+                item = item + JsonWriter.CreateIntProperty("dayOccurrence", DayOccurrence);
             }
 
             if (DayOfWeek != DayOfWeek.None)
             {
-                item = item + JsonHelper.CreateStringProperty("dayOfWeek", EnumUtil.FormatDayOfWeek(DayOfWeek));
+                item = item + JsonWriter.CreateStringProperty("dayOfWeek", m.bzb(DayOfWeek));
             }
 
             if (Month > 0)
             {
-                item = item + JsonHelper.CreateIntProperty("month", Month);
+                item = item + JsonWriter.CreateIntProperty("month", Month);
             }
 
             if (Year > 0)
             {
-                item = item + JsonHelper.CreateIntProperty("year", Year);
+                item = item + JsonWriter.CreateIntProperty("year", Year);
             }
 
             item = item.TrimEnd(',');
@@ -91,27 +91,27 @@ namespace Independentsoft.Graph
            
             if (propertyNames.Contains("time") || (propertyNames.Count == 0 && Time != null))
             {
-                item = item + JsonHelper.UpdateStringProperty("time", Time.ToString());
+                item = item + JsonWriter.UpdateStringProperty("time", Time.ToString());
             }
            
             if (propertyNames.Contains("dayOccurrence") || (propertyNames.Count == 0 && DayOccurrence > 0))
             {
-                item = item + JsonHelper.UpdateIntProperty("dayOccurrence", DayOccurrence);
+                item = item + JsonWriter.UpdateIntProperty("dayOccurrence", DayOccurrence);
             }
      
             if (propertyNames.Contains("dayOfWeek") || (propertyNames.Count == 0 && DayOfWeek != DayOfWeek.None))
             {
-                item = item + JsonHelper.UpdateStringProperty("dayOfWeek", EnumUtil.FormatDayOfWeek(DayOfWeek));
+                item = item + JsonWriter.UpdateStringProperty("dayOfWeek", m.bzb(DayOfWeek));
             }
             
             if (propertyNames.Contains("month") || (propertyNames.Count == 0 && Month > 0))
             {
-                item = item + JsonHelper.UpdateIntProperty("month", Month);
+                item = item + JsonWriter.UpdateIntProperty("month", Month);
             }
 
             if (propertyNames.Contains("year") || (propertyNames.Count == 0 && Year > 0))
             {
-                item = item + JsonHelper.UpdateIntProperty("year", Year);
+                item = item + JsonWriter.UpdateIntProperty("year", Year);
             }
 
             item = item.TrimEnd(',');

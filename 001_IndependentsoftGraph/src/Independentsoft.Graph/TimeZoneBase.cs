@@ -25,7 +25,7 @@ namespace Independentsoft.Graph
          
             if (Name != null)
             {
-                item = item + JsonHelper.CreateStringProperty("name", Name);
+                item = item + JsonWriter.CreateStringProperty("name", Name);
             }
 
             item = item.TrimEnd(',');
@@ -50,7 +50,7 @@ namespace Independentsoft.Graph
  
             if (propertyNames.Contains("name") || (propertyNames.Count == 0 && Name != null))
             {
-                item = item + JsonHelper.UpdateStringProperty("name", Name);
+                item = item + JsonWriter.UpdateStringProperty("name", Name);
             }
 
             item = item.TrimEnd(',');

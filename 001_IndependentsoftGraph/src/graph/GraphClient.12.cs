@@ -13,43 +13,6 @@ namespace Independentsoft.Graph
 {
     public partial class GraphClient
     {
-		private async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, bool skipAuthorization = false)
-		{
-			if ((!skipAuthorization) && (OAuthToken == null || OAuthToken.AccessToken == null || (OAuthToken != null && OAuthToken.RefreshToken == null && (OAuthToken.ExpiresOn == DateTime.MinValue || DateTime.Now > OAuthToken.ExpiresOn.AddSeconds(-30)))))
-			{
-				await InitializeOAuthToken().ConfigureAwait(false);
-			}
-			else if ((!skipAuthorization) && OAuthToken != null && OAuthToken.RefreshToken != null && (OAuthToken.ExpiresOn == DateTime.MinValue || DateTime.Now > OAuthToken.ExpiresOn.AddSeconds(-30)))
-			{
-				await RefreshOAuthToken().ConfigureAwait(false);
-			}
-			
-			if (OAuthToken != null && OAuthToken.AccessToken != null && (httpClient.DefaultRequestHeaders.Authorization == null || (httpClient.DefaultRequestHeaders.Authorization != null && httpClient.DefaultRequestHeaders.Authorization.Parameter != OAuthToken.AccessToken)))
-			{
-				httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", OAuthToken.AccessToken);
-			}
-
-			foreach(HttpHeader header in RequestHttpHeaders)
-			{
-				if (header != null && header.Name != null && header.Name.Length > 0)
-				{
-					httpClient.DefaultRequestHeaders.Remove(header.Name);
-					httpClient.DefaultRequestHeaders.Add(header.Name, header.Value);
-				}
-			}
-
-			HttpResponseMessage response = await httpClient.SendAsync(request).ConfigureAwait(false);
-
-			ResponseHttpHeaders = new List<HttpHeader>();
-
-			foreach (var header in response.Headers)
-			{
-				ResponseHttpHeaders.Add(new HttpHeader(header.Key, String.Join(" ", header.Value)));
-			}
-
-			return response;
-		}
-
         public Task<DriveItem> SendSharingInvitation(SharingInvitationMessage message, string sharingDriveItemPath)
         {
             return SendSharingInvitation(message, sharingDriveItemPath, (ResourceId)null);

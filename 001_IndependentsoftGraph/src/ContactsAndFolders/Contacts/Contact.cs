@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Runtime;
 using Independentsoft.Json;
 using Independentsoft.Json.Parser;
-using Independentsoft.Json.Writer;
 
 namespace Independentsoft.Graph.Contacts
 {
@@ -173,167 +172,167 @@ namespace Independentsoft.Graph.Contacts
 			string result = "{";
 			if(!string.IsNullOrEmpty(AssistantName))
 			{
-				result += WriterHelper.ToJson("assistantName", AssistantName);
+				result += JsonWriter.CreateStringProperty("assistantName", AssistantName);
 			}
 
 			if(Birthday.CompareTo(DateTime.MinValue) > 0)
 			{
-				result += WriterHelper.ToJson("birthday", Birthday);
+				result += JsonWriter.CreateDateTimeProperty("birthday", Birthday);
 			}
 
 			if(Categories.Count > 0)
 			{
-				result += WriterHelper.ToJson("categories", Categories);
+				result += JsonWriter.CreateStringListProperty("categories", Categories);
 			}
 
 			if(Children.Count > 0)
 			{
-				result += WriterHelper.ToJson("children", Children);
+				result += JsonWriter.CreateStringListProperty("children", Children);
 			}
 
 			if(!string.IsNullOrEmpty(CompanyName))
 			{
-				result += WriterHelper.ToJson("companyName", CompanyName);
+				result += JsonWriter.CreateStringProperty("companyName", CompanyName);
 			}
 
 			if(!string.IsNullOrEmpty(Department))
 			{
-				result += WriterHelper.ToJson("department", Department);
+				result += JsonWriter.CreateStringProperty("department", Department);
 			}
 
 			if(!string.IsNullOrEmpty(DisplayName))
 			{
-				result += WriterHelper.ToJson("displayName", DisplayName);
+				result += JsonWriter.CreateStringProperty("displayName", DisplayName);
 			}
 
 			if(EmailAddresses.Count > 0)
 			{
-				result += WriterHelper.ToJson("emailAddresses", EmailAddresses);
+				result += JsonWriter.CreatableObjectProperty("emailAddresses", EmailAddresses);
 			}
 
 			if(!string.IsNullOrEmpty(FileAs))
 			{
-				result += WriterHelper.ToJson("fileAs", FileAs);
+				result += JsonWriter.CreateStringProperty("fileAs", FileAs);
 			}
 
 			if(Flag != null && Flag.Status != FlagStatus.NotFlagged)
 			{
-				result += WriterHelper.ToJson("flag", Flag);
+				result += JsonWriter.CreatableProperty("flag", Flag);
 			}
 
 			if(!string.IsNullOrEmpty(Gender))
 			{
-				result += WriterHelper.ToJson("gender", Gender);
+				result += JsonWriter.CreateStringProperty("gender", Gender);
 			}
 
 			if(!string.IsNullOrEmpty(Generation))
 			{
-				result += WriterHelper.ToJson("generation", Generation);
+				result += JsonWriter.CreateStringProperty("generation", Generation);
 			}
 
 			if(!string.IsNullOrEmpty(GivenName))
 			{
-				result += WriterHelper.ToJson("givenName", GivenName);
+				result += JsonWriter.CreateStringProperty("givenName", GivenName);
 			}
 
 			if(ImAddresses.Count > 0)
 			{
-				result += WriterHelper.ToJson("imAddresses", ImAddresses);
+				result += JsonWriter.CreateStringListProperty("imAddresses", ImAddresses);
 			}
 
 			if(!string.IsNullOrEmpty(Initials))
 			{
-				result += WriterHelper.ToJson("initials", Initials);
+				result += JsonWriter.CreateStringProperty("initials", Initials);
 			}
 
 			if(!string.IsNullOrEmpty(JobTitle))
 			{
-				result += WriterHelper.ToJson("jobTitle", JobTitle);
+				result += JsonWriter.CreateStringProperty("jobTitle", JobTitle);
 			}
 
 			if(!string.IsNullOrEmpty(Manager))
 			{
-				result += WriterHelper.ToJson("manager", Manager);
+				result += JsonWriter.CreateStringProperty("manager", Manager);
 			}
 
 			if(!string.IsNullOrEmpty(MiddleName))
 			{
-				result += WriterHelper.ToJson("middleName", MiddleName);
+				result += JsonWriter.CreateStringProperty("middleName", MiddleName);
 			}
 
 			if(!string.IsNullOrEmpty(NickName))
 			{
-				result += WriterHelper.ToJson("nickName", NickName);
+				result += JsonWriter.CreateStringProperty("nickName", NickName);
 			}
 
 			if(!string.IsNullOrEmpty(OfficeLocation))
 			{
-				result += WriterHelper.ToJson("officeLocation", OfficeLocation);
+				result += JsonWriter.CreateStringProperty("officeLocation", OfficeLocation);
 			}
 
 			if(!string.IsNullOrEmpty(ParentFolderId))
 			{
-				result += WriterHelper.ToJson("parentFolderId", ParentFolderId);
+				result += JsonWriter.CreateStringProperty("parentFolderId", ParentFolderId);
 			}
 
 			if(!string.IsNullOrEmpty(PersonalNotes))
 			{
-				result += WriterHelper.ToJson("personalNotes", PersonalNotes);
+				result += JsonWriter.CreateStringProperty("personalNotes", PersonalNotes);
 			}
 
 			if(PostalAddresses.Count > 0)
 			{
-				result += WriterHelper.ToJson("postalAddresses", PostalAddresses);
+				result += JsonWriter.CreatableObjectProperty("postalAddresses", PostalAddresses);
 			}
 
 			if(Phones.Count > 0)
 			{
-				result += WriterHelper.ToJson("phones", Phones);
+				result += JsonWriter.CreatableObjectProperty("phones", Phones);
 			}
 
 			if(Websites.Count > 0)
 			{
-				result += WriterHelper.ToJson("websites", Websites);
+				result += JsonWriter.CreatableObjectProperty("websites", Websites);
 			}
 
 			if(!string.IsNullOrEmpty(Profession))
 			{
-				result += WriterHelper.ToJson("profession", Profession);
+				result += JsonWriter.CreateStringProperty("profession", Profession);
 			}
 
 			if(!string.IsNullOrEmpty(SpouseName))
 			{
-				result += WriterHelper.ToJson("spouseName", SpouseName);
+				result += JsonWriter.CreateStringProperty("spouseName", SpouseName);
 			}
 
 			if(!string.IsNullOrEmpty(Surname))
 			{
-				result += WriterHelper.ToJson("surname", Surname);
+				result += JsonWriter.CreateStringProperty("surname", Surname);
 			}
 
 			if(!string.IsNullOrEmpty(Title))
 			{
-				result += WriterHelper.ToJson("title", Title);
+				result += JsonWriter.CreateStringProperty("title", Title);
 			}
 
 			if(!string.IsNullOrEmpty(WeddingAnniversary))
 			{
-				result += WriterHelper.ToJson("weddingAnniversary", WeddingAnniversary);
+				result += JsonWriter.CreateStringProperty("weddingAnniversary", WeddingAnniversary);
 			}
 
 			if(!string.IsNullOrEmpty(YomiCompanyName))
 			{
-				result += WriterHelper.ToJson("yomiCompanyName", YomiCompanyName);
+				result += JsonWriter.CreateStringProperty("yomiCompanyName", YomiCompanyName);
 			}
 
 			if(!string.IsNullOrEmpty(YomiGivenName))
 			{
-				result += WriterHelper.ToJson("yomiGivenName", YomiGivenName);
+				result += JsonWriter.CreateStringProperty("yomiGivenName", YomiGivenName);
 			}
 
 			if(!string.IsNullOrEmpty(YomiSurname))
 			{
-				result += WriterHelper.ToJson("yomiSurname", YomiSurname);
+				result += JsonWriter.CreateStringProperty("yomiSurname", YomiSurname);
 			}
 
 			result = result.TrimEnd(',');
@@ -356,167 +355,167 @@ namespace Independentsoft.Graph.Contacts
 			string result = "{";
 			if(propertyNames.Contains("assistantName") || (propertyNames.Count == 0 && AssistantName != null))
 			{
-				result += WriterHelper.ToUpdateJson("assistantName", AssistantName);
+				result += JsonWriter.UpdateStringProperty("assistantName", AssistantName);
 			}
 
 			if(propertyNames.Contains("birthday") || (propertyNames.Count == 0 && Birthday.CompareTo(DateTime.MinValue) > 0))
 			{
-				result += WriterHelper.ToUpdateJson("birthday", Birthday);
+				result += JsonWriter.UpdateDateTimeProperty("birthday", Birthday);
 			}
 
 			if(propertyNames.Contains("categories") || (propertyNames.Count == 0 && Categories.Count > 0))
 			{
-				result += WriterHelper.ToUpdateJson("categories", Categories);
+				result += JsonWriter.UpdateStringListProperty("categories", Categories);
 			}
 
 			if(propertyNames.Contains("children") || (propertyNames.Count == 0 && Children.Count > 0))
 			{
-				result += WriterHelper.ToUpdateJson("children", Children);
+				result += JsonWriter.UpdateStringListProperty("children", Children);
 			}
 
 			if(propertyNames.Contains("companyName") || (propertyNames.Count == 0 && CompanyName != null))
 			{
-				result += WriterHelper.ToUpdateJson("companyName", CompanyName);
+				result += JsonWriter.UpdateStringProperty("companyName", CompanyName);
 			}
 
 			if(propertyNames.Contains("department") || (propertyNames.Count == 0 && Department != null))
 			{
-				result += WriterHelper.ToUpdateJson("department", Department);
+				result += JsonWriter.UpdateStringProperty("department", Department);
 			}
 
 			if(propertyNames.Contains("displayName") || (propertyNames.Count == 0 && DisplayName != null))
 			{
-				result += WriterHelper.ToUpdateJson("displayName", DisplayName);
+				result += JsonWriter.UpdateStringProperty("displayName", DisplayName);
 			}
 
 			if(propertyNames.Contains("emailAddresses") || (propertyNames.Count == 0 && EmailAddresses.Count > 0))
 			{
-				result += WriterHelper.ToUpdateJson("emailAddresses", EmailAddresses);
+				result += JsonWriter.UpdatableObjectProperty("emailAddresses", EmailAddresses);
 			}
 
 			if(propertyNames.Contains("fileAs") || (propertyNames.Count == 0 && FileAs != null))
 			{
-				result += WriterHelper.ToUpdateJson("fileAs", FileAs);
+				result += JsonWriter.UpdateStringProperty("fileAs", FileAs);
 			}
 
 			if(propertyNames.Contains("flag") || (propertyNames.Count == 0 && Flag != null))
 			{
-				result += WriterHelper.ToUpdateJson("flag", Flag);
+				result += JsonWriter.UpdatableProperty("flag", Flag);
 			}
 
 			if(propertyNames.Contains("gender") || (propertyNames.Count == 0 && Gender != null))
 			{
-				result += WriterHelper.ToUpdateJson("gender", Gender);
+				result += JsonWriter.UpdateStringProperty("gender", Gender);
 			}
 
 			if(propertyNames.Contains("generation") || (propertyNames.Count == 0 && Generation != null))
 			{
-				result += WriterHelper.ToUpdateJson("generation", Generation);
+				result += JsonWriter.UpdateStringProperty("generation", Generation);
 			}
 
 			if(propertyNames.Contains("givenName") || (propertyNames.Count == 0 && GivenName != null))
 			{
-				result += WriterHelper.ToUpdateJson("givenName", GivenName);
+				result += JsonWriter.UpdateStringProperty("givenName", GivenName);
 			}
 
 			if(propertyNames.Contains("imAddresses") || (propertyNames.Count == 0 && ImAddresses.Count > 0))
 			{
-				result += WriterHelper.ToUpdateJson("imAddresses", ImAddresses);
+				result += JsonWriter.UpdateStringListProperty("imAddresses", ImAddresses);
 			}
 
 			if(propertyNames.Contains("initials") || (propertyNames.Count == 0 && Initials != null))
 			{
-				result += WriterHelper.ToUpdateJson("initials", Initials);
+				result += JsonWriter.UpdateStringProperty("initials", Initials);
 			}
 
 			if(propertyNames.Contains("jobTitle") || (propertyNames.Count == 0 && JobTitle != null))
 			{
-				result += WriterHelper.ToUpdateJson("jobTitle", JobTitle);
+				result += JsonWriter.UpdateStringProperty("jobTitle", JobTitle);
 			}
 
 			if(propertyNames.Contains("manager") || (propertyNames.Count == 0 && Manager != null))
 			{
-				result += WriterHelper.ToUpdateJson("manager", Manager);
+				result += JsonWriter.UpdateStringProperty("manager", Manager);
 			}
 
 			if(propertyNames.Contains("middleName") || (propertyNames.Count == 0 && MiddleName != null))
 			{
-				result += WriterHelper.ToUpdateJson("middleName", MiddleName);
+				result += JsonWriter.UpdateStringProperty("middleName", MiddleName);
 			}
 
 			if(propertyNames.Contains("nickName") || (propertyNames.Count == 0 && NickName != null))
 			{
-				result += WriterHelper.ToUpdateJson("nickName", NickName);
+				result += JsonWriter.UpdateStringProperty("nickName", NickName);
 			}
 
 			if(propertyNames.Contains("officeLocation") || (propertyNames.Count == 0 && OfficeLocation != null))
 			{
-				result += WriterHelper.ToUpdateJson("officeLocation", OfficeLocation);
+				result += JsonWriter.UpdateStringProperty("officeLocation", OfficeLocation);
 			}
 
 			if(propertyNames.Contains("parentFolderId") || (propertyNames.Count == 0 && ParentFolderId != null))
 			{
-				result += WriterHelper.ToUpdateJson("parentFolderId", ParentFolderId);
+				result += JsonWriter.UpdateStringProperty("parentFolderId", ParentFolderId);
 			}
 
 			if(propertyNames.Contains("personalNotes") || (propertyNames.Count == 0 && PersonalNotes != null))
 			{
-				result += WriterHelper.ToUpdateJson("personalNotes", PersonalNotes);
+				result += JsonWriter.UpdateStringProperty("personalNotes", PersonalNotes);
 			}
 
 			if(propertyNames.Contains("postalAddresses") || (propertyNames.Count == 0 && PostalAddresses.Count > 0))
 			{
-				result += WriterHelper.ToUpdateJson("postalAddresses", PostalAddresses);
+				result += JsonWriter.UpdatableObjectProperty("postalAddresses", PostalAddresses);
 			}
 
 			if(propertyNames.Contains("phones") || (propertyNames.Count == 0 && Phones.Count > 0))
 			{
-				result += WriterHelper.ToUpdateJson("phones", Phones);
+				result += JsonWriter.UpdatableObjectProperty("phones", Phones);
 			}
 
 			if(propertyNames.Contains("websites") || (propertyNames.Count == 0 && Websites.Count > 0))
 			{
-				result += WriterHelper.ToUpdateJson("websites", Websites);
+				result += JsonWriter.UpdatableObjectProperty("websites", Websites);
 			}
 
 			if(propertyNames.Contains("profession") || (propertyNames.Count == 0 && Profession != null))
 			{
-				result += WriterHelper.ToUpdateJson("profession", Profession);
+				result += JsonWriter.UpdateStringProperty("profession", Profession);
 			}
 
 			if(propertyNames.Contains("spouseName") || (propertyNames.Count == 0 && SpouseName != null))
 			{
-				result += WriterHelper.ToUpdateJson("spouseName", SpouseName);
+				result += JsonWriter.UpdateStringProperty("spouseName", SpouseName);
 			}
 
 			if(propertyNames.Contains("surname") || (propertyNames.Count == 0 && Surname != null))
 			{
-				result += WriterHelper.ToUpdateJson("surname", Surname);
+				result += JsonWriter.UpdateStringProperty("surname", Surname);
 			}
 
 			if(propertyNames.Contains("title") || (propertyNames.Count == 0 && Title != null))
 			{
-				result += WriterHelper.ToUpdateJson("title", Title);
+				result += JsonWriter.UpdateStringProperty("title", Title);
 			}
 
 			if(propertyNames.Contains("weddingAnniversary") || (propertyNames.Count == 0 && WeddingAnniversary != null))
 			{
-				result += WriterHelper.ToUpdateJson("weddingAnniversary", WeddingAnniversary);
+				result += JsonWriter.UpdateStringProperty("weddingAnniversary", WeddingAnniversary);
 			}
 
 			if(propertyNames.Contains("yomiCompanyName") || (propertyNames.Count == 0 && YomiCompanyName != null))
 			{
-				result += WriterHelper.ToUpdateJson("yomiCompanyName", YomiCompanyName);
+				result += JsonWriter.UpdateStringProperty("yomiCompanyName", YomiCompanyName);
 			}
 
 			if(propertyNames.Contains("yomiGivenName") || (propertyNames.Count == 0 && YomiGivenName != null))
 			{
-				result += WriterHelper.ToUpdateJson("yomiGivenName", YomiGivenName);
+				result += JsonWriter.UpdateStringProperty("yomiGivenName", YomiGivenName);
 			}
 
 			if(propertyNames.Contains("yomiSurname") || (propertyNames.Count == 0 && YomiSurname != null))
 			{
-				result += WriterHelper.ToUpdateJson("yomiSurname", YomiSurname);
+				result += JsonWriter.UpdateStringProperty("yomiSurname", YomiSurname);
 			}
 
 			result = result.TrimEnd(',');

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Independentsoft.Json;
 using Independentsoft.Json.Parser;
-using Independentsoft.Json.Writer;
 
 namespace Independentsoft.Graph.Contacts
 {

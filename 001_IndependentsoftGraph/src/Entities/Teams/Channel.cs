@@ -23,30 +23,30 @@ namespace Independentsoft.Graph.Teams
 
         internal Channel(JsonObject jsonObject)
         {
-            Id = jsonObject.GetStringValue(Strings.ID);
-            Description = jsonObject.GetStringValue(Strings.DESCRIPTION);
-            DisplayName = jsonObject.GetStringValue(Strings.DISPLAY_NAME);
-            IsFavoriteByDefault = jsonObject.GetBooleanValue(Strings.IS_FAVORITE_BY_DEFAULT);
-            Email = jsonObject.GetStringValue(Strings.EMAIL);
-            WebUrl = jsonObject.GetStringValue(Strings.WEB_URL);
+            Id = jsonObject.GetStringValue("id");
+            Description = jsonObject.GetStringValue("description");
+            DisplayName = jsonObject.GetStringValue("displayName");
+            IsFavoriteByDefault = jsonObject.GetBooleanValue("isFavoriteByDefault");
+            Email = jsonObject.GetStringValue("email");
+            WebUrl = jsonObject.GetStringValue("webUrl");
 
-            string membershipType = jsonObject.GetStringValue(Strings.MEMBERSHIP_TYPE);
+            string membershipType = jsonObject.GetStringValue("membershipType");
 
             if (membershipType != null)
             {
-                MembershipType = Utility.ToChannelMembershipType(membershipType);
+                MembershipType = EnumConverter.ParseChannelMembershipType(membershipType);
             }
 
-            CreatedTime = jsonObject.GetDateTimeValue(Strings.CREATED_TIME);
+            CreatedTime = jsonObject.GetDateTimeValue("createdDateTime");
 
-            JsonObject moderationSettings = jsonObject.GetObjectValue(Strings.MODERATION_SETTINGS);
+            JsonObject moderationSettings = jsonObject.GetObjectValue("moderationSettings");
 
             if (moderationSettings != null)
             {
                 ModerationSettings = new ChannelModerationSettings(moderationSettings);
             }
 
-            TenantId = jsonObject.GetStringValue(Strings.TENANT_ID);
+            TenantId = jsonObject.GetStringValue("tenantId");
         }
 
         public string ToCreateJson()
@@ -55,32 +55,32 @@ namespace Independentsoft.Graph.Teams
 
             if (Description != null)
             {
-                json += Json.ToJson(Strings.DESCRIPTION, Description);
+                json += JsonWriter.CreateStringProperty("description", Description);
             }
 
             if (DisplayName != null)
             {
-                json += Json.ToJson(Strings.DISPLAY_NAME, DisplayName);
+                json += JsonWriter.CreateStringProperty("displayName", DisplayName);
             }
 
             if (IsFavoriteByDefault)
             {
-                json += Json.ToJson(Strings.IS_FAVORITE_BY_DEFAULT, IsFavoriteByDefault);
+                json += JsonWriter.CreateBoolProperty("isFavoriteByDefault", IsFavoriteByDefault);
             }
 
             if (MembershipType != ChannelMembershipType.UnknownFutureValue)
             {
-                json += Json.ToJson(Strings.MEMBERSHIP_TYPE, Utility.ToString(MembershipType));
+                json += JsonWriter.CreateStringProperty("membershipType", EnumConverter.FormatChannelMembershipType(MembershipType));
             }
 
             if (ModerationSettings != null)
             {
-                json += Json.ToJson(Strings.MODERATION_SETTINGS, ModerationSettings);
+                json += JsonWriter.CreatableProperty("moderationSettings", ModerationSettings);
             }
 
             if (TenantId != null)
             {
-                json += Json.ToJson(Strings.TENANT_ID, TenantId);
+                json += JsonWriter.CreateStringProperty("tenantId", TenantId);
             }
 
             json = json.TrimEnd(new char[] { ',' });
@@ -103,34 +103,34 @@ namespace Independentsoft.Graph.Teams
 
             string json = "{";
 
-            if (propertyNames.Contains(Strings.DESCRIPTION) || propertyNames.Count == 0 && Description != null)
+            if (propertyNames.Contains("description") || propertyNames.Count == 0 && Description != null)
             {
-                json += Json.ToJson(Strings.DESCRIPTION, Description);
+                json += JsonWriter.UpdateStringProperty("description", Description);
             }
 
-            if (propertyNames.Contains(Strings.DISPLAY_NAME) || propertyNames.Count == 0 && DisplayName != null)
+            if (propertyNames.Contains("displayName") || propertyNames.Count == 0 && DisplayName != null)
             {
-                json += Json.ToJson(Strings.DISPLAY_NAME, DisplayName);
+                json += JsonWriter.UpdateStringProperty("displayName", DisplayName);
             }
 
-            if (propertyNames.Contains(Strings.IS_FAVORITE_BY_DEFAULT) || propertyNames.Count == 0)
+            if (propertyNames.Contains("isFavoriteByDefault") || propertyNames.Count == 0)
             {
-                json += Json.ToJson(Strings.IS_FAVORITE_BY_DEFAULT, IsFavoriteByDefault);
+                json += JsonWriter.UpdateBoolProperty("isFavoriteByDefault", IsFavoriteByDefault);
             }
 
-            if (propertyNames.Contains(Strings.MEMBERSHIP_TYPE) || propertyNames.Count == 0 && MembershipType != ChannelMembershipType.UnknownFutureValue)
+            if (propertyNames.Contains("membershipType") || propertyNames.Count == 0 && MembershipType != ChannelMembershipType.UnknownFutureValue)
             {
-                json += Json.ToJson(Strings.MEMBERSHIP_TYPE, Utility.ToString(MembershipType));
+                json += JsonWriter.UpdateStringProperty("membershipType", EnumConverter.FormatChannelMembershipType(MembershipType));
             }
 
-            if (propertyNames.Contains(Strings.MODERATION_SETTINGS) || propertyNames.Count == 0 && ModerationSettings != null)
+            if (propertyNames.Contains("moderationSettings") || propertyNames.Count == 0 && ModerationSettings != null)
             {
-                json += Json.ToJson(Strings.MODERATION_SETTINGS, ModerationSettings);
+                json += JsonWriter.UpdatableProperty("moderationSettings", ModerationSettings);
             }
 
-            if (propertyNames.Contains(Strings.TENANT_ID) || propertyNames.Count == 0 && TenantId != null)
+            if (propertyNames.Contains("tenantId") || propertyNames.Count == 0 && TenantId != null)
             {
-                json += Json.ToJson(Strings.TENANT_ID, TenantId);
+                json += JsonWriter.UpdateStringProperty("tenantId", TenantId);
             }
 
             json = json.TrimEnd(new char[] { ',' });

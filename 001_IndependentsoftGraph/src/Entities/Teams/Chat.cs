@@ -33,33 +33,33 @@ namespace Independentsoft.Graph.Teams
 
         internal Chat(JsonObject jsonObject)
         {
-            Id = jsonObject.GetStringValue(Strings.ID);
-            Topic = jsonObject.GetStringValue(Strings.TOPIC);
-            CreatedTime = jsonObject.GetDateTimeValue(Strings.CREATED_TIME);
-            LastUpdatedTime = jsonObject.GetDateTimeValue(Strings.LAST_UPDATED_TIME);
+            Id = jsonObject.GetStringValue("id");
+            Topic = jsonObject.GetStringValue("topic");
+            CreatedTime = jsonObject.GetDateTimeValue("createdDateTime");
+            LastUpdatedTime = jsonObject.GetDateTimeValue("lastUpdatedDateTime");
 
-            string type = jsonObject.GetStringValue(Strings.TYPE);
+            string type = jsonObject.GetStringValue("chatType");
 
             if (type != null)
             {
-                Type = Utility.ToChatType(type);
+                Type = EnumConverter.ParseChatType(type);
             }
 
-            JsonObject viewpoint = jsonObject.GetObjectValue(Strings.VIEWPOINT);
+            JsonObject viewpoint = jsonObject.GetObjectValue("viewpoint");
 
             if (viewpoint != null)
             {
                 Viewpoint = new ChatViewpoint(viewpoint);
             }
-            WebUrl = jsonObject.GetStringValue(Strings.WEB_URL);
+            WebUrl = jsonObject.GetStringValue("webUrl");
 
-            foreach (JsonObject value in jsonObject.GetArrayValues(Strings.MEMBERS))
+            foreach (JsonObject value in jsonObject.GetArrayValues("members"))
             {
                 ConversationMember member = new ConversationMember(value);
                 Members.Add(member);
             }
 
-            foreach (JsonObject value in jsonObject.GetArrayValues(Strings.INSTALLED_APPS))
+            foreach (JsonObject value in jsonObject.GetArrayValues("installedApps"))
             {
                 TeamsApp app = new TeamsApp(value);
                 InstalledApps.Add(app);
@@ -72,24 +72,24 @@ namespace Independentsoft.Graph.Teams
 
             if (!String.IsNullOrEmpty(Topic))
             {
-                json += Json.ToJson(Strings.TOPIC, Topic);
+                json += JsonWriter.CreateStringProperty("topic", Topic);
             }
 
-            json += Json.ToJson(Strings.TYPE, Utility.ToString(Type));
+            json += JsonWriter.CreateStringProperty("chatType", EnumConverter.FormatChatType(Type));
 
             if (Viewpoint != null)
             {
-                json += Json.ToJson(Strings.VIEWPOINT, Viewpoint);
+                json += JsonWriter.RawProperty("viewpoint", "{" + JsonWriter.DateTimeProperty("lastMessageReadDateTime", Viewpoint.LastMessageReadTime, true).TrimEnd(',') + "}");
             }
 
             if (Members.Count > 0)
             {
-                json += Json.ToJson(Strings.MEMBERS, Members);
+                json += JsonWriter.CreatableObjectProperty("members", Members);
             }
 
             if (InstalledApps.Count > 0)
             {
-                json += Json.ToJson(Strings.INSTALLED_APPS, InstalledApps);
+                json += JsonWriter.CreatableObjectProperty("installedApps", InstalledApps);
             }
 
             json = json.TrimEnd(new char[] { ',' });
@@ -112,9 +112,9 @@ namespace Independentsoft.Graph.Teams
 
             string json = "{";
 
-            if (propertyNames.Contains(Strings.TOPIC) || propertyNames.Count == 0 && Topic != null)
+            if (propertyNames.Contains("topic") || propertyNames.Count == 0 && Topic != null)
             {
-                json += Json.ToJson(Strings.TOPIC, Topic);
+                json += JsonWriter.UpdateStringProperty("topic", Topic);
             }
 
             json = json.TrimEnd(new char[] { ',' });

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Independentsoft.Json.Syntax;
 using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph
@@ -63,27 +62,27 @@ namespace Independentsoft.Graph
 
 			if (Accuracy > Double.MinValue)
 			{
-				jsonText += new JsonNumberValue("accuracy", Accuracy);
+				jsonText += JsonWriter.CreateDoubleProperty("accuracy", Accuracy);
 			}
 
 			if (Altitude > Double.MinValue)
 			{
-				jsonText += new JsonNumberValue("altitude", Altitude);
+				jsonText += JsonWriter.CreateDoubleProperty("altitude", Altitude);
 			}
 
 			if (AltitudeAccuracy > Double.MinValue)
 			{
-				jsonText += new JsonNumberValue("altitudeAccuracy", AltitudeAccuracy);
+				jsonText += JsonWriter.CreateDoubleProperty("altitudeAccuracy", AltitudeAccuracy);
 			}
 
 			if (Latitude > Double.MinValue)
 			{
-				jsonText += new JsonNumberValue("latitude", Latitude);
+				jsonText += JsonWriter.CreateDoubleProperty("latitude", Latitude);
 			}
 
 			if (Longitude > Double.MinValue)
 			{
-				jsonText += new JsonNumberValue("longitude", Longitude);
+				jsonText += JsonWriter.CreateDoubleProperty("longitude", Longitude);
 			}
 
 			jsonText = jsonText.TrimEnd(new char[] { ',' });
@@ -107,27 +106,27 @@ namespace Independentsoft.Graph
 
 			if (propertyNames.Contains("accuracy") || (propertyNames.Count == 0 && Accuracy > Double.MinValue))
 			{
-				jsonText += new JsonNullNumberValue("accuracy", Accuracy);
+				jsonText += JsonWriter.UpdateDoubleProperty("accuracy", Accuracy);
 			}
 
 			if (propertyNames.Contains("altitude") || (propertyNames.Count == 0 && Altitude > Double.MinValue))
 			{
-				jsonText += new JsonNullNumberValue("altitude", Altitude);
+				jsonText += JsonWriter.UpdateDoubleProperty("altitude", Altitude);
 			}
 
 			if (propertyNames.Contains("altitudeAccuracy") || (propertyNames.Count == 0 && AltitudeAccuracy > Double.MinValue))
 			{
-				jsonText += new JsonNullNumberValue("altitudeAccuracy", AltitudeAccuracy);
+				jsonText += JsonWriter.UpdateDoubleProperty("altitudeAccuracy", AltitudeAccuracy);
 			}
 
 			if (propertyNames.Contains("latitude") || (propertyNames.Count == 0 && Latitude > Double.MinValue))
 			{
-				jsonText += new JsonNullNumberValue("latitude", Latitude);
+				jsonText += JsonWriter.UpdateDoubleProperty("latitude", Latitude);
 			}
 
 			if (propertyNames.Contains("longitude") || (propertyNames.Count == 0 && Longitude > Double.MinValue))
 			{
-				jsonText += new JsonNullNumberValue("longitude", Longitude);
+				jsonText += JsonWriter.UpdateDoubleProperty("longitude", Longitude);
 			}
 
 			jsonText = jsonText.TrimEnd(new char[] { ',' });

@@ -108,14 +108,14 @@ namespace Independentsoft.Graph.Calendars
 
             if (importance != null)
             {
-                Importance = ImportanceEnum.Parse(importance);
+                Importance = m.ParseImportance(importance);
             }
 
             string inferenceClassification = json.GetStringValue("inferenceClassification");
 
             if (!string.IsNullOrEmpty(inferenceClassification))
             {
-                InferenceClassification = InferenceClassificationEnum.Parse(inferenceClassification);
+                InferenceClassification = m.bwe(inferenceClassification);
             }
 
             arrayEnum = json.GetArrayValues("internetMessageHeaders").GetEnumerator();
@@ -147,7 +147,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (!string.IsNullOrEmpty(meetingMessageTypeString))
             {
-                MeetingMessageType = MeetingMessageTypeEnum.Parse(meetingMessageTypeString);
+                MeetingMessageType = m.ParseMeetingMessageType(meetingMessageTypeString);
             }
 
             JsonObject meetingRequestTypeJsonObject = json.GetObjectValue("meetingRequestType");
@@ -220,7 +220,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (eventTypeString != null)
             {
-                eventTypeValue = EventTypeEnum.Parse(eventTypeString);
+                eventTypeValue = m.bwk(eventTypeString);
             }
 
             JsonObject unqieJsonObject = json.GetObjectValue("uniqueBody");
@@ -267,147 +267,147 @@ namespace Independentsoft.Graph.Calendars
 
             if (BccRecipients.Count > 0)
             {
-                json += EmailAddress.RecipientCollectionToJson("bccRecipients", "emailAddress", BccRecipients);
+                json += JsonWriter.CreatableObjectProperty("bccRecipients", "emailAddress", BccRecipients);
             }
 
             if (Body != null)
             {
-                json += ItemBody.ToJson("body", Body);
+                json += JsonWriter.CreatableProperty("body", Body);
             }
 
             if (Categories.Count > 0)
             {
-                json += StringList.ToJson("categories", Categories);
+                json += JsonWriter.CreateStringListProperty("categories", Categories);
             }
 
             if (CcRecipients.Count > 0)
             {
-                json += EmailAddress.RecipientCollectionToJson("ccRecipients", "emailAddress", CcRecipients);
+                json += JsonWriter.CreatableObjectProperty("ccRecipients", "emailAddress", CcRecipients);
             }
 
             if (Flag != null && Flag.Status != FlagStatus.NotFlagged)
             {
-                json += FollowupFlag.ToJson("flag", Flag);
+                json += JsonWriter.CreatableProperty("flag", Flag);
             }
 
             if (From != null)
             {
-                json += EmailAddress.ToJson("from", From);
+                json += JsonWriter.CreatableObjectProperty("from", "emailAddress", From);
             }
 
             if (End != null)
             {
-                json += DateTimeTimeZone.ToJson("end", End);
+                json += JsonWriter.CreatableProperty("end", End);
             }
 
             if (HasAttachments)
             {
-                json += Json.Serializer.ToJson("hasAttachments", HasAttachments);
+                json += JsonWriter.CreateBoolProperty("hasAttachments", HasAttachments);
             }
 
             if (Importance != Importance.None)
             {
-                json += Json.Serializer.ToJson("importance", ImportanceEnum.ToString(Importance));
+                json += JsonWriter.CreateStringProperty("importance", m.FormatImportance(Importance));
             }
 
             if (InferenceClassification != InferenceClassification.None)
             {
-                json += Json.Serializer.ToJson("inferenceClassification", InferenceClassificationEnum.ToString(InferenceClassification));
+                json += JsonWriter.CreateStringProperty("inferenceClassification", m.bwf(InferenceClassification));
             }
 
             if (InternetMessageHeaders.Count > 0)
             {
-                json += InternetMessageHeader.ToJson("internetMessageHeaders", InternetMessageHeaders);
+                json += JsonWriter.CreatableObjectProperty("internetMessageHeaders", InternetMessageHeaders);
             }
 
             if (!string.IsNullOrEmpty(InternetMessageId))
             {
-                json += Json.Serializer.ToJson("internetMessageId", InternetMessageId);
+                json += JsonWriter.CreateStringProperty("internetMessageId", InternetMessageId);
             }
 
             if (IsAllDay)
             {
-                json += Json.Serializer.ToJson("isAllDay", IsAllDay);
+                json += JsonWriter.CreateBoolProperty("isAllDay", IsAllDay);
             }
 
             if (IsDelegated)
             {
-                json += Json.Serializer.ToJson("isDelegated", IsDelegated);
+                json += JsonWriter.CreateBoolProperty("isDelegated", IsDelegated);
             }
 
             if (IsDeliveryReceiptRequested)
             {
-                json += Json.Serializer.ToJson("isDeliveryReceiptRequested", IsDeliveryReceiptRequested);
+                json += JsonWriter.CreateBoolProperty("isDeliveryReceiptRequested", IsDeliveryReceiptRequested);
             }
 
             if (IsDraft)
             {
-                json += Json.Serializer.ToJson("isDraft", IsDraft);
+                json += JsonWriter.CreateBoolProperty("isDraft", IsDraft);
             }
 
             if (IsOutOfDate)
             {
-                json += Json.Serializer.ToJson("isOutOfDate", IsOutOfDate);
+                json += JsonWriter.CreateBoolProperty("isOutOfDate", IsOutOfDate);
             }
 
             if (IsRead)
             {
-                json += Json.Serializer.ToJson("isRead", IsRead);
+                json += JsonWriter.CreateBoolProperty("isRead", IsRead);
             }
 
             if (IsReadReceiptRequested)
             {
-                json += Json.Serializer.ToJson("isReadReceiptRequested", IsReadReceiptRequested);
+                json += JsonWriter.CreateBoolProperty("isReadReceiptRequested", IsReadReceiptRequested);
             }
 
             if (Location != null)
             {
-                json += Location.ToJson("location", Location);
+                json += JsonWriter.CreatableProperty("location", Location);
             }
 
             if (MeetingMessageType != MeetingMessageType.None)
             {
-                json += Json.Serializer.ToJson("meetingMessageType", MeetingMessageTypeEnum.ToString(MeetingMessageType));
+                json += JsonWriter.CreateStringProperty("meetingMessageType", m.MeetingMessageTypeToString(MeetingMessageType));
             }
 
             if (Recurrence != null)
             {
-                json += Recurrence.ToJson("recurrence", Recurrence);
+                json += JsonWriter.CreatableProperty("recurrence", Recurrence);
             }
 
             if (ReplyTo.Count > 0)
             {
-                json += EmailAddress.RecipientCollectionToJson("replyTo", "emailAddress", ReplyTo);
+                json += JsonWriter.CreatableObjectProperty("replyTo", "emailAddress", ReplyTo);
             }
 
             if (Sender != null)
             {
-                json += EmailAddress.ToJson("sender", Sender);
+                json += JsonWriter.CreatableObjectProperty("sender", "emailAddress", Sender);
             }
 
             if (Start != null)
             {
-                json += DateTimeTimeZone.ToJson("start", Start);
+                json += JsonWriter.CreatableProperty("start", Start);
             }
 
             if (!string.IsNullOrEmpty(Subject))
             {
-                json += Json.Serializer.ToJson("subject", Subject);
+                json += JsonWriter.CreateStringProperty("subject", Subject);
             }
 
             if (ToRecipients.Count > 0)
             {
-                json += EmailAddress.RecipientCollectionToJson("toRecipients", "emailAddress", ToRecipients);
+                json += JsonWriter.CreatableObjectProperty("toRecipients", "emailAddress", ToRecipients);
             }
 
             if (!string.IsNullOrEmpty(UnsubscribeData))
             {
-                json += Json.Serializer.ToJson("unsubscribeData", UnsubscribeData);
+                json += JsonWriter.CreateStringProperty("unsubscribeData", UnsubscribeData);
             }
 
             if (UnsubscribeEnabled)
             {
-                json += Json.Serializer.ToJson("unsubscribeEnabled", UnsubscribeEnabled);
+                json += JsonWriter.CreateBoolProperty("unsubscribeEnabled", UnsubscribeEnabled);
             }
 
             if (ExtendedProperties.Count > 0)
@@ -429,12 +429,12 @@ namespace Independentsoft.Graph.Calendars
 
                 if (singleValues.Count > 0)
                 {
-                    json += ExtendedProperty.ExtendedPropertyCollectionToJson("singleValueExtendedProperties", singleValues);
+                    json += JsonWriter.RawProperty("singleValueExtendedProperties", singleValues);
                 }
 
                 if (multiValues.Count > 0)
                 {
-                    json += ExtendedProperty.ExtendedPropertyCollectionToJson("multiValueExtendedProperties", multiValues);
+                    json += JsonWriter.RawProperty("multiValueExtendedProperties", multiValues);
                 }
             }
 
@@ -460,147 +460,147 @@ namespace Independentsoft.Graph.Calendars
 
             if (propertyNames.Contains("bccRecipients") || (propertyNames.Count > 0 == false && BccRecipients.Count > 0))
             {
-                json += EmailAddress.RecipientCollectionToJson("bccRecipients", "emailAddress", BccRecipients);
+                json += JsonWriter.UpdatableObjectProperty("bccRecipients", "emailAddress", BccRecipients);
             }
 
             if (propertyNames.Contains("body") || (propertyNames.Count > 0 == false && Body != null))
             {
-                json += ItemBody.ToJson("body", Body);
+                json += JsonWriter.UpdatableProperty("body", Body);
             }
 
             if (propertyNames.Contains("categories") || (propertyNames.Count > 0 == false && Categories.Count > 0))
             {
-                json += StringList.ToJson("categories", Categories);
+                json += JsonWriter.UpdateStringListProperty("categories", Categories);
             }
 
             if (propertyNames.Contains("ccRecipients") || (propertyNames.Count > 0 == false && CcRecipients.Count > 0))
             {
-                json += EmailAddress.RecipientCollectionToJson("ccRecipients", "emailAddress", CcRecipients);
+                json += JsonWriter.UpdatableObjectProperty("ccRecipients", "emailAddress", CcRecipients);
             }
 
             if (propertyNames.Contains("flag") || (propertyNames.Count > 0 == false && Flag != null))
             {
-                json += FollowupFlag.ToJson("flag", Flag);
+                json += JsonWriter.UpdatableProperty("flag", Flag);
             }
 
             if (propertyNames.Contains("end") || (propertyNames.Count > 0 == false && End != null))
             {
-                json += DateTimeTimeZone.ToJson("end", End);
+                json += JsonWriter.UpdatableProperty("end", End);
             }
 
             if (propertyNames.Contains("from") || (propertyNames.Count > 0 == false && From != null))
             {
-                json += EmailAddress.ToJson("from", From);
+                json += JsonWriter.UpdatableObjectProperty("from", "emailAddress", From);
             }
 
             if (propertyNames.Contains("hasAttachments") || propertyNames.Count > 0 == false)
             {
-                json += Json.Serializer.ToJson("hasAttachments", HasAttachments);
+                json += JsonWriter.UpdateBoolProperty("hasAttachments", HasAttachments);
             }
 
             if (propertyNames.Contains("importance") || (propertyNames.Count > 0 == false && Importance != Importance.None))
             {
-                json += Json.Serializer.ToJson("importance", ImportanceEnum.ToString(Importance));
+                json += JsonWriter.UpdateStringProperty("importance", m.FormatImportance(Importance));
             }
 
             if (propertyNames.Contains("inferenceClassification") || (propertyNames.Count > 0 == false && InferenceClassification != InferenceClassification.None))
             {
-                json += Json.Serializer.ToJson("inferenceClassification", InferenceClassificationEnum.ToString(InferenceClassification));
+                json += JsonWriter.UpdateStringProperty("inferenceClassification", m.bwf(InferenceClassification));
             }
 
             if (propertyNames.Contains("internetMessageHeaders") || (propertyNames.Count > 0 == false && InternetMessageHeaders.Count > 0))
             {
-                json += InternetMessageHeader.ToJson("internetMessageHeaders", InternetMessageHeaders);
+                json += JsonWriter.UpdatableObjectProperty("internetMessageHeaders", InternetMessageHeaders);
             }
 
             if (propertyNames.Contains("internetMessageId") || (propertyNames.Count > 0 == false && InternetMessageId != null))
             {
-                json += Json.Serializer.ToJson("internetMessageId", InternetMessageId);
+                json += JsonWriter.UpdateStringProperty("internetMessageId", InternetMessageId);
             }
 
             if (propertyNames.Contains("isAllDay") || propertyNames.Count > 0 == false)
             {
-                json += Json.Serializer.ToJson("isAllDay", IsAllDay);
+                json += JsonWriter.UpdateBoolProperty("isAllDay", IsAllDay);
             }
 
             if (propertyNames.Contains("isDelegated") || propertyNames.Count > 0 == false)
             {
-                json += Json.Serializer.ToJson("isDelegated", IsDelegated);
+                json += JsonWriter.UpdateBoolProperty("isDelegated", IsDelegated);
             }
 
             if (propertyNames.Contains("isDeliveryReceiptRequested") || (propertyNames.Count > 0 == false && IsDeliveryReceiptRequested))
             {
-                json += Json.Serializer.ToJson("isDeliveryReceiptRequested", IsDeliveryReceiptRequested);
+                json += JsonWriter.UpdateBoolProperty("isDeliveryReceiptRequested", IsDeliveryReceiptRequested);
             }
 
             if (propertyNames.Contains("isDraft") || propertyNames.Count > 0 == false)
             {
-                json += Json.Serializer.ToJson("isDraft", IsDraft);
+                json += JsonWriter.UpdateBoolProperty("isDraft", IsDraft);
             }
 
             if (propertyNames.Contains("isOutOfDate") || propertyNames.Count > 0 == false)
             {
-                json += Json.Serializer.ToJson("isOutOfDate", IsOutOfDate);
+                json += JsonWriter.UpdateBoolProperty("isOutOfDate", IsOutOfDate);
             }
 
             if (propertyNames.Contains("isRead") || propertyNames.Count > 0 == false)
             {
-                json += Json.Serializer.ToJson("isRead", IsRead);
+                json += JsonWriter.UpdateBoolProperty("isRead", IsRead);
             }
 
             if (propertyNames.Contains("isReadReceiptRequested") || propertyNames.Count > 0 == false)
             {
-                json += Json.Serializer.ToJson("isReadReceiptRequested", IsReadReceiptRequested);
+                json += JsonWriter.UpdateBoolProperty("isReadReceiptRequested", IsReadReceiptRequested);
             }
 
             if (propertyNames.Contains("location") || (propertyNames.Count > 0 == false && Location != null))
             {
-                json += Location.ToJson("location", Location);
+                json += JsonWriter.UpdatableProperty("location", Location);
             }
 
             if (propertyNames.Contains("meetingMessageType") || (propertyNames.Count > 0 == false && MeetingMessageType != MeetingMessageType.None))
             {
-                json += Json.Serializer.ToJson("meetingMessageType", MeetingMessageTypeEnum.ToString(MeetingMessageType));
+                json += JsonWriter.UpdateStringProperty("meetingMessageType", m.MeetingMessageTypeToString(MeetingMessageType));
             }
 
             if (propertyNames.Contains("recurrence") || (propertyNames.Count > 0 == false && Recurrence != null))
             {
-                json += Recurrence.ToJson("recurrence", Recurrence);
+                json += JsonWriter.UpdatableProperty("recurrence", Recurrence);
             }
 
             if (propertyNames.Contains("replyTo") || (propertyNames.Count > 0 == false && ReplyTo.Count > 0))
             {
-                json += EmailAddress.RecipientCollectionToJson("replyTo", "emailAddress", ReplyTo);
+                json += JsonWriter.UpdatableObjectProperty("replyTo", "emailAddress", ReplyTo);
             }
 
             if (propertyNames.Contains("sender") || (propertyNames.Count > 0 == false && Sender != null))
             {
-                json += EmailAddress.ToJson("sender", Sender);
+                json += JsonWriter.UpdatableObjectProperty("sender", "emailAddress", Sender);
             }
 
             if (propertyNames.Contains("start") || (propertyNames.Count > 0 == false && Start != null))
             {
-                json += DateTimeTimeZone.ToJson("start", Start);
+                json += JsonWriter.UpdatableProperty("start", Start);
             }
 
             if (propertyNames.Contains("subject") || (propertyNames.Count > 0 == false && Subject != null))
             {
-                json += Json.Serializer.ToJson("subject", Subject);
+                json += JsonWriter.UpdateStringProperty("subject", Subject);
             }
 
             if (propertyNames.Contains("toRecipients") || (propertyNames.Count > 0 == false && ToRecipients.Count > 0))
             {
-                json += EmailAddress.RecipientCollectionToJson("toRecipients", "emailAddress", ToRecipients);
+                json += JsonWriter.UpdatableObjectProperty("toRecipients", "emailAddress", ToRecipients);
             }
 
             if (propertyNames.Contains("unsubscribeData") || (propertyNames.Count > 0 == false && UnsubscribeData != null))
             {
-                json += Json.Serializer.ToJson("unsubscribeData", UnsubscribeData);
+                json += JsonWriter.UpdateStringProperty("unsubscribeData", UnsubscribeData);
             }
 
             if (propertyNames.Contains("unsubscribeEnabled") || (propertyNames.Count > 0 == false && UnsubscribeEnabled))
             {
-                json += Json.Serializer.ToJson("unsubscribeEnabled", UnsubscribeEnabled);
+                json += JsonWriter.UpdateBoolProperty("unsubscribeEnabled", UnsubscribeEnabled);
             }
 
             if (propertyNames.Contains("extendedProperties") || ((propertyNames.Count > 0 == false) && (ExtendedProperties.Count > 0)))
@@ -622,12 +622,12 @@ namespace Independentsoft.Graph.Calendars
 
                 if (singleValues.Count > 0)
                 {
-                    json += ExtendedProperty.ExtendedPropertyCollectionToJson("singleValueExtendedProperties", singleValues);
+                    json += JsonWriter.RawProperty("singleValueExtendedProperties", singleValues);
                 }
 
                 if (multiValues.Count > 0)
                 {
-                    json += ExtendedProperty.ExtendedPropertyCollectionToJson("multiValueExtendedProperties", multiValues);
+                    json += JsonWriter.RawProperty("multiValueExtendedProperties", multiValues);
                 }
             }
 

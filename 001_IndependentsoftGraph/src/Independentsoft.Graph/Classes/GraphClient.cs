@@ -118,20 +118,5 @@ namespace Independentsoft.Graph
 				}
 			}
 		}
-
-
-		private static async Task OnRequestError(HttpResponseMessage response, string requestUri, string requestContent)
-		{
-			using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
-			{
-				JsonParser parser = new JsonParser(new StreamReader(stream));
-				JsonObject error = (JsonObject)parser.Parse();
-
-				if (error != null)
-				{
-					throw new GraphException(response, error, requestUri, requestContent);
-				}
-			}
-		}
 	}
 }

@@ -2,24 +2,27 @@ namespace Independentsoft.Graph.Files
 {
     public class Identity
     {
-        private readonly string id;
-        private readonly string displayName;
-        private readonly string tenantId;
+        private string id;
+        private string displayName;
+        private string tenantId;
         private readonly ThumbnailSet thumbnails;
 
         public string Id
         {
             get { return id; }
+            set { id = value; }
         }
 
         public string DisplayName
         {
             get { return displayName; }
+            set { displayName = value; }
         }
 
         public string TenantId
         {
             get { return tenantId; }
+            set { tenantId = value; }
         }
 
         public ThumbnailSet Thumbnails

@@ -66,7 +66,7 @@ namespace Independentsoft.Graph.Files
 
             if (driveTypeValue != null)
             {
-                this.DriveType = driveTypeValue.ToDriveType();
+                this.DriveType = m.ParseDriveType(driveTypeValue);
             }
 
             this.Id = jsonObject.GetStringValue("id");

@@ -35,8 +35,8 @@ namespace Independentsoft.Graph.Groups
 
         internal AssignedLabel(JsonObject json)
         {
-            this.id = json.GetStringValue(BuiltIn.AssignedLabel.Id);
-            this.displayName = json.GetStringValue(BuiltIn.AssignedLabel.DisplayName);
+            this.id = json.GetStringValue(AssignedLabelPropertyName.Id);
+            this.displayName = json.GetStringValue(AssignedLabelPropertyName.DisplayName);
         }
 
         /// <summary>

@@ -63,36 +63,36 @@ namespace Independentsoft.Graph.Mails
 
             if (Actions != null)
             {
-                json += Util.GetJsonPair("actions", Actions);
+                json += JsonWriter.CreatableProperty("actions", Actions);
             }
 
             if (Conditions != null)
             {
-                json += Util.GetJsonPair("conditions", Conditions);
+                json += JsonWriter.CreatableProperty("conditions", Conditions);
             }
 
             if (DisplayName != null)
             {
-                json += Util.GetJsonPair("displayName", DisplayName);
+                json += JsonWriter.CreateStringProperty("displayName", DisplayName);
             }
 
             if (Exceptions != null)
             {
-                json += Util.GetJsonPair("exceptions", Exceptions);
+                json += JsonWriter.CreatableProperty("exceptions", Exceptions);
             }
 
             if (IsEnabled)
             {
-                json += Util.GetJsonPair("isEnabled", IsEnabled);
+                json += JsonWriter.CreateBoolProperty("isEnabled", IsEnabled);
             }
 
             if (IsReadOnly)
             {
-                json += Util.GetJsonPair("isReadOnly", IsReadOnly);
+                json += JsonWriter.CreateBoolProperty("isReadOnly", IsReadOnly);
             }
 
             Sequence = Sequence < 1 ? 1 : Sequence;
-            json += Util.GetJsonPair("sequence", Sequence);
+            json += JsonWriter.CreateIntProperty("sequence", Sequence);
 
             json = json.TrimEnd(new char[] { ',' });
 
@@ -117,37 +117,37 @@ namespace Independentsoft.Graph.Mails
 
             if (propertyNames.Contains("actions") || (propertyNames.Count == 0 && Actions != null))
             {
-                json += Util.GetJsonPair("actions", Actions);
+                json += JsonWriter.UpdatableProperty("actions", Actions);
             }
 
             if (propertyNames.Contains("conditions") || (propertyNames.Count == 0 && Conditions != null))
             {
-                json += Util.GetJsonPair("conditions", Conditions);
+                json += JsonWriter.UpdatableProperty("conditions", Conditions);
             }
 
             if (propertyNames.Contains("displayName") || (propertyNames.Count == 0 && DisplayName != null))
             {
-                json += Util.GetJsonPair("displayName", DisplayName);
+                json += JsonWriter.UpdateStringProperty("displayName", DisplayName);
             }
 
             if (propertyNames.Contains("exceptions") || (propertyNames.Count == 0 && Exceptions != null))
             {
-                json += Util.GetJsonPair("exceptions", Exceptions);
+                json += JsonWriter.UpdatableProperty("exceptions", Exceptions);
             }
 
             if (propertyNames.Contains("isEnabled") || propertyNames.Count == 0)
             {
-                json += Util.GetJsonPair("isEnabled", IsEnabled);
+                json += JsonWriter.UpdateBoolProperty("isEnabled", IsEnabled);
             }
 
             if (propertyNames.Contains("isReadOnly") || propertyNames.Count == 0)
             {
-                json += Util.GetJsonPair("isReadOnly", IsReadOnly);
+                json += JsonWriter.UpdateBoolProperty("isReadOnly", IsReadOnly);
             }
 
             if (propertyNames.Contains("sequence") || (propertyNames.Count == 0 && Sequence > 0))
             {
-                json += Util.GetJsonPairWithoutPrefix("sequence", Sequence);
+                json += JsonWriter.UpdateIntProperty("sequence", Sequence);
             }
 
             json = json.TrimEnd(new char[] { ',' });

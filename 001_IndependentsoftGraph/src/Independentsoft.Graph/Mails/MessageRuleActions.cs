@@ -84,57 +84,57 @@ namespace Independentsoft.Graph.Mails
 
             if (AssignCategories.Count > 0)
             {
-                json += Util.GetJsonPair("assignCategories", AssignCategories);
+                json += JsonWriter.CreateStringListProperty("assignCategories", AssignCategories);
             }
 
             if (CopyToFolder != null)
             {
-                json += Util.GetJsonPair("copyToFolder", CopyToFolder);
+                json += JsonWriter.CreateStringProperty("copyToFolder", CopyToFolder);
             }
 
             if (Delete)
             {
-                json += Util.GetJsonPair("delete", Delete);
+                json += JsonWriter.CreateBoolProperty("delete", Delete);
             }
 
             if (ForwardAsAttachmentTo.Count > 0)
             {
-                json += Util.GetJsonPairArrayOfObjects("forwardAsAttachmentTo", "emailAddress", ForwardAsAttachmentTo);
+                json += JsonWriter.CreatableObjectProperty("forwardAsAttachmentTo", "emailAddress", ForwardAsAttachmentTo);
             }
 
             if (ForwardTo.Count > 0)
             {
-                json += Util.GetJsonPairArrayOfObjects("forwardTo", "emailAddress", ForwardTo);
+                json += JsonWriter.CreatableObjectProperty("forwardTo", "emailAddress", ForwardTo);
             }
 
             if (MarkAsRead)
             {
-                json += Util.GetJsonPair("markAsRead", MarkAsRead);
+                json += JsonWriter.CreateBoolProperty("markAsRead", MarkAsRead);
             }
 
             if (MarkImportance != Importance.None)
             {
-                json += Util.GetJsonPair("markImportance", MarkImportance.ToCamelCase());
+                json += JsonWriter.CreateStringProperty("markImportance", m.FormatImportance(MarkImportance));
             }
 
             if (MoveToFolder != null)
             {
-                json += Util.GetJsonPair("moveToFolder", MoveToFolder);
+                json += JsonWriter.CreateStringProperty("moveToFolder", MoveToFolder);
             }
 
             if (PermanentDelete)
             {
-                json += Util.GetJsonPair("permanentDelete", PermanentDelete);
+                json += JsonWriter.CreateBoolProperty("permanentDelete", PermanentDelete);
             }
 
             if (RedirectTo.Count > 0)
             {
-                json += Util.GetJsonPairArrayOfObjects("redirectTo", "emailAddress", RedirectTo);
+                json += JsonWriter.CreatableObjectProperty("redirectTo", "emailAddress", RedirectTo);
             }
 
             if (StopProcessingRules)
             {
-                json += Util.GetJsonPair("stopProcessingRules", StopProcessingRules);
+                json += JsonWriter.CreateBoolProperty("stopProcessingRules", StopProcessingRules);
             }
 
             json = json.TrimEnd(new char[] { ',' });
@@ -161,58 +161,58 @@ namespace Independentsoft.Graph.Mails
 
             if (propertyNames.Contains("assignCategories") || (propertyNames.Count == 0 && AssignCategories.Count > 0))
             {
-                json += Util.GetJsonPairArrayOfStrings("assignCategories", AssignCategories);
+                json += JsonWriter.UpdateStringListProperty("assignCategories", AssignCategories);
             }
 
             if (propertyNames.Contains("copyToFolder") || (propertyNames.Count == 0 && CopyToFolder != null))
             {
-                json += Util.GetJsonPair("copyToFolder", CopyToFolder);
+                json += JsonWriter.UpdateStringProperty("copyToFolder", CopyToFolder);
             }
 
             if (propertyNames.Contains("delete") || propertyNames.Count == 0)
             {
-                json += Util.GetJsonPair("delete", Delete);
+                json += JsonWriter.UpdateBoolProperty("delete", Delete);
             }
 
             if (propertyNames.Contains("forwardAsAttachmentTo") || (propertyNames.Count == 0 && ForwardAsAttachmentTo.Count > 0))
             {
-                json += Util.GetJsonPairArrayOfObjectsWithoutPrefix("forwardAsAttachmentTo", "emailAddress", ForwardAsAttachmentTo);
+                json += JsonWriter.UpdatableObjectProperty("forwardAsAttachmentTo", "emailAddress", ForwardAsAttachmentTo);
             }
 
             if (propertyNames.Contains("forwardTo") || (propertyNames.Count == 0 && ForwardTo.Count > 0))
             {
-                json += Util.GetJsonPairArrayOfObjectsWithoutPrefix("forwardTo", "emailAddress", ForwardTo);
+                json += JsonWriter.UpdatableObjectProperty("forwardTo", "emailAddress", ForwardTo);
             }
 
             if (propertyNames.Contains("markAsRead") || propertyNames.Count == 0)
             {
-                json += Util.GetJsonPair("markAsRead", MarkAsRead);
+                json += JsonWriter.UpdateBoolProperty("markAsRead", MarkAsRead);
             }
 
             if (propertyNames.Contains("markImportance") || (propertyNames.Count == 0 && MarkImportance != Importance.None))
             {
-                json += Util.GetJsonPair("markImportance", MarkImportance.ToCamelCase());
+                json += JsonWriter.UpdateStringProperty("markImportance", m.FormatImportance(MarkImportance));
             }
 
 
             if (propertyNames.Contains("moveToFolder") || (propertyNames.Count == 0 && MoveToFolder != null))
             {
-                json += Util.GetJsonPair("moveToFolder", MoveToFolder);
+                json += JsonWriter.UpdateStringProperty("moveToFolder", MoveToFolder);
             }
 
             if (propertyNames.Contains("permanentDelete") || propertyNames.Count == 0)
             {
-                json += Util.GetJsonPair("permanentDelete", PermanentDelete);
+                json += JsonWriter.UpdateBoolProperty("permanentDelete", PermanentDelete);
             }
 
             if (propertyNames.Contains("redirectTo") || (propertyNames.Count == 0 && RedirectTo.Count > 0))
             {
-                json += Util.GetJsonPairArrayOfObjectsWithoutPrefix("redirectTo", "emailAddress", RedirectTo);
+                json += JsonWriter.UpdatableObjectProperty("redirectTo", "emailAddress", RedirectTo);
             }
 
             if (propertyNames.Contains("stopProcessingRules") || propertyNames.Count == 0)
             {
-                json += Util.GetJsonPair("stopProcessingRules", StopProcessingRules);
+                json += JsonWriter.UpdateBoolProperty("stopProcessingRules", StopProcessingRules);
             }
 
             json = json.TrimEnd(new char[] { ',' });

@@ -169,24 +169,24 @@ namespace Independentsoft.Graph.Mails
 
         internal MessageRulePredicates(JsonObject json)
         {
-            foreach (string bodyContains in json.GetStringArrayValues(BuiltIn.MessageRulePredicates.BodyContains))
+            foreach (string bodyContains in json.GetStringArrayValues(MessageRulePredicatesPropertyName.BodyContains))
             {
                 this.BodyContains.Add(bodyContains);
             }
 
-            foreach (string bodyOrSubjectContains in json.GetStringArrayValues(BuiltIn.MessageRulePredicates.BodyOrSubjectContains))
+            foreach (string bodyOrSubjectContains in json.GetStringArrayValues(MessageRulePredicatesPropertyName.BodyOrSubjectContains))
             {
                 this.BodyOrSubjectContains.Add(bodyOrSubjectContains);
             }
 
-            foreach (string category in json.GetStringArrayValues(BuiltIn.MessageRulePredicates.Categories))
+            foreach (string category in json.GetStringArrayValues(MessageRulePredicatesPropertyName.Categories))
             {
                 this.Categories.Add(category);
             }
 
-            foreach (JsonValue value in json.GetArrayValues(BuiltIn.MessageRulePredicates.FromAddresses))
+            foreach (JsonValue value in json.GetArrayValues(MessageRulePredicatesPropertyName.FromAddresses))
             {
-                JsonObject? jsonObject = ((JsonObject)value).GetObjectValue(BuiltIn.MessageRulePredicates.EmailAddress);
+                JsonObject? jsonObject = ((JsonObject)value).GetObjectValue("emailAddress");
 
                 if (jsonObject != null)
                 {
@@ -195,64 +195,64 @@ namespace Independentsoft.Graph.Mails
                 }
             }
 
-            this.HasAttachments = json.GetBooleanValue(BuiltIn.MessageRulePredicates.HasAttachments);
+            this.HasAttachments = json.GetBooleanValue(MessageRulePredicatesPropertyName.HasAttachments);
 
-            foreach (string headerContains in json.GetStringArrayValues(BuiltIn.MessageRulePredicates.HeaderContains))
+            foreach (string headerContains in json.GetStringArrayValues(MessageRulePredicatesPropertyName.HeaderContains))
             {
                 this.HeaderContains.Add(headerContains);
             }
 
-            string? importance = json.GetStringValue(BuiltIn.MessageRulePredicates.Importance);
+            string? importance = json.GetStringValue(MessageRulePredicatesPropertyName.Importance);
 
             if (importance != null)
             {
-                this.Importance = GraphEnumHelper.ConvertStringToImportance(importance);
+                this.Importance = m.ParseImportance(importance);
             }
 
-            this.IsApprovalRequest = json.GetBooleanValue(BuiltIn.MessageRulePredicates.IsApprovalRequest);
-            this.IsAutomaticForward = json.GetBooleanValue(BuiltIn.MessageRulePredicates.IsAutomaticForward);
-            this.IsAutomaticReply = json.GetBooleanValue(BuiltIn.MessageRulePredicates.IsAutomaticReply);
-            this.IsEncrypted = json.GetBooleanValue(BuiltIn.MessageRulePredicates.IsEncrypted);
-            this.IsMeetingRequest = json.GetBooleanValue(BuiltIn.MessageRulePredicates.IsMeetingRequest);
-            this.IsMeetingResponse = json.GetBooleanValue(BuiltIn.MessageRulePredicates.IsMeetingResponse);
-            this.IsNonDeliveryReport = json.GetBooleanValue(BuiltIn.MessageRulePredicates.IsNonDeliveryReport);
-            this.IsPermissionControlled = json.GetBooleanValue(BuiltIn.MessageRulePredicates.IsPermissionControlled);
-            this.IsReadReceipt = json.GetBooleanValue(BuiltIn.MessageRulePredicates.IsReadReceipt);
-            this.IsSigned = json.GetBooleanValue(BuiltIn.MessageRulePredicates.IsSigned);
-            this.IsVoicemail = json.GetBooleanValue(BuiltIn.MessageRulePredicates.IsVoicemail);
+            this.IsApprovalRequest = json.GetBooleanValue(MessageRulePredicatesPropertyName.IsApprovalRequest);
+            this.IsAutomaticForward = json.GetBooleanValue(MessageRulePredicatesPropertyName.IsAutomaticForward);
+            this.IsAutomaticReply = json.GetBooleanValue(MessageRulePredicatesPropertyName.IsAutomaticReply);
+            this.IsEncrypted = json.GetBooleanValue(MessageRulePredicatesPropertyName.IsEncrypted);
+            this.IsMeetingRequest = json.GetBooleanValue(MessageRulePredicatesPropertyName.IsMeetingRequest);
+            this.IsMeetingResponse = json.GetBooleanValue(MessageRulePredicatesPropertyName.IsMeetingResponse);
+            this.IsNonDeliveryReport = json.GetBooleanValue(MessageRulePredicatesPropertyName.IsNonDeliveryReport);
+            this.IsPermissionControlled = json.GetBooleanValue(MessageRulePredicatesPropertyName.IsPermissionControlled);
+            this.IsReadReceipt = json.GetBooleanValue(MessageRulePredicatesPropertyName.IsReadReceipt);
+            this.IsSigned = json.GetBooleanValue(MessageRulePredicatesPropertyName.IsSigned);
+            this.IsVoicemail = json.GetBooleanValue(MessageRulePredicatesPropertyName.IsVoicemail);
 
-            string? messageActionFlag = json.GetStringValue(BuiltIn.MessageRulePredicates.MessageActionFlag);
+            string? messageActionFlag = json.GetStringValue(MessageRulePredicatesPropertyName.MessageActionFlag);
 
             if (messageActionFlag != null)
             {
-                this.MessageActionFlag = GraphEnumHelper.ConvertStringToMessageActionFlag(messageActionFlag);
+                this.MessageActionFlag = MessageActionFlagHelper.ToEnum(messageActionFlag);
             }
 
-            this.NotSentToMe = json.GetBooleanValue(BuiltIn.MessageRulePredicates.NotSentToMe);
+            this.NotSentToMe = json.GetBooleanValue(MessageRulePredicatesPropertyName.NotSentToMe);
 
-            foreach (string recipientContains in json.GetStringArrayValues(BuiltIn.MessageRulePredicates.RecipientContains))
+            foreach (string recipientContains in json.GetStringArrayValues(MessageRulePredicatesPropertyName.RecipientContains))
             {
                 this.RecipientContains.Add(recipientContains);
             }
 
-            foreach (string senderContains in json.GetStringArrayValues(BuiltIn.MessageRulePredicates.SenderContains))
+            foreach (string senderContains in json.GetStringArrayValues(MessageRulePredicatesPropertyName.SenderContains))
             {
                 this.SenderContains.Add(senderContains);
             }
 
-            string? sensitivity = json.GetStringValue(BuiltIn.MessageRulePredicates.Sensitivity);
+            string? sensitivity = json.GetStringValue(MessageRulePredicatesPropertyName.Sensitivity);
 
             if (sensitivity != null)
             {
-                this.Sensitivity = GraphEnumHelper.ConvertStringToSensitivity(sensitivity);
+                this.Sensitivity = m.ParseSensitivity(sensitivity);
             }
 
-            this.SentCcMe = json.GetBooleanValue(BuiltIn.MessageRulePredicates.SentCcMe);
-            this.SentOnlyToMe = json.GetBooleanValue(BuiltIn.MessageRulePredicates.SentOnlyToMe);
+            this.SentCcMe = json.GetBooleanValue(MessageRulePredicatesPropertyName.SentCcMe);
+            this.SentOnlyToMe = json.GetBooleanValue(MessageRulePredicatesPropertyName.SentOnlyToMe);
 
-            foreach (JsonValue value in json.GetArrayValues(BuiltIn.MessageRulePredicates.SentToAddresses))
+            foreach (JsonValue value in json.GetArrayValues(MessageRulePredicatesPropertyName.SentToAddresses))
             {
-                JsonObject? jsonObject = ((JsonObject)value).GetObjectValue(BuiltIn.MessageRulePredicates.EmailAddress);
+                JsonObject? jsonObject = ((JsonObject)value).GetObjectValue("emailAddress");
 
                 if (jsonObject != null)
                 {
@@ -261,15 +261,15 @@ namespace Independentsoft.Graph.Mails
                 }
             }
 
-            this.SentToMe = json.GetBooleanValue(BuiltIn.MessageRulePredicates.SentToMe);
-            this.SentToOrCcMe = json.GetBooleanValue(BuiltIn.MessageRulePredicates.SentToOrCcMe);
+            this.SentToMe = json.GetBooleanValue(MessageRulePredicatesPropertyName.SentToMe);
+            this.SentToOrCcMe = json.GetBooleanValue(MessageRulePredicatesPropertyName.SentToOrCcMe);
 
-            foreach (string subjectContains in json.GetStringArrayValues(BuiltIn.MessageRulePredicates.SubjectContains))
+            foreach (string subjectContains in json.GetStringArrayValues(MessageRulePredicatesPropertyName.SubjectContains))
             {
                 this.SubjectContains.Add(subjectContains);
             }
 
-            JsonObject? withinSizeRange = json.GetObjectValue(BuiltIn.MessageRulePredicates.WithinSizeRange);
+            JsonObject? withinSizeRange = json.GetObjectValue(MessageRulePredicatesPropertyName.WithinSizeRange);
             if (withinSizeRange != null)
             {
                 this.WithinSizeRange = new SizeRange(withinSizeRange);
@@ -282,160 +282,160 @@ namespace Independentsoft.Graph.Mails
         /// <returns>string representation of the object</returns>
         public string ToCreateJson()
         {
-            string jsonString = BuiltIn.Symbol.BracketStart;
+            string jsonString = "{";
 
             if (this.BodyContains.Count > 0)
             {
-                jsonString += JsonHelper.ParseStringArray(BuiltIn.MessageRulePredicates.BodyContains, this.BodyContains);
+                jsonString += JsonWriter.CreateStringListProperty(MessageRulePredicatesPropertyName.BodyContains, this.BodyContains);
             }
 
             if (this.BodyOrSubjectContains.Count > 0)
             {
-                jsonString += JsonHelper.ParseStringArray(BuiltIn.MessageRulePredicates.BodyOrSubjectContains, this.BodyOrSubjectContains);
+                jsonString += JsonWriter.CreateStringListProperty(MessageRulePredicatesPropertyName.BodyOrSubjectContains, this.BodyOrSubjectContains);
             }
 
             if (this.Categories.Count > 0)
             {
-                jsonString += JsonHelper.ParseStringArray(BuiltIn.MessageRulePredicates.Categories, this.Categories);
+                jsonString += JsonWriter.CreateStringListProperty(MessageRulePredicatesPropertyName.Categories, this.Categories);
             }
 
             if (this.FromAddresses.Count > 0)
             {
-                jsonString += JsonHelper.ParseCreatableArray(BuiltIn.MessageRulePredicates.FromAddresses, BuiltIn.MessageRulePredicates.EmailAddress, this.FromAddresses);
+                jsonString += JsonWriter.CreatableObjectProperty(MessageRulePredicatesPropertyName.FromAddresses, "emailAddress", this.FromAddresses);
             }
 
             if (this.HasAttachments != false)
             {
-                jsonString += JsonHelper.ParseBoolean(BuiltIn.MessageRulePredicates.HasAttachments, this.HasAttachments);
+                jsonString += JsonWriter.CreateBoolProperty(MessageRulePredicatesPropertyName.HasAttachments, this.HasAttachments);
             }
 
             if (this.HeaderContains.Count > 0)
             {
-                jsonString += JsonHelper.ParseStringArray(BuiltIn.MessageRulePredicates.HeaderContains, this.HeaderContains);
+                jsonString += JsonWriter.CreateStringListProperty(MessageRulePredicatesPropertyName.HeaderContains, this.HeaderContains);
             }
 
             if (this.Importance != Importance.None)
             {
-                jsonString += JsonHelper.ParseString(BuiltIn.MessageRulePredicates.Importance, GraphEnumHelper.ConvertImportanceToString(this.Importance));
+                jsonString += JsonWriter.CreateStringProperty(MessageRulePredicatesPropertyName.Importance, m.FormatImportance(this.Importance));
             }
 
             if (this.IsApprovalRequest != false)
             {
-                jsonString += JsonHelper.ParseBoolean(BuiltIn.MessageRulePredicates.IsApprovalRequest, this.IsApprovalRequest);
+                jsonString += JsonWriter.CreateBoolProperty(MessageRulePredicatesPropertyName.IsApprovalRequest, this.IsApprovalRequest);
             }
 
             if (this.IsAutomaticForward != false)
             {
-                jsonString += JsonHelper.ParseBoolean(BuiltIn.MessageRulePredicates.IsAutomaticForward, this.IsAutomaticForward);
+                jsonString += JsonWriter.CreateBoolProperty(MessageRulePredicatesPropertyName.IsAutomaticForward, this.IsAutomaticForward);
             }
 
             if (this.IsAutomaticReply != false)
             {
-                jsonString += JsonHelper.ParseBoolean(BuiltIn.MessageRulePredicates.IsAutomaticReply, this.IsAutomaticReply);
+                jsonString += JsonWriter.CreateBoolProperty(MessageRulePredicatesPropertyName.IsAutomaticReply, this.IsAutomaticReply);
             }
 
             if (this.IsEncrypted != false)
             {
-                jsonString += JsonHelper.ParseBoolean(BuiltIn.MessageRulePredicates.IsEncrypted, this.IsEncrypted);
+                jsonString += JsonWriter.CreateBoolProperty(MessageRulePredicatesPropertyName.IsEncrypted, this.IsEncrypted);
             }
 
             if (this.IsMeetingRequest != false)
             {
-                jsonString += JsonHelper.ParseBoolean(BuiltIn.MessageRulePredicates.IsMeetingRequest, this.IsMeetingRequest);
+                jsonString += JsonWriter.CreateBoolProperty(MessageRulePredicatesPropertyName.IsMeetingRequest, this.IsMeetingRequest);
             }
 
             if (this.IsMeetingResponse != false)
             {
-                jsonString += JsonHelper.ParseBoolean(BuiltIn.MessageRulePredicates.IsMeetingResponse, this.IsMeetingResponse);
+                jsonString += JsonWriter.CreateBoolProperty(MessageRulePredicatesPropertyName.IsMeetingResponse, this.IsMeetingResponse);
             }
 
             if (this.IsNonDeliveryReport != false)
             {
-                jsonString += JsonHelper.ParseBoolean(BuiltIn.MessageRulePredicates.IsNonDeliveryReport, this.IsNonDeliveryReport);
+                jsonString += JsonWriter.CreateBoolProperty(MessageRulePredicatesPropertyName.IsNonDeliveryReport, this.IsNonDeliveryReport);
             }
 
             if (this.IsPermissionControlled != false)
             {
-                jsonString += JsonHelper.ParseBoolean(BuiltIn.MessageRulePredicates.IsPermissionControlled, this.IsPermissionControlled);
+                jsonString += JsonWriter.CreateBoolProperty(MessageRulePredicatesPropertyName.IsPermissionControlled, this.IsPermissionControlled);
             }
 
             if (this.IsReadReceipt != false)
             {
-                jsonString += JsonHelper.ParseBoolean(BuiltIn.MessageRulePredicates.IsReadReceipt, this.IsReadReceipt);
+                jsonString += JsonWriter.CreateBoolProperty(MessageRulePredicatesPropertyName.IsReadReceipt, this.IsReadReceipt);
             }
 
             if (this.IsSigned != false)
             {
-                jsonString += JsonHelper.ParseBoolean(BuiltIn.MessageRulePredicates.IsSigned, this.IsSigned);
+                jsonString += JsonWriter.CreateBoolProperty(MessageRulePredicatesPropertyName.IsSigned, this.IsSigned);
             }
 
             if (this.IsVoicemail != false)
             {
-                jsonString += JsonHelper.ParseBoolean(BuiltIn.MessageRulePredicates.IsVoicemail, this.IsVoicemail);
+                jsonString += JsonWriter.CreateBoolProperty(MessageRulePredicatesPropertyName.IsVoicemail, this.IsVoicemail);
             }
 
             if (this.MessageActionFlag != MessageActionFlag.None)
             {
-                jsonString += JsonHelper.ParseString(BuiltIn.MessageRulePredicates.MessageActionFlag, GraphEnumHelper.ConvertMessageActionFlagToString(this.MessageActionFlag));
+                jsonString += JsonWriter.CreateStringProperty(MessageRulePredicatesPropertyName.MessageActionFlag, MessageActionFlagHelper.ToString(this.MessageActionFlag));
             }
 
             if (this.NotSentToMe != false)
             {
-                jsonString += JsonHelper.ParseBoolean(BuiltIn.MessageRulePredicates.NotSentToMe, this.NotSentToMe);
+                jsonString += JsonWriter.CreateBoolProperty(MessageRulePredicatesPropertyName.NotSentToMe, this.NotSentToMe);
             }
 
             if (this.RecipientContains.Count > 0)
             {
-                jsonString += JsonHelper.ParseStringArray(BuiltIn.MessageRulePredicates.RecipientContains, this.RecipientContains);
+                jsonString += JsonWriter.CreateStringListProperty(MessageRulePredicatesPropertyName.RecipientContains, this.RecipientContains);
             }
 
             if (this.SenderContains.Count > 0)
             {
-                jsonString += JsonHelper.ParseStringArray(BuiltIn.MessageRulePredicates.SenderContains, this.SenderContains);
+                jsonString += JsonWriter.CreateStringListProperty(MessageRulePredicatesPropertyName.SenderContains, this.SenderContains);
             }
 
             if (this.Sensitivity != Sensitivity.None)
             {
-                jsonString += JsonHelper.ParseString(BuiltIn.MessageRulePredicates.Sensitivity, GraphEnumHelper.ConvertSensitivityToString(this.Sensitivity));
+                jsonString += JsonWriter.CreateStringProperty(MessageRulePredicatesPropertyName.Sensitivity, m.FormatSensitivity(this.Sensitivity));
             }
 
             if (this.SentCcMe != false)
             {
-                jsonString += JsonHelper.ParseBoolean(BuiltIn.MessageRulePredicates.SentCcMe, this.SentCcMe);
+                jsonString += JsonWriter.CreateBoolProperty(MessageRulePredicatesPropertyName.SentCcMe, this.SentCcMe);
             }
 
             if (this.SentOnlyToMe != false)
             {
-                jsonString += JsonHelper.ParseBoolean(BuiltIn.MessageRulePredicates.SentOnlyToMe, this.SentOnlyToMe);
+                jsonString += JsonWriter.CreateBoolProperty(MessageRulePredicatesPropertyName.SentOnlyToMe, this.SentOnlyToMe);
             }
 
             if (this.SentToAddresses.Count > 0)
             {
-                jsonString += JsonHelper.ParseCreatableArray(BuiltIn.MessageRulePredicates.SentToAddresses, BuiltIn.MessageRulePredicates.EmailAddress, this.SentToAddresses);
+                jsonString += JsonWriter.CreatableObjectProperty(MessageRulePredicatesPropertyName.SentToAddresses, "emailAddress", this.SentToAddresses);
             }
 
             if (this.SentToMe != false)
             {
-                jsonString += JsonHelper.ParseBoolean(BuiltIn.MessageRulePredicates.SentToMe, this.SentToMe);
+                jsonString += JsonWriter.CreateBoolProperty(MessageRulePredicatesPropertyName.SentToMe, this.SentToMe);
             }
 
             if (this.SentToOrCcMe != false)
             {
-                jsonString += JsonHelper.ParseBoolean(BuiltIn.MessageRulePredicates.SentToOrCcMe, this.SentToOrCcMe);
+                jsonString += JsonWriter.CreateBoolProperty(MessageRulePredicatesPropertyName.SentToOrCcMe, this.SentToOrCcMe);
             }
 
             if (this.SubjectContains.Count > 0)
             {
-                jsonString += JsonHelper.ParseStringArray(BuiltIn.MessageRulePredicates.SubjectContains, this.SubjectContains);
+                jsonString += JsonWriter.CreateStringListProperty(MessageRulePredicatesPropertyName.SubjectContains, this.SubjectContains);
             }
 
             if (this.WithinSizeRange != null)
             {
-                jsonString += JsonHelper.ParseCreatableObject(BuiltIn.MessageRulePredicates.WithinSizeRange, this.WithinSizeRange);
+                jsonString += JsonWriter.CreatableProperty(MessageRulePredicatesPropertyName.WithinSizeRange, this.WithinSizeRange);
             }
 
-            jsonString = jsonString.TrimEnd(BuiltIn.Symbol.Comma);
-            jsonString += BuiltIn.Symbol.BracketEnd;
+            jsonString = jsonString.TrimEnd(',');
+            jsonString += "}";
 
             return jsonString;
         }
@@ -461,160 +461,160 @@ namespace Independentsoft.Graph.Mails
                 propertyNames = new List<string>();
             }
 
-            string jsonString = BuiltIn.Symbol.BracketStart;
+            string jsonString = "{";
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.BodyContains) || (propertyNames.Count == 0 && this.BodyContains.Count > 0))
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.BodyContains) || (propertyNames.Count == 0 && this.BodyContains.Count > 0))
             {
-                jsonString += JsonHelper.ParseUpdateStringArray(BuiltIn.MessageRulePredicates.BodyContains, this.BodyContains);
+                jsonString += JsonWriter.UpdateStringListProperty(MessageRulePredicatesPropertyName.BodyContains, this.BodyContains);
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.BodyOrSubjectContains) || (propertyNames.Count == 0 && this.BodyOrSubjectContains.Count > 0))
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.BodyOrSubjectContains) || (propertyNames.Count == 0 && this.BodyOrSubjectContains.Count > 0))
             {
-                jsonString += JsonHelper.ParseUpdateStringArray(BuiltIn.MessageRulePredicates.BodyOrSubjectContains, this.BodyOrSubjectContains);
+                jsonString += JsonWriter.UpdateStringListProperty(MessageRulePredicatesPropertyName.BodyOrSubjectContains, this.BodyOrSubjectContains);
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.Categories) || (propertyNames.Count == 0 && this.Categories.Count > 0))
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.Categories) || (propertyNames.Count == 0 && this.Categories.Count > 0))
             {
-                jsonString += JsonHelper.ParseUpdateStringArray(BuiltIn.MessageRulePredicates.Categories, this.Categories);
+                jsonString += JsonWriter.UpdateStringListProperty(MessageRulePredicatesPropertyName.Categories, this.Categories);
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.FromAddresses) || (propertyNames.Count == 0 && this.FromAddresses.Count > 0))
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.FromAddresses) || (propertyNames.Count == 0 && this.FromAddresses.Count > 0))
             {
-                jsonString += JsonHelper.ParseUpdateCreatableArray(BuiltIn.MessageRulePredicates.FromAddresses, BuiltIn.MessageRulePredicates.EmailAddress, this.FromAddresses);
+                jsonString += JsonWriter.CreatableObjectProperty(MessageRulePredicatesPropertyName.FromAddresses, "emailAddress", this.FromAddresses);
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.HasAttachments) || (propertyNames.Count == 0))
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.HasAttachments) || (propertyNames.Count == 0))
             {
-                jsonString += JsonHelper.ParseUpdateBoolean(BuiltIn.MessageRulePredicates.HasAttachments, this.HasAttachments);
+                jsonString += JsonWriter.UpdateBoolProperty(MessageRulePredicatesPropertyName.HasAttachments, this.HasAttachments);
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.HeaderContains) || (propertyNames.Count == 0 && this.HeaderContains.Count > 0))
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.HeaderContains) || (propertyNames.Count == 0 && this.HeaderContains.Count > 0))
             {
-                jsonString += JsonHelper.ParseUpdateStringArray(BuiltIn.MessageRulePredicates.HeaderContains, this.HeaderContains);
+                jsonString += JsonWriter.UpdateStringListProperty(MessageRulePredicatesPropertyName.HeaderContains, this.HeaderContains);
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.Importance) || (propertyNames.Count == 0 && this.Importance != Importance.None))
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.Importance) || (propertyNames.Count == 0 && this.Importance != Importance.None))
             {
-                jsonString += JsonHelper.ParseUpdateString(BuiltIn.MessageRulePredicates.Importance, GraphEnumHelper.ConvertImportanceToString(this.Importance));
+                jsonString += JsonWriter.UpdateStringProperty(MessageRulePredicatesPropertyName.Importance, m.FormatImportance(this.Importance));
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.IsApprovalRequest) || propertyNames.Count == 0)
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.IsApprovalRequest) || propertyNames.Count == 0)
             {
-                jsonString += JsonHelper.ParseUpdateBoolean(BuiltIn.MessageRulePredicates.IsApprovalRequest, this.IsApprovalRequest);
+                jsonString += JsonWriter.UpdateBoolProperty(MessageRulePredicatesPropertyName.IsApprovalRequest, this.IsApprovalRequest);
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.IsAutomaticForward) || propertyNames.Count == 0)
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.IsAutomaticForward) || propertyNames.Count == 0)
             {
-                jsonString += JsonHelper.ParseUpdateBoolean(BuiltIn.MessageRulePredicates.IsAutomaticForward, this.IsAutomaticForward);
+                jsonString += JsonWriter.UpdateBoolProperty(MessageRulePredicatesPropertyName.IsAutomaticForward, this.IsAutomaticForward);
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.IsAutomaticReply) || propertyNames.Count == 0)
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.IsAutomaticReply) || propertyNames.Count == 0)
             {
-                jsonString += JsonHelper.ParseUpdateBoolean(BuiltIn.MessageRulePredicates.IsAutomaticReply, this.IsAutomaticReply);
+                jsonString += JsonWriter.UpdateBoolProperty(MessageRulePredicatesPropertyName.IsAutomaticReply, this.IsAutomaticReply);
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.IsEncrypted) || propertyNames.Count == 0)
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.IsEncrypted) || propertyNames.Count == 0)
             {
-                jsonString += JsonHelper.ParseUpdateBoolean(BuiltIn.MessageRulePredicates.IsEncrypted, this.IsEncrypted);
+                jsonString += JsonWriter.UpdateBoolProperty(MessageRulePredicatesPropertyName.IsEncrypted, this.IsEncrypted);
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.IsMeetingRequest) || propertyNames.Count == 0)
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.IsMeetingRequest) || propertyNames.Count == 0)
             {
-                jsonString += JsonHelper.ParseUpdateBoolean(BuiltIn.MessageRulePredicates.IsMeetingRequest, this.IsMeetingRequest);
+                jsonString += JsonWriter.UpdateBoolProperty(MessageRulePredicatesPropertyName.IsMeetingRequest, this.IsMeetingRequest);
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.IsMeetingResponse) || propertyNames.Count == 0)
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.IsMeetingResponse) || propertyNames.Count == 0)
             {
-                jsonString += JsonHelper.ParseUpdateBoolean(BuiltIn.MessageRulePredicates.IsMeetingResponse, this.IsMeetingResponse);
+                jsonString += JsonWriter.UpdateBoolProperty(MessageRulePredicatesPropertyName.IsMeetingResponse, this.IsMeetingResponse);
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.IsNonDeliveryReport) || propertyNames.Count == 0)
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.IsNonDeliveryReport) || propertyNames.Count == 0)
             {
-                jsonString += JsonHelper.ParseUpdateBoolean(BuiltIn.MessageRulePredicates.IsNonDeliveryReport, this.IsNonDeliveryReport);
+                jsonString += JsonWriter.UpdateBoolProperty(MessageRulePredicatesPropertyName.IsNonDeliveryReport, this.IsNonDeliveryReport);
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.IsPermissionControlled) || propertyNames.Count == 0)
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.IsPermissionControlled) || propertyNames.Count == 0)
             {
-                jsonString += JsonHelper.ParseUpdateBoolean(BuiltIn.MessageRulePredicates.IsPermissionControlled, this.IsPermissionControlled);
+                jsonString += JsonWriter.UpdateBoolProperty(MessageRulePredicatesPropertyName.IsPermissionControlled, this.IsPermissionControlled);
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.IsReadReceipt) || propertyNames.Count == 0)
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.IsReadReceipt) || propertyNames.Count == 0)
             {
-                jsonString += JsonHelper.ParseUpdateBoolean(BuiltIn.MessageRulePredicates.IsReadReceipt, this.IsReadReceipt);
+                jsonString += JsonWriter.UpdateBoolProperty(MessageRulePredicatesPropertyName.IsReadReceipt, this.IsReadReceipt);
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.IsSigned) || propertyNames.Count == 0)
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.IsSigned) || propertyNames.Count == 0)
             {
-                jsonString += JsonHelper.ParseUpdateBoolean(BuiltIn.MessageRulePredicates.IsSigned, this.IsSigned);
+                jsonString += JsonWriter.UpdateBoolProperty(MessageRulePredicatesPropertyName.IsSigned, this.IsSigned);
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.IsVoicemail) || propertyNames.Count == 0)
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.IsVoicemail) || propertyNames.Count == 0)
             {
-                jsonString += JsonHelper.ParseUpdateBoolean(BuiltIn.MessageRulePredicates.IsVoicemail, this.IsVoicemail);
+                jsonString += JsonWriter.UpdateBoolProperty(MessageRulePredicatesPropertyName.IsVoicemail, this.IsVoicemail);
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.MessageActionFlag) || (propertyNames.Count == 0 && this.MessageActionFlag != MessageActionFlag.None))
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.MessageActionFlag) || (propertyNames.Count == 0 && this.MessageActionFlag != MessageActionFlag.None))
             {
-                jsonString += JsonHelper.ParseUpdateString(BuiltIn.MessageRulePredicates.MessageActionFlag, GraphEnumHelper.ConvertMessageActionFlagToString(this.MessageActionFlag));
+                jsonString += JsonWriter.UpdateStringProperty(MessageRulePredicatesPropertyName.MessageActionFlag, MessageActionFlagHelper.ToString(this.MessageActionFlag));
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.NotSentToMe) || propertyNames.Count == 0)
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.NotSentToMe) || propertyNames.Count == 0)
             {
-                jsonString += JsonHelper.ParseUpdateBoolean(BuiltIn.MessageRulePredicates.NotSentToMe, this.NotSentToMe);
+                jsonString += JsonWriter.UpdateBoolProperty(MessageRulePredicatesPropertyName.NotSentToMe, this.NotSentToMe);
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.RecipientContains) || (propertyNames.Count == 0 && this.RecipientContains.Count > 0))
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.RecipientContains) || (propertyNames.Count == 0 && this.RecipientContains.Count > 0))
             {
-                jsonString += JsonHelper.ParseUpdateStringArray(BuiltIn.MessageRulePredicates.RecipientContains, this.RecipientContains);
+                jsonString += JsonWriter.UpdateStringListProperty(MessageRulePredicatesPropertyName.RecipientContains, this.RecipientContains);
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.SenderContains) || (propertyNames.Count == 0 && this.SenderContains.Count > 0))
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.SenderContains) || (propertyNames.Count == 0 && this.SenderContains.Count > 0))
             {
-                jsonString += JsonHelper.ParseUpdateStringArray(BuiltIn.MessageRulePredicates.SenderContains, this.SenderContains);
+                jsonString += JsonWriter.UpdateStringListProperty(MessageRulePredicatesPropertyName.SenderContains, this.SenderContains);
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.Sensitivity) || (propertyNames.Count == 0 && this.Sensitivity != Sensitivity.None))
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.Sensitivity) || (propertyNames.Count == 0 && this.Sensitivity != Sensitivity.None))
             {
-                jsonString += JsonHelper.ParseUpdateString(BuiltIn.MessageRulePredicates.Sensitivity, GraphEnumHelper.ConvertSensitivityToString(this.Sensitivity));
+                jsonString += JsonWriter.UpdateStringProperty(MessageRulePredicatesPropertyName.Sensitivity, m.FormatSensitivity(this.Sensitivity));
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.SentCcMe) || propertyNames.Count == 0)
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.SentCcMe) || propertyNames.Count == 0)
             {
-                jsonString += JsonHelper.ParseUpdateBoolean(BuiltIn.MessageRulePredicates.SentCcMe, this.SentCcMe);
+                jsonString += JsonWriter.UpdateBoolProperty(MessageRulePredicatesPropertyName.SentCcMe, this.SentCcMe);
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.SentOnlyToMe) || propertyNames.Count == 0)
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.SentOnlyToMe) || propertyNames.Count == 0)
             {
-                jsonString += JsonHelper.ParseUpdateBoolean(BuiltIn.MessageRulePredicates.SentOnlyToMe, this.SentOnlyToMe);
+                jsonString += JsonWriter.UpdateBoolProperty(MessageRulePredicatesPropertyName.SentOnlyToMe, this.SentOnlyToMe);
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.SentToAddresses) || (propertyNames.Count == 0 && this.SentToAddresses.Count > 0))
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.SentToAddresses) || (propertyNames.Count == 0 && this.SentToAddresses.Count > 0))
             {
-                jsonString += JsonHelper.ParseUpdateCreatableArray(BuiltIn.MessageRulePredicates.SentToAddresses, BuiltIn.MessageRulePredicates.EmailAddress, this.SentToAddresses);
+                jsonString += JsonWriter.CreatableObjectProperty(MessageRulePredicatesPropertyName.SentToAddresses, "emailAddress", this.SentToAddresses);
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.SentToMe) || propertyNames.Count == 0)
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.SentToMe) || propertyNames.Count == 0)
             {
-                jsonString += JsonHelper.ParseUpdateBoolean(BuiltIn.MessageRulePredicates.SentToMe, this.SentToMe);
+                jsonString += JsonWriter.UpdateBoolProperty(MessageRulePredicatesPropertyName.SentToMe, this.SentToMe);
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.SentToOrCcMe) || propertyNames.Count == 0)
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.SentToOrCcMe) || propertyNames.Count == 0)
             {
-                jsonString += JsonHelper.ParseUpdateBoolean(BuiltIn.MessageRulePredicates.SentToOrCcMe, this.SentToOrCcMe);
+                jsonString += JsonWriter.UpdateBoolProperty(MessageRulePredicatesPropertyName.SentToOrCcMe, this.SentToOrCcMe);
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.SubjectContains) || (propertyNames.Count == 0 && this.SubjectContains.Count > 0))
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.SubjectContains) || (propertyNames.Count == 0 && this.SubjectContains.Count > 0))
             {
-                jsonString += JsonHelper.ParseUpdateStringArray(BuiltIn.MessageRulePredicates.SubjectContains, this.SubjectContains);
+                jsonString += JsonWriter.UpdateStringListProperty(MessageRulePredicatesPropertyName.SubjectContains, this.SubjectContains);
             }
 
-            if (propertyNames.Contains(BuiltIn.MessageRulePredicates.WithinSizeRange) || (propertyNames.Count == 0 && this.WithinSizeRange != null))
+            if (propertyNames.Contains(MessageRulePredicatesPropertyName.WithinSizeRange) || (propertyNames.Count == 0 && this.WithinSizeRange != null))
             {
-                jsonString += JsonHelper.ParseCreatableObject(BuiltIn.MessageRulePredicates.WithinSizeRange, this.WithinSizeRange);
+                jsonString += JsonWriter.CreatableProperty(MessageRulePredicatesPropertyName.WithinSizeRange, this.WithinSizeRange);
             }
 
-            jsonString = jsonString.TrimEnd(BuiltIn.Symbol.Comma);
-            jsonString += BuiltIn.Symbol.BracketEnd;
+            jsonString = jsonString.TrimEnd(',');
+            jsonString += "}";
 
             return jsonString;
         }

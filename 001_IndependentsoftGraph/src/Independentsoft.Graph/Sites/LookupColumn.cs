@@ -23,31 +23,31 @@ namespace Independentsoft.Graph.Sites
 
         public override string ToCreateJson()
         {
-            string json = "";
+            string json = "{";
 
 			if (AllowMultipleValues != default(bool))
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("allowMultipleValues", AllowMultipleValues).ToString();
+                json += JsonWriter.CreateBoolProperty("allowMultipleValues", AllowMultipleValues);
             }
 
             if (AllowUnlimitedLength != default(bool))
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("allowUnlimitedLength", AllowUnlimitedLength).ToString();
+                json += JsonWriter.CreateBoolProperty("allowUnlimitedLength", AllowUnlimitedLength);
             }
 
             if (ColumnName != null)
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("columnName", ColumnName).ToString();
+                json += JsonWriter.CreateStringProperty("columnName", ColumnName);
             }
 
             if (ListId != null)
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("listId", ListId).ToString();
+                json += JsonWriter.CreateStringProperty("listId", ListId);
             }
 
             if (PrimaryLookupColumnId != null)
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("primaryLookupColumnId", PrimaryLookupColumnId).ToString();
+                json += JsonWriter.CreateStringProperty("primaryLookupColumnId", PrimaryLookupColumnId);
             }
 
             json = json.TrimEnd(',');
@@ -64,7 +64,7 @@ namespace Independentsoft.Graph.Sites
 
         public override string ToUpdateJson(System.Collections.Generic.IList<string> propertyNames)
         {
-            string json = "";
+            string json = "{";
 
             if (propertyNames == null)
             {
@@ -73,27 +73,27 @@ namespace Independentsoft.Graph.Sites
 
             if (propertyNames.Contains("allowMultipleValues") || propertyNames.Count == 0)
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("allowMultipleValues", AllowMultipleValues).ToString();
+                json += JsonWriter.UpdateBoolProperty("allowMultipleValues", AllowMultipleValues);
             }
 
             if (propertyNames.Contains("allowUnlimitedLength") || propertyNames.Count == 0)
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("allowUnlimitedLength", AllowUnlimitedLength).ToString();
+                json += JsonWriter.UpdateBoolProperty("allowUnlimitedLength", AllowUnlimitedLength);
             }
 
             if (propertyNames.Contains("columnName") || (propertyNames.Count == 0 & ColumnName != null))
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("columnName", ColumnName).ToString();
+                json += JsonWriter.UpdateStringProperty("columnName", ColumnName);
             }
 
             if (propertyNames.Contains("listId") || (propertyNames.Count == 0 & ListId != null))
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("listId", ListId).ToString();
+                json += JsonWriter.UpdateStringProperty("listId", ListId);
             }
 
             if (propertyNames.Contains("primaryLookupColumnId") || (propertyNames.Count == 0 & PrimaryLookupColumnId != null))
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("primaryLookupColumnId", PrimaryLookupColumnId).ToString();
+                json += JsonWriter.UpdateStringProperty("primaryLookupColumnId", PrimaryLookupColumnId);
             }
 
             json = json.TrimEnd(',');

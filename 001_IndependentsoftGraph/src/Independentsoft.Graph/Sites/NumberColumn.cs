@@ -17,14 +17,14 @@ namespace Independentsoft.Graph.Sites
 
             if (decimalPlaces != null)
             {
-                DecimalPlaces = Util.ToNumberDecimalPlaces(decimalPlaces);
+                DecimalPlaces = EnumConverter.ParseNumberDecimalPlaces(decimalPlaces);
             }
 
             string displayAs = value.GetStringValue("displayAs");
 
             if (displayAs != null)
             {
-                DisplayAs = Util.ToNumberDisplayAs(displayAs);
+                DisplayAs = EnumConverter.ParseNumberDisplayAs(displayAs);
             }
 
             Maximum = value.GetDoubleValue("maximum");
@@ -33,20 +33,20 @@ namespace Independentsoft.Graph.Sites
 
         public override string ToCreateJson()
         {
-            string json = "";
+            string json = "{";
 
-            json += new Independentsoft.Json.Writer.JsonProperty("decimalPlaces", Util.ToString(DecimalPlaces)).ToString();
+            json += JsonWriter.CreateStringProperty("decimalPlaces", EnumConverter.FormatNumberDecimalPlaces(DecimalPlaces));
 
-            json += new Independentsoft.Json.Writer.JsonProperty("displayAs", Util.ToString(DisplayAs)).ToString();
+            json += JsonWriter.CreateStringProperty("displayAs", EnumConverter.FormatNumberDisplayAs(DisplayAs));
 
             if (Maximum > double.MinValue)
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("maximum", Maximum).ToString();
+                json += JsonWriter.CreateDoubleProperty("maximum", Maximum);
             }
 
             if (Minimum > double.MinValue)
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("minimum", Minimum).ToString();
+                json += JsonWriter.CreateDoubleProperty("minimum", Minimum);
             }
 
             json = json.TrimEnd(',');
@@ -63,7 +63,7 @@ namespace Independentsoft.Graph.Sites
 
         public override string ToUpdateJson(System.Collections.Generic.IList<string> propertyNames)
         {
-            string json = "";
+            string json = "{";
 
             if (propertyNames == null)
             {
@@ -72,22 +72,22 @@ namespace Independentsoft.Graph.Sites
 
             if (propertyNames.Contains("decimalPlaces") || propertyNames.Count == 0)
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("decimalPlaces", Util.ToString(DecimalPlaces)).ToString();
+                json += JsonWriter.UpdateStringProperty("decimalPlaces", EnumConverter.FormatNumberDecimalPlaces(DecimalPlaces));
             }
 
             if (propertyNames.Contains("displayAs") || propertyNames.Count == 0)
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("displayAs", Util.ToString(DisplayAs)).ToString();
+                json += JsonWriter.UpdateStringProperty("displayAs", EnumConverter.FormatNumberDisplayAs(DisplayAs));
             }
 
             if (propertyNames.Contains("maximum") || propertyNames.Count == 0)
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("maximum", Maximum).ToString();
+                json += JsonWriter.UpdateDoubleProperty("maximum", Maximum);
             }
 
             if (propertyNames.Contains("minimum") || propertyNames.Count == 0)
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("minimum", Minimum).ToString();
+                json += JsonWriter.UpdateDoubleProperty("minimum", Minimum);
             }
 
             json = json.TrimEnd(',');

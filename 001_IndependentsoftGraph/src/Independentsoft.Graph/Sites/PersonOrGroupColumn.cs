@@ -18,29 +18,29 @@ namespace Independentsoft.Graph.Sites
 
             if (displayAs != null)
             {
-                DisplayAs = Util.ToPersonOrGroupDisplayAs(displayAs);
+                DisplayAs = EnumConverter.ParsePersonOrGroupDisplayAs(displayAs);
             }
 
             string chooseFromType = value.GetStringValue("chooseFromType");
 
             if (chooseFromType != null)
             {
-                ChooseFromType = Util.ToPersonOrGroupChooseFromType(chooseFromType);
+                ChooseFromType = EnumConverter.ParsePersonOrGroupChooseFromType(chooseFromType);
             }            
         }
 
         public override string ToCreateJson()
         {
-            string json = "";
+            string json = "{";
 
             if (AllowMultipleSelection != default(bool))
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("allowMultipleSelection", AllowMultipleSelection).ToString();
+                json += JsonWriter.CreateBoolProperty("allowMultipleSelection", AllowMultipleSelection);
             }
 
-            json += new Independentsoft.Json.Writer.JsonProperty("displayAs", Util.ToString(DisplayAs)).ToString();
+            json += JsonWriter.CreateStringProperty("displayAs", EnumConverter.PersonOrGroupDisplayAsToString(DisplayAs));
 
-            json += new Independentsoft.Json.Writer.JsonProperty("chooseFromType", Util.ToString(ChooseFromType)).ToString();
+            json += JsonWriter.CreateStringProperty("chooseFromType", EnumConverter.PersonOrGroupChooseFromTypeToString(ChooseFromType));
 
             json = json.TrimEnd(',');
 
@@ -56,7 +56,7 @@ namespace Independentsoft.Graph.Sites
 
         public override string ToUpdateJson(System.Collections.Generic.IList<string> propertyNames)
         {
-            string json = "";
+            string json = "{";
 
             if (propertyNames == null)
             {
@@ -65,17 +65,17 @@ namespace Independentsoft.Graph.Sites
 
             if (propertyNames.Contains("allowMultipleSelection") || propertyNames.Count == 0)
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("allowMultipleSelection", AllowMultipleSelection).ToString();
+                json += JsonWriter.UpdateBoolProperty("allowMultipleSelection", AllowMultipleSelection);
             }
 
             if (propertyNames.Contains("displayAs") || propertyNames.Count == 0)
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("displayAs", Util.ToString(DisplayAs)).ToString();
+                json += JsonWriter.UpdateStringProperty("displayAs", EnumConverter.PersonOrGroupDisplayAsToString(DisplayAs));
             }
 
             if (propertyNames.Contains("chooseFromType") || propertyNames.Count == 0)
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("chooseFromType", Util.ToString(ChooseFromType)).ToString();
+                json += JsonWriter.UpdateStringProperty("chooseFromType", EnumConverter.PersonOrGroupChooseFromTypeToString(ChooseFromType));
             }
 
             json = json.TrimEnd(',');

@@ -86,36 +86,36 @@ namespace Independentsoft.Graph.Sites
 
         public string ToCreateJson()
         {
-            string json = "";
+            string json = "{";
 
             if (!String.IsNullOrEmpty(Name))
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("name", Name).ToString();
+                json += JsonWriter.CreateStringProperty("name", Name);
             }
 
             if (!String.IsNullOrEmpty(Description))
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("description", Description).ToString();
+                json += JsonWriter.CreateStringProperty("description", Description);
             }
 
             if (!String.IsNullOrEmpty(Title))
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("title", Title).ToString();
+                json += JsonWriter.CreateStringProperty("title", Title);
             }
 
             if (!String.IsNullOrEmpty(PageLayout))
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("pageLayout", PageLayout).ToString();
+                json += JsonWriter.CreateStringProperty("pageLayout", PageLayout);
             }
 
             if (this.ContentType != null)
             {
-                json += new Independentsoft.Json.Writer.JsonChild("contentType", this.ContentType).ToString();
+                json += JsonWriter.RawProperty("contentType", "{" + (JsonWriter.StringProperty("id", this.ContentType.Id) + JsonWriter.StringProperty("name", this.ContentType.Name)).TrimEnd(',') + "}");
             }
             
             if (PublishingState != null)
             {
-                json += new Independentsoft.Json.Writer.JsonChild("publishingState", PublishingState).ToString();
+                json += JsonWriter.CreatableProperty("publishingState", PublishingState);
             }
 
             json = json.TrimEnd(',');
@@ -132,7 +132,7 @@ namespace Independentsoft.Graph.Sites
 
         public string ToUpdateJson(System.Collections.Generic.IList<string> propertyNames)
         {
-            string json = "";
+            string json = "{";
 
             if (propertyNames == null)
             {
@@ -141,32 +141,32 @@ namespace Independentsoft.Graph.Sites
 
             if (propertyNames.Contains("name") || (propertyNames.Count == 0 & Name != null))
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("name", Name).ToString();
+                json += JsonWriter.UpdateStringProperty("name", Name);
             }
 
             if (propertyNames.Contains("description") || (propertyNames.Count == 0 & Description != null))
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("description", Description).ToString();
+                json += JsonWriter.UpdateStringProperty("description", Description);
             }
 
             if (propertyNames.Contains("title") || (propertyNames.Count == 0 & Title != null))
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("title", Title).ToString();
+                json += JsonWriter.UpdateStringProperty("title", Title);
             }
 
             if (propertyNames.Contains("pageLayout") || (propertyNames.Count == 0 & PageLayout != null))
             {
-                json += new Independentsoft.Json.Writer.JsonProperty("pageLayout", PageLayout).ToString();
+                json += JsonWriter.UpdateStringProperty("pageLayout", PageLayout);
             }
 
             if (propertyNames.Contains("contentType") || (propertyNames.Count == 0 & this.ContentType != null))
             {
-                json += new Independentsoft.Json.Writer.JsonChild("contentType", this.ContentType).ToString();
+                json += JsonWriter.RawProperty("contentType", this.ContentType != null ? "{" + (JsonWriter.StringProperty("id", this.ContentType.Id) + JsonWriter.StringProperty("name", this.ContentType.Name)).TrimEnd(',') + "}" : null);
             }
 
             if (propertyNames.Contains("publishingState") || (propertyNames.Count == 0 & PublishingState != null))
             {
-                json += new Independentsoft.Json.Writer.JsonChild("publishingState", PublishingState).ToString();
+                json += JsonWriter.UpdatableProperty("publishingState", PublishingState);
             }
 
             json = json.TrimEnd(',');

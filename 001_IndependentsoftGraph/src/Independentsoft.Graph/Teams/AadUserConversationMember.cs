@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Independentsoft.Json.Parser;
-using Independentsoft.Json.Writer;
 
 namespace Independentsoft.Graph.Teams
 {
@@ -33,31 +32,31 @@ namespace Independentsoft.Graph.Teams
         {
             string json = "";
 
-            json += JsonBuilder.PropertyString("@odata.type", "#microsoft.graph.aadUserConversationMember");
+            json += JsonWriter.CreateStringProperty("@odata.type", "#microsoft.graph.aadUserConversationMember");
 
             if (!string.IsNullOrEmpty(DisplayName))
             {
-                json += JsonBuilder.PropertyString("displayName", DisplayName);
+                json += JsonWriter.CreateStringProperty("displayName", DisplayName);
             }
             if (Roles.Count > 0)
             {
-                json += JsonBuilder.PropertyString("roles", Roles);
+                json += JsonWriter.CreateStringListProperty("roles", Roles);
             }
             if (VisibleHistoryStartTime > DateTime.MinValue)
             {
-                json += JsonBuilder.PropertyString("visibleHistoryStartDateTime", VisibleHistoryStartTime, false);
+                json += JsonWriter.CreateDateTimeProperty("visibleHistoryStartDateTime", VisibleHistoryStartTime, false);
             }
             if (!string.IsNullOrEmpty(Email))
             {
-                json += JsonBuilder.PropertyString("email", Email);
+                json += JsonWriter.CreateStringProperty("email", Email);
             }
             if (!string.IsNullOrEmpty(TenantId))
             {
-                json += JsonBuilder.PropertyString("tenantId", TenantId);
+                json += JsonWriter.CreateStringProperty("tenantId", TenantId);
             }
             if (UserId != null)
             {
-                json += JsonBuilder.PropertyString("userId", UserId);
+                json += JsonWriter.CreateStringProperty("userId", UserId);
             }
 
             json = json.TrimEnd(',');
@@ -80,15 +79,15 @@ namespace Independentsoft.Graph.Teams
 
             string json = "";
 
-            json += JsonBuilder.RequiredPropertyString("@odata.type", "#microsoft.graph.aadUserConversationMember");
+            json += JsonWriter.UpdateStringProperty("@odata.type", "#microsoft.graph.aadUserConversationMember");
 
             if (propertyNames.Contains("displayName") || (propertyNames.Count == 0 && DisplayName != null))
             {
-                json += JsonBuilder.RequiredPropertyString("displayName", DisplayName);
+                json += JsonWriter.UpdateStringProperty("displayName", DisplayName);
             }
             if (propertyNames.Contains("roles") || (propertyNames.Count == 0 && Roles.Count > 0))
             {
-                json += JsonBuilder.RequiredPropertyString("roles", Roles);
+                json += JsonWriter.UpdateStringListProperty("roles", Roles);
             }
 
             json = json.TrimEnd(',');

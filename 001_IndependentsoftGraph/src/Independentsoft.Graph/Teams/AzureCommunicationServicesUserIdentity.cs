@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Independentsoft.Json.Parser;
-using Independentsoft.Json.Writer;
 
 namespace Independentsoft.Graph.Teams
 {
@@ -28,15 +27,15 @@ namespace Independentsoft.Graph.Teams
 
             if (!string.IsNullOrEmpty(Id))
             {
-                json += JsonBuilder.PropertyString("id", Id);
+                json += JsonWriter.CreateStringProperty("id", Id);
             }
             if (!string.IsNullOrEmpty(DisplayName))
             {
-                json += JsonBuilder.PropertyString("displayName", DisplayName);
+                json += JsonWriter.CreateStringProperty("displayName", DisplayName);
             }
             if (!string.IsNullOrEmpty(AzureCommunicationServicesResourceId))
             {
-                json += JsonBuilder.PropertyString("azureCommunicationServicesResourceId", AzureCommunicationServicesResourceId);
+                json += JsonWriter.CreateStringProperty("azureCommunicationServicesResourceId", AzureCommunicationServicesResourceId);
             }
 
             json = json.TrimEnd(',');
@@ -61,15 +60,15 @@ namespace Independentsoft.Graph.Teams
 
             if (propertyNames.Contains("id") || (propertyNames.Count == 0 && !string.IsNullOrEmpty(Id)))
             {
-                json += JsonBuilder.RequiredPropertyString("id", Id);
+                json += JsonWriter.UpdateStringProperty("id", Id);
             }
             if (propertyNames.Contains("displayName") || (propertyNames.Count == 0 && !string.IsNullOrEmpty(DisplayName)))
             {
-                json += JsonBuilder.RequiredPropertyString("displayName", DisplayName);
+                json += JsonWriter.UpdateStringProperty("displayName", DisplayName);
             }
             if (propertyNames.Contains("azureCommunicationServicesResourceId") || (propertyNames.Count == 0 && !string.IsNullOrEmpty(AzureCommunicationServicesResourceId)))
             {
-                json += JsonBuilder.RequiredPropertyString("azureCommunicationServicesResourceId", AzureCommunicationServicesResourceId);
+                json += JsonWriter.UpdateStringProperty("azureCommunicationServicesResourceId", AzureCommunicationServicesResourceId);
             }
 
             json = json.TrimEnd(',');

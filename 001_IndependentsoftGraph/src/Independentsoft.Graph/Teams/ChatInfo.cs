@@ -60,17 +60,17 @@ namespace Independentsoft.Graph.Teams
 
 			if (!String.IsNullOrEmpty(MessageId))
 			{
-				json += JsonPropertyValue.Serialize("MessageId", MessageId);
+				json += JsonWriter.CreateStringProperty("MessageId", MessageId);
 			}
 
 			if (!String.IsNullOrEmpty(ReplyChainMessageId))
 			{
-				json += JsonPropertyValue.Serialize("ReplyChainMessageId", ReplyChainMessageId);
+				json += JsonWriter.CreateStringProperty("ReplyChainMessageId", ReplyChainMessageId);
 			}
 
 			if (!String.IsNullOrEmpty(ThreadId))
 			{
-				json += JsonPropertyValue.Serialize("ThreadId", ThreadId);
+				json += JsonWriter.CreateStringProperty("ThreadId", ThreadId);
 			}
 
 			json = json.TrimEnd(new char[] { ',' });
@@ -101,17 +101,17 @@ namespace Independentsoft.Graph.Teams
 
 			if (propertyNames.Contains("MessageId") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(MessageId))))
 			{
-				json += JsonPropertyValue.Serialize("MessageId", MessageId);
+				json += JsonWriter.UpdateStringProperty("MessageId", MessageId);
 			}
 
 			if (propertyNames.Contains("ReplyChainMessageId") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(ReplyChainMessageId))))
 			{
-				json += JsonPropertyValue.Serialize("ReplyChainMessageId", ReplyChainMessageId);
+				json += JsonWriter.UpdateStringProperty("ReplyChainMessageId", ReplyChainMessageId);
 			}
 
 			if (propertyNames.Contains("ThreadId") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(ThreadId))))
 			{
-				json += JsonPropertyValue.Serialize("ThreadId", ThreadId);
+				json += JsonWriter.UpdateStringProperty("ThreadId", ThreadId);
 			}
 
 			json = json.TrimEnd(new char[] { ',' });

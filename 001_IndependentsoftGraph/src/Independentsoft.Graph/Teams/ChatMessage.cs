@@ -231,7 +231,7 @@ namespace Independentsoft.Graph.Teams
 
             if (importance != null)
             {
-                this.Importance = Enums.ParseChatMessageImportance(importance);
+                this.Importance = EnumConverter.ParseChatMessageImportance(importance);
             }
             Locale = jsonObject.GetStringValue("Locale");
             ChatId = jsonObject.GetStringValue("ChatId");
@@ -254,42 +254,42 @@ namespace Independentsoft.Graph.Teams
 
 			if (!String.IsNullOrEmpty(MessageType))
 			{
-				json += JsonPropertyValue.Serialize("MessageType", MessageType);
+				json += JsonWriter.CreateStringProperty("MessageType", MessageType);
 			}
 
 			if (!String.IsNullOrEmpty(Subject))
 			{
-				json += JsonPropertyValue.Serialize("Subject", Subject);
+				json += JsonWriter.CreateStringProperty("Subject", Subject);
 			}
 
 			if (Body != null)
 			{
-				json += JsonPropertyValue.Serialize("Body", Body);
+				json += JsonWriter.CreatableProperty("Body", Body);
 			}
 
 			if (!String.IsNullOrEmpty(Summary))
 			{
-				json += JsonPropertyValue.Serialize("Summary", Summary);
+				json += JsonWriter.CreateStringProperty("Summary", Summary);
 			}
 
 			if (Importance != ChatMessageImportance.Normal)
 			{
-				json += JsonPropertyValue.Serialize("Importance", Enums.GenerateChatMessageImportance(Importance));
+				json += JsonWriter.CreateStringProperty("Importance", EnumConverter.FormatChatMessageImportance(Importance));
 			}
 
 			if (!String.IsNullOrEmpty(Locale))
 			{
-				json += JsonPropertyValue.Serialize("Locale", Locale);
+				json += JsonWriter.CreateStringProperty("Locale", Locale);
 			}
 
 			if (!String.IsNullOrEmpty(ChatId))
 			{
-				json += JsonPropertyValue.Serialize("ChatId", ChatId);
+				json += JsonWriter.CreateStringProperty("ChatId", ChatId);
 			}
 
 			if (ChannelIdentity != null)
 			{
-				json += JsonPropertyValue.Serialize("ChannelIdentity", ChannelIdentity);
+				json += JsonWriter.CreatableProperty("ChannelIdentity", ChannelIdentity);
 			}
 
 			json = json.TrimEnd(new char[] { ',' });

@@ -1,4 +1,5 @@
 using Independentsoft.Json.Parser;
+using Independentsoft.Graph.Files;
 
 namespace Independentsoft.Graph.Teams
 {

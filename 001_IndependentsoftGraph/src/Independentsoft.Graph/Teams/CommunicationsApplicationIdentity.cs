@@ -66,22 +66,22 @@ namespace Independentsoft.Graph.Teams
 
 			if (!String.IsNullOrEmpty(Id))
 			{
-				json += JsonPropertyValue.Serialize("Id", Id);
+				json += JsonWriter.CreateStringProperty("Id", Id);
 			}
 
 			if (!String.IsNullOrEmpty(DisplayName))
 			{
-				json += JsonPropertyValue.Serialize("DisplayName", DisplayName);
+				json += JsonWriter.CreateStringProperty("DisplayName", DisplayName);
 			}
 
 			if (!String.IsNullOrEmpty(ApplicationType))
 			{
-				json += JsonPropertyValue.Serialize("ApplicationType", ApplicationType);
+				json += JsonWriter.CreateStringProperty("ApplicationType", ApplicationType);
 			}
 
 			if (IsHidden != false)
 			{
-				json += JsonPropertyValue.Serialize("IsHidden", IsHidden);
+				json += JsonWriter.CreateBoolProperty("IsHidden", IsHidden);
 			}
 
 			json = json.TrimEnd(new char[] { ',' });
@@ -112,22 +112,22 @@ namespace Independentsoft.Graph.Teams
 
 			if (propertyNames.Contains("Id") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(Id))))
 			{
-				json += JsonPropertyValue.Serialize("Id", Id);
+				json += JsonWriter.UpdateStringProperty("Id", Id);
 			}
 
 			if (propertyNames.Contains("DisplayName") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(DisplayName))))
 			{
-				json += JsonPropertyValue.Serialize("DisplayName", DisplayName);
+				json += JsonWriter.UpdateStringProperty("DisplayName", DisplayName);
 			}
 
 			if (propertyNames.Contains("ApplicationType") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(ApplicationType))))
 			{
-				json += JsonPropertyValue.Serialize("ApplicationType", ApplicationType);
+				json += JsonWriter.UpdateStringProperty("ApplicationType", ApplicationType);
 			}
 
 			if (propertyNames.Contains("IsHidden") || (propertyNames.Count == 0))
 			{
-				json += JsonPropertyValue.Serialize("IsHidden", IsHidden);
+				json += JsonWriter.UpdateBoolProperty("IsHidden", IsHidden);
 			}
 
 			json = json.TrimEnd(new char[] { ',' });

@@ -54,12 +54,12 @@ namespace Independentsoft.Graph.Teams
 
 			if (!String.IsNullOrEmpty(Id))
 			{
-				json += JsonPropertyValue.Serialize("Id", Id);
+				json += JsonWriter.CreateStringProperty("Id", Id);
 			}
 
 			if (!String.IsNullOrEmpty(DisplayName))
 			{
-				json += JsonPropertyValue.Serialize("DisplayName", DisplayName);
+				json += JsonWriter.CreateStringProperty("DisplayName", DisplayName);
 			}
 
 			json = json.TrimEnd(new char[] { ',' });
@@ -90,12 +90,12 @@ namespace Independentsoft.Graph.Teams
 
 			if (propertyNames.Contains("Id") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(Id))))
 			{
-				json += JsonPropertyValue.Serialize("Id", Id);
+				json += JsonWriter.UpdateStringProperty("Id", Id);
 			}
 
 			if (propertyNames.Contains("DisplayName") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(DisplayName))))
 			{
-				json += JsonPropertyValue.Serialize("DisplayName", DisplayName);
+				json += JsonWriter.UpdateStringProperty("DisplayName", DisplayName);
 			}
 
 			json = json.TrimEnd(new char[] { ',' });

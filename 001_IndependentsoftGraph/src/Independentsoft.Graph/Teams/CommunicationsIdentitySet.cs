@@ -86,35 +86,35 @@ namespace Independentsoft.Graph.Teams
 
 			if (Application != null)
 			{
-				returnValue += JsonHelper.GetJsonString("application", Application);
+				returnValue += JsonWriter.CreatableProperty("application", Application);
 			}
 			if (User != null)
 			{
-				returnValue += JsonHelper.GetJsonString("user", User);
+				returnValue += JsonWriter.CreatableProperty("user", User);
 			}
 			if (Phone != null)
 			{
-				returnValue += JsonHelper.GetJsonString("phone", Phone);
+				returnValue += JsonWriter.CreatableProperty("phone", Phone);
 			}
 			if (Guest != null)
 			{
-				returnValue += JsonHelper.GetJsonString("guest", Guest);
+				returnValue += JsonWriter.CreatableProperty("guest", Guest);
 			}
 			if (Encrypted != null)
 			{
-				returnValue += JsonHelper.GetJsonString("encrypted", Encrypted);
+				returnValue += JsonWriter.CreatableProperty("encrypted", Encrypted);
 			}
 			if (AzureCommunicationServicesUser != null)
 			{
-				returnValue += JsonHelper.GetJsonString("azureCommunicationServicesUser", AzureCommunicationServicesUser);
+				returnValue += JsonWriter.CreatableProperty("azureCommunicationServicesUser", AzureCommunicationServicesUser);
 			}
 			if (ApplicationInstance != null)
 			{
-				returnValue += JsonHelper.GetJsonString("applicationInstance", ApplicationInstance);
+				returnValue += JsonWriter.CreatableProperty("applicationInstance", ApplicationInstance);
 			}
 			if (OnPremises != null)
 			{
-				returnValue += JsonHelper.GetJsonString("onPremises", OnPremises);
+				returnValue += JsonWriter.CreatableProperty("onPremises", OnPremises);
 			}
 			returnValue = returnValue.TrimEnd(',');
 
@@ -139,35 +139,35 @@ namespace Independentsoft.Graph.Teams
 
 			if (propertyNames.Contains("application") || (propertyNames.Count == 0 && Application != null))
 			{
-				returnValue += JsonHelper.GetJsonStringForUpdate("application", Application);
+				returnValue += JsonWriter.UpdatableProperty("application", Application);
 			}
 			if (propertyNames.Contains("user") || (propertyNames.Count == 0 && User != null))
 			{
-				returnValue += JsonHelper.GetJsonStringForUpdate("user", User);
+				returnValue += JsonWriter.UpdatableProperty("user", User);
 			}
 			if (propertyNames.Contains("phone") || (propertyNames.Count == 0 && Phone != null))
 			{
-				returnValue += JsonHelper.GetJsonStringForUpdate("phone", Phone);
+				returnValue += JsonWriter.UpdatableProperty("phone", Phone);
 			}
 			if (propertyNames.Contains("guest") || (propertyNames.Count == 0 && Guest != null))
 			{
-				returnValue += JsonHelper.GetJsonStringForUpdate("guest", Guest);
+				returnValue += JsonWriter.UpdatableProperty("guest", Guest);
 			}
 			if (propertyNames.Contains("encrypted") || (propertyNames.Count == 0 && Encrypted != null))
 			{
-				returnValue += JsonHelper.GetJsonStringForUpdate("encrypted", Encrypted);
+				returnValue += JsonWriter.UpdatableProperty("encrypted", Encrypted);
 			}
 			if (propertyNames.Contains("azureCommunicationServicesUser") || (propertyNames.Count == 0 && AzureCommunicationServicesUser != null))
 			{
-				returnValue += JsonHelper.GetJsonStringForUpdate("azureCommunicationServicesUser", AzureCommunicationServicesUser);
+				returnValue += JsonWriter.UpdatableProperty("azureCommunicationServicesUser", AzureCommunicationServicesUser);
 			}
 			if (propertyNames.Contains("applicationInstance") || (propertyNames.Count == 0 && ApplicationInstance != null))
 			{
-				returnValue += JsonHelper.GetJsonStringForUpdate("applicationInstance", ApplicationInstance);
+				returnValue += JsonWriter.UpdatableProperty("applicationInstance", ApplicationInstance);
 			}
 			if (propertyNames.Contains("onPremises") || (propertyNames.Count == 0 && OnPremises != null))
 			{
-				returnValue += JsonHelper.GetJsonStringForUpdate("onPremises", OnPremises);
+				returnValue += JsonWriter.UpdatableProperty("onPremises", OnPremises);
 			}
 			returnValue = returnValue.TrimEnd(',');
 

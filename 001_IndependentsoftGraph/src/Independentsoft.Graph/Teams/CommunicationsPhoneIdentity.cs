@@ -27,11 +27,11 @@ namespace Independentsoft.Graph.Teams
 
 			if (!string.IsNullOrEmpty(Id))
 			{
-				returnValue += JsonHelper.GetJsonStringValue("id", Id);
+				returnValue += JsonWriter.CreateStringProperty("id", Id);
 			}
 			if (!string.IsNullOrEmpty(DisplayName))
 			{
-				returnValue += JsonHelper.GetJsonStringValue("displayName", DisplayName);
+				returnValue += JsonWriter.CreateStringProperty("displayName", DisplayName);
 			}
 			returnValue = returnValue.TrimEnd(',');
 
@@ -56,11 +56,11 @@ namespace Independentsoft.Graph.Teams
 
 			if (propertyNames.Contains("id") || (propertyNames.Count == 0 && !string.IsNullOrEmpty(Id)))
 			{
-				returnValue += JsonHelper.GetJsonStringValueForUpdate("id", Id);
+				returnValue += JsonWriter.UpdateStringProperty("id", Id);
 			}
 			if (propertyNames.Contains("displayName") || (propertyNames.Count == 0 && !string.IsNullOrEmpty(DisplayName)))
 			{
-				returnValue += JsonHelper.GetJsonStringValueForUpdate("displayName", DisplayName);
+				returnValue += JsonWriter.UpdateStringProperty("displayName", DisplayName);
 			}
 			returnValue = returnValue.TrimEnd(',');
 

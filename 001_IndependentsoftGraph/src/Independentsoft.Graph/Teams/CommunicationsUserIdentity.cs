@@ -29,15 +29,15 @@ namespace Independentsoft.Graph.Teams
 
 			if (!string.IsNullOrEmpty(Id))
 			{
-				returnValue += JsonHelper.GetJsonStringValue("id", Id);
+				returnValue += JsonWriter.CreateStringProperty("id", Id);
 			}
 			if (!string.IsNullOrEmpty(DisplayName))
 			{
-				returnValue += JsonHelper.GetJsonStringValue("displayName", DisplayName);
+				returnValue += JsonWriter.CreateStringProperty("displayName", DisplayName);
 			}
 			if (!string.IsNullOrEmpty(TenantId))
 			{
-				returnValue += JsonHelper.GetJsonStringValue("tenantId", TenantId);
+				returnValue += JsonWriter.CreateStringProperty("tenantId", TenantId);
 			}
 			returnValue = returnValue.TrimEnd(',');
 
@@ -62,15 +62,15 @@ namespace Independentsoft.Graph.Teams
 
 			if (propertyNames.Contains("id") || (propertyNames.Count == 0 && !string.IsNullOrEmpty(Id)))
 			{
-				returnValue += JsonHelper.GetJsonStringValueForUpdate("id", Id);
+				returnValue += JsonWriter.UpdateStringProperty("id", Id);
 			}
 			if (propertyNames.Contains("displayName") || (propertyNames.Count == 0 && !string.IsNullOrEmpty(DisplayName)))
 			{
-				returnValue += JsonHelper.GetJsonStringValueForUpdate("displayName", DisplayName);
+				returnValue += JsonWriter.UpdateStringProperty("displayName", DisplayName);
 			}
 			if (propertyNames.Contains("tenantId") || (propertyNames.Count == 0 && !string.IsNullOrEmpty(TenantId)))
 			{
-				returnValue += JsonHelper.GetJsonStringValueForUpdate("tenantId", TenantId);
+				returnValue += JsonWriter.UpdateStringProperty("tenantId", TenantId);
 			}
 			returnValue = returnValue.TrimEnd(',');
 

@@ -37,22 +37,22 @@ namespace Independentsoft.Graph.Teams
 		{
 			string returnValue = "{";
 
-			returnValue += JsonHelper.GetJsonStringValue("@odata.type", "#microsoft.graph.aadUserConversationMember");
+			returnValue += JsonWriter.CreateStringProperty("@odata.type", "#microsoft.graph.aadUserConversationMember");
 			if (!string.IsNullOrEmpty(DisplayName))
 			{
-				returnValue += JsonHelper.GetJsonStringValue("displayName", DisplayName);
+				returnValue += JsonWriter.CreateStringProperty("displayName", DisplayName);
 			}
 			if (Roles.Count > 0)
 			{
-				returnValue += JsonHelper.GetJsonStringValues("roles", Roles);
+				returnValue += JsonWriter.CreateStringListProperty("roles", Roles);
 			}
 			if (VisibleHistoryStartTime.CompareTo(DateTime.MinValue) > 0)
 			{
-				returnValue += JsonHelper.GetJsonStringValue("visibleHistoryStartDateTime", VisibleHistoryStartTime, false);
+				returnValue += JsonWriter.CreateDateTimeProperty("visibleHistoryStartDateTime", VisibleHistoryStartTime, false);
 			}
 			if (UserId != null)
 			{
-				returnValue += JsonHelper.GetJsonStringValue("userId", UserId);
+				returnValue += JsonWriter.CreateStringProperty("userId", UserId);
 			}
 			returnValue = returnValue.TrimEnd(',');
 
@@ -75,14 +75,14 @@ namespace Independentsoft.Graph.Teams
 			
 			string returnValue = "{";
 
-			returnValue += JsonHelper.GetJsonStringValueForUpdate("@odata.type", "#microsoft.graph.aadUserConversationMember");
+			returnValue += JsonWriter.UpdateStringProperty("@odata.type", "#microsoft.graph.aadUserConversationMember");
 			if (propertyNames.Contains("displayName") || (propertyNames.Count == 0 && DisplayName != null))
 			{
-				returnValue += JsonHelper.GetJsonStringValueForUpdate("displayName", DisplayName);
+				returnValue += JsonWriter.UpdateStringProperty("displayName", DisplayName);
 			}
 			if (propertyNames.Contains("roles") || (propertyNames.Count == 0 && Roles.Count > 0))
 			{
-				returnValue += JsonHelper.GetJsonStringValuesForUpdate("roles", Roles);
+				returnValue += JsonWriter.UpdateStringListProperty("roles", Roles);
 			}
 			returnValue = returnValue.TrimEnd(',');
 

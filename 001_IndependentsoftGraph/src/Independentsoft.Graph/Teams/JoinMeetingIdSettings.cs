@@ -29,15 +29,15 @@ namespace Independentsoft.Graph.Teams
 
 			if (IsPasscodeRequired)
 			{
-				returnValue += JsonHelper.GetJsonValue("isPasscodeRequired", IsPasscodeRequired);
+				returnValue += JsonWriter.CreateBoolProperty("isPasscodeRequired", IsPasscodeRequired);
 			}
 			if (!string.IsNullOrEmpty(JoinMeetingId))
 			{
-				returnValue += JsonHelper.GetJsonStringValue("joinMeetingId", JoinMeetingId);
+				returnValue += JsonWriter.CreateStringProperty("joinMeetingId", JoinMeetingId);
 			}
 			if (!string.IsNullOrEmpty(Passcode))
 			{
-				returnValue += JsonHelper.GetJsonStringValue("passcode", Passcode);
+				returnValue += JsonWriter.CreateStringProperty("passcode", Passcode);
 			}
 			returnValue = returnValue.TrimEnd(',');
 
@@ -62,15 +62,15 @@ namespace Independentsoft.Graph.Teams
 
 			if (propertyNames.Contains("isPasscodeRequired") || (propertyNames.Count == 0))
 			{
-				returnValue += JsonHelper.GetJsonValueForUpdate("isPasscodeRequired", IsPasscodeRequired);
+				returnValue += JsonWriter.UpdateBoolProperty("isPasscodeRequired", IsPasscodeRequired);
 			}
 			if (propertyNames.Contains("joinMeetingId") || (propertyNames.Count == 0 && !string.IsNullOrEmpty(JoinMeetingId)))
 			{
-				returnValue += JsonHelper.GetJsonStringValueForUpdate("joinMeetingId", JoinMeetingId);
+				returnValue += JsonWriter.UpdateStringProperty("joinMeetingId", JoinMeetingId);
 			}
 			if (propertyNames.Contains("passcode") || (propertyNames.Count == 0 && !string.IsNullOrEmpty(Passcode)))
 			{
-				returnValue += JsonHelper.GetJsonStringValueForUpdate("passcode", Passcode);
+				returnValue += JsonWriter.UpdateStringProperty("passcode", Passcode);
 			}
 			returnValue = returnValue.TrimEnd(',');
 

@@ -33,7 +33,7 @@ namespace Independentsoft.Graph.Teams
 			
 			if (roleString != null)
 			{
-				role = OnlineMeetingRoleHelper.Parse(roleString);
+				role = EnumUtil.ParseOnlineMeetingRole(roleString);
 			}
 		}
 
@@ -43,15 +43,15 @@ namespace Independentsoft.Graph.Teams
 
 			if (Identity != null)
 			{
-				returnValue += JsonHelper.GetJsonString("identity", Identity);
+				returnValue += JsonWriter.CreatableProperty("identity", Identity);
 			}
 			if (!string.IsNullOrEmpty(UserPrincipalName))
 			{
-				returnValue += JsonHelper.GetJsonStringValue("upn", UserPrincipalName);
+				returnValue += JsonWriter.CreateStringProperty("upn", UserPrincipalName);
 			}
 			if (Role != OnlineMeetingRole.UnknownFutureValue)
 			{
-				returnValue += JsonHelper.GetJsonStringValue("role", OnlineMeetingRoleHelper.ToString(Role));
+				returnValue += JsonWriter.CreateStringProperty("role", EnumUtil.FormatOnlineMeetingRole(Role));
 			}
 			returnValue = returnValue.TrimEnd(',');
 
@@ -76,15 +76,15 @@ namespace Independentsoft.Graph.Teams
 
 			if (propertyNames.Contains("identity") || (propertyNames.Count == 0 && Identity != null))
 			{
-				returnValue += JsonHelper.GetJsonStringForUpdate("identity", Identity);
+				returnValue += JsonWriter.UpdatableProperty("identity", Identity);
 			}
 			if (propertyNames.Contains("upn") || (propertyNames.Count == 0 && !string.IsNullOrEmpty(UserPrincipalName)))
 			{
-				returnValue += JsonHelper.GetJsonStringValueForUpdate("upn", UserPrincipalName);
+				returnValue += JsonWriter.UpdateStringProperty("upn", UserPrincipalName);
 			}
 			if (propertyNames.Contains("role") || (propertyNames.Count == 0 && Role != OnlineMeetingRole.UnknownFutureValue))
 			{
-				returnValue += JsonHelper.GetJsonStringValueForUpdate("role", OnlineMeetingRoleHelper.ToString(Role));
+				returnValue += JsonWriter.UpdateStringProperty("role", EnumUtil.FormatOnlineMeetingRole(Role));
 			}
 			returnValue = returnValue.TrimEnd(',');
 

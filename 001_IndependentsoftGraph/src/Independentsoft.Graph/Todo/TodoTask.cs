@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Independentsoft.Graph.Calendars;
 using Independentsoft.Json.Parser;
-using Independentsoft.Json.Writer;
 
 namespace Independentsoft.Graph.Todo
 {
@@ -72,7 +71,7 @@ namespace Independentsoft.Graph.Todo
 
             if (importance != null)
             {
-                Importance = importance.ToImportance();
+                Importance = m.ParseImportance(importance);
             }
 
             IsReminderOn = json.GetBooleanValue("isReminderOn");
@@ -98,7 +97,7 @@ namespace Independentsoft.Graph.Todo
 
             if (status != null)
             {
-                Status = status.ToTaskStatus();
+                Status = EnumUtil.ParseTodoTaskStatus(status);
             }
 
             Title = json.GetStringValue("title");
@@ -110,47 +109,47 @@ namespace Independentsoft.Graph.Todo
 
             if (Body != null)
             {
-                json += JsonBuilder.PropertyString("body", Body);
+                json += JsonWriter.CreatableObjectProperty("body", Body);
             }
             if (Categories.Count > 0)
             {
-                json += JsonBuilder.PropertyString("categories", Categories);
+                json += JsonWriter.CreateStringListProperty("categories", Categories);
             }
             if (CompletedTime != null)
             {
-                json += JsonBuilder.PropertyString("completedTime", CompletedTime);
+                json += JsonWriter.CreatableObjectProperty("completedTime", CompletedTime);
             }
             if (DueTime != null)
             {
-                json += JsonBuilder.PropertyString("dueDateTime", DueTime);
+                json += JsonWriter.CreatableObjectProperty("dueDateTime", DueTime);
             }
             if (Importance != Importance.None)
             {
-                json += JsonBuilder.PropertyString("importance", Importance.ToImportanceString());
+                json += JsonWriter.CreateStringProperty("importance", m.FormatImportance(Importance));
             }
             if (IsReminderOn)
             {
-                json += JsonBuilder.PropertyString("isReminderOn", IsReminderOn);
+                json += JsonWriter.CreateBoolProperty("isReminderOn", IsReminderOn);
             }
             if (Recurrence != null)
             {
-                json += JsonBuilder.PropertyString("recurrence", Recurrence);
+                json += JsonWriter.CreatableObjectProperty("recurrence", Recurrence);
             }
             if (ReminderTime > DateTime.MinValue)
             {
-                json += JsonBuilder.PropertyString("reminderDateTime", ReminderTime);
+                json += JsonWriter.CreateDateTimeProperty("reminderDateTime", ReminderTime);
             }
             if (StartTime != null)
             {
-                json += JsonBuilder.PropertyString("startDateTime", StartTime);
+                json += JsonWriter.CreatableObjectProperty("startDateTime", StartTime);
             }
             if (Status != TodoTaskStatus.None)
             {
-                json += JsonBuilder.PropertyString("status", Status.ToTaskStatusString());
+                json += JsonWriter.CreateStringProperty("status", EnumUtil.FormatTodoTaskStatus(Status));
             }
             if (Title != null)
             {
-                json += JsonBuilder.PropertyString("title", Title);
+                json += JsonWriter.CreateStringProperty("title", Title);
             }
 
             json = json.TrimEnd(',');
@@ -175,40 +174,40 @@ namespace Independentsoft.Graph.Todo
 
             if (propertyNames.Contains("body") || (propertyNames.Count == 0 && Body != null))
             {
-                json += JsonBuilder.RequiredPropertyString("body", Body);
+                json += JsonWriter.UpdatableObjectProperty("body", Body);
             }
 
             if (propertyNames.Contains("completedTime") || (propertyNames.Count == 0 && CompletedTime != null))
             {
-                json += JsonBuilder.RequiredPropertyString("completedTime", CompletedTime);
+                json += JsonWriter.UpdatableObjectProperty("completedTime", CompletedTime);
             }
             if (propertyNames.Contains("dueDateTime") || (propertyNames.Count == 0 && DueTime != null))
             {
-                json += JsonBuilder.RequiredPropertyString("dueDateTime", DueTime);
+                json += JsonWriter.UpdatableObjectProperty("dueDateTime", DueTime);
             }
             if (propertyNames.Contains("importance") || (propertyNames.Count == 0 && Importance != Importance.None))
             {
-                json += JsonBuilder.RequiredPropertyString("importance", Importance.ToImportanceString());
+                json += JsonWriter.UpdateStringProperty("importance", m.FormatImportance(Importance));
             }
             if (propertyNames.Contains("isReminderOn") || (propertyNames.Count == 0))
             {
-                json += JsonBuilder.RequiredPropertyString("isReminderOn", IsReminderOn);
+                json += JsonWriter.UpdateBoolProperty("isReminderOn", IsReminderOn);
             }
             if (propertyNames.Contains("reminderDateTime") || (propertyNames.Count == 0 && ReminderTime > DateTime.MinValue))
             {
-                json += JsonBuilder.RequiredPropertyString("reminderDateTime", ReminderTime);
+                json += JsonWriter.UpdateDateTimeProperty("reminderDateTime", ReminderTime);
             }
             if (propertyNames.Contains("startDateTime") || (propertyNames.Count == 0 && StartTime != null))
             {
-                json += JsonBuilder.RequiredPropertyString("startDateTime", StartTime);
+                json += JsonWriter.UpdatableObjectProperty("startDateTime", StartTime);
             }
             if (propertyNames.Contains("status") || (propertyNames.Count == 0 && Status != TodoTaskStatus.None))
             {
-                json += JsonBuilder.RequiredPropertyString("status", Status.ToTaskStatusString());
+                json += JsonWriter.UpdateStringProperty("status", EnumUtil.FormatTodoTaskStatus(Status));
             }
             if (propertyNames.Contains("title") || (propertyNames.Count == 0 && Title != null))
             {
-                json += JsonBuilder.RequiredPropertyString("title", Title);
+                json += JsonWriter.UpdateStringProperty("title", Title);
             }
 
             json = json.TrimEnd(',');

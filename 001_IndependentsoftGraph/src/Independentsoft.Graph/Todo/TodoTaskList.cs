@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Independentsoft.Graph.Calendars;
 using Independentsoft.Json.Parser;
-using Independentsoft.Json.Writer;
 
 namespace Independentsoft.Graph.Todo
 {
@@ -29,7 +28,7 @@ namespace Independentsoft.Graph.Todo
 
             if (standardListName != null)
             {
-                StandardListName = standardListName.ToStandardTaskListName();
+                StandardListName = EnumUtil.ParseStandardTodoTaskListName(standardListName);
             }
         }
 
@@ -39,19 +38,19 @@ namespace Independentsoft.Graph.Todo
 
             if (DisplayName != null)
             {
-                json += JsonBuilder.PropertyString("displayName", DisplayName);
+                json += JsonWriter.CreateStringProperty("displayName", DisplayName);
             }
             if (IsOwner)
             {
-                json += JsonBuilder.PropertyString("isOwner", IsOwner);
+                json += JsonWriter.CreateBoolProperty("isOwner", IsOwner);
             }
             if (IsShared)
             {
-                json += JsonBuilder.PropertyString("isShared", IsShared);
+                json += JsonWriter.CreateBoolProperty("isShared", IsShared);
             }
             if (StandardListName != StandardTodoTaskListName.UnknownFutureValue)
             {
-                json += JsonBuilder.PropertyString("wellknownListName", StandardListName.ToStandardTaskListString());
+                json += JsonWriter.CreateStringProperty("wellknownListName", EnumUtil.FormatStandardTodoTaskListName(StandardListName));
             }
 
             json = json.TrimEnd(',');
@@ -76,19 +75,19 @@ namespace Independentsoft.Graph.Todo
 
             if (propertyNames.Contains("displayName") || (propertyNames.Count == 0 && DisplayName != null))
             {
-                json += JsonBuilder.RequiredPropertyString("displayName", DisplayName);
+                json += JsonWriter.UpdateStringProperty("displayName", DisplayName);
             }
             if (propertyNames.Contains("isOwner") || (propertyNames.Count == 0))
             {
-                json += JsonBuilder.RequiredPropertyString("isOwner", IsOwner);
+                json += JsonWriter.UpdateBoolProperty("isOwner", IsOwner);
             }
             if (propertyNames.Contains("isShared") || (propertyNames.Count == 0))
             {
-                json += JsonBuilder.RequiredPropertyString("isShared", IsShared);
+                json += JsonWriter.UpdateBoolProperty("isShared", IsShared);
             }
             if (propertyNames.Contains("wellknownListName") || (propertyNames.Count == 0 && StandardListName != StandardTodoTaskListName.UnknownFutureValue))
             {
-                json += JsonBuilder.RequiredPropertyString("wellknownListName", StandardListName.ToStandardTaskListString());
+                json += JsonWriter.UpdateStringProperty("wellknownListName", EnumUtil.FormatStandardTodoTaskListName(StandardListName));
             }
 
             json = json.TrimEnd(',');

@@ -182,77 +182,77 @@ namespace Independentsoft.Graph.Users
 
             if (ExtensionAttribute1 != null)
             {
-                json += asv.ppu(atj.qum(11515), ExtensionAttribute1);
+                json += JsonWriter.CreateStringProperty(atj.qum(11515), ExtensionAttribute1);
             }
 
             if (ExtensionAttribute2 != null)
             {
-                json += asv.ppu(atj.qum(11399), ExtensionAttribute2);
+                json += JsonWriter.CreateStringProperty(atj.qum(11399), ExtensionAttribute2);
             }
 
             if (ExtensionAttribute3 != null)
             {
-                json += asv.ppu(atj.qum(11411), ExtensionAttribute3);
+                json += JsonWriter.CreateStringProperty(atj.qum(11411), ExtensionAttribute3);
             }
 
             if (ExtensionAttribute4 != null)
             {
-                json += asv.ppu(atj.qum(11455), ExtensionAttribute4);
+                json += JsonWriter.CreateStringProperty(atj.qum(11455), ExtensionAttribute4);
             }
 
             if (ExtensionAttribute5 != null)
             {
-                json += asv.ppu(atj.qum(11339), ExtensionAttribute5);
+                json += JsonWriter.CreateStringProperty(atj.qum(11339), ExtensionAttribute5);
             }
 
             if (ExtensionAttribute6 != null)
             {
-                json += asv.ppu(atj.qum(11351), ExtensionAttribute6);
+                json += JsonWriter.CreateStringProperty(atj.qum(11351), ExtensionAttribute6);
             }
 
             if (ExtensionAttribute7 != null)
             {
-                json += asv.ppu(atj.qum(11363), ExtensionAttribute7);
+                json += JsonWriter.CreateStringProperty(atj.qum(11363), ExtensionAttribute7);
             }
 
             if (ExtensionAttribute8 != null)
             {
-                json += asv.ppu(atj.qum(11279), ExtensionAttribute8);
+                json += JsonWriter.CreateStringProperty(atj.qum(11279), ExtensionAttribute8);
             }
 
             if (ExtensionAttribute9 != null)
             {
-                json += asv.ppu(atj.qum(11291), ExtensionAttribute9);
+                json += JsonWriter.CreateStringProperty(atj.qum(11291), ExtensionAttribute9);
             }
 
             if (ExtensionAttribute10 != null)
             {
-                json += asv.ppu(atj.qum(11303), ExtensionAttribute10);
+                json += JsonWriter.CreateStringProperty(atj.qum(11303), ExtensionAttribute10);
             }
 
             if (ExtensionAttribute11 != null)
             {
-                json += asv.ppu(atj.qum(11314), ExtensionAttribute11);
+                json += JsonWriter.CreateStringProperty(atj.qum(11314), ExtensionAttribute11);
             }
 
             if (ExtensionAttribute12 != null)
             {
-                json += asv.ppu(atj.qum(11737), ExtensionAttribute12);
+                json += JsonWriter.CreateStringProperty(atj.qum(11737), ExtensionAttribute12);
             }
 
             if (ExtensionAttribute13 != null)
             {
-                json += asv.ppu(atj.qum(11748), ExtensionAttribute13);
+                json += JsonWriter.CreateStringProperty(atj.qum(11748), ExtensionAttribute13);
             }
 
             if (ExtensionAttribute14 != null)
             {
-                json += asv.ppu(atj.qum(11763), ExtensionAttribute14);
+                json += JsonWriter.CreateStringProperty(atj.qum(11763), ExtensionAttribute14);
             }
 
             if (ExtensionAttribute15 != null)
             {
-                json += asv.ppu(atj.qum(11678), ExtensionAttribute15);
+                json += JsonWriter.CreateStringProperty(atj.qum(11678), ExtensionAttribute15);
             }
 
             json = json.TrimEnd(new char[] { ',' });
@@ -277,77 +277,77 @@ namespace Independentsoft.Graph.Users
 
             if ((propertyNames.Contains(atj.qum(11515))) || ((propertyNames.Count == 0) && (ExtensionAttribute1 != null)))
             {
-                json += asv.ppt(atj.qum(11515), ExtensionAttribute1);
+                json += JsonWriter.UpdateStringProperty(atj.qum(11515), ExtensionAttribute1);
             }
 
             if ((propertyNames.Contains(atj.qum(11399))) || ((propertyNames.Count == 0) && (ExtensionAttribute2 != null)))
             {
-                json += asv.ppt(atj.qum(11399), ExtensionAttribute2);
+                json += JsonWriter.UpdateStringProperty(atj.qum(11399), ExtensionAttribute2);
             }
 
             if ((propertyNames.Contains(atj.qum(11411))) || ((propertyNames.Count == 0) && (ExtensionAttribute3 != null)))
             {
-                json += asv.ppt(atj.qum(11411), ExtensionAttribute3);
+                json += JsonWriter.UpdateStringProperty(atj.qum(11411), ExtensionAttribute3);
             }
 
             if ((propertyNames.Contains(atj.qum(11455))) || ((propertyNames.Count == 0) && (ExtensionAttribute4 != null)))
             {
-                json += asv.ppt(atj.qum(11455), ExtensionAttribute4);
+                json += JsonWriter.UpdateStringProperty(atj.qum(11455), ExtensionAttribute4);
             }
 
             if ((propertyNames.Contains(atj.qum(11339))) || ((propertyNames.Count == 0) && (ExtensionAttribute5 != null)))
             {
-                json += asv.ppt(atj.qum(11339), ExtensionAttribute5);
+                json += JsonWriter.UpdateStringProperty(atj.qum(11339), ExtensionAttribute5);
             }
 
             if ((propertyNames.Contains(atj.qum(11351))) || ((propertyNames.Count == 0) && (ExtensionAttribute6 != null)))
             {
-                json += asv.ppt(atj.qum(11351), ExtensionAttribute6);
+                json += JsonWriter.UpdateStringProperty(atj.qum(11351), ExtensionAttribute6);
             }
 
             if ((propertyNames.Contains(atj.qum(11363))) || ((propertyNames.Count == 0) && (ExtensionAttribute7 != null)))
             {
-                json += asv.ppt(atj.qum(11363), ExtensionAttribute7);
+                json += JsonWriter.UpdateStringProperty(atj.qum(11363), ExtensionAttribute7);
             }
 
             if ((propertyNames.Contains(atj.qum(11279))) || ((propertyNames.Count == 0) && (ExtensionAttribute8 != null)))
             {
-                json += asv.ppt(atj.qum(11279), ExtensionAttribute8);
+                json += JsonWriter.UpdateStringProperty(atj.qum(11279), ExtensionAttribute8);
             }
 
             if ((propertyNames.Contains(atj.qum(11291))) || ((propertyNames.Count == 0) && (ExtensionAttribute9 != null)))
             {
-                json += asv.ppt(atj.qum(11291), ExtensionAttribute9);
+                json += JsonWriter.UpdateStringProperty(atj.qum(11291), ExtensionAttribute9);
             }
 
             if ((propertyNames.Contains(atj.qum(11303))) || ((propertyNames.Count == 0) && (ExtensionAttribute10 != null)))
             {
-                json += asv.ppt(atj.qum(11303), ExtensionAttribute10);
+                json += JsonWriter.UpdateStringProperty(atj.qum(11303), ExtensionAttribute10);
             }
 
             if ((propertyNames.Contains(atj.qum(11314))) || ((propertyNames.Count == 0) && (ExtensionAttribute11 != null)))
             {
-                json += asv.ppt(atj.qum(11314), ExtensionAttribute11);
+                json += JsonWriter.UpdateStringProperty(atj.qum(11314), ExtensionAttribute11);
             }
 
             if ((propertyNames.Contains(atj.qum(11737))) || ((propertyNames.Count == 0) && (ExtensionAttribute12 != null)))
             {
-                json += asv.ppt(atj.qum(11737), ExtensionAttribute12);
+                json += JsonWriter.UpdateStringProperty(atj.qum(11737), ExtensionAttribute12);
             }
 
             if ((propertyNames.Contains(atj.qum(11748))) || ((propertyNames.Count == 0) && (ExtensionAttribute13 != null)))
             {
-                json += asv.ppt(atj.qum(11748), ExtensionAttribute13);
+                json += JsonWriter.UpdateStringProperty(atj.qum(11748), ExtensionAttribute13);
             }
 
             if ((propertyNames.Contains(atj.qum(11763))) || ((propertyNames.Count == 0) && (ExtensionAttribute14 != null)))
             {
-                json += asv.ppt(atj.qum(11763), ExtensionAttribute14);
+                json += JsonWriter.UpdateStringProperty(atj.qum(11763), ExtensionAttribute14);
             }
 
             if ((propertyNames.Contains(atj.qum(11678))) || ((propertyNames.Count == 0) && (ExtensionAttribute15 != null)))
             {
-                json += asv.ppt(atj.qum(11678), ExtensionAttribute15);
+                json += JsonWriter.UpdateStringProperty(atj.qum(11678), ExtensionAttribute15);
             }
 
             json = json.TrimEnd(new char[] { ',' });

@@ -21,12 +21,12 @@ namespace Independentsoft.Graph.Users
         {
             string json = atj.qum(29061);
 
-            json += asv.ppx(atj.qum(11685), ForceChangePasswordNextSignIn);
-            json += asv.ppx(atj.qum(11595), ForceChangePasswordNextSignInWithMfa);
+            json += JsonWriter.CreateBoolProperty(atj.qum(11685), ForceChangePasswordNextSignIn);
+            json += JsonWriter.CreateBoolProperty(atj.qum(11595), ForceChangePasswordNextSignInWithMfa);
 
             if (Password != null)
             {
-                json += asv.ppu(atj.qum(17325), Password);
+                json += JsonWriter.CreateStringProperty(atj.qum(17325), Password);
             }
 
             json = json.TrimEnd(new char[] { ',' });
@@ -51,17 +51,17 @@ namespace Independentsoft.Graph.Users
 
             if (propertyNames.Contains(atj.qum(11685)) || (propertyNames.Count == 0))
             {
-                json += asv.ppw(atj.qum(11685), ForceChangePasswordNextSignIn);
+                json += JsonWriter.UpdateBoolProperty(atj.qum(11685), ForceChangePasswordNextSignIn);
             }
 
             if (propertyNames.Contains(atj.qum(11595)) || (propertyNames.Count == 0))
             {
-                json += asv.ppw(atj.qum(11595), ForceChangePasswordNextSignInWithMfa);
+                json += JsonWriter.UpdateBoolProperty(atj.qum(11595), ForceChangePasswordNextSignInWithMfa);
             }
 
             if ((propertyNames.Contains(atj.qum(17325))) || ((propertyNames.Count == 0) && (Password != null)))
             {
-                json += asv.ppt(atj.qum(17325), Password);
+                json += JsonWriter.UpdateStringProperty(atj.qum(17325), Password);
             }
 
             json = json.TrimEnd(new char[] { ',' });

@@ -86,7 +86,7 @@ namespace Independentsoft.Graph.Users
 
 			if (ageGroupString != null)
 			{
-				AgeGroup = ageGroupString.GetAgeGroup();
+				AgeGroup = GraphEnumMapping.ToAgeGroup(ageGroupString);
 			}
 
 			foreach (string item in jsonObject.GetStringArrayValues("businessPhones"))
@@ -114,7 +114,7 @@ namespace Independentsoft.Graph.Users
 
 			if (consentProvidedForMinorString != null)
 			{
-				ConsentProvidedForMinor = consentProvidedForMinorString.GetConsentProvidedForMinor();
+				ConsentProvidedForMinor = GraphEnumMapping.ToConsentProvidedForMinor(consentProvidedForMinorString);
 			}
 
 			Country = jsonObject.GetStringValue("country");
@@ -128,7 +128,7 @@ namespace Independentsoft.Graph.Users
 
 			if (externalUserStateString != null)
 			{
-				ExternalUserState = externalUserStateString.GetExternalUserState();
+				ExternalUserState = GraphEnumMapping.ToExternalUserState(externalUserStateString);
 			}
 
 			externalUserStateChangeTime = jsonObject.GetDateTimeValue("externalUserStateChangeDateTime");
@@ -153,7 +153,7 @@ namespace Independentsoft.Graph.Users
 
 			if (legalAgeGroupString != null)
 			{
-				legalAgeGroupClassification = legalAgeGroupString.GetLegalAgeGroupClassification();
+				legalAgeGroupClassification = GraphEnumMapping.ToLegalAgeGroupClassification(legalAgeGroupString);
 			}
 
 			foreach (JsonValue value in jsonObject.GetArrayValues("licenseAssignmentStates"))
@@ -277,162 +277,162 @@ namespace Independentsoft.Graph.Users
 
 			if (!string.IsNullOrEmpty(AboutMe))
 			{
-				json += JsonHelper.ToJson("aboutMe", AboutMe);
+				json += JsonWriter.CreateStringProperty("aboutMe", AboutMe);
 			}
 
 			if (AccountEnabled != false)
 			{
-				json += JsonHelper.ToJson("accountEnabled", AccountEnabled);
+				json += JsonWriter.CreateBoolProperty("accountEnabled", AccountEnabled);
 			}
 
 			if (AgeGroup != Users.AgeGroup.None)
 			{
-				json += JsonHelper.ToJson("ageGroup", AgeGroup.GetAgeGroupString());
+				json += JsonWriter.CreateStringProperty("ageGroup", GraphEnumMapping.ToString(AgeGroup));
 			}
 
 			if (BusinessPhones.Count > 0)
 			{
-				json += JsonHelper.ToJson("businessPhones", BusinessPhones);
+				json += JsonWriter.CreateStringListProperty("businessPhones", BusinessPhones);
 			}
 
 			if (AssignedLicenses.Count > 0)
 			{
-				json += JsonHelper.ToJson("assignedLicenses", AssignedLicenses);
+				json += JsonWriter.CreatableObjectProperty("assignedLicenses", AssignedLicenses);
 			}
 
 			if (!string.IsNullOrEmpty(City))
 			{
-				json += JsonHelper.ToJson("city", City);
+				json += JsonWriter.CreateStringProperty("city", City);
 			}
 
 			if (ConsentProvidedForMinor != Users.ConsentProvidedForMinor.None)
 			{
-				json += JsonHelper.ToJson("consentProvidedForMinor", ConsentProvidedForMinor.GetConsentProvidedForMinorString());
+				json += JsonWriter.CreateStringProperty("consentProvidedForMinor", GraphEnumMapping.ToString(ConsentProvidedForMinor));
 			}
 
 			if (!string.IsNullOrEmpty(Country))
 			{
-				json += JsonHelper.ToJson("country", Country);
+				json += JsonWriter.CreateStringProperty("country", Country);
 			}
 
 			if (!string.IsNullOrEmpty(Department))
 			{
-				json += JsonHelper.ToJson("department", Department);
+				json += JsonWriter.CreateStringProperty("department", Department);
 			}
 
 			if (!string.IsNullOrEmpty(DisplayName))
 			{
-				json += JsonHelper.ToJson("displayName", DisplayName);
+				json += JsonWriter.CreateStringProperty("displayName", DisplayName);
 			}
 
 			if (!string.IsNullOrEmpty(EmployeeId))
 			{
-				json += JsonHelper.ToJson("employeeId", EmployeeId);
+				json += JsonWriter.CreateStringProperty("employeeId", EmployeeId);
 			}
 
 			if (!string.IsNullOrEmpty(FaxNumber))
 			{
-				json += JsonHelper.ToJson("faxNumber", FaxNumber);
+				json += JsonWriter.CreateStringProperty("faxNumber", FaxNumber);
 			}
 
 			if (!string.IsNullOrEmpty(GivenName))
 			{
-				json += JsonHelper.ToJson("givenName", GivenName);
+				json += JsonWriter.CreateStringProperty("givenName", GivenName);
 			}
 
 			if (IsResourceAccount != false)
 			{
-				json += JsonHelper.ToJson("isResourceAccount", IsResourceAccount);
+				json += JsonWriter.CreateBoolProperty("isResourceAccount", IsResourceAccount);
 			}
 
 			if (!string.IsNullOrEmpty(JobTitle))
 			{
-				json += JsonHelper.ToJson("jobTitle", JobTitle);
+				json += JsonWriter.CreateStringProperty("jobTitle", JobTitle);
 			}
 
 			if (!string.IsNullOrEmpty(MailNickname))
 			{
-				json += JsonHelper.ToJson("mailNickname", MailNickname);
+				json += JsonWriter.CreateStringProperty("mailNickname", MailNickname);
 			}
 
 			if (!string.IsNullOrEmpty(MobilePhone))
 			{
-				json += JsonHelper.ToJson("mobilePhone", MobilePhone);
+				json += JsonWriter.CreateStringProperty("mobilePhone", MobilePhone);
 			}
 
 			if (!string.IsNullOrEmpty(OfficeLocation))
 			{
-				json += JsonHelper.ToJson("officeLocation", OfficeLocation);
+				json += JsonWriter.CreateStringProperty("officeLocation", OfficeLocation);
 			}
 
 			if (OtherEmailAddresses.Count > 0)
 			{
-				json += JsonHelper.ToJson("otherMails", OtherEmailAddresses);
+				json += JsonWriter.CreateStringListProperty("otherMails", OtherEmailAddresses);
 			}
 
 			if (!string.IsNullOrEmpty(PasswordPolicies))
 			{
-				json += JsonHelper.ToJson("passwordPolicies", PasswordPolicies);
+				json += JsonWriter.CreateStringProperty("passwordPolicies", PasswordPolicies);
 			}
 
 			if (PasswordProfile != null)
 			{
-				json += JsonHelper.ToJson("passwordProfile", PasswordProfile);
+				json += JsonWriter.CreatableProperty("passwordProfile", PasswordProfile);
 			}
 
 			if (!string.IsNullOrEmpty(PostalCode))
 			{
-				json += JsonHelper.ToJson("postalCode", PostalCode);
+				json += JsonWriter.CreateStringProperty("postalCode", PostalCode);
 			}
 
 			if (!string.IsNullOrEmpty(PreferredDataLocation))
 			{
-				json += JsonHelper.ToJson("preferredDataLocation", PreferredDataLocation);
+				json += JsonWriter.CreateStringProperty("preferredDataLocation", PreferredDataLocation);
 			}
 
 			if (!string.IsNullOrEmpty(PreferredLanguage))
 			{
-				json += JsonHelper.ToJson("preferredLanguage", PreferredLanguage);
+				json += JsonWriter.CreateStringProperty("preferredLanguage", PreferredLanguage);
 			}
 
 			if (ProxyAddresses.Count > 0)
 			{
-				json += JsonHelper.ToJson("proxyAddresses", ProxyAddresses);
+				json += JsonWriter.CreateStringListProperty("proxyAddresses", ProxyAddresses);
 			}
 
 			if (ShowInAddressList != false)
 			{
-				json += JsonHelper.ToJson("showInAddressList", ShowInAddressList);
+				json += JsonWriter.CreateBoolProperty("showInAddressList", ShowInAddressList);
 			}
 
 			if (!string.IsNullOrEmpty(State))
 			{
-				json += JsonHelper.ToJson("state", State);
+				json += JsonWriter.CreateStringProperty("state", State);
 			}
 
 			if (!string.IsNullOrEmpty(StreetAddress))
 			{
-				json += JsonHelper.ToJson("streetAddress", StreetAddress);
+				json += JsonWriter.CreateStringProperty("streetAddress", StreetAddress);
 			}
 
 			if (!string.IsNullOrEmpty(Surname))
 			{
-				json += JsonHelper.ToJson("surname", Surname);
+				json += JsonWriter.CreateStringProperty("surname", Surname);
 			}
 
 			if (!string.IsNullOrEmpty(UsageLocation))
 			{
-				json += JsonHelper.ToJson("usageLocation", UsageLocation);
+				json += JsonWriter.CreateStringProperty("usageLocation", UsageLocation);
 			}
 
 			if (!string.IsNullOrEmpty(PrincipalName))
 			{
-				json += JsonHelper.ToJson("userPrincipalName", PrincipalName);
+				json += JsonWriter.CreateStringProperty("userPrincipalName", PrincipalName);
 			}
 
 			if (!string.IsNullOrEmpty(Type))
 			{
-				json += JsonHelper.ToJson("userType", Type);
+				json += JsonWriter.CreateStringProperty("userType", Type);
 			}
 
 			json = json.TrimEnd(',');
@@ -457,212 +457,212 @@ namespace Independentsoft.Graph.Users
 
 			if (propertyNames.Contains("aboutMe") || propertyNames.Count == 0 && AboutMe != null)
 			{
-				json += JsonHelper.ToUpdateJson("aboutMe", AboutMe);
+				json += JsonWriter.UpdateStringProperty("aboutMe", AboutMe);
 			}
 
 			if (propertyNames.Contains("accountEnabled") || propertyNames.Count == 0)
 			{
-				json += JsonHelper.ToUpdateJson("accountEnabled", AccountEnabled);
+				json += JsonWriter.UpdateBoolProperty("accountEnabled", AccountEnabled);
 			}
 
 			if (propertyNames.Contains("ageGroup") || propertyNames.Count == 0 && AgeGroup != Users.AgeGroup.None)
 			{
-				json += JsonHelper.ToUpdateJson("ageGroup", AgeGroup.GetAgeGroupString());
+				json += JsonWriter.UpdateStringProperty("ageGroup", GraphEnumMapping.ToString(AgeGroup));
 			}
 
             if (propertyNames.Contains("businessPhones") || propertyNames.Count == 0 && BusinessPhones.Count > 0)
 			{
-				json += JsonHelper.ToUpdateJson("businessPhones", BusinessPhones);
+				json += JsonWriter.UpdateStringListProperty("businessPhones", BusinessPhones);
 			}
 
 			if (propertyNames.Contains("assignedLicenses") || propertyNames.Count == 0 && AssignedLicenses.Count > 0)
 			{
-				json += JsonHelper.ToUpdateJson("assignedLicenses", AssignedLicenses);
+				json += JsonWriter.UpdatableObjectProperty("assignedLicenses", AssignedLicenses);
 			}
 
             if (propertyNames.Contains("birthday") || propertyNames.Count == 0 && Birthday > DateTime.MinValue)
 			{
-				json += JsonHelper.ToUpdateJson("birthday", Birthday);
+				json += JsonWriter.UpdateDateTimeProperty("birthday", Birthday);
 			}
 
 			if (propertyNames.Contains("consentProvidedForMinor") || propertyNames.Count == 0 && ConsentProvidedForMinor != Users.ConsentProvidedForMinor.None)
 			{
-				json += JsonHelper.ToUpdateJson("consentProvidedForMinor", ConsentProvidedForMinor.GetConsentProvidedForMinorString());
+				json += JsonWriter.UpdateStringProperty("consentProvidedForMinor", GraphEnumMapping.ToString(ConsentProvidedForMinor));
 			}
 
 			if (propertyNames.Contains("city") || propertyNames.Count == 0 && City != null)
 			{
-				json += JsonHelper.ToUpdateJson("city", City);
+				json += JsonWriter.UpdateStringProperty("city", City);
 			}
 
 			if (propertyNames.Contains("country") || propertyNames.Count == 0 && Country != null)
 			{
-				json += JsonHelper.ToUpdateJson("country", Country);
+				json += JsonWriter.UpdateStringProperty("country", Country);
 			}
 
 			if (propertyNames.Contains("department") || propertyNames.Count == 0 && Department != null)
 			{
-				json += JsonHelper.ToUpdateJson("department", Department);
+				json += JsonWriter.UpdateStringProperty("department", Department);
 			}
 
 			if (propertyNames.Contains("displayName") || propertyNames.Count == 0 && DisplayName != null)
 			{
-				json += JsonHelper.ToUpdateJson("displayName", DisplayName);
+				json += JsonWriter.UpdateStringProperty("displayName", DisplayName);
 			}
 
 			if (propertyNames.Contains("employeeId") || propertyNames.Count == 0 && EmployeeId != null)
 			{
-				json += JsonHelper.ToUpdateJson("employeeId", EmployeeId);
+				json += JsonWriter.UpdateStringProperty("employeeId", EmployeeId);
 			}
 
 			if (propertyNames.Contains("externalUserState") || propertyNames.Count == 0 && ExternalUserState != Users.ExternalUserState.None)
 			{
-				json += JsonHelper.ToUpdateJson("externalUserState", ExternalUserState.GetExternalUserStateString());
+				json += JsonWriter.UpdateStringProperty("externalUserState", GraphEnumMapping.ToString(ExternalUserState));
 			}
 
 			if (propertyNames.Contains("faxNumber") || propertyNames.Count == 0 && FaxNumber != null)
 			{
-				json += JsonHelper.ToUpdateJson("faxNumber", FaxNumber);
+				json += JsonWriter.UpdateStringProperty("faxNumber", FaxNumber);
 			}
 
 			if (propertyNames.Contains("givenName") || propertyNames.Count == 0 && GivenName != null)
 			{
-				json += JsonHelper.ToUpdateJson("givenName", GivenName);
+				json += JsonWriter.UpdateStringProperty("givenName", GivenName);
 			}
 
 			if (propertyNames.Contains("isResourceAccount") || propertyNames.Count == 0)
 			{
-				json += JsonHelper.ToUpdateJson("isResourceAccount", IsResourceAccount);
+				json += JsonWriter.UpdateBoolProperty("isResourceAccount", IsResourceAccount);
 			}
 
             if (propertyNames.Contains("hireDate") || propertyNames.Count == 0 && HireDate > DateTime.MinValue)
 			{
-				json += JsonHelper.ToUpdateJson("hireDate", HireDate);
+				json += JsonWriter.UpdateDateTimeProperty("hireDate", HireDate);
 			}
 
 			if (propertyNames.Contains("interests") || propertyNames.Count == 0 && Interests.Count > 0)
 			{
-				json += JsonHelper.ToUpdateJson("interests", Interests);
+				json += JsonWriter.UpdateStringListProperty("interests", Interests);
 			}
 
 			if (propertyNames.Contains("jobTitle") || propertyNames.Count == 0 && JobTitle != null)
 			{
-				json += JsonHelper.ToUpdateJson("jobTitle", JobTitle);
+				json += JsonWriter.UpdateStringProperty("jobTitle", JobTitle);
 			}
 
 			if (propertyNames.Contains("mailboxSettings") || propertyNames.Count == 0 && MailboxSettings != null)
 			{
-				json += JsonHelper.ToUpdateJson("mailboxSettings", MailboxSettings);
+				json += JsonWriter.UpdatableProperty("mailboxSettings", MailboxSettings);
 			}
 
 			if (propertyNames.Contains("mailNickname") || propertyNames.Count == 0 && MailNickname != null)
 			{
-				json += JsonHelper.ToUpdateJson("mailNickname", MailNickname);
+				json += JsonWriter.UpdateStringProperty("mailNickname", MailNickname);
 			}
 
 			if (propertyNames.Contains("mobilePhone") || propertyNames.Count == 0 && MobilePhone != null)
 			{
-				json += JsonHelper.ToUpdateJson("mobilePhone", MobilePhone);
+				json += JsonWriter.UpdateStringProperty("mobilePhone", MobilePhone);
 			}
 
 			if (propertyNames.Contains("mySite") || propertyNames.Count == 0 && MySite != null)
 			{
-				json += JsonHelper.ToUpdateJson("mySite", MySite);
+				json += JsonWriter.UpdateStringProperty("mySite", MySite);
 			}
 
 			if (propertyNames.Contains("officeLocation") || propertyNames.Count == 0 && OfficeLocation != null)
 			{
-				json += JsonHelper.ToUpdateJson("officeLocation", OfficeLocation);
+				json += JsonWriter.UpdateStringProperty("officeLocation", OfficeLocation);
 			}
 
 			if (propertyNames.Contains("otherMails") || propertyNames.Count == 0 && OtherEmailAddresses.Count > 0)
 			{
-				json += JsonHelper.ToUpdateJson("otherMails", OtherEmailAddresses);
+				json += JsonWriter.UpdateStringListProperty("otherMails", OtherEmailAddresses);
 			}
 
 			if (propertyNames.Contains("passwordPolicies") || propertyNames.Count == 0 && PasswordPolicies != null)
 			{
-				json += JsonHelper.ToUpdateJson("passwordPolicies", PasswordPolicies);
+				json += JsonWriter.UpdateStringProperty("passwordPolicies", PasswordPolicies);
 			}
 
 			if (propertyNames.Contains("passwordProfile") || propertyNames.Count == 0 && PasswordProfile != null)
 			{
-				json += JsonHelper.ToUpdateJson("passwordProfile", PasswordProfile);
+				json += JsonWriter.UpdatableProperty("passwordProfile", PasswordProfile);
 			}
 
 			if (propertyNames.Contains("pastProjects") || propertyNames.Count == 0 && PastProjects.Count > 0)
 			{
-				json += JsonHelper.ToUpdateJson("pastProjects", PastProjects);
+				json += JsonWriter.UpdateStringListProperty("pastProjects", PastProjects);
 			}
 
 			if (propertyNames.Contains("postalCode") || propertyNames.Count == 0 && PostalCode != null)
 			{
-				json += JsonHelper.ToUpdateJson("postalCode", PostalCode);
+				json += JsonWriter.UpdateStringProperty("postalCode", PostalCode);
 			}
 
 			if (propertyNames.Contains("preferredDataLocation") || propertyNames.Count == 0 && PreferredDataLocation != null)
 			{
-				json += JsonHelper.ToUpdateJson("preferredDataLocation", PreferredDataLocation);
+				json += JsonWriter.UpdateStringProperty("preferredDataLocation", PreferredDataLocation);
 			}
 
 			if (propertyNames.Contains("preferredLanguage") || propertyNames.Count == 0 && PreferredLanguage != null)
 			{
-				json += JsonHelper.ToUpdateJson("preferredLanguage", PreferredLanguage);
+				json += JsonWriter.UpdateStringProperty("preferredLanguage", PreferredLanguage);
 			}
 
 			if (propertyNames.Contains("preferredName") || propertyNames.Count == 0 && PreferredName != null)
 			{
-				json += JsonHelper.ToUpdateJson("preferredName", PreferredName);
+				json += JsonWriter.UpdateStringProperty("preferredName", PreferredName);
 			}
 
 			if (propertyNames.Contains("responsibilities") || propertyNames.Count == 0 && Responsibilities.Count > 0)
 			{
-				json += JsonHelper.ToUpdateJson("responsibilities", Responsibilities);
+				json += JsonWriter.UpdateStringListProperty("responsibilities", Responsibilities);
 			}
 
 			if (propertyNames.Contains("schools") || propertyNames.Count == 0 && Schools.Count > 0)
 			{
-				json += JsonHelper.ToUpdateJson("schools", Schools);
+				json += JsonWriter.UpdateStringListProperty("schools", Schools);
 			}
 
 			if (propertyNames.Contains("showInAddressList") || propertyNames.Count == 0 && ShowInAddressList)
 			{
-				json += JsonHelper.ToUpdateJson("showInAddressList", ShowInAddressList);
+				json += JsonWriter.UpdateBoolProperty("showInAddressList", ShowInAddressList);
 			}
 
 			if (propertyNames.Contains("skills") || propertyNames.Count == 0 && Skills.Count > 0)
 			{
-				json += JsonHelper.ToUpdateJson("skills", Skills);
+				json += JsonWriter.UpdateStringListProperty("skills", Skills);
 			}
 
 			if (propertyNames.Contains("state") || propertyNames.Count == 0 && State != null)
 			{
-				json += JsonHelper.ToUpdateJson("state", State);
+				json += JsonWriter.UpdateStringProperty("state", State);
 			}
 
 			if (propertyNames.Contains("streetAddress") || propertyNames.Count == 0 && StreetAddress != null)
 			{
-				json += JsonHelper.ToUpdateJson("streetAddress", StreetAddress);
+				json += JsonWriter.UpdateStringProperty("streetAddress", StreetAddress);
 			}
 
 			if (propertyNames.Contains("surname") || propertyNames.Count == 0 && Surname != null)
 			{
-				json += JsonHelper.ToUpdateJson("surname", Surname);
+				json += JsonWriter.UpdateStringProperty("surname", Surname);
 			}
 
 			if (propertyNames.Contains("usageLocation") || propertyNames.Count == 0 && UsageLocation != null)
 			{
-				json += JsonHelper.ToUpdateJson("usageLocation", UsageLocation);
+				json += JsonWriter.UpdateStringProperty("usageLocation", UsageLocation);
 			}
 
 			if (propertyNames.Contains("userPrincipalName") || propertyNames.Count == 0 && PrincipalName != null)
 			{
-				json += JsonHelper.ToUpdateJson("userPrincipalName", PrincipalName);
+				json += JsonWriter.UpdateStringProperty("userPrincipalName", PrincipalName);
 			}
 
 			if (propertyNames.Contains("userType") || propertyNames.Count == 0 && Type != null)
 			{
-				json += JsonHelper.ToUpdateJson("userType", Type);
+				json += JsonWriter.UpdateStringProperty("userType", Type);
 			}
 
 			json = json.TrimEnd(',');

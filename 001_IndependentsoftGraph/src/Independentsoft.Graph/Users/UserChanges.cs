@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Independentsoft.Json.Parser;
-using Independentsoft.Json.Writer;
 
 namespace Independentsoft.Graph.Users
 {

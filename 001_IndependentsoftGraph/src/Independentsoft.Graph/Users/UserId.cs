@@ -1,5 +1,4 @@
 using Independentsoft.Json.Parser;
-using Independentsoft.Json.Writer;
 
 namespace Independentsoft.Graph.Users
 {
@@ -13,6 +12,14 @@ namespace Independentsoft.Graph.Users
         public UserId(string id)
         {
             this.Id = id;
+        }
+
+        public bool IsMe
+        {
+            get
+            {
+                return Id == null || Id == "me";
+            }
         }
 
         public override string Path

@@ -40,7 +40,7 @@ namespace Independentsoft.Graph.Calendars
             string type = jsonObject.GetStringValue("locationType");
             if (type != null)
             {
-                Type = Converter.ToLocationType(type);
+                Type = GraphEnumMapping.ToLocationType(type);
             }
 
             UniqueId = jsonObject.GetStringValue("uniqueId");

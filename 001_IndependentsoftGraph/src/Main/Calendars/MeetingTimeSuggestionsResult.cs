@@ -28,7 +28,7 @@ namespace Independentsoft.Graph.Calendars
             string type = jsonObject.GetStringValue("emptySuggestionsReason");
             if (type != null)
             {
-                emptySuggestionsReason = Converter.ToEmptySuggestionsReason(type);
+                emptySuggestionsReason = m.ParseEmptySuggestionsReason(type);
             }
 
             foreach (JsonObject item in jsonObject.GetArrayValues("meetingTimeSuggestions"))

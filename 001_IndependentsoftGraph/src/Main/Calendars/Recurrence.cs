@@ -40,12 +40,12 @@ namespace Independentsoft.Graph.Calendars
 
             if (Pattern != null)
             {
-                json += JsonHelper.ToCreateJson("pattern", ((ICreatable)Pattern));
+                json += JsonWriter.CreatableProperty("pattern", ((ICreatable)Pattern));
             }
 
             if (Range != null)
             {
-                json += JsonHelper.ToCreateJson("range", ((ICreatable)Range));
+                json += JsonWriter.CreatableProperty("range", ((ICreatable)Range));
             }
 
             json = json.TrimEnd(new char[] { ',' });
@@ -70,12 +70,12 @@ namespace Independentsoft.Graph.Calendars
 
             if (propertyNames.Contains("pattern") || ((propertyNames.Count == 0 && Pattern != null)))
             {
-                json += JsonHelper.ToUpdateJson("pattern", ((IUpdatable)Pattern));
+                json += JsonWriter.UpdatableProperty("pattern", ((IUpdatable)Pattern));
             }
 
             if (propertyNames.Contains("range") || ((propertyNames.Count == 0 && Range != null)))
             {
-                json += JsonHelper.ToUpdateJson("range", ((IUpdatable)Range));
+                json += JsonWriter.UpdatableProperty("range", ((IUpdatable)Range));
             }
 
             json = json.TrimEnd(new char[] { ',' });

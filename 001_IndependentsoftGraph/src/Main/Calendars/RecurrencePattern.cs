@@ -28,19 +28,19 @@ namespace Independentsoft.Graph.Calendars
             DayOfMonth = jsonObject.GetIntValue("dayOfMonth");
             foreach (string item in jsonObject.GetStringArrayValues("daysOfWeek"))
             {
-                DaysOfWeek.Add(Converter.ToDayOfWeek(item));
+                DaysOfWeek.Add(m.bza(item));
             }
 
             string day = jsonObject.GetStringValue("firstDayOfWeek");
             if (day != null)
             {
-                FirstDayOfWeek = Converter.ToDayOfWeek(day);
+                FirstDayOfWeek = m.bza(day);
             }
 
             string index = jsonObject.GetStringValue("index");
             if (index != null)
             {
-                DayIndex = Converter.ToDayOfWeekIndex(index);
+                DayIndex = m.ParseDayOfWeekIndex(index);
             }
 
             Interval = jsonObject.GetIntValue("interval");
@@ -48,13 +48,13 @@ namespace Independentsoft.Graph.Calendars
             int month = jsonObject.GetIntValue("month");
             if (month != 0)
             {
-                Month = Converter.ToMonth(month);
+                Month = m.ToMonth(month);
             }
 
             string type = jsonObject.GetStringValue("type");
             if (type != null)
             {
-                Type = Converter.ToRecurrencePatternType(type);
+                Type = GraphEnumMapping.ToRecurrencePatternType(type);
             }
         }
 
@@ -64,35 +64,35 @@ namespace Independentsoft.Graph.Calendars
 
             if (DayOfMonth > 0)
             {
-                json += JsonHelper.ToCreateJson("dayOfMonth", DayOfMonth);
+                json += JsonWriter.CreateIntProperty("dayOfMonth", DayOfMonth);
             }
 
             if (DaysOfWeek.Count > 0)
             {
-                json += JsonHelper.ToCreateJson("daysOfWeek", ToStringCollection(DaysOfWeek));
+                json += JsonWriter.CreateStringListProperty("daysOfWeek", ToStringCollection(DaysOfWeek));
             }
 
             if (FirstDayOfWeek != DayOfWeek.None)
             {
-                json += JsonHelper.ToCreateJson("firstDayOfWeek", Converter.ToString(FirstDayOfWeek));
+                json += JsonWriter.CreateStringProperty("firstDayOfWeek", m.bzb(FirstDayOfWeek));
             }
 
             if (DayIndex != DayOfWeekIndex.None)
             {
-                json += JsonHelper.ToCreateJson("index", Converter.ToString(DayIndex));
+                json += JsonWriter.CreateStringProperty("index", m.FormatDayOfWeekIndex(DayIndex));
             }
 
             if (Interval > 0)
             {
-                json += JsonHelper.ToCreateJson("interval", Interval);
+                json += JsonWriter.CreateIntProperty("interval", Interval);
             }
 
             if (Month != Month.None)
             {
-                json += JsonHelper.ToCreateJson("month", Converter.ToString(Month));
+                json += JsonWriter.RawProperty("month", m.FormatMonth(Month));
             }
 
-            json += JsonHelper.ToCreateJson("type", Converter.ToString(Type));
+            json += JsonWriter.CreateStringProperty("type", GraphEnumMapping.ToString(Type));
 
             json = json.TrimEnd(new char[] { ',' });
             json += "}";
@@ -116,37 +116,37 @@ namespace Independentsoft.Graph.Calendars
 
             if (propertyNames.Contains("dayOfMonth") || ((propertyNames.Count == 0 && DayOfMonth > 0)))
             {
-                json += JsonHelper.ToUpdateJson("dayOfMonth", DayOfMonth);
+                json += JsonWriter.UpdateIntProperty("dayOfMonth", DayOfMonth);
             }
 
             if (propertyNames.Contains("daysOfWeek") || ((propertyNames.Count == 0 && DaysOfWeek.Count > 0)))
             {
-                json += JsonHelper.ToUpdateJson("daysOfWeek", ToStringCollection(DaysOfWeek));
+                json += JsonWriter.UpdateStringListProperty("daysOfWeek", ToStringCollection(DaysOfWeek));
             }
 
             if (propertyNames.Contains("firstDayOfWeek") || ((propertyNames.Count == 0 && FirstDayOfWeek != DayOfWeek.None)))
             {
-                json += JsonHelper.ToUpdateJson("firstDayOfWeek", Converter.ToString(FirstDayOfWeek));
+                json += JsonWriter.UpdateStringProperty("firstDayOfWeek", m.bzb(FirstDayOfWeek));
             }
 
             if (propertyNames.Contains("index") || ((propertyNames.Count == 0 && DayIndex != DayOfWeekIndex.None)))
             {
-                json += JsonHelper.ToUpdateJson("index", Converter.ToString(DayIndex));
+                json += JsonWriter.UpdateStringProperty("index", m.FormatDayOfWeekIndex(DayIndex));
             }
 
             if (propertyNames.Contains("interval") || ((propertyNames.Count == 0 && Interval > 0)))
             {
-                json += JsonHelper.ToUpdateJson("interval", Interval);
+                json += JsonWriter.UpdateIntProperty("interval", Interval);
             }
 
             if (propertyNames.Contains("month") || ((propertyNames.Count == 0 && Month != Month.None)))
             {
-                json += JsonHelper.ToUpdateJson("month", Converter.ToString(Month));
+                json += JsonWriter.RawProperty("month", m.FormatMonth(Month));
             }
 
             if (propertyNames.Contains("type") || propertyNames.Count == 0)
             {
-                json += JsonHelper.ToUpdateJson("type", Converter.ToString(Type));
+                json += JsonWriter.UpdateStringProperty("type", GraphEnumMapping.ToString(Type));
             }
 
             json = json.TrimEnd(new char[] { ',' });
@@ -166,7 +166,7 @@ namespace Independentsoft.Graph.Calendars
 
             foreach (DayOfWeek dayOfWeek in items)
             {
-                strings.Add(Converter.ToString(dayOfWeek));
+                strings.Add(m.bzb(dayOfWeek));
             }
 
             return strings;

@@ -27,7 +27,7 @@ namespace Independentsoft.Graph.Calendars
             string type = jsonObject.GetStringValue("type");
             if (type != null)
             {
-                Type = Converter.ToRecurrenceRangeType(type);
+                Type = m.ParseRecurrenceRangeType(type);
             }
         }
 
@@ -37,25 +37,25 @@ namespace Independentsoft.Graph.Calendars
 
             if (EndDate.CompareTo(DateTime.MinValue) > 0)
             {
-                json += JsonHelper.ToCreateJson("endDate", EndDate.ToString("s", CultureInfo.InvariantCulture));
+                json += JsonWriter.CreateDateTimeProperty("endDate", EndDate, false);
             }
 
             if (NumberOfOccurrences > 0)
             {
-                json += JsonHelper.ToCreateJson("numberOfOccurrences", NumberOfOccurrences);
+                json += JsonWriter.CreateIntProperty("numberOfOccurrences", NumberOfOccurrences);
             }
 
             if (!string.IsNullOrEmpty(RecurrenceTimeZone))
             {
-                json += JsonHelper.ToCreateJson("recurrenceTimeZone", RecurrenceTimeZone);
+                json += JsonWriter.CreateStringProperty("recurrenceTimeZone", RecurrenceTimeZone);
             }
 
             if (StartDate.CompareTo(DateTime.MinValue) > 0)
             {
-                json += JsonHelper.ToCreateJson("startDate", StartDate.ToString("s", CultureInfo.InvariantCulture));
+                json += JsonWriter.CreateDateTimeProperty("startDate", StartDate, false);
             }
 
-            json += JsonHelper.ToCreateJson("type", Converter.ToString(Type));
+            json += JsonWriter.CreateStringProperty("type", m.FormatRecurrenceRangeType(Type));
 
             json = json.TrimEnd(new char[] { ',' });
             json += "}";
@@ -79,27 +79,27 @@ namespace Independentsoft.Graph.Calendars
 
             if (propertyNames.Contains("endDate") || ((propertyNames.Count == 0 && EndDate.CompareTo(DateTime.MinValue) > 0)))
             {
-                json += JsonHelper.ToUpdateJson("endDate", EndDate.ToString("s", CultureInfo.InvariantCulture));
+                json += JsonWriter.UpdateDateTimeProperty("endDate", EndDate, false);
             }
 
             if (propertyNames.Contains("numberOfOccurrences") || ((propertyNames.Count == 0 && NumberOfOccurrences > 0)))
             {
-                json += JsonHelper.ToUpdateJson("numberOfOccurrences", NumberOfOccurrences);
+                json += JsonWriter.UpdateIntProperty("numberOfOccurrences", NumberOfOccurrences);
             }
 
             if (propertyNames.Contains("recurrenceTimeZone") || ((propertyNames.Count == 0 && RecurrenceTimeZone != null)))
             {
-                json += JsonHelper.ToUpdateJson("recurrenceTimeZone", RecurrenceTimeZone);
+                json += JsonWriter.UpdateStringProperty("recurrenceTimeZone", RecurrenceTimeZone);
             }
 
             if (propertyNames.Contains("startDate") || ((propertyNames.Count == 0 && StartDate.CompareTo(DateTime.MinValue) > 0)))
             {
-                json += JsonHelper.ToUpdateJson("startDate", StartDate.ToString("s", CultureInfo.InvariantCulture));
+                json += JsonWriter.UpdateDateTimeProperty("startDate", StartDate, false);
             }
 
             if (propertyNames.Contains("type") || ((propertyNames.Count == 0 && Type != RecurrenceRangeType.NoEnd)))
             {
-                json += JsonHelper.ToUpdateJson("type", Converter.ToString(Type));
+                json += JsonWriter.UpdateStringProperty("type", m.FormatRecurrenceRangeType(Type));
             }
 
             json = json.TrimEnd(new char[] { ',' });

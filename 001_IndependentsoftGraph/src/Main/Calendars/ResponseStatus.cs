@@ -27,7 +27,7 @@ namespace Independentsoft.Graph.Calendars
             string type = jsonObject.GetStringValue("response");
             if (type != null)
             {
-                this.type = Converter.ToResponseType(type);
+                this.type = GraphEnumMapping.ToResponseType(type);
             }
 
             time = jsonObject.GetDateTimeValue("time");

@@ -1,4 +1,3 @@
-using Independentsoft.Graph.Mail;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -153,43 +152,43 @@ namespace Independentsoft.Graph.ChangeNotifications
 		{
 			foreach (Json.Parser.JsonObject childJsonObject in jsonObject.GetArrayValues("value"))
 			{
-				string changeTypeValue = childJsonObject.GetStringValue(JsonNames.ChangeType);
+				string changeTypeValue = childJsonObject.GetStringValue("changeType");
 
 				if (!string.IsNullOrEmpty(changeTypeValue))
 				{
-					ChangeTypes = Serializer.StringToChangeTypes(changeTypeValue);
+					ChangeTypes = EnumUtil.ParseChangeTypes(changeTypeValue);
 				}
 
-				ClientState = childJsonObject.GetStringValue(JsonNames.ClientState);
+				ClientState = childJsonObject.GetStringValue("clientState");
 
-				Json.Parser.JsonObject encryptedContentJsonObject = childJsonObject.GetObjectValue(JsonNames.EncryptedContent);
+				Json.Parser.JsonObject encryptedContentJsonObject = childJsonObject.GetObjectValue("encryptedContent");
 
 				if (encryptedContentJsonObject != null)
 				{
 					EncryptedContent = new ChangeNotificationEncryptedContent(encryptedContentJsonObject);
 				}
 
-				Id = childJsonObject.GetStringValue(JsonNames.Id);
+				Id = childJsonObject.GetStringValue("id");
 
-				string lifecycleEventValue = childJsonObject.GetStringValue(JsonNames.LifecycleEvent);
+				string lifecycleEventValue = childJsonObject.GetStringValue("lifecycleEvent");
 
 				if (!string.IsNullOrEmpty(lifecycleEventValue))
 				{
-					LifecycleEvent = Serializer.StringToLifecycleEventType(lifecycleEventValue);
+					LifecycleEvent = EnumUtil.ParseLifecycleEventType(lifecycleEventValue);
 				}
 
-				Resource = childJsonObject.GetStringValue(JsonNames.Resource);
+				Resource = childJsonObject.GetStringValue("resource");
 
-				Json.Parser.JsonObject resourceDataJsonObject = childJsonObject.GetObjectValue(JsonNames.ResourceData);
+				Json.Parser.JsonObject resourceDataJsonObject = childJsonObject.GetObjectValue("resourceData");
 
 				if (resourceDataJsonObject != null)
 				{
 					ResourceData = new ResourceData(resourceDataJsonObject);
 				}
 
-				SubscriptionExpirationTime = childJsonObject.GetDateTimeValue(JsonNames.SubscriptionExpirationDateTime);
-				SubscriptionId = childJsonObject.GetStringValue(JsonNames.SubscriptionId);
-				TenantId = childJsonObject.GetStringValue(JsonNames.TenantId);
+				SubscriptionExpirationTime = childJsonObject.GetDateTimeValue("subscriptionExpirationDateTime");
+				SubscriptionId = childJsonObject.GetStringValue("subscriptionId");
+				TenantId = childJsonObject.GetStringValue("tenantId");
 			}
 		}
 

@@ -62,11 +62,11 @@ namespace Independentsoft.Graph.ChangeNotifications
 
 		internal ChangeNotificationEncryptedContent(Json.Parser.JsonObject jsonObject)
 		{
-			data = jsonObject.GetStringValue(JsonNames.Data);
-			dataSignature = jsonObject.GetStringValue(JsonNames.DataSignature);
-			dataKey = jsonObject.GetStringValue(JsonNames.DataKey);
-			encryptionCertificateId = jsonObject.GetStringValue(JsonNames.EncryptionCertificateId);
-			encryptionCertificateThumbprint = jsonObject.GetStringValue(JsonNames.EncryptionCertificateThumbprint);
+			data = jsonObject.GetStringValue("data");
+			dataSignature = jsonObject.GetStringValue("dataSignature");
+			dataKey = jsonObject.GetStringValue("dataKey");
+			encryptionCertificateId = jsonObject.GetStringValue("encryptionCertificateId");
+			encryptionCertificateThumbprint = jsonObject.GetStringValue("encryptionCertificateThumbprint");
 		}
 
 		public override string ToString()

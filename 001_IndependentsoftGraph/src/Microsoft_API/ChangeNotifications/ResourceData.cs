@@ -52,10 +52,10 @@ namespace Independentsoft.Graph.ChangeNotifications
 
 		internal ResourceData(Json.Parser.JsonObject jsonObject)
 		{
-			id = jsonObject.GetStringValue(JsonNames.Id);
-			odataType = jsonObject.GetStringValue(JsonNames.ODataType);
-			odataId = jsonObject.GetStringValue(JsonNames.ODataId);
-			odataEtag = jsonObject.GetStringValue(JsonNames.ODataEtag);
+			id = jsonObject.GetStringValue("id");
+			odataType = jsonObject.GetStringValue("@odata.type");
+			odataId = jsonObject.GetStringValue("@odata.id");
+			odataEtag = jsonObject.GetStringValue("@odata.etag");
 		}
 
 		public override string ToString()

@@ -45,7 +45,7 @@ namespace Independentsoft.Graph.Files
             string scopeString = jObject.GetStringValue("scope");
             if (scopeString != null)
             {
-                scope = Enums.ParseSharedScope(scopeString);
+                scope = m.ParseSharedScope(scopeString);
             }
             
             JsonObject sharedByObject = jObject.GetObjectValue("sharedBy");

@@ -33,37 +33,37 @@ namespace Independentsoft.Graph.Files
 
             if (Recipients.Count > 0)
             {
-                jsonContent += JsonHelper.ToJsonArrayProperty("recipients", Recipients);
+                jsonContent += JsonWriter.CreatableObjectProperty("recipients", Recipients);
             }
 
             if (!String.IsNullOrEmpty(Message))
             {
-                jsonContent += JsonHelper.ToJsonStringProperty("message", Message);
+                jsonContent += JsonWriter.CreateStringProperty("message", Message);
             }
 
             if (RequireSignIn)
             {
-                jsonContent += JsonHelper.ToJsonBooleanProperty("requireSignIn", RequireSignIn);
+                jsonContent += JsonWriter.CreateBoolProperty("requireSignIn", RequireSignIn);
             }
 
             if (SendInvitation)
             {
-                jsonContent += JsonHelper.ToJsonBooleanProperty("sendInvitation", SendInvitation);
+                jsonContent += JsonWriter.CreateBoolProperty("sendInvitation", SendInvitation);
             }
 
             if (Roles.Count > 0)
             {
-                jsonContent += JsonHelper.ToJsonRawProperty("roles", Enums.ToJsonArray(Roles));
+                jsonContent += JsonWriter.CreateStringListProperty("roles", EnumUtil.FormatSharingInvitationRoles(Roles));
             }
 
             if (DateTime.Compare(ExpirationTime, DateTime.MinValue) > 0)
             {
-                jsonContent += JsonHelper.ToJsonDateTimeProperty("expirationDateTime", ExpirationTime);
+                jsonContent += JsonWriter.CreateDateTimeProperty("expirationDateTime", ExpirationTime);
             }
 
             if (!String.IsNullOrEmpty(Password))
             {
-                jsonContent += JsonHelper.ToJsonStringProperty("password", Password);
+                jsonContent += JsonWriter.CreateStringProperty("password", Password);
             }
 
             jsonContent = jsonContent.TrimEnd(new char[] { ',' });

@@ -51,13 +51,13 @@ namespace Independentsoft.Graph.Files
             string typeString = jObject.GetStringValue("type");
             if (typeString != null)
             {
-                Type = Enums.ParseSharingLinkType(typeString);
+                Type = m.ParseSharingLinkType(typeString);
             }
             
             string scopeString = jObject.GetStringValue("scope");
             if (scopeString != null)
             {
-                Scope = Enums.ParseSharingLinkScope(scopeString);
+                Scope = m.ParseSharingLinkScope(scopeString);
             }
             
             webHtml = jObject.GetStringValue("webHtml");
@@ -70,21 +70,21 @@ namespace Independentsoft.Graph.Files
         {
             string jsonContent = "{";
 
-            jsonContent += JsonHelper.ToJsonStringProperty("type", Enums.ToString(Type));
+            jsonContent += JsonWriter.CreateStringProperty("type", m.FormatSharingLinkType(Type));
 
             if (Password != null)
             {
-                jsonContent += JsonHelper.ToJsonStringProperty("password", Password);
+                jsonContent += JsonWriter.CreateStringProperty("password", Password);
             }
 
             if (ExpirationTime.CompareTo(DateTime.MinValue) > 0)
             {
-                jsonContent += JsonHelper.ToJsonDateTimeProperty("expirationDateTime", ExpirationTime);
+                jsonContent += JsonWriter.CreateDateTimeProperty("expirationDateTime", ExpirationTime);
             }
 
             if (Scope != SharingLinkScope.None)
             {
-                jsonContent += JsonHelper.ToJsonStringProperty("scope", Enums.ToString(Scope));
+                jsonContent += JsonWriter.CreateStringProperty("scope", m.FormatSharingLinkScope(Scope));
             }
 
             jsonContent = jsonContent.TrimEnd(new char[] { ',' });
@@ -110,22 +110,22 @@ namespace Independentsoft.Graph.Files
 
             if (propertyNames.Contains("type") || propertyNames.Count == 0)
             {
-                jsonContent += JsonHelper.ToJsonUpdateStringProperty("type", Enums.ToString(Type));
+                jsonContent += JsonWriter.UpdateStringProperty("type", m.FormatSharingLinkType(Type));
             }
 
             if (propertyNames.Contains("password") || (propertyNames.Count == 0 && Password != null))
             {
-                jsonContent += JsonHelper.ToJsonUpdateStringProperty("password", Password);
+                jsonContent += JsonWriter.UpdateStringProperty("password", Password);
             }
 
             if (propertyNames.Contains("expirationDateTime") || (propertyNames.Count == 0 && ExpirationTime.CompareTo(DateTime.MinValue) > 0))
             {
-                jsonContent += JsonHelper.ToJsonUpdateDateTimeProperty("expirationDateTime", ExpirationTime);
+                jsonContent += JsonWriter.UpdateDateTimeProperty("expirationDateTime", ExpirationTime);
             }
 
             if (propertyNames.Contains("scope") || (propertyNames.Count == 0 && Scope != SharingLinkScope.None))
             {
-                jsonContent += JsonHelper.ToJsonUpdateStringProperty("scope", Enums.ToString(Scope));
+                jsonContent += JsonWriter.UpdateStringProperty("scope", m.FormatSharingLinkScope(Scope));
             }
 
             jsonContent = jsonContent.TrimEnd(new char[] { ',' });

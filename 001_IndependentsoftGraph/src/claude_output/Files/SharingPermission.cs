@@ -110,7 +110,7 @@ namespace Independentsoft.Graph.Files
             {
                 if (rolesArray[i] != null && rolesArray[i].Length > 0)
                 {
-                    Roles.Add(Enums.ParsePermissionType(rolesArray[i]));
+                    Roles.Add(m.ParsePermissionType(rolesArray[i]));
                 }
             }
 

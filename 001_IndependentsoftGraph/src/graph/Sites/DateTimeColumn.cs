@@ -19,14 +19,14 @@ namespace Independentsoft.Graph.Sites
 
             if (formatValue != null)
             {
-                Format = Enums.ParseDateTimeFormat(formatValue);
+                Format = EnumConverter.ParseDateTimeFormat(formatValue);
             }
 
             string displayAsValue = jsonObject.GetStringValue("displayAs");
 
             if (displayAsValue != null)
             {
-                DisplayAs = Enums.ParseDateTimeDisplayAs(displayAsValue);
+                DisplayAs = EnumConverter.ParseDateTimeDisplayAs(displayAsValue);
             }
         }
 
@@ -36,10 +36,10 @@ namespace Independentsoft.Graph.Sites
             
             if (Format != DateTimeFormat.None)
             {
-                result += String.Format("\"format\":\"{0}\",", Enums.ToString(Format));
+                result += String.Format("\"format\":\"{0}\",", EnumConverter.FormatDateTimeFormat(Format));
             }
 
-            result += String.Format("\"displayAs\":\"{0}\",", Enums.ToString(DisplayAs));
+            result += String.Format("\"displayAs\":\"{0}\",", EnumConverter.FormatDateTimeDisplayAs(DisplayAs));
 
             result = result.TrimEnd(new char[] { ',' });
             result += "}";
@@ -63,11 +63,11 @@ namespace Independentsoft.Graph.Sites
 
             if (propertyNames.Contains("format") || (propertyNames.Count == 0 && Format != DateTimeFormat.None))
             {
-                result += String.Format("\"format\":\"{0}\",", Enums.ToString(Format));
+                result += String.Format("\"format\":\"{0}\",", EnumConverter.FormatDateTimeFormat(Format));
             }
             if (propertyNames.Contains("displayAs") || propertyNames.Count == 0)
             {
-                result += String.Format("\"displayAs\":\"{0}\",", Enums.ToString(DisplayAs));
+                result += String.Format("\"displayAs\":\"{0}\",", EnumConverter.FormatDateTimeDisplayAs(DisplayAs));
             }
 
             result = result.TrimEnd(new char[] { ',' });

@@ -41,11 +41,11 @@ public class IsLessThan : ICondition
 
         if (propertyName.IndexOf("Date", StringComparison.Ordinal) > -1)
         {
-            this.value = "\"" + Converter.ConvertDateTimeToString(value) + "\"";
+            this.value = "\"" + asx.psh(value) + "\"";
         }
         else
         {
-            this.value = Converter.ConvertDateTimeToString(value);
+            this.value = asx.psh(value);
         }
     }
 

@@ -20,7 +20,7 @@ public class TextColumn : Column
         
         if (textTypeString != null)
         {
-            TextType = Converter.ConvertStringToTextType(textTypeString);
+            TextType = EnumConverter.ParseTextType(textTypeString);
         }
     }
 
@@ -32,7 +32,7 @@ public class TextColumn : Column
 
     public override string ToCreateJson()
     {
-        string json = "";  
+        string json = "{";  
         
         if (AllowMultipleLines)
         {
@@ -54,11 +54,11 @@ public class TextColumn : Column
             json += "\"maxLength\":" + MaxLength + ",";
         }
         
-        json += "\"textType\":\"" + Converter.ConvertTextTypeToString(TextType) + "\",";
+        json += "\"textType\":\"" + EnumConverter.TextTypeToString(TextType) + "\",";
         
         json = json.TrimEnd(',');
       
-        return json;
+        return json + "}";
     }
 
     public override string ToUpdateJson()
@@ -73,7 +73,7 @@ public class TextColumn : Column
             propertyNames = new List<string>();
         }
 
-        string json = "";
+        string json = "{";
 
         if (propertyNames.Contains("allowMultipleLines") || propertyNames.Count == 0)
         {
@@ -97,11 +97,11 @@ public class TextColumn : Column
         
         if (propertyNames.Contains("textType") || propertyNames.Count == 0)
         {
-            json += "\"textType\":\"" + Converter.ConvertTextTypeToString(TextType) + "\",";
+            json += "\"textType\":\"" + EnumConverter.TextTypeToString(TextType) + "\",";
         }
         
         json = json.TrimEnd(',');
      
-        return json;
+        return json + "}";
     }
 }

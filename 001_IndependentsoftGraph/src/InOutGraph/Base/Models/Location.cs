@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using Independentsoft.Json.Syntax;
 using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph
@@ -83,7 +82,7 @@ namespace Independentsoft.Graph
 			string valueInProgress2 = json.GetStringValue("locationType");
 			if (valueInProgress2 != null)
 			{
-				Type = Utility.StringToLocationType(valueInProgress2);
+				Type = GraphEnumMapping.ToLocationType(valueInProgress2);
 			}
 
 			UniqueId = json.GetStringValue("uniqueId");
@@ -98,32 +97,32 @@ namespace Independentsoft.Graph
 
 			if (Address != null)
 			{
-				jsonText += new JsonObjectValue("address", Address);
+				jsonText += JsonWriter.CreatableProperty("address", Address);
 			}
 
 			if (Coordinates != null)
 			{
-				jsonText += new JsonObjectValue("coordinates", Coordinates);
+				jsonText += JsonWriter.CreatableProperty("coordinates", Coordinates);
 			}
 
 			if (!String.IsNullOrEmpty(DisplayName))
 			{
-				jsonText += new JsonStringValue("displayName", DisplayName);
+				jsonText += JsonWriter.CreateStringProperty("displayName", DisplayName);
 			}
 
 			if (!String.IsNullOrEmpty(EmailAddress))
 			{
-				jsonText += new JsonStringValue("locationEmailAddress", EmailAddress);
+				jsonText += JsonWriter.CreateStringProperty("locationEmailAddress", EmailAddress);
 			}
 
 			if (!String.IsNullOrEmpty(Uri))
 			{
-				jsonText += new JsonStringValue("uri", Uri);
+				jsonText += JsonWriter.CreateStringProperty("uri", Uri);
 			}
 
 			if (Type != LocationType.Default)
 			{
-				jsonText += new JsonStringValue("locationType", Utility.LocationTypeToString(Type));
+				jsonText += JsonWriter.CreateStringProperty("locationType", GraphEnumMapping.ToString(Type));
 			}
 
 			jsonText = jsonText.TrimEnd(new char[] { ',' });
@@ -147,42 +146,42 @@ namespace Independentsoft.Graph
 
 			if (propertyNames.Contains("address") || (propertyNames.Count == 0 && Address != null))
 			{
-				jsonText += new JsonNullObjectValue("address", Address);
+				jsonText += JsonWriter.UpdatableProperty("address", Address);
 			}
 
 			if (propertyNames.Contains("coordinates") || (propertyNames.Count == 0 && Coordinates != null))
 			{
-				jsonText += new JsonNullObjectValue("coordinates", Coordinates);
+				jsonText += JsonWriter.UpdatableProperty("coordinates", Coordinates);
 			}
 
 			if (propertyNames.Contains("displayName") || (propertyNames.Count == 0 && DisplayName != null))
 			{
-				jsonText += new JsonNullStringValue("displayName", DisplayName);
+				jsonText += JsonWriter.UpdateStringProperty("displayName", DisplayName);
 			}
 
 			if (propertyNames.Contains("locationEmailAddress") || (propertyNames.Count == 0 && EmailAddress != null))
 			{
-				jsonText += new JsonNullStringValue("locationEmailAddress", EmailAddress);
+				jsonText += JsonWriter.UpdateStringProperty("locationEmailAddress", EmailAddress);
 			}
 
 			if (propertyNames.Contains("uri") || (propertyNames.Count == 0 && Uri != null))
 			{
-				jsonText += new JsonNullStringValue("uri", Uri);
+				jsonText += JsonWriter.UpdateStringProperty("uri", Uri);
 			}
 
 			if (propertyNames.Contains("locationType") || (propertyNames.Count == 0 && Type != LocationType.Default))
 			{
-				jsonText += new JsonNullStringValue("locationType", Utility.LocationTypeToString(Type));
+				jsonText += JsonWriter.UpdateStringProperty("locationType", GraphEnumMapping.ToString(Type));
 			}
 
 			if (propertyNames.Contains("uniqueId") || (propertyNames.Count == 0 && UniqueId != null))
 			{
-				jsonText += new JsonNullStringValue("uniqueId", UniqueId);
+				jsonText += JsonWriter.UpdateStringProperty("uniqueId", UniqueId);
 			}
 
 			if (propertyNames.Contains("uniqueIdType") || (propertyNames.Count == 0 && UniqueIdType != null))
 			{
-				jsonText += new JsonNullStringValue("uniqueIdType", UniqueIdType);
+				jsonText += JsonWriter.UpdateStringProperty("uniqueIdType", UniqueIdType);
 			}
 
 			jsonText = jsonText.TrimEnd(new char[] { ',' });

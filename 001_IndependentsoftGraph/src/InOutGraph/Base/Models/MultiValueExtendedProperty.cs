@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
-using Independentsoft.Json.Syntax;
 using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph
@@ -51,7 +50,7 @@ namespace Independentsoft.Graph
 				if (identifierParts.Length == 4 && identifierParts[2] == "Name")
 				{
 				    ExtendedPropertyName extendedPropertyName = new ExtendedPropertyName();
-					extendedPropertyName.Type = Utility.StringToExtendedPropertyType(identifierParts[0]);
+					extendedPropertyName.Type = EnumConverter.ParseExtendedPropertyType(identifierParts[0]);
 					extendedPropertyName.Set = identifierParts[1];
 					extendedPropertyName.Name = identifierParts[3];
 					Id = extendedPropertyName;
@@ -59,7 +58,7 @@ namespace Independentsoft.Graph
 				else if (identifierParts.Length == 4 && identifierParts[2] == "Id")
 				{
 				    ExtendedPropertyNumericId extendedPropertyNumericId = new ExtendedPropertyNumericId();
-					extendedPropertyNumericId.Type = Utility.StringToExtendedPropertyType(identifierParts[0]);
+					extendedPropertyNumericId.Type = EnumConverter.ParseExtendedPropertyType(identifierParts[0]);
 					extendedPropertyNumericId.Set = identifierParts[1];
 					extendedPropertyNumericId.Id = Int32.Parse(identifierParts[3], CultureInfo.InvariantCulture);
 					Id = extendedPropertyNumericId;
@@ -67,7 +66,7 @@ namespace Independentsoft.Graph
 				else if (identifierParts.Length == 2)
 				{
 				    MapiPropertyTag mapiPropertyTag = new MapiPropertyTag(Int64.Parse(identifierParts[1], CultureInfo.InvariantCulture));
-					mapiPropertyTag.Type = Utility.StringToExtendedPropertyType(identifierParts[0]);
+					mapiPropertyTag.Type = EnumConverter.ParseExtendedPropertyType(identifierParts[0]);
 					Id = mapiPropertyTag;
 				}
 			}
@@ -87,12 +86,12 @@ namespace Independentsoft.Graph
 
 			if (Id != null)
 			{
-				jsonText += new JsonStringValue("id", Id.ToString());
+				jsonText += JsonWriter.StringProperty("id", Id.ToString());
 			}
 
 			if (Values != null)
 			{
-				jsonText += new JsonArray("value", Values);
+				jsonText += JsonWriter.StringListProperty("value", Values);
 			}
 
 			jsonText = jsonText.TrimEnd(new char[] { ',' });

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Independentsoft.Json.Syntax;
 using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph
@@ -54,7 +53,7 @@ namespace Independentsoft.Graph
 			string valueInProgress2 = json.GetStringValue("color");
 			if (!String.IsNullOrEmpty(valueInProgress2))
 			{
-				Color = Utility.StringToOutlookCategoryColor(valueInProgress2);
+				Color = m.ParseCategoryColor(valueInProgress2);
 			}
 		}
 
@@ -64,12 +63,12 @@ namespace Independentsoft.Graph
 
 			if (!String.IsNullOrEmpty(DisplayName))
 			{
-				jsonText += new JsonStringValue("displayName", DisplayName);
+				jsonText += JsonWriter.CreateStringProperty("displayName", DisplayName);
 			}
 
 			if (Color != OutlookCategoryColor.None)
 			{
-				jsonText += new JsonStringValue("color", Utility.OutlookCategoryColorToString(Color));
+				jsonText += JsonWriter.CreateStringProperty("color", m.FormatCategoryColor(Color));
 			}
 
 			jsonText = jsonText.TrimEnd(new char[] { ',' });
@@ -93,7 +92,7 @@ namespace Independentsoft.Graph
 
 			if (propertyNames.Contains("color") || (propertyNames.Count == 0 && Color != OutlookCategoryColor.None))
 			{
-				jsonText += new JsonNullStringValue("color", Utility.OutlookCategoryColorToString(Color));
+				jsonText += JsonWriter.UpdateStringProperty("color", m.FormatCategoryColor(Color));
 			}
 
 			jsonText = jsonText.TrimEnd(new char[] { ',' });

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Independentsoft.Json.Syntax;
 using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph
@@ -53,7 +52,7 @@ namespace Independentsoft.Graph
 			string valueInProgress2 = json.GetStringValue("type");
 			if (valueInProgress2 != null)
 			{
-				Type = Utility.StringToPhoneType(valueInProgress2);
+				Type = EnumConverter.ParsePhoneType(valueInProgress2);
 			}
 		}
 
@@ -63,10 +62,10 @@ namespace Independentsoft.Graph
 
 			if(Number != null)
 			{
-				jsonText += new JsonStringValue("number", Number);
+				jsonText += JsonWriter.CreateStringProperty("number", Number);
 			}
 
-			jsonText += new JsonStringValue("type", Utility.PhoneTypeToString(Type));
+			jsonText += JsonWriter.CreateStringProperty("type", EnumConverter.FormatPhoneType(Type));
 
 			jsonText = jsonText.TrimEnd(new char[] { ',' });
 			jsonText += "}";
@@ -89,12 +88,12 @@ namespace Independentsoft.Graph
 
 			if (propertyNames.Contains("number") || (propertyNames.Count == 0 && Number != null))
 			{
-				jsonText += new JsonNullStringValue("number", Number);
+				jsonText += JsonWriter.UpdateStringProperty("number", Number);
 			}
 
 			if (propertyNames.Contains("type") || (propertyNames.Count == 0 && Type != PhoneType.Other))
 			{
-				jsonText += new JsonNullStringValue("type", Utility.PhoneTypeToString(Type));
+				jsonText += JsonWriter.UpdateStringProperty("type", EnumConverter.FormatPhoneType(Type));
 			}
 
 			jsonText = jsonText.TrimEnd(new char[] { ',' });

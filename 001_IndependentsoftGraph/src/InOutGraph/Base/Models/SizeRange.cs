@@ -1,5 +1,4 @@
 using System;
-using Independentsoft.Json.Syntax;
 using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph
@@ -38,12 +37,12 @@ namespace Independentsoft.Graph
 
 			if (MaximumSize > 0)
 			{
-				jsonText += new JsonNumberValue("maximumSize", MaximumSize);
+				jsonText += JsonWriter.CreateIntProperty("maximumSize", MaximumSize);
 			}
 
 			if (MinimumSize > 0)
 			{
-				jsonText += new JsonNumberValue("minimumSize", MinimumSize);
+				jsonText += JsonWriter.CreateIntProperty("minimumSize", MinimumSize);
 			}
 
 			jsonText = jsonText.TrimEnd(new char[] { ',' });

@@ -55,7 +55,7 @@ namespace Independentsoft.Graph.Calendars
             String bookingTypeValue = jsonObject.GetStringValue("bookingType");
             if (bookingTypeValue != null)
             {
-                this.BookingType = BookingTypeHelper.Parse(bookingTypeValue);
+                this.BookingType = m.ParseBookingType(bookingTypeValue);
             }
 
             this.Building = jsonObject.GetStringValue("building");
@@ -101,98 +101,98 @@ namespace Independentsoft.Graph.Calendars
 
             if (propertyNames.Contains("address") || (propertyNames.Count == 0 && this.Address != null))
             {
-                json += JsonHelper.ToJsonPair("address", this.Address);
+                json += JsonWriter.UpdatableObjectProperty("address", this.Address);
             }
 
 
             if (propertyNames.Contains("audioDeviceName") || (propertyNames.Count == 0 && this.AudioDeviceName != null))
             {
-                json += JsonHelper.ToJsonPair("audioDeviceName", this.AudioDeviceName);
+                json += JsonWriter.UpdateStringProperty("audioDeviceName", this.AudioDeviceName);
             }
 
 
             if (propertyNames.Contains("bookingType") || (propertyNames.Count == 0 && this.BookingType != BookingType.None))
             {
-                json += JsonHelper.ToJsonPair("bookingType", BookingTypeHelper.ToString(this.BookingType));
+                json += JsonWriter.UpdateStringProperty("bookingType", m.BookingTypeToString(this.BookingType));
             }
 
 
             if (propertyNames.Contains("building") || (propertyNames.Count == 0 && this.Building != null))
             {
-                json += JsonHelper.ToJsonPair("building", this.Building);
+                json += JsonWriter.UpdateStringProperty("building", this.Building);
             }
 
 
             if (propertyNames.Contains("capacity") || (propertyNames.Count == 0 && this.Capacity > 0))
             {
-                json += JsonHelper.ToJsonPair("capacity", this.Capacity);
+                json += JsonWriter.UpdateIntProperty("capacity", this.Capacity);
             }
 
             if (propertyNames.Contains("displayName") || (propertyNames.Count == 0 && this.DisplayName != null))
             {
-                json += JsonHelper.ToJsonPair("displayName", this.DisplayName);
+                json += JsonWriter.UpdateStringProperty("displayName", this.DisplayName);
             }
 
 
             if (propertyNames.Contains("displayDeviceName") || (propertyNames.Count == 0 && this.DisplayDeviceName != null))
             {
-                json += JsonHelper.ToJsonPair("displayDeviceName", this.DisplayDeviceName);
+                json += JsonWriter.UpdateStringProperty("displayDeviceName", this.DisplayDeviceName);
             }
 
 
             if (propertyNames.Contains("emailAddress") || (propertyNames.Count == 0 && this.EmailAddress != null))
             {
-                json += JsonHelper.ToJsonPair("emailAddress", this.EmailAddress);
+                json += JsonWriter.UpdateStringProperty("emailAddress", this.EmailAddress);
             }
 
             if (propertyNames.Contains("floorLabel") || (propertyNames.Count == 0 && this.FloorLabel != null))
             {
-                json += JsonHelper.ToJsonPair("floorLabel", this.FloorLabel);
+                json += JsonWriter.UpdateStringProperty("floorLabel", this.FloorLabel);
             }
 
 
             if (propertyNames.Contains("floorNumber") || (propertyNames.Count == 0 && this.FloorNumber > 0))
             {
-                json += JsonHelper.ToJsonPair("floorNumber", this.FloorNumber);
+                json += JsonWriter.UpdateIntProperty("floorNumber", this.FloorNumber);
             }
 
 
             if (propertyNames.Contains("geoCoordinates") || (propertyNames.Count == 0 && this.GeoCoordinates != null))
             {
-                json += JsonHelper.ToJsonPair("geoCoordinates", this.GeoCoordinates);
+                json += JsonWriter.UpdatableObjectProperty("geoCoordinates", this.GeoCoordinates);
             }
 
 
             if (propertyNames.Contains("isWheelChairAccessible") ||  (propertyNames.Count == 0))
             {
-                json += JsonHelper.ToJsonPair("isWheelChairAccessible", this.IsWheelchairAccessible);
+                json += JsonWriter.UpdateBoolProperty("isWheelChairAccessible", this.IsWheelchairAccessible);
             }
 
 
             if (propertyNames.Contains("label") || (propertyNames.Count == 0 && this.Label != null))
             {
-                json += JsonHelper.ToJsonPair("label", this.Label);
+                json += JsonWriter.UpdateStringProperty("label", this.Label);
             }
 
             if (propertyNames.Contains("nickname") || (propertyNames.Count == 0 && this.Nickname != null))
             {
-                json += JsonHelper.ToJsonPair("nickname", this.Nickname);
+                json += JsonWriter.UpdateStringProperty("nickname", this.Nickname);
             }
 
 
             if (propertyNames.Contains("phone") || (propertyNames.Count == 0 && this.Phone != null))
             {
-                json += JsonHelper.ToJsonPair("phone", this.Phone);
+                json += JsonWriter.UpdateStringProperty("phone", this.Phone);
             }
 
             if (propertyNames.Contains("tags") || (propertyNames.Count == 0 && this.Tags.Count > 0))
             {
-                json += JsonHelper.ToJsonStringArrayPair("tags", this.Tags);
+                json += JsonWriter.UpdateStringListProperty("tags", this.Tags);
             }
 
             if (propertyNames.Contains("videoDeviceName") || (propertyNames.Count == 0 && this.VideoDeviceName != null))
             {
-                json += JsonHelper.ToJsonPair("videoDeviceName", this.VideoDeviceName);
+                json += JsonWriter.UpdateStringProperty("videoDeviceName", this.VideoDeviceName);
             }
 
             json = json.TrimEnd(',');

@@ -57,29 +57,29 @@ namespace Independentsoft.Graph.Calendars
 
             if (propertyNames.Contains("address") || (propertyNames.Count == 0 && this.Address != null))
             {
-                json += JsonHelper.ToJsonPair("address", this.Address);
+                json += JsonWriter.UpdatableObjectProperty("address", this.Address);
             }
 
 
             if (propertyNames.Contains("displayName") || (propertyNames.Count == 0 && this.DisplayName != null) )
             {
-                json += JsonHelper.ToJsonPair("displayName", this.DisplayName);
+                json += JsonWriter.UpdateStringProperty("displayName", this.DisplayName);
             }
 
             if (propertyNames.Contains("emailAddress") || (propertyNames.Count == 0 && this.EmailAddress != null))
             {
-                json += JsonHelper.ToJsonPair("emailAddress", this.EmailAddress);
+                json += JsonWriter.UpdateStringProperty("emailAddress", this.EmailAddress);
             }
 
             if (propertyNames.Contains("geoCoordinates") || (propertyNames.Count == 0 && this.GeoCoordinates != null))
             {
-                json += JsonHelper.ToJsonPair("geoCoordinates", this.GeoCoordinates);
+                json += JsonWriter.UpdatableObjectProperty("geoCoordinates", this.GeoCoordinates);
             }
 
 
             if (propertyNames.Contains("phone") || (propertyNames.Count == 0 && this.Phone != null))
             {
-                json += JsonHelper.ToJsonPair("phone", this.Phone);
+                json += JsonWriter.UpdateStringProperty("phone", this.Phone);
             }
 
 

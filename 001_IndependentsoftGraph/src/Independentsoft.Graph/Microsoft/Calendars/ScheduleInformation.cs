@@ -61,7 +61,7 @@ namespace Independentsoft.Graph.Calendars
             string availabilityViewValue = jsonObject.GetStringValue("availabilityView");
             if(availabilityViewValue != null)
             {
-                this.availabilityView = AvailabilityViewHelper.Parse(availabilityViewValue);
+                this.availabilityView = m.ParseAvailabilityView(availabilityViewValue);
             }
 
             JsonObject errorJsonObject = jsonObject.GetObjectValue("error");

@@ -29,7 +29,7 @@ namespace Independentsoft.Graph.Calendars
             String activityDomainValue = jsonObject.GetStringValue("activityDomain");
             if (activityDomainValue != null)
             {
-                this.ActivityDomain = ActivityDomainHelper.Parse(activityDomainValue);
+                this.ActivityDomain = m.ParseActivityDomain(activityDomainValue);
             }
 
             
@@ -44,11 +44,11 @@ namespace Independentsoft.Graph.Calendars
         {
             String json = "{";
 
-            json += JsonHelper.ToJsonPair("activityDomain", ActivityDomainHelper.ToString(this.ActivityDomain));
+            json += JsonWriter.CreateStringProperty("activityDomain", m.ActivityDomainToString(this.ActivityDomain));
 
             if (this.TimeSlots.Count > 0)
             {
-                json += JsonHelper.ToJsonPair("timeSlots", this.TimeSlots);
+                json += JsonWriter.CreatableObjectProperty("timeSlots", this.TimeSlots);
             }
             
             json = json.TrimEnd(',');

@@ -80,7 +80,7 @@ namespace Independentsoft.Graph.Workbooks
             {
                 foreach (JsonValue jsonValue in jsonArray.Values)
                 {
-                    ValueType = Enums.ParseCellValueType(jsonValue.ToString());
+                    ValueType = EnumConverter.ParseCellValueType(jsonValue.ToString());
                 }
             }
 

@@ -33,14 +33,14 @@ namespace Independentsoft.Graph.Workbooks
         public string ToCreateJson()
         {
             string json = "";
-            json += string.Format("\"type\":\"{0}\",", Enums.ChartTypeToString(Type));
+            json += string.Format("\"type\":\"{0}\",", EnumConverter.ChartTypeToString(Type));
 
             if (SourceData != null)
             {
                 json += string.Format("\"height\":{0},", Height);
             }
 
-            json += string.Format("\"seriesBy\":\"{0}\",", Enums.ChartSeriesByToString(SeriesBy));
+            json += string.Format("\"seriesBy\":\"{0}\",", ChartSeriesByHelper.ToString(SeriesBy));
 
             json = json.TrimEnd(',');
             json = "{" + json + "}";
@@ -60,14 +60,14 @@ namespace Independentsoft.Graph.Workbooks
             }
 
             string json = "";
-            json += string.Format("\"type\":\"{0}\",", Enums.ChartTypeToString(Type));
+            json += string.Format("\"type\":\"{0}\",", EnumConverter.ChartTypeToString(Type));
 
             if (SourceData != null)
             {
                 json += string.Format("\"height\":{0},", Height);
             }
 
-            json += string.Format("\"seriesBy\":\"{0}\",", Enums.ChartSeriesByToString(SeriesBy));
+            json += string.Format("\"seriesBy\":\"{0}\",", ChartSeriesByHelper.ToString(SeriesBy));
 
             json = json.TrimEnd(',');
             json = "{" + json + "}";

@@ -25,7 +25,7 @@ namespace Independentsoft.Graph.Workbooks
 
             if (typeText != null)
             {
-                type = Enums.ParseReferenceType(typeText);
+                type = EnumConverter.ParseReferenceType(typeText);
             }
 
             value = jsonObject.GetStringValue("value");

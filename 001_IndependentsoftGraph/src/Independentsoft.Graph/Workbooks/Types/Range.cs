@@ -80,7 +80,7 @@ namespace Independentsoft.Graph.Workbooks
             {
                 foreach (JsonValue jsonValue in jsonArray.Values)
                 {
-                    jsonValueTypes.Add(Enums.ParseCellValueType(jsonValue.ToString()));
+                    jsonValueTypes.Add(EnumConverter.ParseCellValueType(jsonValue.ToString()));
                 }
             }
 

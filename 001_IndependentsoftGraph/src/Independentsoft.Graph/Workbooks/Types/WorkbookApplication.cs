@@ -17,7 +17,7 @@ namespace Independentsoft.Graph.Workbooks
 
             if (calculationModeText != null)
             {
-                CalculationMode = Enums.ParseCalculationMode(calculationModeText);
+                CalculationMode = EnumConverter.ParseCalculationMode(calculationModeText);
             }
         }
     }

@@ -66,44 +66,5 @@ namespace Independentsoft.Graph
 
             return messages;
         }
-
-        public async Task GetAccessToken()
-        {
-            if (ClientId != null && Username != null && Password != null)
-            {
-                OAuthToken = await GetOAuthTokenWithUsernamePassword(Username, Password).ConfigureAwait(false);
-            }
-            else if (ClientId != null && AuthorizationCode != null && AuthorizationCodeRedirectUri != null)
-            {
-                OAuthToken = await GetOAuthTokenWithAuthorizationCode(AuthorizationCode, AuthorizationCodeRedirectUri).ConfigureAwait(false);
-
-            }
-            else if (ClientId != null && DeviceCode != null)
-            {
-                OAuthToken = await GetOAuthTokenWithDeviceAuthorizationCode(DeviceCode).ConfigureAwait(false);
-            }
-            else if (ClientId != null && ClientSecret != null)
-            {
-                OAuthToken = await GetOAuthTokenWithClientSecret(ClientSecret).ConfigureAwait(false);
-            }
-            else if (ClientId != null && ClientAssertion != null)
-            {
-                OAuthToken = await GetOAuthTokenWithClientAssertion(ClientAssertion).ConfigureAwait(false);
-            }
-            else if (ClientId == null)
-            {
-                throw new NullReferenceException(Strings.NoAuthenticationMethodIsSpecified);
-            }
-        }
-
-        public async Task<OAuthToken> GetOAuthTokenWithAuthorizationCode(string authorizationCode, string authorizationCodeRedirectUri)
-        {
-            return await GetOAuthTokenWithAuthorizationCode(authorizationCode, authorizationCodeRedirectUri, null).ConfigureAwait(false);
-        }
-
-        public async Task<OAuthToken> GetOAuthTokenWithAuthorizationCode(string authorizationCode, string authorizationCodeRedirectUri, string codeVerifier)
-        {
-            return await RequestAuthorizationCodeTokenAsync(authorizationCode, authorizationCodeRedirectUri, codeVerifier).ConfigureAwait(false);
-        }
     }
 }

@@ -51,12 +51,12 @@ public class MeetingParticipants : ICreatable, IUpdatable
 
         if (Attendees.Count > 0)
         {
-            returnValue += StringHelper.ToJsonArray("attendees", Attendees);
+            returnValue += JsonWriter.CreatableObjectProperty("attendees", Attendees);
         }
 
         if (Organizer is not null)
         {
-            returnValue += StringHelper.ToJson("organizer", Organizer);
+            returnValue += JsonWriter.CreatableProperty("organizer", Organizer);
         }
 
         returnValue = returnValue.TrimEnd(',');
@@ -94,12 +94,12 @@ public class MeetingParticipants : ICreatable, IUpdatable
 
         if (propertyNames.Contains("attendees") || (propertyNames.Count == 0 && Attendees.Count > 0))
         {
-            returnValue += StringHelper.ToUpdateJsonArray("attendees", Attendees);
+            returnValue += JsonWriter.UpdatableObjectProperty("attendees", Attendees);
         }
 
         if (propertyNames.Contains("organizer") || (propertyNames.Count == 0 && Organizer is not null))
         {
-            returnValue += StringHelper.ToUpdateJson("organizer", Organizer);
+            returnValue += JsonWriter.UpdatableProperty("organizer", Organizer);
         }
 
         returnValue = returnValue.TrimEnd(',');

@@ -198,87 +198,87 @@ public class OnlineMeeting : ICreatable, IUpdatable
 
         if (AllowedPresenters is not OnlineMeetingPresenters.UnknownFutureValue)
         {
-            returnValue += StringHelper.ToJson("allowedPresenters", EnumUtil.OnlineMeetingPresentersToString(AllowedPresenters));
+            returnValue += JsonWriter.CreateStringProperty("allowedPresenters", EnumUtil.FormatOnlineMeetingPresenters(AllowedPresenters));
         }
 
         if (AllowAttendeeToEnableCamera)
         {
-            returnValue += StringHelper.ToJson("allowAttendeeToEnableCamera", AllowAttendeeToEnableCamera);
+            returnValue += JsonWriter.CreateBoolProperty("allowAttendeeToEnableCamera", AllowAttendeeToEnableCamera);
         }
 
         if (AllowAttendeeToEnableMic)
         {
-            returnValue += StringHelper.ToJson("allowAttendeeToEnableMic", AllowAttendeeToEnableMic);
+            returnValue += JsonWriter.CreateBoolProperty("allowAttendeeToEnableMic", AllowAttendeeToEnableMic);
         }
 
         if (AllowMeetingChat is not MeetingChatMode.UnknownFutureValue)
         {
-            returnValue += StringHelper.ToJson("allowMeetingChat", EnumUtil.MeetingChatModeToString(AllowMeetingChat));
+            returnValue += JsonWriter.CreateStringProperty("allowMeetingChat", EnumUtil.FormatMeetingChatMode(AllowMeetingChat));
         }
 
         if (AllowTeamworkReactions)
         {
-            returnValue += StringHelper.ToJson("allowTeamworkReactions", AllowTeamworkReactions);
+            returnValue += JsonWriter.CreateBoolProperty("allowTeamworkReactions", AllowTeamworkReactions);
         }
 
         if (BroadcastSettings is not null)
         {
-            returnValue += StringHelper.ToJson("broadcastSettings", BroadcastSettings);
+            returnValue += JsonWriter.CreatableProperty("broadcastSettings", BroadcastSettings);
         }
 
         if (ChatInfo is not null)
         {
-            returnValue += StringHelper.ToJson("chatInfo", ChatInfo);
+            returnValue += JsonWriter.CreatableProperty("chatInfo", ChatInfo);
         }
 
         if (EndTime.CompareTo(DateTime.MinValue) > 0)
         {
-            returnValue += StringHelper.ToJson("endDateTime", EndTime);
+            returnValue += JsonWriter.CreateDateTimeProperty("endDateTime", EndTime);
         }
 
         if (!string.IsNullOrEmpty(ExternalId))
         {
-            returnValue += StringHelper.ToJson("externalId", ExternalId);
+            returnValue += JsonWriter.CreateStringProperty("externalId", ExternalId);
         }
 
         if (IsBroadcast)
         {
-            returnValue += StringHelper.ToJson("isBroadcast", IsBroadcast);
+            returnValue += JsonWriter.CreateBoolProperty("isBroadcast", IsBroadcast);
         }
 
         if (IsEntryExitAnnounced)
         {
-            returnValue += StringHelper.ToJson("isEntryExitAnnounced", IsEntryExitAnnounced);
+            returnValue += JsonWriter.CreateBoolProperty("isEntryExitAnnounced", IsEntryExitAnnounced);
         }
 
         if (JoinMeetingIdSettings is not null)
         {
-            returnValue += StringHelper.ToJson("joinMeetingIdSettings", JoinMeetingIdSettings);
+            returnValue += JsonWriter.CreatableProperty("joinMeetingIdSettings", JoinMeetingIdSettings);
         }
 
         if (Participants is not null)
         {
-            returnValue += StringHelper.ToJson("participants", Participants);
+            returnValue += JsonWriter.CreatableProperty("participants", Participants);
         }
 
         if (RecordAutomatically)
         {
-            returnValue += StringHelper.ToJson("recordAutomatically", RecordAutomatically);
+            returnValue += JsonWriter.CreateBoolProperty("recordAutomatically", RecordAutomatically);
         }
 
         if (StartTime.CompareTo(DateTime.MinValue) > 0)
         {
-            returnValue += StringHelper.ToJson("startDateTime", StartTime);
+            returnValue += JsonWriter.CreateDateTimeProperty("startDateTime", StartTime);
         }
 
         if (!string.IsNullOrEmpty(Subject))
         {
-            returnValue += StringHelper.ToJson("subject", Subject);
+            returnValue += JsonWriter.CreateStringProperty("subject", Subject);
         }
 
         if (!string.IsNullOrEmpty(VideoTeleconferenceId))
         {
-            returnValue += StringHelper.ToJson("videoTeleconferenceId", VideoTeleconferenceId);
+            returnValue += JsonWriter.CreateStringProperty("videoTeleconferenceId", VideoTeleconferenceId);
         }
 
         returnValue = returnValue.TrimEnd(',');
@@ -316,87 +316,87 @@ public class OnlineMeeting : ICreatable, IUpdatable
 
         if (propertyNames.Contains("allowedPresenters") || (propertyNames.Count == 0 && AllowedPresenters is not OnlineMeetingPresenters.UnknownFutureValue))
         {
-            returnValue += StringHelper.ToUpdateJson("allowedPresenters", EnumUtil.OnlineMeetingPresentersToString(AllowedPresenters));
+            returnValue += JsonWriter.UpdateStringProperty("allowedPresenters", EnumUtil.FormatOnlineMeetingPresenters(AllowedPresenters));
         }
 
         if (propertyNames.Contains("allowAttendeeToEnableCamera") || propertyNames.Count == 0)
         {
-            returnValue += StringHelper.ToUpdateJson("allowAttendeeToEnableCamera", AllowAttendeeToEnableCamera);
+            returnValue += JsonWriter.UpdateBoolProperty("allowAttendeeToEnableCamera", AllowAttendeeToEnableCamera);
         }
 
         if (propertyNames.Contains("allowAttendeeToEnableMic") || propertyNames.Count == 0)
         {
-            returnValue += StringHelper.ToUpdateJson("allowAttendeeToEnableMic", AllowAttendeeToEnableMic);
+            returnValue += JsonWriter.UpdateBoolProperty("allowAttendeeToEnableMic", AllowAttendeeToEnableMic);
         }
 
         if (propertyNames.Contains("allowMeetingChat") || (propertyNames.Count == 0 && AllowMeetingChat is not MeetingChatMode.UnknownFutureValue))
         {
-            returnValue += StringHelper.ToUpdateJson("allowMeetingChat", EnumUtil.MeetingChatModeToString(AllowMeetingChat));
+            returnValue += JsonWriter.UpdateStringProperty("allowMeetingChat", EnumUtil.FormatMeetingChatMode(AllowMeetingChat));
         }
 
         if (propertyNames.Contains("allowTeamworkReactions") || propertyNames.Count == 0)
         {
-            returnValue += StringHelper.ToUpdateJson("allowTeamworkReactions", AllowTeamworkReactions);
+            returnValue += JsonWriter.UpdateBoolProperty("allowTeamworkReactions", AllowTeamworkReactions);
         }
 
         if (propertyNames.Contains("broadcastSettings") || (propertyNames.Count == 0 && BroadcastSettings is not null))
         {
-            returnValue += StringHelper.ToUpdateJson("broadcastSettings", BroadcastSettings);
+            returnValue += JsonWriter.UpdatableProperty("broadcastSettings", BroadcastSettings);
         }
 
         if (propertyNames.Contains("chatInfo") || (propertyNames.Count == 0 && ChatInfo is not null))
         {
-            returnValue += StringHelper.ToUpdateJson("chatInfo", ChatInfo);
+            returnValue += JsonWriter.UpdatableProperty("chatInfo", ChatInfo);
         }
 
         if (propertyNames.Contains("endDateTime") || (propertyNames.Count == 0 && EndTime.CompareTo(DateTime.MinValue) > 0))
         {
-            returnValue += StringHelper.ToUpdateJson("endDateTime", EndTime);
+            returnValue += JsonWriter.UpdateDateTimeProperty("endDateTime", EndTime);
         }
 
         if (propertyNames.Contains("externalId") || (propertyNames.Count == 0 && !string.IsNullOrEmpty(ExternalId)))
         {
-            returnValue += StringHelper.ToUpdateJson("externalId", ExternalId);
+            returnValue += JsonWriter.UpdateStringProperty("externalId", ExternalId);
         }
 
         if (propertyNames.Contains("isBroadcast") || propertyNames.Count == 0)
         {
-            returnValue += StringHelper.ToUpdateJson("isBroadcast", IsBroadcast);
+            returnValue += JsonWriter.UpdateBoolProperty("isBroadcast", IsBroadcast);
         }
 
         if (propertyNames.Contains("isEntryExitAnnounced") || propertyNames.Count == 0)
         {
-            returnValue += StringHelper.ToUpdateJson("isEntryExitAnnounced", IsEntryExitAnnounced);
+            returnValue += JsonWriter.UpdateBoolProperty("isEntryExitAnnounced", IsEntryExitAnnounced);
         }
 
         if (propertyNames.Contains("joinMeetingIdSettings") || (propertyNames.Count == 0 && JoinMeetingIdSettings is not null))
         {
-            returnValue += StringHelper.ToUpdateJson("joinMeetingIdSettings", JoinMeetingIdSettings);
+            returnValue += JsonWriter.UpdatableProperty("joinMeetingIdSettings", JoinMeetingIdSettings);
         }
 
         if (propertyNames.Contains("participants") || (propertyNames.Count == 0 && Participants is not null))
         {
-            returnValue += StringHelper.ToUpdateJson("participants", Participants);
+            returnValue += JsonWriter.UpdatableProperty("participants", Participants);
         }
 
         if (propertyNames.Contains("recordAutomatically") || propertyNames.Count == 0)
         {
-            returnValue += StringHelper.ToUpdateJson("recordAutomatically", RecordAutomatically);
+            returnValue += JsonWriter.UpdateBoolProperty("recordAutomatically", RecordAutomatically);
         }
 
         if (propertyNames.Contains("startDateTime") || (propertyNames.Count == 0 && StartTime.CompareTo(DateTime.MinValue) > 0))
         {
-            returnValue += StringHelper.ToUpdateJson("startDateTime", StartTime);
+            returnValue += JsonWriter.UpdateDateTimeProperty("startDateTime", StartTime);
         }
 
         if (propertyNames.Contains("subject") || (propertyNames.Count == 0 && !string.IsNullOrEmpty(Subject)))
         {
-            returnValue += StringHelper.ToUpdateJson("subject", Subject);
+            returnValue += JsonWriter.UpdateStringProperty("subject", Subject);
         }
 
         if (propertyNames.Contains("videoTeleconferenceId") || (propertyNames.Count == 0 && !string.IsNullOrEmpty(VideoTeleconferenceId)))
         {
-            returnValue += StringHelper.ToUpdateJson("videoTeleconferenceId", VideoTeleconferenceId);
+            returnValue += JsonWriter.UpdateStringProperty("videoTeleconferenceId", VideoTeleconferenceId);
         }
 
         returnValue = returnValue.TrimEnd(',');

@@ -48,6 +48,6 @@ public class ExtendedPropertyName : ExtendedPropertyId
 	/// <returns>Returns the string name of extended property id.</returns>
 	public override string ToString()
 	{
-		return global::m.btd(Type) + atj.qum(29249) + Set + atj.qum(20636) + Name;
+		return EnumConverter.FormatExtendedPropertyType(Type) + atj.qum(29249) + Set + atj.qum(20636) + Name;
 	}
 }

@@ -49,6 +49,6 @@ public class ExtendedPropertyNumericId : ExtendedPropertyId
 	/// <returns>Returns the string name of extended property id.</returns>
 	public override string ToString()
 	{
-		return global::m.btd(Type) + atj.qum(29249) + Set + atj.qum(20629) + Id.ToString(CultureInfo.InvariantCulture);
+		return EnumConverter.FormatExtendedPropertyType(Type) + atj.qum(29249) + Set + atj.qum(20629) + Id.ToString(CultureInfo.InvariantCulture);
 	}
 }

@@ -250,14 +250,14 @@ namespace Independentsoft.Graph.Mails
 
             if (!string.IsNullOrEmpty(importance))
             {
-                this.Importance = importance.GetImportanceValue();
+                this.Importance = m.ParseImportance(importance);
             }
 
             string inferenceClassification = jsonObject.GetStringValue("inferenceClassification");
 
             if (!string.IsNullOrEmpty(inferenceClassification))
             {
-                this.InferenceClassification = inferenceClassification.GetInferenceClassificationValue();
+                this.InferenceClassification = m.bwe(inferenceClassification);
             }
 
             arrayEnum = jsonObject.GetArrayValues("internetMessageHeaders").GetEnumerator();
@@ -396,116 +396,116 @@ namespace Independentsoft.Graph.Mails
         {
             string json = "{";
 
-            json += JsonHelper.ConvertToString("@odata.type", "#microsoft.graph.message");
+            json += JsonWriter.CreateStringProperty("@odata.type", "#microsoft.graph.message");
 
             if (!String.IsNullOrEmpty(Id))
             {
-                json += JsonHelper.ConvertToString("id", Id);
+                json += JsonWriter.CreateStringProperty("id", Id);
             }
 
             if (BccRecipients.Count > 0)
             {
-                json += JsonHelper.ConvertToString("bccRecipients", "emailAddress", BccRecipients);
+                json += JsonWriter.CreatableObjectProperty("bccRecipients", "emailAddress", BccRecipients);
             }
 
             if (Body != null)
             {
-                json += JsonHelper.ConvertToString("body", Body);
+                json += JsonWriter.CreatableProperty("body", Body);
             }
 
             if (Categories.Count > 0)
             {
-                json += JsonHelper.ConvertToString("categories", Categories);
+                json += JsonWriter.CreateStringListProperty("categories", Categories);
             }
 
             if (CcRecipients.Count > 0)
             {
-                json += JsonHelper.ConvertToString("ccRecipients", "emailAddress", CcRecipients);
+                json += JsonWriter.CreatableObjectProperty("ccRecipients", "emailAddress", CcRecipients);
             }
 
             if (Flag != null && Flag.Status != FlagStatus.NotFlagged)
             {
-                json += JsonHelper.ConvertToString("flag", Flag);
+                json += JsonWriter.CreatableProperty("flag", Flag);
             }
 
             if (From != null)
             {
-                json += JsonHelper.ConvertToString("from", From);
+                json += JsonWriter.CreatableProperty("from", From);
             }
 
             if (HasAttachments)
             {
-                json += JsonHelper.ConvertToString("hasAttachments", HasAttachments);
+                json += JsonWriter.CreateBoolProperty("hasAttachments", HasAttachments);
             }
 
             if (Importance != Importance.None)
             {
-                json += JsonHelper.ConvertToString("importance", Importance.GetString());
+                json += JsonWriter.CreateStringProperty("importance", m.FormatImportance(Importance));
             }
 
             if (InferenceClassification != InferenceClassification.None)
             {
-                json += JsonHelper.ConvertToString("inferenceClassification", InferenceClassification.GetString());
+                json += JsonWriter.CreateStringProperty("inferenceClassification", m.bwf(InferenceClassification));
             }
 
             if (InternetMessageHeaders.Count > 0)
             {
-                json += JsonHelper.ConvertToString("internetMessageHeaders", InternetMessageHeaders);
+                json += JsonWriter.CreatableObjectProperty("internetMessageHeaders", InternetMessageHeaders);
             }
 
             if (!String.IsNullOrEmpty(InternetMessageId))
             {
-                json += JsonHelper.ConvertToString("internetMessageId", InternetMessageId);
+                json += JsonWriter.CreateStringProperty("internetMessageId", InternetMessageId);
             }
 
             if (IsDeliveryReceiptRequested)
             {
-                json += JsonHelper.ConvertToString("isDeliveryReceiptRequested", IsDeliveryReceiptRequested);
+                json += JsonWriter.CreateBoolProperty("isDeliveryReceiptRequested", IsDeliveryReceiptRequested);
             }
 
             if (IsDraft)
             {
-                json += JsonHelper.ConvertToString("isDraft", IsDraft);
+                json += JsonWriter.CreateBoolProperty("isDraft", IsDraft);
             }
 
             if (IsRead)
             {
-                json += JsonHelper.ConvertToString("isRead", IsRead);
+                json += JsonWriter.CreateBoolProperty("isRead", IsRead);
             }
 
             if (IsReadReceiptRequested)
             {
-                json += JsonHelper.ConvertToString("isReadReceiptRequested", IsReadReceiptRequested);
+                json += JsonWriter.CreateBoolProperty("isReadReceiptRequested", IsReadReceiptRequested);
             }
 
             if (ReplyTo.Count > 0)
             {
-                json += JsonHelper.ConvertToString("replyTo", "emailAddress", ReplyTo);
+                json += JsonWriter.CreatableObjectProperty("replyTo", "emailAddress", ReplyTo);
             }
 
             if (Sender != null)
             {
-                json += JsonHelper.ConvertToString("sender", Sender);
+                json += JsonWriter.CreatableProperty("sender", Sender);
             }
 
             if (!String.IsNullOrEmpty(Subject))
             {
-                json += JsonHelper.ConvertToString("subject", Subject);
+                json += JsonWriter.CreateStringProperty("subject", Subject);
             }
 
             if (ToRecipients.Count > 0)
             {
-                json += JsonHelper.ConvertToString("toRecipients", "emailAddress", ToRecipients);
+                json += JsonWriter.CreatableObjectProperty("toRecipients", "emailAddress", ToRecipients);
             }
 
             if (!String.IsNullOrEmpty(UnsubscribeData))
             {
-                json += JsonHelper.ConvertToString("unsubscribeData", UnsubscribeData);
+                json += JsonWriter.CreateStringProperty("unsubscribeData", UnsubscribeData);
             }
 
             if (UnsubscribeEnabled)
             {
-                json += JsonHelper.ConvertToString("unsubscribeEnabled", UnsubscribeEnabled);
+                json += JsonWriter.CreateBoolProperty("unsubscribeEnabled", UnsubscribeEnabled);
             }
 
             json = json.TrimEnd(',');
@@ -524,107 +524,107 @@ namespace Independentsoft.Graph.Mails
 
             if (BccRecipients.Count > 0)
             {
-                json += JsonHelper.ConvertToString("bccRecipients", "emailAddress", BccRecipients);
+                json += JsonWriter.CreatableObjectProperty("bccRecipients", "emailAddress", BccRecipients);
             }
 
             if (Body != null)
             {
-                json += JsonHelper.ConvertToString("body", Body);
+                json += JsonWriter.CreatableProperty("body", Body);
             }
 
             if (Categories.Count > 0)
             {
-                json += JsonHelper.ConvertToString("categories", Categories);
+                json += JsonWriter.CreateStringListProperty("categories", Categories);
             }
 
             if (CcRecipients.Count > 0)
             {
-                json += JsonHelper.ConvertToString("ccRecipients", "emailAddress", CcRecipients);
+                json += JsonWriter.CreatableObjectProperty("ccRecipients", "emailAddress", CcRecipients);
             }
 
             if (Flag != null && Flag.Status != FlagStatus.NotFlagged)
             {
-                json += JsonHelper.ConvertToString("flag", Flag);
+                json += JsonWriter.CreatableProperty("flag", Flag);
             }
 
             if (From != null)
             {
-                json += JsonHelper.ConvertToString("from", "emailAddress", From);
+                json += JsonWriter.CreatableObjectProperty("from", "emailAddress", From);
             }
 
             if (HasAttachments)
             {
-                json += JsonHelper.ConvertToString("hasAttachments", HasAttachments);
+                json += JsonWriter.CreateBoolProperty("hasAttachments", HasAttachments);
             }
 
             if (Importance != Importance.None)
             {
-                json += JsonHelper.ConvertToString("importance", Importance.GetString());
+                json += JsonWriter.CreateStringProperty("importance", m.FormatImportance(Importance));
             }
 
             if (InferenceClassification != InferenceClassification.None)
             {
-                json += JsonHelper.ConvertToString("inferenceClassification", InferenceClassification.GetString());
+                json += JsonWriter.CreateStringProperty("inferenceClassification", m.bwf(InferenceClassification));
             }
 
             if (InternetMessageHeaders.Count > 0)
             {
-                json += JsonHelper.ConvertToString("internetMessageHeaders", InternetMessageHeaders);
+                json += JsonWriter.CreatableObjectProperty("internetMessageHeaders", InternetMessageHeaders);
             }
 
             if (!String.IsNullOrEmpty(InternetMessageId))
             {
-                json += JsonHelper.ConvertToString("internetMessageId", InternetMessageId);
+                json += JsonWriter.CreateStringProperty("internetMessageId", InternetMessageId);
             }
 
             if (IsDeliveryReceiptRequested)
             {
-                json += JsonHelper.ConvertToString("isDeliveryReceiptRequested", IsDeliveryReceiptRequested);
+                json += JsonWriter.CreateBoolProperty("isDeliveryReceiptRequested", IsDeliveryReceiptRequested);
             }
 
             if (IsDraft)
             {
-                json += JsonHelper.ConvertToString("isDraft", IsDraft);
+                json += JsonWriter.CreateBoolProperty("isDraft", IsDraft);
             }
 
             if (IsRead)
             {
-                json += JsonHelper.ConvertToString("isRead", IsRead);
+                json += JsonWriter.CreateBoolProperty("isRead", IsRead);
             }
 
             if (IsReadReceiptRequested)
             {
-                json += JsonHelper.ConvertToString("isReadReceiptRequested", IsReadReceiptRequested);
+                json += JsonWriter.CreateBoolProperty("isReadReceiptRequested", IsReadReceiptRequested);
             }
 
             if (ReplyTo.Count > 0)
             {
-                json += JsonHelper.ConvertToString("replyTo", "emailAddress", ReplyTo);
+                json += JsonWriter.CreatableObjectProperty("replyTo", "emailAddress", ReplyTo);
             }
 
             if (Sender != null)
             {
-                json += JsonHelper.ConvertToString("sender", "emailAddress", Sender);
+                json += JsonWriter.CreatableObjectProperty("sender", "emailAddress", Sender);
             }
 
             if (!String.IsNullOrEmpty(Subject))
             {
-                json += JsonHelper.ConvertToString("subject", Subject);
+                json += JsonWriter.CreateStringProperty("subject", Subject);
             }
 
             if (ToRecipients.Count > 0)
             {
-                json += JsonHelper.ConvertToString("toRecipients", "emailAddress", ToRecipients);
+                json += JsonWriter.CreatableObjectProperty("toRecipients", "emailAddress", ToRecipients);
             }
 
             if (!String.IsNullOrEmpty(UnsubscribeData))
             {
-                json += JsonHelper.ConvertToString("unsubscribeData", UnsubscribeData);
+                json += JsonWriter.CreateStringProperty("unsubscribeData", UnsubscribeData);
             }
 
             if (UnsubscribeEnabled)
             {
-                json += JsonHelper.ConvertToString("unsubscribeEnabled", UnsubscribeEnabled);
+                json += JsonWriter.CreateBoolProperty("unsubscribeEnabled", UnsubscribeEnabled);
             }
 
             if (ExtendedProperties.Count > 0)
@@ -646,18 +646,18 @@ namespace Independentsoft.Graph.Mails
 
                 if (singleValueExtendedProperties.Count > 0)
                 {
-                    json += JsonHelper.ConvertToString("singleValueExtendedProperties", singleValueExtendedProperties);
+                    json += JsonWriter.RawProperty("singleValueExtendedProperties", singleValueExtendedProperties);
                 }
 
                 if (multiValueExtendedProperties.Count > 0)
                 {
-                    json += JsonHelper.ConvertToString("multiValueExtendedProperties", multiValueExtendedProperties);
+                    json += JsonWriter.RawProperty("multiValueExtendedProperties", multiValueExtendedProperties);
                 }
             }
 
             if (Attachments.Count > 0)
             {
-                json += JsonHelper.ConvertToString("attachments", Attachments);
+                json += JsonWriter.CreatableObjectProperty("attachments", Attachments);
             }
 
             json = json.TrimEnd(',');
@@ -683,92 +683,92 @@ namespace Independentsoft.Graph.Mails
 
             if (propertyNames.Contains("bccRecipients") || (propertyNames.Count == 0 && BccRecipients.Count > 0))
             {
-                json += JsonHelper.ConvertToUpdateString("bccRecipients", "emailAddress", BccRecipients);
+                json += JsonWriter.UpdatableObjectProperty("bccRecipients", "emailAddress", BccRecipients);
             }
 
             if (propertyNames.Contains("body") || (propertyNames.Count == 0 && Body != null))
             {
-                json += JsonHelper.ConvertToUpdateString("body", Body);
+                json += JsonWriter.UpdatableProperty("body", Body);
             }
 
             if (propertyNames.Contains("categories") || (propertyNames.Count == 0 && Categories.Count > 0))
             {
-                json += JsonHelper.ConvertToUpdateString("categories", Categories);
+                json += JsonWriter.UpdateStringListProperty("categories", Categories);
             }
 
             if (propertyNames.Contains("ccRecipients") || (propertyNames.Count == 0 && CcRecipients.Count > 0))
             {
-                json += JsonHelper.ConvertToUpdateString("ccRecipients", "emailAddress", CcRecipients);
+                json += JsonWriter.UpdatableObjectProperty("ccRecipients", "emailAddress", CcRecipients);
             }
 
             if (propertyNames.Contains("flag") || (propertyNames.Count == 0 && Flag != null))
             {
-                json += JsonHelper.ConvertToUpdateString("flag", Flag);
+                json += JsonWriter.UpdatableProperty("flag", Flag);
             }
 
             if (propertyNames.Contains("from") || (propertyNames.Count == 0 && From != null))
             {
-                json += JsonHelper.ConvertToUpdateString("from", "emailAddress", From);
+                json += JsonWriter.UpdatableObjectProperty("from", "emailAddress", From);
             }
 
             if (propertyNames.Contains("hasAttachments") || propertyNames.Count == 0)
             {
-                json += JsonHelper.ConvertToUpdateString("hasAttachments", HasAttachments);
+                json += JsonWriter.UpdateBoolProperty("hasAttachments", HasAttachments);
             }
 
             if (propertyNames.Contains("importance") || (propertyNames.Count == 0 && Importance != Importance.None))
             {
-                json += JsonHelper.ConvertToUpdateString("importance", Importance.GetString());
+                json += JsonWriter.UpdateStringProperty("importance", m.FormatImportance(Importance));
             }
 
             if (propertyNames.Contains("inferenceClassification") || (propertyNames.Count == 0 && InferenceClassification != InferenceClassification.None))
             {
-                json += JsonHelper.ConvertToUpdateString("inferenceClassification", InferenceClassification.GetString());
+                json += JsonWriter.UpdateStringProperty("inferenceClassification", m.bwf(InferenceClassification));
             }
 
             if (propertyNames.Contains("internetMessageHeaders") || (propertyNames.Count == 0 && InternetMessageHeaders.Count > 0))
             {
-                json += JsonHelper.ConvertToUpdateString("internetMessageHeaders", InternetMessageHeaders);
+                json += JsonWriter.UpdatableObjectProperty("internetMessageHeaders", InternetMessageHeaders);
             }
 
             if (propertyNames.Contains("internetMessageId") || (propertyNames.Count == 0 && InternetMessageId != null))
             {
-                json += JsonHelper.ConvertToUpdateString("internetMessageId", InternetMessageId);
+                json += JsonWriter.UpdateStringProperty("internetMessageId", InternetMessageId);
             }
 
             if (propertyNames.Contains("isDeliveryReceiptRequested") || propertyNames.Count == 0)
             {
-                json += JsonHelper.ConvertToUpdateString("isDeliveryReceiptRequested", IsDeliveryReceiptRequested);
+                json += JsonWriter.UpdateBoolProperty("isDeliveryReceiptRequested", IsDeliveryReceiptRequested);
             }
 
             if (propertyNames.Contains("isRead") || propertyNames.Count == 0)
             {
-                json += JsonHelper.ConvertToUpdateString("isRead", IsRead);
+                json += JsonWriter.UpdateBoolProperty("isRead", IsRead);
             }
 
             if (propertyNames.Contains("isReadReceiptRequested") || propertyNames.Count == 0)
             {
-                json += JsonHelper.ConvertToUpdateString("isReadReceiptRequested", IsReadReceiptRequested);
+                json += JsonWriter.UpdateBoolProperty("isReadReceiptRequested", IsReadReceiptRequested);
             }
 
             if (propertyNames.Contains("replyTo") || (propertyNames.Count == 0 && ReplyTo != null))
             {
-                json += JsonHelper.ConvertToUpdateString("replyTo", "emailAddress", ReplyTo);
+                json += JsonWriter.UpdatableObjectProperty("replyTo", "emailAddress", ReplyTo);
             }
 
             if (propertyNames.Contains("sender") || (propertyNames.Count == 0 && Sender != null))
             {
-                json += JsonHelper.ConvertToUpdateString("sender", "emailAddress", Sender);
+                json += JsonWriter.UpdatableObjectProperty("sender", "emailAddress", Sender);
             }
 
             if (propertyNames.Contains("subject") || (propertyNames.Count == 0 && Subject != null))
             {
-                json += JsonHelper.ConvertToUpdateString("subject", Subject);
+                json += JsonWriter.UpdateStringProperty("subject", Subject);
             }
 
             if (propertyNames.Contains("toRecipients") || (propertyNames.Count == 0 && ToRecipients.Count > 0))
             {
-                json += JsonHelper.ConvertToUpdateString("toRecipients", "emailAddress", ToRecipients);
+                json += JsonWriter.UpdatableObjectProperty("toRecipients", "emailAddress", ToRecipients);
             }
 
             if (propertyNames.Contains("extendedProperties") || (propertyNames.Count == 0 && ExtendedProperties.Count > 0))
@@ -790,12 +790,12 @@ namespace Independentsoft.Graph.Mails
 
                 if (singleValueExtendedProperties.Count > 0)
                 {
-                    json += JsonHelper.ConvertToString("singleValueExtendedProperties", singleValueExtendedProperties);
+                    json += JsonWriter.RawProperty("singleValueExtendedProperties", singleValueExtendedProperties);
                 }
 
                 if (multiValueExtendedProperties.Count > 0)
                 {
-                    json += JsonHelper.ConvertToString("multiValueExtendedProperties", multiValueExtendedProperties);
+                    json += JsonWriter.RawProperty("multiValueExtendedProperties", multiValueExtendedProperties);
                 }
             }
 

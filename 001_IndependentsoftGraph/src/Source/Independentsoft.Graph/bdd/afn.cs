@@ -59,7 +59,7 @@ internal class JsonWriter {
 
 	internal static string BoolProperty(string name, bool value) {
 	    if (name != null) {
-		return atj.qum(30079) + name + atj.qum(14397) + (value ? atj.qum(28411) : atj.qum(28413)) + atj.qum(14392);
+		return atj.qum(30079) + name + atj.qum(14376) + (value ? atj.qum(28411) : atj.qum(28413)) + atj.qum(28385);
 	    }
 	
 	    return "";
@@ -248,7 +248,7 @@ internal class JsonWriter {
 		    sb.Append(atj.qum(30079) + typeName + atj.qum(14376));
 		}
 	
-		sb.Append(((Independentsoft.Graph.IUpdatable)value).ToUpdateJson() + atj.qum(28385));
+		sb.Append(((Independentsoft.Graph.IUpdatable)value).ToUpdateJson() + (string.IsNullOrEmpty(typeName) ? atj.qum(28385) : ""));
 		
 		if(!string.IsNullOrEmpty(typeName))
 		{
@@ -321,7 +321,7 @@ internal class JsonWriter {
 		    sb.Append(atj.qum(30079) + typeName + atj.qum(14376));
 		}
 	
-		sb.Append(((Independentsoft.Graph.ICreatable)value).ToCreateJson() + atj.qum(28385));
+		sb.Append(((Independentsoft.Graph.ICreatable)value).ToCreateJson() + (string.IsNullOrEmpty(typeName) ? atj.qum(28385) : ""));
 		
 		if(!string.IsNullOrEmpty(typeName))
 		{
@@ -376,7 +376,7 @@ internal class JsonWriter {
 	    return "";
 	}
 
-	private static string EscapeJson(string text) {
+	internal static string EscapeJson(string text) {
 	    if (text == null || text.Length == 0) {
 		return "";
 	    }

@@ -86,21 +86,21 @@ namespace Independentsoft.Graph.Calendars
 
 		internal Attendee(Json.Parser.JsonObject jsonObject)
         {
-			Json.Parser.JsonObject statusJsonObject = jsonObject.GetObjectValue(JsonNames.Status);
+			Json.Parser.JsonObject statusJsonObject = jsonObject.GetObjectValue("status");
 
 			if (statusJsonObject != null)
 			{
 				status = new ResponseStatus(statusJsonObject);
 			}
 
-			string typeValue = jsonObject.GetStringValue(JsonNames.Type);
+			string typeValue = jsonObject.GetStringValue("type");
 
 			if (typeValue != null)
 			{
-				Type = Serializer.StringToAttendeeType(typeValue);
+				Type = GraphEnumMapping.ToAttendeeType(typeValue);
 			}
 
-			Json.Parser.JsonObject emailAddressJsonObject = jsonObject.GetObjectValue(JsonNames.EmailAddress);
+			Json.Parser.JsonObject emailAddressJsonObject = jsonObject.GetObjectValue("emailAddress");
 
 			if (emailAddressJsonObject != null)
 			{
@@ -111,12 +111,12 @@ namespace Independentsoft.Graph.Calendars
 		 /// <exclude />
 		public string ToCreateJson()
 		{
-			string content = "";
+			string content = "{";
 
 			if (EmailAddress != null)
 			{
-				content = content + JsonUtil.CreatePropertyString(JsonNames.Type, Serializer.AttendeeTypeToString(Type));
-				content = content + JsonUtil.CreatePropertyString(JsonNames.EmailAddress, EmailAddress);
+				content = content + JsonWriter.CreateStringProperty("type", GraphEnumMapping.ToString(Type));
+				content = content + JsonWriter.CreatableObjectProperty("emailAddress", EmailAddress);
 			}
 			
 			content = content.TrimEnd(',');
@@ -140,16 +140,16 @@ namespace Independentsoft.Graph.Calendars
 				propertyNames = new List<string>();
 			}
 
-			string content = "";
+			string content = "{";
 
-			if (propertyNames.Contains(JsonNames.Type) || propertyNames.Count == 0)
+			if (propertyNames.Contains("type") || propertyNames.Count == 0)
 			{
-				content = content + JsonUtil.CreateUpdatePropertyString(JsonNames.Type, Serializer.AttendeeTypeToString(Type));
+				content = content + JsonWriter.UpdateStringProperty("type", GraphEnumMapping.ToString(Type));
 			}
 
-			if (propertyNames.Contains(JsonNames.EmailAddress) || (propertyNames.Count == 0 && EmailAddress != null))
+			if (propertyNames.Contains("emailAddress") || (propertyNames.Count == 0 && EmailAddress != null))
 			{
-				content = content + JsonUtil.CreateUpdatePropertyString(JsonNames.EmailAddress, EmailAddress);
+				content = content + JsonWriter.UpdatableObjectProperty("emailAddress", EmailAddress);
 			}
 			
 			content = content.TrimEnd(',');

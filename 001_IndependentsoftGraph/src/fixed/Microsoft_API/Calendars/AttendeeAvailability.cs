@@ -32,18 +32,18 @@ namespace Independentsoft.Graph.Calendars
 
 		internal AttendeeAvailability(Json.Parser.JsonObject jsonObject)
         {
-			Json.Parser.JsonObject attendeeJsonObject = jsonObject.GetObjectValue(JsonNames.Attendee);
+			Json.Parser.JsonObject attendeeJsonObject = jsonObject.GetObjectValue("attendee");
 
 			if (attendeeJsonObject != null)
 			{
 				attendee = new Attendee(attendeeJsonObject);
 			}
 
-			string availabilityValue = jsonObject.GetStringValue(JsonNames.Availability);
+			string availabilityValue = jsonObject.GetStringValue("availability");
 			
 			if (availabilityValue != null)
 			{
-				availability = Serializer.StringToFreeBusyStatus(availabilityValue);
+				availability = m.ParseFreeBusyStatus(availabilityValue);
 			}
 		}
 	}

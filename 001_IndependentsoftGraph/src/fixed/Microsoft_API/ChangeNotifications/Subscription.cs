@@ -1,5 +1,3 @@
-using Independentsoft.Graph.Calls;
-using Independentsoft.Graph.Mail;
 using System;
 using System.Collections.Generic;
 
@@ -90,94 +88,94 @@ namespace Independentsoft.Graph.ChangeNotifications
 
 		internal Subscription(Json.Parser.JsonObject jsonObject)
 		{
-			ApplicationId = jsonObject.GetStringValue(JsonNames.ApplicationId);
+			ApplicationId = jsonObject.GetStringValue(SubscriptionPropertyName.ApplicationId);
 
-			string changeTypeValue = jsonObject.GetStringValue(JsonNames.ChangeType);
+			string changeTypeValue = jsonObject.GetStringValue(SubscriptionPropertyName.ChangeTypes);
 
 			if (!string.IsNullOrEmpty(changeTypeValue))
 			{
-				ChangeTypes = Serializer.StringToChangeTypes(changeTypeValue);
+				ChangeTypes = EnumUtil.ParseChangeTypes(changeTypeValue);
 			}
 
-			ClientState = jsonObject.GetStringValue(JsonNames.ClientState);
-			creatorId = jsonObject.GetStringValue(JsonNames.CreatorId);
-			EncryptionCertificate = jsonObject.GetStringValue(JsonNames.EncryptionCertificate);
-			EncryptionCertificateId = jsonObject.GetStringValue(JsonNames.EncryptionCertificateId);
-			ExpirationTime = jsonObject.GetDateTimeValue(JsonNames.ExpirationTime);
-			Id = jsonObject.GetStringValue(JsonNames.Id);
-			IncludeResourceData = jsonObject.GetBooleanValue(JsonNames.IncludeResourceData);
+			ClientState = jsonObject.GetStringValue(SubscriptionPropertyName.ClientState);
+			creatorId = jsonObject.GetStringValue(SubscriptionPropertyName.CreatorId);
+			EncryptionCertificate = jsonObject.GetStringValue(SubscriptionPropertyName.EncryptionCertificate);
+			EncryptionCertificateId = jsonObject.GetStringValue(SubscriptionPropertyName.EncryptionCertificateId);
+			ExpirationTime = jsonObject.GetDateTimeValue(SubscriptionPropertyName.ExpirationTime);
+			Id = jsonObject.GetStringValue(SubscriptionPropertyName.Id);
+			IncludeResourceData = jsonObject.GetBooleanValue(SubscriptionPropertyName.IncludeResourceData);
 
-			string latestSupportedTlsVersionValue = jsonObject.GetStringValue(JsonNames.LatestSupportedTlsVersion);
+			string latestSupportedTlsVersionValue = jsonObject.GetStringValue(SubscriptionPropertyName.LatestSupportedTlsVersion);
 
 			if (!string.IsNullOrEmpty(latestSupportedTlsVersionValue))
 			{
-				LatestSupportedTlsVersion = Serializer.StringToLatestSupportedTlsVersion(latestSupportedTlsVersionValue);
+				LatestSupportedTlsVersion = EnumUtil.ParseLatestSupportedTlsVersion(latestSupportedTlsVersionValue);
 			}
 
-			LifecycleNotificationUrl = jsonObject.GetStringValue(JsonNames.LifecycleNotificationUrl);
-			NotificationContentType = jsonObject.GetStringValue(JsonNames.NotificationContentType);
-			NotificationUrl = jsonObject.GetStringValue(JsonNames.NotificationUrl);
-			Resource = jsonObject.GetStringValue(JsonNames.Resource);
+			LifecycleNotificationUrl = jsonObject.GetStringValue(SubscriptionPropertyName.LifecycleNotificationUrl);
+			NotificationContentType = jsonObject.GetStringValue(SubscriptionPropertyName.NotificationContentType);
+			NotificationUrl = jsonObject.GetStringValue(SubscriptionPropertyName.NotificationUrl);
+			Resource = jsonObject.GetStringValue(SubscriptionPropertyName.Resource);
 		}
 
         /// <exclude />
 		public string ToCreateJson()
 		{
-			string content = "";
+			string content = "{";
 
 			if (ChangeTypes.Count > 0)
 			{
-				content = content + JsonUtil.CreatePropertyString(JsonNames.ChangeType, Serializer.ChangeTypesToString(ChangeTypes));
+				content = content + JsonWriter.CreateStringProperty(SubscriptionPropertyName.ChangeTypes, EnumUtil.FormatChangeTypes(ChangeTypes));
 			}
 
 			if ((string.IsNullOrEmpty(ClientState) ? false : true))
 			{
-				content = content + JsonUtil.CreatePropertyString(JsonNames.ClientState, ClientState);
+				content = content + JsonWriter.CreateStringProperty(SubscriptionPropertyName.ClientState, ClientState);
 			}
 
 			if ((string.IsNullOrEmpty(EncryptionCertificate) ? false : true))
 			{
-				content = content + JsonUtil.CreatePropertyString(JsonNames.EncryptionCertificate, EncryptionCertificate);
+				content = content + JsonWriter.CreateStringProperty(SubscriptionPropertyName.EncryptionCertificate, EncryptionCertificate);
 			}
 
 			if ((string.IsNullOrEmpty(EncryptionCertificateId) ? false : true))
 			{
-				content = content + JsonUtil.CreatePropertyString(JsonNames.EncryptionCertificateId, EncryptionCertificateId);
+				content = content + JsonWriter.CreateStringProperty(SubscriptionPropertyName.EncryptionCertificateId, EncryptionCertificateId);
 			}
 
 			if (ExpirationTime.CompareTo(DateTime.MinValue) > 0)
 			{
-				content = content + JsonUtil.CreatePropertyString(JsonNames.ExpirationTime, ExpirationTime);
+				content = content + JsonWriter.CreateDateTimeProperty(SubscriptionPropertyName.ExpirationTime, ExpirationTime);
 			}
 
 			if (IncludeResourceData != false)
 			{
-				content = content + JsonUtil.CreatePropertyString(JsonNames.IncludeResourceData, IncludeResourceData);
+				content = content + JsonWriter.CreateBoolProperty(SubscriptionPropertyName.IncludeResourceData, IncludeResourceData);
 			}
 
 			if (LatestSupportedTlsVersion != LatestSupportedTlsVersion.None)
 			{
-				content = content + JsonUtil.CreatePropertyString(JsonNames.LatestSupportedTlsVersion, Serializer.LatestSupportedTlsVersionToString(LatestSupportedTlsVersion));
+				content = content + JsonWriter.CreateStringProperty(SubscriptionPropertyName.LatestSupportedTlsVersion, EnumUtil.FormatLatestSupportedTlsVersion(LatestSupportedTlsVersion));
 			}
 
 			if ((string.IsNullOrEmpty(LifecycleNotificationUrl) ? false : true))
 			{
-				content = content + JsonUtil.CreatePropertyString(JsonNames.LifecycleNotificationUrl, LifecycleNotificationUrl);
+				content = content + JsonWriter.CreateStringProperty(SubscriptionPropertyName.LifecycleNotificationUrl, LifecycleNotificationUrl);
 			}
 
 			if ((string.IsNullOrEmpty(NotificationContentType) ? false : true))
 			{
-				content = content + JsonUtil.CreatePropertyString(JsonNames.NotificationContentType, NotificationContentType);
+				content = content + JsonWriter.CreateStringProperty(SubscriptionPropertyName.NotificationContentType, NotificationContentType);
 			}
 
 			if ((string.IsNullOrEmpty(NotificationUrl) ? false : true))
 			{
-				content = content + JsonUtil.CreatePropertyString(JsonNames.NotificationUrl, NotificationUrl);
+				content = content + JsonWriter.CreateStringProperty(SubscriptionPropertyName.NotificationUrl, NotificationUrl);
 			}
 
 			if ((string.IsNullOrEmpty(Resource) ? false : true))
 			{
-				content = content + JsonUtil.CreatePropertyString(JsonNames.Resource, Resource);
+				content = content + JsonWriter.CreateStringProperty(SubscriptionPropertyName.Resource, Resource);
 			}
 
 			content = content.TrimEnd(',');
@@ -201,11 +199,11 @@ namespace Independentsoft.Graph.ChangeNotifications
 				propertyNames = new List<string>();
 			}
 
-			string content = "";
+			string content = "{";
 
-			if (propertyNames.Contains(JsonNames.ExpirationTime) || (propertyNames.Count == 0 && ExpirationTime.CompareTo(DateTime.MinValue) > 0))
+			if (propertyNames.Contains(SubscriptionPropertyName.ExpirationTime) || (propertyNames.Count == 0 && ExpirationTime.CompareTo(DateTime.MinValue) > 0))
 			{
-				content = content + JsonUtil.CreateUpdatePropertyString(JsonNames.ExpirationTime, ExpirationTime);
+				content = content + JsonWriter.UpdateDateTimeProperty(SubscriptionPropertyName.ExpirationTime, ExpirationTime);
 			}
 
 			content = content.TrimEnd(',');

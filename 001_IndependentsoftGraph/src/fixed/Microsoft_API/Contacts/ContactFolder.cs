@@ -48,15 +48,15 @@ namespace Independentsoft.Graph.Contacts
 
 		internal ContactFolder(Json.Parser.JsonObject jsonObject)
         {
-			Id = jsonObject.GetStringValue(JsonNames.Id);
-			DisplayName = jsonObject.GetStringValue(JsonNames.DisplayName);
-			ParentFolderId = jsonObject.GetStringValue(JsonNames.ParentFolderId);
+			Id = jsonObject.GetStringValue(ContactFolderPropertyName.Id);
+			DisplayName = jsonObject.GetStringValue(ContactFolderPropertyName.DisplayName);
+			ParentFolderId = jsonObject.GetStringValue(ContactFolderPropertyName.ParentFolderId);
 
-			string standardMailboxFolderValue = jsonObject.GetStringValue(JsonNames.StandardMailboxFolder);
+			string standardMailboxFolderValue = jsonObject.GetStringValue(ContactFolderPropertyName.StandardMailboxFolder);
 
 			if(!string.IsNullOrEmpty(standardMailboxFolderValue))
 			{
-				standardMailboxFolder = Serializer.StringToStandardMailboxFolder(standardMailboxFolderValue);
+				standardMailboxFolder = m.bwa(standardMailboxFolderValue);
 			}
 		}
 
@@ -67,12 +67,12 @@ namespace Independentsoft.Graph.Contacts
 
 			if (!string.IsNullOrEmpty(DisplayName))
 			{
-				content = content + JsonUtil.CreatePropertyString(JsonNames.DisplayName, DisplayName);
+				content = content + JsonWriter.CreateStringProperty(ContactFolderPropertyName.DisplayName, DisplayName);
 			}
 
 			if ((string.IsNullOrEmpty(ParentFolderId) ? false : true))
 			{
-				content = content + JsonUtil.CreatePropertyString(JsonNames.ParentFolderId, ParentFolderId);
+				content = content + JsonWriter.CreateStringProperty(ContactFolderPropertyName.ParentFolderId, ParentFolderId);
 			}
 			
 			content = content.TrimEnd(',');
@@ -98,9 +98,9 @@ namespace Independentsoft.Graph.Contacts
 
 			string content = "";
 
-			if (propertyNames.Contains(JsonNames.DisplayName) || (propertyNames.Count == 0 && DisplayName != null))
+			if (propertyNames.Contains(ContactFolderPropertyName.DisplayName) || (propertyNames.Count == 0 && DisplayName != null))
 			{
-				content = content + JsonUtil.CreateUpdatePropertyString(JsonNames.DisplayName, DisplayName);
+				content = content + JsonWriter.UpdateStringProperty(ContactFolderPropertyName.DisplayName, DisplayName);
 			}            
 
 			content = content.TrimEnd(',');

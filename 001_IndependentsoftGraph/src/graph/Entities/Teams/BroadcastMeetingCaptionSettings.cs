@@ -22,10 +22,10 @@ namespace Independentsoft.Graph.Teams
 
         internal BroadcastMeetingCaptionSettings(JsonObject jsonObject)
         {
-            IsCaptionEnabled = jsonObject.GetBooleanValue(Strings.IS_CAPTION_ENABLED);
-            SpokenLanguage = jsonObject.GetStringValue(Strings.SPOKEN_LANGUAGE);
+            IsCaptionEnabled = jsonObject.GetBooleanValue("isCaptionEnabled");
+            SpokenLanguage = jsonObject.GetStringValue("spokenLanguage");
 
-            foreach (string value in jsonObject.GetStringArrayValues(Strings.TRANSLATION_LANGUAGES))
+            foreach (string value in jsonObject.GetStringArrayValues("translationLanguages"))
             {
                 TranslationLanguages.Add(value);
             }
@@ -37,17 +37,17 @@ namespace Independentsoft.Graph.Teams
 
             if(IsCaptionEnabled)
             {
-                json += Json.ToJson(Strings.IS_CAPTION_ENABLED, IsCaptionEnabled);
+                json += JsonWriter.CreateBoolProperty("isCaptionEnabled", IsCaptionEnabled);
             }
 
             if (!String.IsNullOrEmpty(SpokenLanguage))
             {
-                json += Json.ToJson(Strings.SPOKEN_LANGUAGE, SpokenLanguage);
+                json += JsonWriter.CreateStringProperty("spokenLanguage", SpokenLanguage);
             }
 
             if (TranslationLanguages.Count > 0)
             {
-                json += Json.ToJson(Strings.TRANSLATION_LANGUAGES, TranslationLanguages);
+                json += JsonWriter.CreateStringListProperty("translationLanguages", TranslationLanguages);
             }
 
             json = json.TrimEnd(new char[] { ',' });
@@ -70,19 +70,19 @@ namespace Independentsoft.Graph.Teams
 
             string json = "{";
 
-            if (propertyNames.Contains(Strings.IS_CAPTION_ENABLED) || propertyNames.Count == 0)
+            if (propertyNames.Contains("isCaptionEnabled") || propertyNames.Count == 0)
             {
-                json += Json.ToJson(Strings.IS_CAPTION_ENABLED, IsCaptionEnabled);
+                json += JsonWriter.UpdateBoolProperty("isCaptionEnabled", IsCaptionEnabled);
             }
 
-            if (propertyNames.Contains(Strings.SPOKEN_LANGUAGE) || propertyNames.Count == 0 && !String.IsNullOrEmpty(SpokenLanguage))
+            if (propertyNames.Contains("spokenLanguage") || propertyNames.Count == 0 && !String.IsNullOrEmpty(SpokenLanguage))
             {
-                json += Json.ToJson(Strings.SPOKEN_LANGUAGE, SpokenLanguage);
+                json += JsonWriter.UpdateStringProperty("spokenLanguage", SpokenLanguage);
             }
 
-            if (propertyNames.Contains(Strings.TRANSLATION_LANGUAGES) || propertyNames.Count == 0 && TranslationLanguages.Count > 0)
+            if (propertyNames.Contains("translationLanguages") || propertyNames.Count == 0 && TranslationLanguages.Count > 0)
             {
-                json += Json.ToJson(Strings.TRANSLATION_LANGUAGES, TranslationLanguages);
+                json += JsonWriter.UpdateStringListProperty("translationLanguages", TranslationLanguages);
             }
 
             json = json.TrimEnd(new char[] { ',' });

@@ -19,24 +19,24 @@ namespace Independentsoft.Graph.Teams
 
         internal BroadcastMeetingSettings(JsonObject jsonObject)
         {
-            string allowedAudience = jsonObject.GetStringValue(Strings.ALLOWED_AUDIENCE);
+            string allowedAudience = jsonObject.GetStringValue("allowedAudience");
 
             if (allowedAudience != null)
             {
-                AllowedAudience = Utility.ToBroadcastMeetingAudience(allowedAudience);
+                AllowedAudience = EnumUtil.ParseBroadcastMeetingAudience(allowedAudience);
             }
 
-            JsonObject captions = jsonObject.GetObjectValue(Strings.CAPTIONS);
+            JsonObject captions = jsonObject.GetObjectValue("captions");
 
             if (captions != null)
             {
                 Captions = new BroadcastMeetingCaptionSettings(captions);
             }
 
-            IsRecordingEnabled = jsonObject.GetBooleanValue(Strings.IS_RECORDING_ENABLED);
-            IsAttendeeReportEnabled = jsonObject.GetBooleanValue(Strings.IS_ATTENDEE_REPORT_ENABLED);
-            IsQuestionAndAnswerEnabled = jsonObject.GetBooleanValue(Strings.IS_QUESTION_AND_ANSWER_ENABLED);
-            IsVideoOnDemandEnabled = jsonObject.GetBooleanValue(Strings.IS_VIDEO_ON_DEMAND_ENABLED);
+            IsRecordingEnabled = jsonObject.GetBooleanValue("isRecordingEnabled");
+            IsAttendeeReportEnabled = jsonObject.GetBooleanValue("isAttendeeReportEnabled");
+            IsQuestionAndAnswerEnabled = jsonObject.GetBooleanValue("isQuestionAndAnswerEnabled");
+            IsVideoOnDemandEnabled = jsonObject.GetBooleanValue("isVideoOnDemandEnabled");
         }
 
         public string ToCreateJson()
@@ -45,32 +45,32 @@ namespace Independentsoft.Graph.Teams
 
             if (AllowedAudience != BroadcastMeetingAudience.UnknownFutureValue)
             {
-                json += Json.ToJson(Strings.ALLOWED_AUDIENCE, Utility.ToString(AllowedAudience));
+                json += JsonWriter.CreateStringProperty("allowedAudience", EnumUtil.FormatBroadcastMeetingAudience(AllowedAudience));
             }
 
             if (Captions != null)
             {
-                json += Json.ToJson(Strings.CAPTIONS, Captions);
+                json += JsonWriter.CreatableProperty("captions", Captions);
             }
 
             if (IsRecordingEnabled)
             {
-                json += Json.ToJson(Strings.IS_RECORDING_ENABLED, IsRecordingEnabled);
+                json += JsonWriter.CreateBoolProperty("isRecordingEnabled", IsRecordingEnabled);
             }
 
             if (IsAttendeeReportEnabled)
             {
-                json += Json.ToJson(Strings.IS_ATTENDEE_REPORT_ENABLED, IsAttendeeReportEnabled);
+                json += JsonWriter.CreateBoolProperty("isAttendeeReportEnabled", IsAttendeeReportEnabled);
             }
 
             if (IsQuestionAndAnswerEnabled)
             {
-                json += Json.ToJson(Strings.IS_QUESTION_AND_ANSWER_ENABLED, IsQuestionAndAnswerEnabled);
+                json += JsonWriter.CreateBoolProperty("isQuestionAndAnswerEnabled", IsQuestionAndAnswerEnabled);
             }
 
             if (IsVideoOnDemandEnabled)
             {
-                json += Json.ToJson(Strings.IS_VIDEO_ON_DEMAND_ENABLED, IsVideoOnDemandEnabled);
+                json += JsonWriter.CreateBoolProperty("isVideoOnDemandEnabled", IsVideoOnDemandEnabled);
             }
 
             json = json.TrimEnd(new char[] { ',' });
@@ -93,34 +93,34 @@ namespace Independentsoft.Graph.Teams
 
             string json = "{";
 
-            if (propertyNames.Contains(Strings.ALLOWED_AUDIENCE) || propertyNames.Count == 0 && AllowedAudience != BroadcastMeetingAudience.UnknownFutureValue)
+            if (propertyNames.Contains("allowedAudience") || propertyNames.Count == 0 && AllowedAudience != BroadcastMeetingAudience.UnknownFutureValue)
             {
-                json += Json.ToJson(Strings.ALLOWED_AUDIENCE, Utility.ToString(AllowedAudience));
+                json += JsonWriter.UpdateStringProperty("allowedAudience", EnumUtil.FormatBroadcastMeetingAudience(AllowedAudience));
             }
 
-            if (propertyNames.Contains(Strings.CAPTIONS) || propertyNames.Count == 0 && Captions != null)
+            if (propertyNames.Contains("captions") || propertyNames.Count == 0 && Captions != null)
             {
-                json += Json.ToJson(Strings.CAPTIONS, Captions);
+                json += JsonWriter.UpdatableProperty("captions", Captions);
             }
 
-            if (propertyNames.Contains(Strings.IS_RECORDING_ENABLED) || propertyNames.Count == 0)
+            if (propertyNames.Contains("isRecordingEnabled") || propertyNames.Count == 0)
             {
-                json += Json.ToJson(Strings.IS_RECORDING_ENABLED, IsRecordingEnabled);
+                json += JsonWriter.UpdateBoolProperty("isRecordingEnabled", IsRecordingEnabled);
             }
 
-            if (propertyNames.Contains(Strings.IS_ATTENDEE_REPORT_ENABLED) || propertyNames.Count == 0)
+            if (propertyNames.Contains("isAttendeeReportEnabled") || propertyNames.Count == 0)
             {
-                json += Json.ToJson(Strings.IS_ATTENDEE_REPORT_ENABLED, IsAttendeeReportEnabled);
+                json += JsonWriter.UpdateBoolProperty("isAttendeeReportEnabled", IsAttendeeReportEnabled);
             }
 
-            if (propertyNames.Contains(Strings.IS_QUESTION_AND_ANSWER_ENABLED) || propertyNames.Count == 0)
+            if (propertyNames.Contains("isQuestionAndAnswerEnabled") || propertyNames.Count == 0)
             {
-                json += Json.ToJson(Strings.IS_QUESTION_AND_ANSWER_ENABLED, IsQuestionAndAnswerEnabled);
+                json += JsonWriter.UpdateBoolProperty("isQuestionAndAnswerEnabled", IsQuestionAndAnswerEnabled);
             }
 
-            if (propertyNames.Contains(Strings.IS_VIDEO_ON_DEMAND_ENABLED) || propertyNames.Count == 0)
+            if (propertyNames.Contains("isVideoOnDemandEnabled") || propertyNames.Count == 0)
             {
-                json += Json.ToJson(Strings.IS_VIDEO_ON_DEMAND_ENABLED, IsVideoOnDemandEnabled);
+                json += JsonWriter.UpdateBoolProperty("isVideoOnDemandEnabled", IsVideoOnDemandEnabled);
             }
 
             json = json.TrimEnd(new char[] { ',' });

@@ -2,7 +2,7 @@ using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph.Teams
 {
-    public class ChannelIdentity
+    public class ChannelIdentity : ICreatable
     {
         public string ChannelId;
         public string TeamId;
@@ -13,8 +13,13 @@ namespace Independentsoft.Graph.Teams
 
         internal ChannelIdentity(JsonObject jsonObject)
         {
-            ChannelId = jsonObject.GetStringValue(Strings.CHANNEL_ID);
-            TeamId = jsonObject.GetStringValue(Strings.TEAM_ID);
+            ChannelId = jsonObject.GetStringValue("channelId");
+            TeamId = jsonObject.GetStringValue("teamId");
+        }
+
+        string ICreatable.ToCreateJson()
+        {
+            return "{" + (JsonWriter.StringProperty("channelId", ChannelId) + JsonWriter.StringProperty("teamId", TeamId)).TrimEnd(',') + "}";
         }
 
         public override string ToString()

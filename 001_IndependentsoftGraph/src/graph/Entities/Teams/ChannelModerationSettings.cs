@@ -17,21 +17,21 @@ namespace Independentsoft.Graph.Teams
 
         internal ChannelModerationSettings(JsonObject jsonObject)
         {
-            AllowNewMessageFromBots = jsonObject.GetBooleanValue(Strings.ALLOW_NEW_MESSAGE_FROM_BOTS);
-            AllowNewMessageFromConnectors = jsonObject.GetBooleanValue(Strings.ALLOW_NEW_MESSAGE_FROM_CONNECTORS);
+            AllowNewMessageFromBots = jsonObject.GetBooleanValue("allowNewMessageFromBots");
+            AllowNewMessageFromConnectors = jsonObject.GetBooleanValue("allowNewMessageFromConnectors");
 
-            string replyRestriction = jsonObject.GetStringValue(Strings.REPLY_RESTRICTION);
+            string replyRestriction = jsonObject.GetStringValue("replyRestriction");
 
             if (replyRestriction != null)
             {
-                ReplyRestriction = Utility.ToChannelReplyRestriction(replyRestriction);
+                ReplyRestriction = EnumConverter.ParseChannelReplyRestriction(replyRestriction);
             }
 
-            string userNewMessageRestriction = jsonObject.GetStringValue(Strings.USER_NEW_MESSAGE_RESTRICTION);
+            string userNewMessageRestriction = jsonObject.GetStringValue("userNewMessageRestriction");
 
             if (userNewMessageRestriction != null)
             {
-                UserNewMessageRestriction = Utility.ToChannelUserNewMessageRestriction(userNewMessageRestriction);
+                UserNewMessageRestriction = EnumConverter.ParseChannelUserNewMessageRestriction(userNewMessageRestriction);
             }
         }
 
@@ -41,22 +41,22 @@ namespace Independentsoft.Graph.Teams
 
             if (AllowNewMessageFromBots)
             {
-                json += Json.ToJson(Strings.ALLOW_NEW_MESSAGE_FROM_BOTS, AllowNewMessageFromBots);
+                json += JsonWriter.CreateBoolProperty("allowNewMessageFromBots", AllowNewMessageFromBots);
             }
 
             if (AllowNewMessageFromConnectors)
             {
-                json += Json.ToJson(Strings.ALLOW_NEW_MESSAGE_FROM_CONNECTORS, AllowNewMessageFromConnectors);
+                json += JsonWriter.CreateBoolProperty("allowNewMessageFromConnectors", AllowNewMessageFromConnectors);
             }
 
             if (ReplyRestriction != ChannelReplyRestriction.UnknownFutureValue)
             {
-                json += Json.ToJson(Strings.REPLY_RESTRICTION, Utility.ToString(ReplyRestriction));
+                json += JsonWriter.CreateStringProperty("replyRestriction", EnumConverter.FormatChannelReplyRestriction(ReplyRestriction));
             }
 
             if (UserNewMessageRestriction != ChannelUserNewMessageRestriction.UnknownFutureValue)
             {
-                json += Json.ToJson(Strings.USER_NEW_MESSAGE_RESTRICTION, Utility.ToString(UserNewMessageRestriction));
+                json += JsonWriter.CreateStringProperty("userNewMessageRestriction", EnumConverter.FormatChannelUserNewMessageRestriction(UserNewMessageRestriction));
             }
 
             json = json.TrimEnd(new char[] { ',' });
@@ -79,24 +79,24 @@ namespace Independentsoft.Graph.Teams
 
             string json = "{";
 
-            if (propertyNames.Contains(Strings.ALLOW_NEW_MESSAGE_FROM_BOTS) || propertyNames.Count == 0)
+            if (propertyNames.Contains("allowNewMessageFromBots") || propertyNames.Count == 0)
             {
-                json += Json.ToJson(Strings.ALLOW_NEW_MESSAGE_FROM_BOTS, AllowNewMessageFromBots);
+                json += JsonWriter.UpdateBoolProperty("allowNewMessageFromBots", AllowNewMessageFromBots);
             }
 
-            if (propertyNames.Contains(Strings.ALLOW_NEW_MESSAGE_FROM_CONNECTORS) || propertyNames.Count == 0)
+            if (propertyNames.Contains("allowNewMessageFromConnectors") || propertyNames.Count == 0)
             {
-                json += Json.ToJson(Strings.ALLOW_NEW_MESSAGE_FROM_CONNECTORS, AllowNewMessageFromConnectors);
+                json += JsonWriter.UpdateBoolProperty("allowNewMessageFromConnectors", AllowNewMessageFromConnectors);
             }
 
-            if (propertyNames.Contains(Strings.REPLY_RESTRICTION) || propertyNames.Count == 0 && ReplyRestriction != ChannelReplyRestriction.UnknownFutureValue)
+            if (propertyNames.Contains("replyRestriction") || propertyNames.Count == 0 && ReplyRestriction != ChannelReplyRestriction.UnknownFutureValue)
             {
-                json += Json.ToJson(Strings.REPLY_RESTRICTION, Utility.ToString(ReplyRestriction));
+                json += JsonWriter.UpdateStringProperty("replyRestriction", EnumConverter.FormatChannelReplyRestriction(ReplyRestriction));
             }
 
-            if (propertyNames.Contains(Strings.USER_NEW_MESSAGE_RESTRICTION) || propertyNames.Count == 0 && UserNewMessageRestriction != ChannelUserNewMessageRestriction.UnknownFutureValue)
+            if (propertyNames.Contains("userNewMessageRestriction") || propertyNames.Count == 0 && UserNewMessageRestriction != ChannelUserNewMessageRestriction.UnknownFutureValue)
             {
-                json += Json.ToJson(Strings.USER_NEW_MESSAGE_RESTRICTION, Utility.ToString(UserNewMessageRestriction));
+                json += JsonWriter.UpdateStringProperty("userNewMessageRestriction", EnumConverter.FormatChannelUserNewMessageRestriction(UserNewMessageRestriction));
             }
 
             json = json.TrimEnd(new char[] { ',' });

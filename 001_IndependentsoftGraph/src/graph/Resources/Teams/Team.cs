@@ -19,14 +19,14 @@ namespace Independentsoft.Graph.Teams
 
             if(specialization != null)
             {
-                Specialization = EnumUtil.ParseTeamSpecialization(specialization);
+                Specialization = EnumConverter.ParseTeamSpecialization(specialization);
             }
 
             string visibility = jsonObject.GetStringValue("visibility");
 
             if(visibility != null)
             {
-                Visibility = EnumUtil.ParseTeamVisibilityType(visibility);
+                Visibility = EnumConverter.ParseTeamVisibilityType(visibility);
             }
 
             Independentsoft.Json.Parser.JsonObject funSettingsObject = jsonObject.GetObjectValue("funSettings");
@@ -174,62 +174,62 @@ namespace Independentsoft.Graph.Teams
 
             if (string.IsNullOrEmpty(Template) == false)
             {
-                json += JsonValue.Pair("template@odata.bind", Template);
+                json += JsonWriter.CreateStringProperty("template@odata.bind", Template);
             }
 
             if (string.IsNullOrEmpty(Group) == false)
             {
-                json += JsonValue.Pair("group@odata.bind", Group);
+                json += JsonWriter.CreateStringProperty("group@odata.bind", Group);
             }
             if (string.IsNullOrEmpty(DisplayName) == false)
             {
-                json += JsonValue.Pair("displayName", DisplayName);
+                json += JsonWriter.CreateStringProperty("displayName", DisplayName);
             }
             if (string.IsNullOrEmpty(Description) == false)
             {
-                json += JsonValue.Pair("description", Description);
+                json += JsonWriter.CreateStringProperty("description", Description);
             }
             if (string.IsNullOrEmpty(Classification) == false)
             {
-                json += JsonValue.Pair("classification", Classification);
+                json += JsonWriter.CreateStringProperty("classification", Classification);
             }
             if (Specialization != TeamSpecialization.UnknownFutureValue)
             {
-                json += JsonValue.Pair("specialization", EnumUtil.FormatTeamSpecialization(Specialization));
+                json += JsonWriter.CreateStringProperty("specialization", EnumConverter.FormatTeamSpecialization(Specialization));
             }
 
-            json += JsonValue.Pair("visibility", EnumUtil.FormatTeamVisibilityType(Visibility));
+            json += JsonWriter.CreateStringProperty("visibility", EnumConverter.FormatTeamVisibilityType(Visibility));
 
             if (FunSettings != null)
             {
-                json += JsonValue.Pair("funSettings", FunSettings);
+                json += JsonWriter.CreatableProperty("funSettings", FunSettings);
             }
             if (GuestSettings != null)
             {
-                json += JsonValue.Pair("guestSettings", GuestSettings);
+                json += JsonWriter.CreatableProperty("guestSettings", GuestSettings);
             }
             if (MemberSettings != null)
             {
-                json += JsonValue.Pair("memberSettings", MemberSettings);
+                json += JsonWriter.CreatableProperty("memberSettings", MemberSettings);
             }
             if (MessagingSettings != null)
             {
-                json += JsonValue.Pair("messagingSettings", MessagingSettings);
+                json += JsonWriter.CreatableProperty("messagingSettings", MessagingSettings);
             }
             if (DiscoverySettings != null)
             {
-                json += JsonValue.Pair("discoverySettings", DiscoverySettings);
+                json += JsonWriter.CreatableProperty("discoverySettings", DiscoverySettings);
             }
             if (ClassSettings != null)
             {
-                json += JsonValue.Pair("classSettings", ClassSettings);
+                json += JsonWriter.CreatableProperty("classSettings", ClassSettings);
             }
             if (Members.Count > 0)
             {
-                json += JsonValue.Pair("members", Members);
+                json += JsonWriter.CreatableObjectProperty("members", Members);
             }
 
-            json += JsonValue.Pair("isMembershipLimitedToOwners", IsMembershipLimitedToOwners);
+            json += JsonWriter.CreateBoolProperty("isMembershipLimitedToOwners", IsMembershipLimitedToOwners);
 
             json = json.TrimEnd(',');
             json += "}";
@@ -253,62 +253,62 @@ namespace Independentsoft.Graph.Teams
 
             if (propertyNames.Contains("displayName") || (propertyNames.Count == 0 && DisplayName != null))
             {
-                json += JsonValue.UpdatePair("displayName", DisplayName);
+                json += JsonWriter.UpdateStringProperty("displayName", DisplayName);
             }
 
             if (propertyNames.Contains("description") || (propertyNames.Count == 0 && Description != null))
             {
-                json += JsonValue.UpdatePair("description", Description);
+                json += JsonWriter.UpdateStringProperty("description", Description);
             }
 
             if (propertyNames.Contains("classification") || (propertyNames.Count == 0 && Classification != null))
             {
-                json += JsonValue.UpdatePair("classification", Classification);
+                json += JsonWriter.UpdateStringProperty("classification", Classification);
             }
             
             if (propertyNames.Contains("specialization") || (propertyNames.Count == 0 && Specialization != TeamSpecialization.UnknownFutureValue))
             {
-                json += JsonValue.UpdatePair("specialization", EnumUtil.FormatTeamSpecialization(Specialization));
+                json += JsonWriter.UpdateStringProperty("specialization", EnumConverter.FormatTeamSpecialization(Specialization));
             }
 
             if (propertyNames.Contains("visibility") || propertyNames.Count == 0)
             {
-                json += JsonValue.UpdatePair("visibility", EnumUtil.FormatTeamVisibilityType(Visibility));
+                json += JsonWriter.UpdateStringProperty("visibility", EnumConverter.FormatTeamVisibilityType(Visibility));
             }
 
             if (propertyNames.Contains("funSettings") || (propertyNames.Count == 0 && FunSettings != null))
             {
-                json += JsonValue.UpdatePair("funSettings", FunSettings);
+                json += JsonWriter.UpdatableProperty("funSettings", FunSettings);
             }
 
             if (propertyNames.Contains("guestSettings") || (propertyNames.Count == 0 && GuestSettings != null))
             {
-                json += JsonValue.UpdatePair("guestSettings", GuestSettings);
+                json += JsonWriter.UpdatableProperty("guestSettings", GuestSettings);
             }
 
             if (propertyNames.Contains("memberSettings") || (propertyNames.Count == 0 && MemberSettings != null))
             {
-                json += JsonValue.UpdatePair("memberSettings", MemberSettings);
+                json += JsonWriter.UpdatableProperty("memberSettings", MemberSettings);
             }
 
             if (propertyNames.Contains("messagingSettings") || (propertyNames.Count == 0 && MessagingSettings != null))
             {
-                json += JsonValue.UpdatePair("messagingSettings", MessagingSettings);
+                json += JsonWriter.UpdatableProperty("messagingSettings", MessagingSettings);
             }
 
             if (propertyNames.Contains("discoverySettings") || (propertyNames.Count == 0 && DiscoverySettings != null))
             {
-                json += JsonValue.UpdatePair("discoverySettings", DiscoverySettings);
+                json += JsonWriter.UpdatableProperty("discoverySettings", DiscoverySettings);
             }
 
             if (propertyNames.Contains("classSettings") || (propertyNames.Count == 0 && ClassSettings != null))
             {
-                json += JsonValue.UpdatePair("classSettings", ClassSettings);
+                json += JsonWriter.UpdatableProperty("classSettings", ClassSettings);
             }
 
             if (propertyNames.Contains("isMembershipLimitedToOwners") || propertyNames.Count == 0)
             {
-                json += JsonValue.UpdatePair("isMembershipLimitedToOwners", IsMembershipLimitedToOwners);
+                json += JsonWriter.UpdateBoolProperty("isMembershipLimitedToOwners", IsMembershipLimitedToOwners);
             }
 
             json = json.TrimEnd(',');

@@ -20,7 +20,7 @@ namespace Independentsoft.Graph.Teams
 
         public string ToCreateJson()
         {
-            string json = "{" + JsonValue.Pair("notifyGuardiansAboutAssignments", NotifyGuardiansAboutAssignments);
+            string json = "{" + JsonWriter.CreateBoolProperty("notifyGuardiansAboutAssignments", NotifyGuardiansAboutAssignments);
 
             json = json.TrimEnd(',');
             json += "}";
@@ -44,7 +44,7 @@ namespace Independentsoft.Graph.Teams
 
             if (propertyNames.Contains("notifyGuardiansAboutAssignments") || propertyNames.Count == 0)
             {
-                json += JsonValue.UpdatePair("notifyGuardiansAboutAssignments", NotifyGuardiansAboutAssignments);
+                json += JsonWriter.UpdateBoolProperty("notifyGuardiansAboutAssignments", NotifyGuardiansAboutAssignments);
             }
 
             json = json.TrimEnd(',');

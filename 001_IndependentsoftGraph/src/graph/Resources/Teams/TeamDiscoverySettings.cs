@@ -20,7 +20,7 @@ namespace Independentsoft.Graph.Teams
 
         public string ToCreateJson()
         {
-            string json = "{" + JsonValue.Pair("showInTeamsSearchAndSuggestions", ShowInTeamsSearchAndSuggestions);
+            string json = "{" + JsonWriter.CreateBoolProperty("showInTeamsSearchAndSuggestions", ShowInTeamsSearchAndSuggestions);
 
             json = json.TrimEnd(',');
             json += "}";
@@ -44,7 +44,7 @@ namespace Independentsoft.Graph.Teams
 
             if (propertyNames.Contains("showInTeamsSearchAndSuggestions") || propertyNames.Count == 0)
             {
-                json += JsonValue.UpdatePair("showInTeamsSearchAndSuggestions", ShowInTeamsSearchAndSuggestions);
+                json += JsonWriter.UpdateBoolProperty("showInTeamsSearchAndSuggestions", ShowInTeamsSearchAndSuggestions);
             }
 
             json = json.TrimEnd(',');

@@ -15,7 +15,7 @@ namespace Independentsoft.Graph.Teams
 
             if(giphyContentRating != null)
             {
-                GiphyContentRating = EnumUtil.ParseGiphyContentRating(giphyContentRating);
+                GiphyContentRating = EnumConverter.ParseGiphyContentRating(giphyContentRating);
             }
 
             AllowStickersAndMemes = jsonObject.GetBooleanValue("allowStickersAndMemes");
@@ -33,10 +33,10 @@ namespace Independentsoft.Graph.Teams
 
         public string ToCreateJson()
         {
-            string json = "{" + JsonValue.Pair("allowGiphy", AllowGiphy);
-            json += JsonValue.Pair("giphyContentRating", EnumUtil.FormatGiphyContentRating(GiphyContentRating));
-            json += JsonValue.Pair("allowStickersAndMemes", AllowStickersAndMemes);
-            json += JsonValue.Pair("allowCustomMemes", AllowCustomMemes);
+            string json = "{" + JsonWriter.CreateBoolProperty("allowGiphy", AllowGiphy);
+            json += JsonWriter.CreateStringProperty("giphyContentRating", EnumConverter.FormatGiphyContentRating(GiphyContentRating));
+            json += JsonWriter.CreateBoolProperty("allowStickersAndMemes", AllowStickersAndMemes);
+            json += JsonWriter.CreateBoolProperty("allowCustomMemes", AllowCustomMemes);
 
             json = json.TrimEnd(',');
             json += "}";
@@ -60,22 +60,22 @@ namespace Independentsoft.Graph.Teams
 
             if (propertyNames.Contains("allowGiphy") || propertyNames.Count == 0)
             { 
-                json += JsonValue.UpdatePair("allowGiphy", AllowGiphy);
+                json += JsonWriter.UpdateBoolProperty("allowGiphy", AllowGiphy);
             }
 
             if (propertyNames.Contains("giphyContentRating") || propertyNames.Count == 0)
             {
-                json += JsonValue.UpdatePair("giphyContentRating", EnumUtil.FormatGiphyContentRating(GiphyContentRating));
+                json += JsonWriter.UpdateStringProperty("giphyContentRating", EnumConverter.FormatGiphyContentRating(GiphyContentRating));
             }
 
             if (propertyNames.Contains("allowStickersAndMemes") || propertyNames.Count == 0)
             {
-                json += JsonValue.UpdatePair("allowStickersAndMemes", AllowStickersAndMemes);
+                json += JsonWriter.UpdateBoolProperty("allowStickersAndMemes", AllowStickersAndMemes);
             }
 
             if (propertyNames.Contains("allowCustomMemes") || propertyNames.Count == 0)
             {
-                json += JsonValue.UpdatePair("allowCustomMemes", AllowCustomMemes);
+                json += JsonWriter.UpdateBoolProperty("allowCustomMemes", AllowCustomMemes);
             }
 
             json = json.TrimEnd(',');

@@ -22,8 +22,8 @@ namespace Independentsoft.Graph.Teams
 
         public string ToCreateJson()
         {
-            string json = "{" + JsonValue.Pair("allowCreateUpdateChannels", AllowCreateUpdateChannels);
-            json += JsonValue.Pair("allowDeleteChannels", AllowDeleteChannels);
+            string json = "{" + JsonWriter.CreateBoolProperty("allowCreateUpdateChannels", AllowCreateUpdateChannels);
+            json += JsonWriter.CreateBoolProperty("allowDeleteChannels", AllowDeleteChannels);
 
             json = json.TrimEnd(',');
             json += "}";
@@ -47,12 +47,12 @@ namespace Independentsoft.Graph.Teams
 
             if (propertyNames.Contains("allowCreateUpdateChannels") || propertyNames.Count == 0)
             {
-                json += JsonValue.UpdatePair("allowCreateUpdateChannels", AllowCreateUpdateChannels);
+                json += JsonWriter.UpdateBoolProperty("allowCreateUpdateChannels", AllowCreateUpdateChannels);
             }
 
             if (propertyNames.Contains("allowDeleteChannels") || propertyNames.Count == 0)
             {
-                json += JsonValue.UpdatePair("allowDeleteChannels", AllowDeleteChannels);
+                json += JsonWriter.UpdateBoolProperty("allowDeleteChannels", AllowDeleteChannels);
             }
 
             json = json.TrimEnd(',');

@@ -30,12 +30,12 @@ namespace Independentsoft.Graph.Teams
 
         public string ToCreateJson()
         {
-            string json = "{" + JsonValue.Pair("allowCreateUpdateChannels", AllowCreateUpdateChannels);
-            json += JsonValue.Pair("allowCreatePrivateChannels", AllowCreatePrivateChannels);
-            json += JsonValue.Pair("allowDeleteChannels", AllowDeleteChannels);
-            json += JsonValue.Pair("allowAddRemoveApps", AllowAddRemoveApps);
-            json += JsonValue.Pair("allowCreateUpdateRemoveTabs", AllowCreateUpdateRemoveTabs);
-            json += JsonValue.Pair("allowCreateUpdateRemoveConnectors", AllowCreateUpdateRemoveConnectors);
+            string json = "{" + JsonWriter.CreateBoolProperty("allowCreateUpdateChannels", AllowCreateUpdateChannels);
+            json += JsonWriter.CreateBoolProperty("allowCreatePrivateChannels", AllowCreatePrivateChannels);
+            json += JsonWriter.CreateBoolProperty("allowDeleteChannels", AllowDeleteChannels);
+            json += JsonWriter.CreateBoolProperty("allowAddRemoveApps", AllowAddRemoveApps);
+            json += JsonWriter.CreateBoolProperty("allowCreateUpdateRemoveTabs", AllowCreateUpdateRemoveTabs);
+            json += JsonWriter.CreateBoolProperty("allowCreateUpdateRemoveConnectors", AllowCreateUpdateRemoveConnectors);
 
             json = json.TrimEnd(',');
             json += "}";
@@ -59,32 +59,32 @@ namespace Independentsoft.Graph.Teams
 
             if (propertyNames.Contains("allowCreateUpdateChannels") || propertyNames.Count == 0)
             {
-                json += JsonValue.UpdatePair("allowCreateUpdateChannels", AllowCreateUpdateChannels);
+                json += JsonWriter.UpdateBoolProperty("allowCreateUpdateChannels", AllowCreateUpdateChannels);
             }
 
             if (propertyNames.Contains("allowCreatePrivateChannels") || propertyNames.Count == 0)
             {
-                json += JsonValue.UpdatePair("allowCreatePrivateChannels", AllowCreatePrivateChannels);
+                json += JsonWriter.UpdateBoolProperty("allowCreatePrivateChannels", AllowCreatePrivateChannels);
             }
 
             if (propertyNames.Contains("allowDeleteChannels") || propertyNames.Count == 0)
             {
-                json += JsonValue.UpdatePair("allowDeleteChannels", AllowDeleteChannels);
+                json += JsonWriter.UpdateBoolProperty("allowDeleteChannels", AllowDeleteChannels);
             }
 
             if (propertyNames.Contains("allowAddRemoveApps") || propertyNames.Count == 0)
             {
-                json += JsonValue.UpdatePair("allowAddRemoveApps", AllowAddRemoveApps);
+                json += JsonWriter.UpdateBoolProperty("allowAddRemoveApps", AllowAddRemoveApps);
             }
 
             if (propertyNames.Contains("allowCreateUpdateRemoveTabs") || propertyNames.Count == 0)
             {
-                json += JsonValue.UpdatePair("allowCreateUpdateRemoveTabs", AllowCreateUpdateRemoveTabs);
+                json += JsonWriter.UpdateBoolProperty("allowCreateUpdateRemoveTabs", AllowCreateUpdateRemoveTabs);
             }
 
             if (propertyNames.Contains("allowCreateUpdateRemoveConnectors") || propertyNames.Count == 0)
             {
-                json += JsonValue.UpdatePair("allowCreateUpdateRemoveConnectors", AllowCreateUpdateRemoveConnectors);
+                json += JsonWriter.UpdateBoolProperty("allowCreateUpdateRemoveConnectors", AllowCreateUpdateRemoveConnectors);
             }
 
             json = json.TrimEnd(',');

@@ -21,7 +21,7 @@ namespace Independentsoft.Graph.Sites
 
 			if (dateTimeFormatValue != null)
 			{
-				DateTimeFormat = DateTimeFormatUtility.Parse(dateTimeFormatValue);
+				DateTimeFormat = EnumConverter.ParseDateTimeFormat(dateTimeFormatValue);
 			}
 
 			Formula = jsonObject.GetStringValue("formula");
@@ -30,7 +30,7 @@ namespace Independentsoft.Graph.Sites
 
 			if (outputTypeValue != null)
 			{
-				OutputType = CalculatedColumnOutputTypeUtility.Parse(outputTypeValue);
+				OutputType = EnumConverter.ParseCalculatedColumnOutputType(outputTypeValue);
 			}
 		}
       
@@ -40,15 +40,15 @@ namespace Independentsoft.Graph.Sites
 
 			if (DateTimeFormat != DateTimeFormat.None)
 			{
-				json += CreateUtil.AppendString("dateTimeFormat", DateTimeFormatUtility.ToString(DateTimeFormat));
+				json += JsonWriter.CreateStringProperty("dateTimeFormat", EnumConverter.FormatDateTimeFormat(DateTimeFormat));
 			}
 
 			if (Formula != null)
 			{
-				json += CreateUtil.AppendString("formula", Formula);
+				json += JsonWriter.CreateStringProperty("formula", Formula);
 			}
 
-			json += CreateUtil.AppendString("outputType", CalculatedColumnOutputTypeUtility.ToString(OutputType));
+			json += JsonWriter.CreateStringProperty("outputType", EnumConverter.FormatCalculatedColumnOutputType(OutputType));
 
 			json = json.TrimEnd(',');
 
@@ -73,17 +73,17 @@ namespace Independentsoft.Graph.Sites
 
 			if (propertyNames.Contains("dateTimeFormat") || (propertyNames.Count == 0 && DateTimeFormat != DateTimeFormat.None))
 			{
-				json += UpdateUtil.AppendString("dateTimeFormat", DateTimeFormatUtility.ToString(DateTimeFormat));
+				json += JsonWriter.UpdateStringProperty("dateTimeFormat", EnumConverter.FormatDateTimeFormat(DateTimeFormat));
 			}
 
 			if (propertyNames.Contains("formula") || (propertyNames.Count == 0 && Formula != null))
 			{
-				json += UpdateUtil.AppendString("formula", Formula);
+				json += JsonWriter.UpdateStringProperty("formula", Formula);
 			}
 
 			if (propertyNames.Contains("outputType") || propertyNames.Count == 0)
 			{
-				json += UpdateUtil.AppendString("outputType", CalculatedColumnOutputTypeUtility.ToString(OutputType));
+				json += JsonWriter.UpdateStringProperty("outputType", EnumConverter.FormatCalculatedColumnOutputType(OutputType));
 			}
 
 			json = json.TrimEnd(',');

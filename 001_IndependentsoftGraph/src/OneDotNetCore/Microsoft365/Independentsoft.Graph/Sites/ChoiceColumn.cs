@@ -30,14 +30,14 @@ namespace Independentsoft.Graph.Sites
 
 			foreach (string item in jsonObject.GetStringArrayValues("choices"))
 			{
-				Choices.Add(ChoiceColorUtility.Parse(item));
+				Choices.Add(EnumConverter.ParseChoiceColor(item));
 			}
 
 			string displayAsValue = jsonObject.GetStringValue("displayAs");
 
 			if (displayAsValue != null)
 			{
-				DisplayAs = ChoicesDisplayAsUtility.Parse(displayAsValue);
+				DisplayAs = EnumConverter.ParseChoicesDisplayAs(displayAsValue);
 			}
 		}
       
@@ -47,15 +47,15 @@ namespace Independentsoft.Graph.Sites
 
 			if (AllowTextEntry)
 			{
-				json += CreateUtil.AppendBoolean("allowTextEntry", AllowTextEntry);
+				json += JsonWriter.CreateBoolProperty("allowTextEntry", AllowTextEntry);
 			}
 
 			if (Choices.Count > 0)
 			{
-				json += CreateUtil.AppendEnumerableValue("choices", Choices);
+				json += JsonWriter.CreateStringListProperty("choices", new List<string>(System.Linq.Enumerable.Select(Choices, EnumConverter.FormatChoiceColor)));
 			}
 					
-			json += CreateUtil.AppendString("displayAs", ChoicesDisplayAsUtility.ToString(DisplayAs));
+			json += JsonWriter.CreateStringProperty("displayAs", EnumConverter.FormatChoicesDisplayAs(DisplayAs));
 
 			json = json.TrimEnd(',');
 
@@ -80,17 +80,17 @@ namespace Independentsoft.Graph.Sites
 
 			if (propertyNames.Contains("allowTextEntry") || (propertyNames.Count == 0 && AllowTextEntry))
 			{
-				json += UpdateUtil.AppendBoolean("allowTextEntry", AllowTextEntry);
+				json += JsonWriter.UpdateBoolProperty("allowTextEntry", AllowTextEntry);
 			}
 
 			if (propertyNames.Contains("choices") || (propertyNames.Count == 0 && Choices.Count > 0))
 			{
-				json += UpdateUtil.AppendEnumerableValue("choices", Choices);
+				json += JsonWriter.UpdateStringListProperty("choices", new List<string>(System.Linq.Enumerable.Select(Choices, EnumConverter.FormatChoiceColor)));
 			}
 
 			if (propertyNames.Contains("displayAs") || propertyNames.Count == 0)
 			{
-				json += UpdateUtil.AppendString("displayAs", ChoicesDisplayAsUtility.ToString(DisplayAs));
+				json += JsonWriter.UpdateStringProperty("displayAs", EnumConverter.FormatChoicesDisplayAs(DisplayAs));
 			}
 
 			json = json.TrimEnd(',');

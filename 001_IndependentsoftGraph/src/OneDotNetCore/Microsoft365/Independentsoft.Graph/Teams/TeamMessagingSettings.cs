@@ -30,11 +30,11 @@ namespace Independentsoft.Graph.Teams
         {
             string json = "{";
 
-			json += CreateUtil.AppendBoolean("allowUserEditMessages", AllowUserEditMessages);
-			json += CreateUtil.AppendBoolean("allowUserDeleteMessages", AllowUserDeleteMessages);
-			json += CreateUtil.AppendBoolean("allowOwnerDeleteMessages", AllowOwnerDeleteMessages);
-			json += CreateUtil.AppendBoolean("allowTeamMentions", AllowTeamMentions);
-			json += CreateUtil.AppendBoolean("allowChannelMentions", AllowChannelMentions);
+			json += JsonWriter.CreateBoolProperty("allowUserEditMessages", AllowUserEditMessages);
+			json += JsonWriter.CreateBoolProperty("allowUserDeleteMessages", AllowUserDeleteMessages);
+			json += JsonWriter.CreateBoolProperty("allowOwnerDeleteMessages", AllowOwnerDeleteMessages);
+			json += JsonWriter.CreateBoolProperty("allowTeamMentions", AllowTeamMentions);
+			json += JsonWriter.CreateBoolProperty("allowChannelMentions", AllowChannelMentions);
 
 			json = json.TrimEnd(',');
 
@@ -59,27 +59,27 @@ namespace Independentsoft.Graph.Teams
 
 			if (propertyNames.Contains("allowUserEditMessages") || propertyNames.Count == 0)
 			{
-				json += UpdateUtil.AppendBoolean("allowUserEditMessages", AllowUserEditMessages);
+				json += JsonWriter.UpdateBoolProperty("allowUserEditMessages", AllowUserEditMessages);
 			}
 
 			if (propertyNames.Contains("allowUserDeleteMessages") || propertyNames.Count == 0)
 			{
-				json += UpdateUtil.AppendBoolean("allowUserDeleteMessages", AllowUserDeleteMessages);
+				json += JsonWriter.UpdateBoolProperty("allowUserDeleteMessages", AllowUserDeleteMessages);
 			}
 
 			if (propertyNames.Contains("allowOwnerDeleteMessages") || propertyNames.Count == 0)
 			{
-				json += UpdateUtil.AppendBoolean("allowOwnerDeleteMessages", AllowOwnerDeleteMessages);
+				json += JsonWriter.UpdateBoolProperty("allowOwnerDeleteMessages", AllowOwnerDeleteMessages);
 			}
 
 			if (propertyNames.Contains("allowTeamMentions") || propertyNames.Count == 0)
 			{
-				json += UpdateUtil.AppendBoolean("allowTeamMentions", AllowTeamMentions);
+				json += JsonWriter.UpdateBoolProperty("allowTeamMentions", AllowTeamMentions);
 			}
 
 			if (propertyNames.Contains("allowChannelMentions") || propertyNames.Count == 0)
 			{
-				json += UpdateUtil.AppendBoolean("allowChannelMentions", AllowChannelMentions);
+				json += JsonWriter.UpdateBoolProperty("allowChannelMentions", AllowChannelMentions);
 			}
 
 			json = json.TrimEnd(',');

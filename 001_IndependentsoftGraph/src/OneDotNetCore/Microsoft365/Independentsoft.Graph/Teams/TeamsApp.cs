@@ -2,7 +2,7 @@ using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph.Teams
 {
-    public class TeamsApp
+    public class TeamsApp : ICreatable
     {
         public string Id { get { return id; } }
         public string ExternalId;
@@ -26,9 +26,14 @@ namespace Independentsoft.Graph.Teams
 
 			if (distributionMethodValue != null)
 			{
-				DistributionMethod = TeamsAppDistributionMethodUtility.Parse(distributionMethodValue);
+				DistributionMethod = EnumUtil.ParseTeamsAppDistributionMethod(distributionMethodValue);
 			}
 		}
+
+        string ICreatable.ToCreateJson()
+        {
+            return "{" + (JsonWriter.StringProperty("id", id) + JsonWriter.StringProperty("externalId", ExternalId) + JsonWriter.StringProperty("displayName", DisplayName) + JsonWriter.StringProperty("distributionMethod", EnumUtil.FormatTeamsAppDistributionMethod(DistributionMethod))).TrimEnd(',') + "}";
+        }
 
         public override string ToString()
         {

@@ -261,31 +261,31 @@ public class FileAttachment : global::Independentsoft.Graph.Attachment
 	public override string ToCreateJson()
 	{
 		string text = atj.qum(29061);
-		string text2 = text + asv.ppu(atj.qum(20663), atj.qum(20555));
+		string text2 = text + JsonWriter.CreateStringProperty(atj.qum(20663), atj.qum(20555));
 		if (Name != null)
 		{
-			text2 += asv.ppu(atj.qum(28785), Name);
+			text2 += JsonWriter.CreateStringProperty(atj.qum(28785), Name);
 		}
 		if (base.IsInline)
 		{
-			text2 += asv.ppx(atj.qum(26771), base.IsInline);
+			text2 += JsonWriter.CreateBoolProperty(atj.qum(26771), base.IsInline);
 		}
 		if (this.ContentType != null)
 		{
-			text2 += asv.ppu(atj.qum(26783), this.ContentType);
+			text2 += JsonWriter.CreateStringProperty(atj.qum(26783), this.ContentType);
 		}
 		if (ContentId != null)
 		{
-			text2 += asv.ppu(atj.qum(26757), ContentId);
+			text2 += JsonWriter.CreateStringProperty(atj.qum(26757), ContentId);
 		}
 		if (ContentLocation != null)
 		{
-			text2 += asv.ppu(atj.qum(20624), ContentLocation);
+			text2 += JsonWriter.CreateStringProperty(atj.qum(20624), ContentLocation);
 		}
 		if (Content != null && Content.Length != 0)
 		{
 			string text3 = Convert.ToBase64String(Content);
-			text2 += asv.ppu(atj.qum(20640), text3);
+			text2 += JsonWriter.CreateStringProperty(atj.qum(20640), text3);
 		}
 		text2 = text2.TrimEnd(',');
 		text2 += atj.qum(29063);

@@ -57,19 +57,19 @@ public class FollowupFlag : ICreatable, IUpdatable
 		string text = atj.qum(29061);
 		if (CompletedTime.CompareTo(DateTime.MinValue) > 0)
 		{
-			text += asv.pqb(atj.qum(20587), CompletedTime);
+			text += JsonWriter.CreateDateTimeProperty(atj.qum(20587), CompletedTime);
 		}
 		if (DueTime.CompareTo(DateTime.MinValue) > 0)
 		{
-			text += asv.pqb(atj.qum(20597), DueTime);
+			text += JsonWriter.CreateDateTimeProperty(atj.qum(20597), DueTime);
 		}
 		if (StartTime.CompareTo(DateTime.MinValue) > 0)
 		{
-			text += asv.pqb(atj.qum(20489), StartTime);
+			text += JsonWriter.CreateDateTimeProperty(atj.qum(20489), StartTime);
 		}
 		if (Status != global::Independentsoft.Graph.FlagStatus.NotFlagged)
 		{
-			text += asv.ppu(atj.qum(20511), global::m.bwh(Status));
+			text += JsonWriter.CreateStringProperty(atj.qum(20511), global::m.bwh(Status));
 		}
 		text = text.TrimEnd(',');
 		text += atj.qum(29063);
@@ -96,19 +96,19 @@ public class FollowupFlag : ICreatable, IUpdatable
 		string text = atj.qum(29061);
 		if (propertyNames.Contains(atj.qum(20587)) || (propertyNames.Count == 0 && CompletedTime.CompareTo(DateTime.MinValue) > 0))
 		{
-			text += asv.ppz(atj.qum(20587), CompletedTime);
+			text += JsonWriter.UpdateDateTimeProperty(atj.qum(20587), CompletedTime);
 		}
 		if (propertyNames.Contains(atj.qum(20597)) || (propertyNames.Count == 0 && DueTime.CompareTo(DateTime.MinValue) > 0))
 		{
-			text += asv.ppz(atj.qum(20597), DueTime);
+			text += JsonWriter.UpdateDateTimeProperty(atj.qum(20597), DueTime);
 		}
 		if (propertyNames.Contains(atj.qum(20489)) || (propertyNames.Count == 0 && StartTime.CompareTo(DateTime.MinValue) > 0))
 		{
-			text += asv.ppz(atj.qum(20489), StartTime);
+			text += JsonWriter.UpdateDateTimeProperty(atj.qum(20489), StartTime);
 		}
 		if (propertyNames.Contains(atj.qum(20511)) || (propertyNames.Count == 0 && Status != global::Independentsoft.Graph.FlagStatus.NotFlagged))
 		{
-			text += asv.ppt(atj.qum(20511), global::m.bwh(Status));
+			text += JsonWriter.UpdateStringProperty(atj.qum(20511), global::m.bwh(Status));
 		}
 		text = text.TrimEnd(',');
 		text += atj.qum(29063);

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Text;
 
 using Independentsoft.Json.Parser;
+using Independentsoft.Graph.Files;
 
 namespace Independentsoft.Graph.Sites
 {	
@@ -257,7 +258,7 @@ namespace Independentsoft.Graph.Sites
 			}
 			if (Columns.Count > 0)
 			{
-				jsonString += "\"columns\":" + Utility.GetCreateArrayJson(Columns) + ",";
+				jsonString += JsonWriter.CreatableObjectProperty("columns", Columns);
 			}
 
 			jsonString = jsonString.TrimEnd(new char[] { ',' });
@@ -309,7 +310,7 @@ namespace Independentsoft.Graph.Sites
 			}
 			if ((propertyNames.Contains("columns") || (propertyNames.Count == 0 && Columns.Count > 0)))
 			{
-				jsonString += "\"columns\":" + Utility.GetUpdateArrayJson(Columns) + ",";
+				jsonString += JsonWriter.UpdatableObjectProperty("columns", Columns);
 			}
 
 			jsonString = jsonString.TrimEnd(new char[] { ',' });

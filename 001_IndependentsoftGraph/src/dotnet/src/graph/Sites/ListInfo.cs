@@ -41,7 +41,7 @@ namespace Independentsoft.Graph.Sites
 			string templateType = node.GetStringValue("template");
 			if (templateType != null)
 			{
-				TemplateType = Enums.ToListTemplateType(templateType);
+				TemplateType = EnumConverter.ParseListTemplateType(templateType);
 			}
 		}
 
@@ -65,7 +65,7 @@ namespace Independentsoft.Graph.Sites
 			
 			if (TemplateType != ListTemplateType.InvalidType)
 			{
-				jsonString += "\"template\":\"" + Enums.ToString(TemplateType) + "\",";
+				jsonString += "\"template\":\"" + m.ListTemplateTypeToString(TemplateType) + "\",";
 			}
 
 			jsonString = jsonString.TrimEnd(new char[] { ',' });
@@ -108,7 +108,7 @@ namespace Independentsoft.Graph.Sites
 			
 			if ((propertyNames.Contains("template") || (propertyNames.Count == 0 && TemplateType != ListTemplateType.InvalidType)))
 			{
-				jsonString += "\"template\":\"" + Enums.ToString(TemplateType) + "\",";
+				jsonString += "\"template\":\"" + m.ListTemplateTypeToString(TemplateType) + "\",";
 			}
 
 			jsonString = jsonString.TrimEnd(new char[] { ',' });

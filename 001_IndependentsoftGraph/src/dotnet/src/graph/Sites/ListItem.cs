@@ -4,6 +4,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 
 using Independentsoft.Json.Parser;
+using Independentsoft.Graph.Files;
 
 namespace Independentsoft.Graph.Sites
 {	

@@ -1,0 +1,9 @@
+namespace Independentsoft.Graph
+{
+    public enum AttachmentType
+    {
+        File,
+        Item,
+        Reference
+    }
+}

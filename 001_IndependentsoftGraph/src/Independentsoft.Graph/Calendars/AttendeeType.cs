@@ -1,0 +1,9 @@
+namespace Independentsoft.Graph.Calendars
+{
+    public enum AttendeeType
+    {
+        Optional,
+        Required,
+        Resource
+    }
+}

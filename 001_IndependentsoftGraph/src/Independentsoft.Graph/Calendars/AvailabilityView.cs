@@ -1,0 +1,11 @@
+namespace Independentsoft.Graph.Calendars
+{
+    public enum AvailabilityView
+    {
+        Busy,
+        Free,
+        OutOfOffice,
+        Tentative,
+        WorkingElsewhere
+    }
+}

@@ -1,0 +1,9 @@
+namespace Independentsoft.Graph.Calendars
+{
+    public enum BookingType
+    {
+        None,
+        Reserved,
+        Standard
+    }
+}

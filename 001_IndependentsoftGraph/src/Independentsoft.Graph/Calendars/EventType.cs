@@ -1,0 +1,10 @@
+namespace Independentsoft.Graph.Calendars
+{
+    public enum EventType
+    {
+        Exception,
+        Occurrence,
+        SeriesMaster,
+        SingleInstance
+    }
+}

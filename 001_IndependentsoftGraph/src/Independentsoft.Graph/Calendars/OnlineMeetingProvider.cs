@@ -1,0 +1,10 @@
+namespace Independentsoft.Graph.Calendars
+{
+    public enum OnlineMeetingProvider
+    {
+        SkypeForBusiness,
+        SkypeForConsumer,
+        TeamsForBusiness,
+        Unknown
+    }
+}

@@ -1,0 +1,12 @@
+namespace Independentsoft.Graph.Calendars
+{
+    public enum RecurrencePatternType
+    {
+        AbsoluteMonthly,
+        AbsoluteYearly,
+        Daily,
+        RelativeMonthly,
+        RelativeYearly,
+        Weekly
+    }
+}

@@ -1,0 +1,12 @@
+namespace Independentsoft.Graph.Calendars
+{
+    public enum ResponseType
+    {
+        None,
+        Accepted,
+        Declined,
+        NotResponded,
+        Organizer,
+        TentativelyAccepted
+    }
+}

@@ -1,0 +1,12 @@
+namespace Independentsoft.Graph.Calendars
+{
+    public enum ShowAs
+    {
+        None,
+        Busy,
+        Free,
+        OutOfOffice,
+        Tentative,
+        WorkingElsewhere
+    }
+}

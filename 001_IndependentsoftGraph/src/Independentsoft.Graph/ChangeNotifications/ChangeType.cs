@@ -1,0 +1,9 @@
+namespace Independentsoft.Graph.ChangeNotifications
+{
+    public enum ChangeType
+    {
+        Created,
+        Deleted,
+        Updated
+    }
+}

@@ -1,0 +1,10 @@
+namespace Independentsoft.Graph.ChangeNotifications
+{
+    public enum LifecycleEventType
+    {
+        None,
+        Missed,
+        ReauthorizationRequired,
+        SubscriptionRemoved
+    }
+}

@@ -1,0 +1,8 @@
+namespace Independentsoft.Graph
+{
+    public enum ContentType
+    {
+        Html,
+        Text
+    }
+}

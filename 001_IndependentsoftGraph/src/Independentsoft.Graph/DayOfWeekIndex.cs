@@ -1,0 +1,12 @@
+namespace Independentsoft.Graph
+{
+    public enum DayOfWeekIndex
+    {
+        None,
+        First,
+        Fourth,
+        Last,
+        Second,
+        Third
+    }
+}

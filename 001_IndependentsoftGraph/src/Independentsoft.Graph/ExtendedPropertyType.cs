@@ -1,0 +1,34 @@
+namespace Independentsoft.Graph
+{
+    public enum ExtendedPropertyType
+    {
+        ApplicationTime,
+        ApplicationTimeArray,
+        Binary,
+        BinaryArray,
+        Boolean,
+        Clsid,
+        ClsidArray,
+        Currency,
+        CurrencyArray,
+        Double,
+        DoubleArray,
+        Error,
+        Float,
+        FloatArray,
+        Integer,
+        IntegerArray,
+        Long,
+        LongArray,
+        Null,
+        Object,
+        ObjectArray,
+        Short,
+        ShortArray,
+        String,
+        StringArray,
+        SystemTime,
+        SystemTimeArray,
+        UnsupportedVariant
+    }
+}

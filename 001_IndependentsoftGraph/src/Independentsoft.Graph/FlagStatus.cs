@@ -1,0 +1,9 @@
+namespace Independentsoft.Graph
+{
+    public enum FlagStatus
+    {
+        Complete,
+        Flagged,
+        NotFlagged
+    }
+}

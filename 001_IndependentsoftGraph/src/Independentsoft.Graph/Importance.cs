@@ -1,0 +1,10 @@
+namespace Independentsoft.Graph
+{
+    public enum Importance
+    {
+        None,
+        High,
+        Low,
+        Normal
+    }
+}

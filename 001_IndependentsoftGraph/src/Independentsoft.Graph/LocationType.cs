@@ -1,0 +1,16 @@
+namespace Independentsoft.Graph
+{
+    public enum LocationType
+    {
+        BusinessAddress,
+        ConferenceRoom,
+        Default,
+        GeoCoordinates,
+        HomeAddress,
+        Hotel,
+        LocalBusiness,
+        PostalAddress,
+        Restaurant,
+        StreetAddress
+    }
+}

@@ -1,0 +1,32 @@
+namespace Independentsoft.Graph
+{
+    public enum OutlookCategoryColor
+    {
+        None,
+        Black,
+        Blue,
+        Brown,
+        Cranberry,
+        DarkBlue,
+        DarkBrown,
+        DarkCranberry,
+        DarkGray,
+        DarkGreen,
+        DarkOlive,
+        DarkOrange,
+        DarkPurple,
+        DarkRed,
+        DarkSteel,
+        DarkTeal,
+        DarkYellow,
+        Gray,
+        Green,
+        Olive,
+        Orange,
+        Purple,
+        Red,
+        Steel,
+        Teal,
+        Yellow
+    }
+}

@@ -1,0 +1,10 @@
+namespace Independentsoft.Graph
+{
+    public enum PhysicalAddressType
+    {
+        None,
+        Business,
+        Home,
+        Other
+    }
+}

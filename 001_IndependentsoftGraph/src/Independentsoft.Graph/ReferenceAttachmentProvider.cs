@@ -1,0 +1,11 @@
+namespace Independentsoft.Graph
+{
+    public enum ReferenceAttachmentProvider
+    {
+        None,
+        Dropbox,
+        OneDriveBusiness,
+        OneDriveConsumer,
+        Other
+    }
+}

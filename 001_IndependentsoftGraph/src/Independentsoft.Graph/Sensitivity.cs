@@ -1,0 +1,11 @@
+namespace Independentsoft.Graph
+{
+    public enum Sensitivity
+    {
+        None,
+        Confidential,
+        Normal,
+        Personal,
+        Private
+    }
+}

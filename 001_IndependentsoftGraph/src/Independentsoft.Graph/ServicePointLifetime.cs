@@ -1,0 +1,15 @@
+using System.Net;
+
+namespace Independentsoft.Graph
+{
+    /// <summary>
+    /// Keeps the connections of the long-lived shared HttpClient from outliving a DNS change.
+    /// </summary>
+    internal static class ServicePointLifetime
+    {
+        internal static void Configure()
+        {
+            ServicePointManager.DnsRefreshTimeout = 60000;
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Independentsoft.Graph.Sites
+{
+    public enum NumberDisplayAs
+    {
+        Number,
+        Percentage
+    }
+}

@@ -1,0 +1,10 @@
+namespace Independentsoft.Graph.Teams
+{
+    public enum BroadcastMeetingAudience
+    {
+        Everyone,
+        Organization,
+        RoleIsAttendee,
+        UnknownFutureValue
+    }
+}

@@ -1,0 +1,9 @@
+namespace Independentsoft.Graph.Teams
+{
+    public enum ChannelReplyRestriction
+    {
+        AuthorAndModerators,
+        Everyone,
+        UnknownFutureValue
+    }
+}

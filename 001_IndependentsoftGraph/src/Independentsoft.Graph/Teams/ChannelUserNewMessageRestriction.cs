@@ -1,0 +1,10 @@
+namespace Independentsoft.Graph.Teams
+{
+    public enum ChannelUserNewMessageRestriction
+    {
+        Everyone,
+        EveryoneExceptGuests,
+        Moderators,
+        UnknownFutureValue
+    }
+}

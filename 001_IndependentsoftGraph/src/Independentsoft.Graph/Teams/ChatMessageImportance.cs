@@ -1,0 +1,9 @@
+namespace Independentsoft.Graph.Teams
+{
+    public enum ChatMessageImportance
+    {
+        High,
+        Normal,
+        Urgent
+    }
+}

@@ -1,0 +1,10 @@
+namespace Independentsoft.Graph.Teams
+{
+    public enum ChatType
+    {
+        Group,
+        Meeting,
+        OneOnOne,
+        UnknownFutureValue
+    }
+}

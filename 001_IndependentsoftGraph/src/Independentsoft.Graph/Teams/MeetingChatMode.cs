@@ -1,0 +1,10 @@
+namespace Independentsoft.Graph.Teams
+{
+    public enum MeetingChatMode
+    {
+        Disabled,
+        Enabled,
+        Limited,
+        UnknownFutureValue
+    }
+}

@@ -1,0 +1,11 @@
+namespace Independentsoft.Graph.Teams
+{
+    public enum OnlineMeetingPresenters
+    {
+        Everyone,
+        Organization,
+        Organizer,
+        RoleIsPresenter,
+        UnknownFutureValue
+    }
+}

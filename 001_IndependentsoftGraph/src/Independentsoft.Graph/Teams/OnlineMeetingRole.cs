@@ -1,0 +1,11 @@
+namespace Independentsoft.Graph.Teams
+{
+    public enum OnlineMeetingRole
+    {
+        Attendee,
+        Coorganizer,
+        Presenter,
+        Producer,
+        UnknownFutureValue
+    }
+}

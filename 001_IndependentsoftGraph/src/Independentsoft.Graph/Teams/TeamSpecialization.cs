@@ -1,0 +1,12 @@
+namespace Independentsoft.Graph.Teams
+{
+    public enum TeamSpecialization
+    {
+        None,
+        EducationClass,
+        EducationProfessionalLearningCommunity,
+        EducationStaff,
+        EducationStandard,
+        UnknownFutureValue
+    }
+}

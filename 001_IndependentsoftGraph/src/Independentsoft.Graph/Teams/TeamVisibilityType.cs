@@ -1,0 +1,8 @@
+namespace Independentsoft.Graph.Teams
+{
+    public enum TeamVisibilityType
+    {
+        Private,
+        Public
+    }
+}

@@ -1,0 +1,10 @@
+namespace Independentsoft.Graph.Todo
+{
+    public enum StandardTodoTaskListName
+    {
+        FlaggedEmailList,
+        TasksList,
+        UnknownFutureValue,
+        UserCreatedList
+    }
+}

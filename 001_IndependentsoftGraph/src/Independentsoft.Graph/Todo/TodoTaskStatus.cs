@@ -1,0 +1,12 @@
+namespace Independentsoft.Graph.Todo
+{
+    public enum TodoTaskStatus
+    {
+        None,
+        Completed,
+        Deferred,
+        InProgress,
+        NotStarted,
+        WaitingOnOthers
+    }
+}

@@ -1,0 +1,10 @@
+namespace Independentsoft.Graph.Users
+{
+    public enum AgeGroup
+    {
+        None,
+        Adult,
+        Minor,
+        NotAdult
+    }
+}

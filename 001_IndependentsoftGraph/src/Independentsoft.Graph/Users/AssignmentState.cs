@@ -1,0 +1,10 @@
+namespace Independentsoft.Graph.Users
+{
+    public enum AssignmentState
+    {
+        Active,
+        ActiveWithError,
+        Disabled,
+        Error
+    }
+}

@@ -1,0 +1,9 @@
+namespace Independentsoft.Graph.Users
+{
+    public enum AutomaticRepliesStatus
+    {
+        AlwaysEnabled,
+        Disabled,
+        Scheduled
+    }
+}

@@ -1,0 +1,10 @@
+namespace Independentsoft.Graph.Users
+{
+    public enum ConsentProvidedForMinor
+    {
+        None,
+        Denied,
+        Granted,
+        NotRequired
+    }
+}

@@ -1,0 +1,9 @@
+namespace Independentsoft.Graph.Users
+{
+    public enum ExternalUserState
+    {
+        None,
+        Accepted,
+        PendingAcceptance
+    }
+}

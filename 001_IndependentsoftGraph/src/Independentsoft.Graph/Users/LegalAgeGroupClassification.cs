@@ -1,0 +1,12 @@
+namespace Independentsoft.Graph.Users
+{
+    public enum LegalAgeGroupClassification
+    {
+        None,
+        Adult,
+        MinorNoParentalConsentRequired,
+        MinorWithOutParentalConsent,
+        MinorWithParentalConsent,
+        NotAdult
+    }
+}

@@ -1,0 +1,11 @@
+namespace Independentsoft.Graph
+{
+    public enum WebsiteType
+    {
+        Blog,
+        Home,
+        Other,
+        Profile,
+        Work
+    }
+}
