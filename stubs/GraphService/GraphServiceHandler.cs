@@ -361,6 +361,9 @@ namespace GraphService
             return segment.Length == 32 && segment.All(Uri.IsHexDigit);
         }
 
+        // A POST to an action segment (send, move, copy, …) is answered by the method named "On" + the segment, in any
+        // case, taking (key of the item or collection the action is on, query, body, caller's grant). Each area's
+        // actions live in their own partial file.
         private HttpResponseMessage Dispatch(string method, string key, Dictionary<string, string> query, byte[] body, string contentType, Grant grant)
         {
             Entry entry = Find(key);
@@ -387,11 +390,18 @@ namespace GraphService
                 return Delta(Parent(key), query);
             }
 
-            Func<string, Dictionary<string, string>, byte[], Grant, HttpResponseMessage> action;
+            System.Reflection.MethodInfo action = GetType().GetMethod("On" + Last(key), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase);
 
-            if (method == "POST" && entry == null && Actions.TryGetValue(Last(key), out action))
+            if (method == "POST" && entry == null && action != null)
             {
-                return action(Parent(key), query, body, grant);
+                try
+                {
+                    return (HttpResponseMessage)action.Invoke(this, new object[] { Parent(key), query, body, grant });
+                }
+                catch (System.Reflection.TargetInvocationException e) when (e.InnerException is ServiceError)
+                {
+                    throw e.InnerException;
+                }
             }
 
             switch (method)
@@ -432,7 +442,7 @@ namespace GraphService
         /// <summary>One page of a collection: $top items from $skiptoken on, with a next link while more remain.</summary>
         private static HttpResponseMessage Page(string key, IEnumerable<JsonObject> values, Dictionary<string, string> query)
         {
-            List<JsonObject> all = values.ToList();
+            List<JsonObject> all = values.Where(v => Matches(v, query.GetValueOrDefault("$filter"))).ToList();
             int skip = int.Parse(query.GetValueOrDefault("$skiptoken") ?? "0");
             int top = int.Parse(query.GetValueOrDefault("$top") ?? int.MaxValue.ToString());
             JsonObject page = new JsonObject { ["value"] = new JsonArray(all.Skip(skip).Take(top).Select(v => v.DeepClone()).ToArray()) };
@@ -443,6 +453,27 @@ namespace GraphService
             }
 
             return Json(HttpStatusCode.OK, page);
+        }
+
+        /// <summary>A $filter of "name eq value" (a quoted text, number, true or false) and "startswith(name,'text')" terms joined by "and".</summary>
+        private static bool Matches(JsonObject item, string filter)
+        {
+            foreach (string term in (filter ?? "").Split(" and ", StringSplitOptions.RemoveEmptyEntries))
+            {
+                string t = term.Trim().Trim('(', ')');
+                bool prefix = t.StartsWith("startswith", StringComparison.OrdinalIgnoreCase);
+                string[] parts = prefix ? t.Substring(t.IndexOf('(') + 1).Split(',', 2) : t.Split(" eq ", 2);
+                string name = parts[0].Trim();
+                string value = parts[1].Trim().Trim('\'', '"');
+                string actual = item[name] == null ? "null" : item[name] is JsonValue v && v.TryGetValue(out string text) ? text : item[name].ToJsonString();
+
+                if (prefix ? !actual.StartsWith(value, StringComparison.OrdinalIgnoreCase) : !string.Equals(actual, value, StringComparison.OrdinalIgnoreCase))
+                {
+                    return false;
+                }
+            }
+
+            return true;
         }
 
         /// <summary>Changes to a collection since a delta token (all items when there is none), and a new delta link.</summary>
@@ -458,8 +489,5 @@ namespace GraphService
 
             return Json(HttpStatusCode.OK, new JsonObject { ["value"] = values, ["@odata.deltaLink"] = Root + collection + "/delta?$deltatoken=" + clock });
         }
-
-        /// <summary>POST action segments (send, move, copy, …), by lower-case name: (parent key, query, body, caller) to response.</summary>
-        private readonly Dictionary<string, Func<string, Dictionary<string, string>, byte[], Grant, HttpResponseMessage>> Actions = new Dictionary<string, Func<string, Dictionary<string, string>, byte[], Grant, HttpResponseMessage>>();
     }
 }

@@ -109,13 +109,15 @@ namespace Independentsoft.Graph.Tests
         }
 
         [Fact]
-        public async Task ListUsersFollowingNextLinks()
+        public async Task ListUsersFollowingNextLinksAndFiltered()
         {
             GraphClient client = Service.SignedIn();
 
             IList<User> users = await client.GetUsers(new Query { Top = 1 });
+            IList<User> filtered = await client.GetUsers(new Query { Filter = new IsEqualTo("displayName", "Alex") });
 
             Assert.Equal(new[] { "adele@contoso.com", "alex@contoso.com" }, new[] { users[0].PrincipalName, users[1].PrincipalName });
+            Assert.Equal("alex@contoso.com", Assert.Single(filtered).PrincipalName);
         }
 
         [Fact]
