@@ -635,7 +635,7 @@ internal partial class m
         {
             return OnlineMeetingProvider.SkypeForBusiness;
         }
-        else if (onlineMeetingProvider == "kypeForConsumer")
+        else if (onlineMeetingProvider == "skypeForConsumer")
         {
             return OnlineMeetingProvider.SkypeForConsumer;
         }
@@ -657,7 +657,7 @@ internal partial class m
                 return "skypeForBusiness";
 
             case OnlineMeetingProvider.SkypeForConsumer:
-                return "kypeForConsumer";
+                return "skypeForConsumer";
 
             case OnlineMeetingProvider.TeamsForBusiness:
                 return "teamsForBusiness";
