@@ -1,21 +1,21 @@
 using CodeArchitects.VB6Library;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using SnelStart.Business.Interfaces;
-using SnelStart.Business.Interfaces.Authentication.Services;
-using SnelStart.Business.Interfaces.LocalFeatureFlags;
-using SnelStart.Business.Interfaces.Support;
-using SnelStart.Desktop.DependencyConfiguration;
-using SnelStart.Infrastructure.Logging.Interfaces;
-using SnelStart.ServiceGateways.Interfaces;
-using SnelStart.ServiceGateways.Interfaces.Administratie;
-using SnelStart.ServiceGateways.Interfaces.Auth0;
-using SnelStart.ServiceGateways.Interfaces.OnlineSession;
-using SnelStart.Shared.Infrastructure.DependencyInjection.Interfaces.Containers;
-using SnelStart.Shared.ServiceProxies;
-using SnelStart.Shared.ServiceProxies.AuthService;
-using SnelStart.Shared.ServiceProxies.Session;
-using SnelStart.Views.Interfaces.Web;
+using FendaVel.Business.Interfaces;
+using FendaVel.Business.Interfaces.Authentication.Services;
+using FendaVel.Business.Interfaces.LocalFeatureFlags;
+using FendaVel.Business.Interfaces.Support;
+using FendaVel.Desktop.DependencyConfiguration;
+using FendaVel.Infrastructure.Logging.Interfaces;
+using FendaVel.ServiceGateways.Interfaces;
+using FendaVel.ServiceGateways.Interfaces.Administratie;
+using FendaVel.ServiceGateways.Interfaces.Auth0;
+using FendaVel.ServiceGateways.Interfaces.OnlineSession;
+using FendaVel.Shared.Infrastructure.DependencyInjection.Interfaces.Containers;
+using FendaVel.Shared.ServiceProxies;
+using FendaVel.Shared.ServiceProxies.AuthService;
+using FendaVel.Shared.ServiceProxies.Session;
+using FendaVel.Views.Interfaces.Web;
 using System;
 using System.Diagnostics;
 using System.Net;
@@ -33,14 +33,14 @@ using ssVerkoop;
 namespace BraveNor
 {
 	[Serializable]
-	public partial class clsGWaySnelStart : GWayBase, IDisposable
+	public partial class clsGWayFendaVel : GWayBase, IDisposable
 	{
-		static clsGWaySnelStart()
+		static clsGWayFendaVel()
 		{
 			System.Net.ServicePointManager.SecurityProtocol = System.Net.ServicePointManager.SecurityProtocol | System.Net.SecurityProtocolType.Tls12;
 			DependencyRoot.Initialize((IConfigureDependencyContainer)(object)new DependencyContainerConfiguration());
 			((IServiceGateways)DependencyRoot.RootContainer.Resolve<IServiceGateways>()).Initialize();
-			System.Diagnostics.Trace.WriteLine("BraveNor.clsGwaySnelStart static constructor");
+			System.Diagnostics.Trace.WriteLine("BraveNor.clsGwayFendaVel static constructor");
 		}
 		[MethodImpl(MethodImplOptions.NoOptimization | MethodImplOptions.NoInlining)]
 		public clsGWayVerkoopOrder mtdGWayVerkoopOrderByIDGet(int parOrderId)
@@ -389,13 +389,13 @@ namespace BraveNor
 			writer.WriteFile(db, settings);
 		}
 
-		public clsGWaySnelStart()
+		public clsGWayFendaVel()
 		{
 			varGWayAdmiFolder = "";
 			varGWayJournaalPostOmschrijving = "";
 			unloadVb6Runtime = true;
 			AppDomain.CurrentDomain.FirstChanceException += FirstChanceHandler;
-			System.Diagnostics.Trace.WriteLine("BraveNor.clsGwaySnelStart constructor");
+			System.Diagnostics.Trace.WriteLine("BraveNor.clsGwayFendaVel constructor");
 			Class_Initialize_VB6();
 			_container = DependencyRoot.RootContainer;
 			_onlineSession = _container.Resolve<IOnlineSession>();
@@ -428,7 +428,7 @@ namespace BraveNor
 				}
 			}
 
-			Trace.TraceError("FirstChanceException event raised in {0}: {1} : {2}", AppDomain.CurrentDomain.FriendlyName, e.Exception.Message, e.Exception.Message);
+			Trace.TraceError("FirstChanceException event raised in {0}: {1} : {2}", AppDomain.CurrentDomain.FriendlyName, e.Exception.Message, e.Exception.StackTrace);
 		}
 
 		public void Dispose()
@@ -450,7 +450,7 @@ namespace BraveNor
 			string compatibilityVersion = typeof(modGWaySupport).Assembly.GetName().Version.ToString();
 			string text = GetDeviceId();
 			InstallationType installation = GetInstallationType().Result;
-			SnelStart.ServiceGateways.Interfaces.OnlineSession.LoginResult loginResult;
+			FendaVel.ServiceGateways.Interfaces.OnlineSession.LoginResult loginResult;
 			string empty = string.Empty;
 			bool hasLoggedIn = false;
 
@@ -458,7 +458,7 @@ namespace BraveNor
 			{
 				_loginEnvironmentService.SetCurrentEnvironment();
 				loginResult = _auth0ApiLoginService.Login(username, password);
-				if (loginResult.Status == SnelStart.ServiceGateways.Interfaces.OnlineSession.LoginStatus.Success)
+				if (loginResult.Status == FendaVel.ServiceGateways.Interfaces.OnlineSession.LoginStatus.Success)
 				{
 					hasLoggedIn = true;
 					_gatewayTokenRefresher.Start();
@@ -472,7 +472,7 @@ namespace BraveNor
 			{
 				loginResult = _onlineSession.Login(username, password, ApplicationType.ClassicGateway, compatibilityVersion, text, logOtherDevicesOut, installation);
 				empty = loginResult.ErrorMessage;
-				if (loginResult.Status == SnelStart.ServiceGateways.Interfaces.OnlineSession.LoginStatus.Success)
+				if (loginResult.Status == FendaVel.ServiceGateways.Interfaces.OnlineSession.LoginStatus.Success)
 				{
 					hasLoggedIn = true;
 					PersistLicence(loginResult.LicenceName, loginResult.LicenceCode, loginResult.AccountFlag);
@@ -498,7 +498,7 @@ namespace BraveNor
 				_localFeatureFlags.RemoveFeatureFlag(FeatureFlag.Classic_Accountantportaal_Toegang.ToString());
 			}
 
-			SnelStart.Shared.ServiceProxies.Session.IProvideLoggedInUser onlineSession = _onlineSession;
+			FendaVel.Shared.ServiceProxies.Session.IProvideLoggedInUser onlineSession = _onlineSession;
 
 			return new LoginResult(hasLoggedIn && onlineSession.IsAnUserLoggedIn, empty);
 		}

@@ -1,0 +1,9 @@
+using System;
+
+namespace BraveNor
+{
+    [Serializable]
+    public class GWayBase
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace BraveNor
+{
+    public enum enmGWayRelatieSoort
+    {
+        encGWayRSKlant = 1,
+        encGWayRSLeverancier = 2
+    }
+}
