@@ -11,7 +11,7 @@ namespace Independentsoft.Msg
 
         private DirectoryEntryList GetDirectoryEntries(ref IList<NamedProperty> namedProperties)
         {
-            int terminatorLength = encoding.GetBytes(StringTable.Get(31787)).Length;
+            int terminatorLength = bgx.GetBytes(atj.qum(31787)).Length;
             DirectoryEntryList entries = new DirectoryEntryList();
             MemoryStream propertyStream = new MemoryStream();
 
@@ -32,469 +32,469 @@ namespace Independentsoft.Msg
                 propertyStream.Write(reserved, 0, 4);
             }
 
-            if (encoding == System.Text.Encoding.Unicode || encoding is System.Text.UnicodeEncoding)
+            if (bgx == System.Text.Encoding.Unicode || bgx is System.Text.UnicodeEncoding)
             {
-                stringSuffix = StringTable.Get(31761);
+                bgt = atj.qum(31761);
                 stringType = 31u;
-                multipleStringSuffix = StringTable.Get(31788);
+                bgv = atj.qum(31788);
                 multipleStringType = 4127u;
 
-                if (!storeSupportMask.Contains(StoreSupportMask.Unicode))
+                if (!storeSupportMasks.Contains(StoreSupportMask.Unicode))
                 {
-                    storeSupportMask.Add(StoreSupportMask.Unicode);
+                    storeSupportMasks.Add(StoreSupportMask.Unicode);
                 }
             }
             else
             {
-                storeSupportMask.Remove(StoreSupportMask.Unicode);
+                storeSupportMasks.Remove(StoreSupportMask.Unicode);
             }
 
-            if (storeSupportMask != null)
+            if (storeSupportMasks != null)
             {
-                WriteValue(propertyStream, 0x340D0003, PropertyType.Integer32, BitConverter.GetBytes(EnumUtil.GetStoreSupportMaskValue(storeSupportMask)), true);
+                WriteValue(propertyStream, 0x340D0003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(storeSupportMasks)), true);
             }
 
-            WriteString(entries, propertyStream, 32481, 0x001A0000, messageClass, terminatorLength);
-            WriteString(entries, propertyStream, 32496, 0x00370000, subject, terminatorLength);
-            WriteString(entries, propertyStream, 32387, 0x003D0000, subjectPrefix, terminatorLength);
-            WriteString(entries, propertyStream, 32402, 0x00700000, conversationTopic, terminatorLength);
-            WriteString(entries, propertyStream, 32445, 0x0E020000, displayBcc, terminatorLength);
-            WriteString(entries, propertyStream, 32332, 0x0E030000, displayCc, terminatorLength);
-            WriteString(entries, propertyStream, 32351, 0x0E040000, displayTo, terminatorLength);
-            WriteString(entries, propertyStream, 32366, 0x00740000, originalDisplayTo, terminatorLength);
+            WriteString(entries, propertyStream, 32481, 0x001A0000, ayc, terminatorLength);
+            WriteString(entries, propertyStream, 32496, 0x00370000, ayd, terminatorLength);
+            WriteString(entries, propertyStream, 32387, 0x003D0000, aye, terminatorLength);
+            WriteString(entries, propertyStream, 32402, 0x00700000, ayf, terminatorLength);
+            WriteString(entries, propertyStream, 32445, 0x0E020000, ayg, terminatorLength);
+            WriteString(entries, propertyStream, 32332, 0x0E030000, ayh, terminatorLength);
+            WriteString(entries, propertyStream, 32351, 0x0E040000, ayi, terminatorLength);
+            WriteString(entries, propertyStream, 32366, 0x00740000, ayj, terminatorLength);
 
-            if (replyTo != null)
+            if (ayk != null)
             {
-                WriteString(entries, propertyStream, 32377, 0x00500000, replyTo, terminatorLength);
-                WriteBinary(entries, propertyStream, 28881, 0x004F0102, Util.GetReplyRecipientEntries(replyTo));
+                WriteString(entries, propertyStream, 32377, 0x00500000, ayk, terminatorLength);
+                WriteBinary(entries, propertyStream, 28881, 0x004F0102, Util.CreateEntryIds(ayk));
             }
 
-            WriteString(entries, propertyStream, 32264, 0x0E1D0000, normalizedSubject, terminatorLength);
-            WriteString(entries, propertyStream, 32283, 0x10000000, body, terminatorLength);
-            WriteBinary(entries, propertyStream, 32298, 0x10090102, rtfCompressed);
-            WriteBinary(entries, propertyStream, 32305, 0x300B0102, searchKey);
-            WriteBinary(entries, propertyStream, 32732, 0x65E20102, changeKey);
-            WriteBinary(entries, propertyStream, 32747, 0x0FFF0102, entryId);
-            WriteBinary(entries, propertyStream, 32758, 0x00460102, readReceiptEntryId);
-            WriteBinary(entries, propertyStream, 32669, 0x00530102, readReceiptSearchKey);
+            WriteString(entries, propertyStream, 32264, 0x0E1D0000, ayl, terminatorLength);
+            WriteString(entries, propertyStream, 32283, 0x10000000, aym, terminatorLength);
+            WriteBinary(entries, propertyStream, 32298, 0x10090102, ayn);
+            WriteBinary(entries, propertyStream, 32305, 0x300B0102, ayo);
+            WriteBinary(entries, propertyStream, 32732, 0x65E20102, ayp);
+            WriteBinary(entries, propertyStream, 32747, 0x0FFF0102, ayq);
+            WriteBinary(entries, propertyStream, 32758, 0x00460102, ayr);
+            WriteBinary(entries, propertyStream, 32669, 0x00530102, ays);
 
-            WriteTime(propertyStream, 0x30070040, creationTime, false);
-            WriteTime(propertyStream, 0x30080040, lastModificationTime, false);
-            WriteTime(propertyStream, 0x0E060040, messageDeliveryTime, true);
-            WriteTime(propertyStream, 0x00390040, clientSubmitTime, true);
-            WriteTime(propertyStream, 0x000F0040, deferredDeliveryTime, true);
-            WriteTime(propertyStream, 0x00480040, providerSubmitTime, true);
-            WriteTime(propertyStream, 0x00320040, reportTime, true);
-            WriteTime(propertyStream, 0x10820040, lastVerbExecutionTime, true);
+            WriteTime(propertyStream, 0x30070040, ayt, false);
+            WriteTime(propertyStream, 0x30080040, ayu, false);
+            WriteTime(propertyStream, 0x0E060040, ayv, true);
+            WriteTime(propertyStream, 0x00390040, ayw, true);
+            WriteTime(propertyStream, 0x000F0040, ayx, true);
+            WriteTime(propertyStream, 0x00480040, ayy, true);
+            WriteTime(propertyStream, 0x00320040, ayz, true);
+            WriteTime(propertyStream, 0x10820040, bax, true);
 
-            WriteString(entries, propertyStream, 32680, 0x10010000, reportText, terminatorLength);
-            WriteString(entries, propertyStream, 32699, 0x3FF80000, creatorName, terminatorLength);
-            WriteString(entries, propertyStream, 32586, 0x3FFA0000, lastModifierName, terminatorLength);
-            WriteString(entries, propertyStream, 32597, 0x10350000, internetMessageId, terminatorLength);
-            WriteString(entries, propertyStream, 32612, 0x10420000, inReplyTo, terminatorLength);
-            WriteString(entries, propertyStream, 32631, 0x10390000, internetReferences, terminatorLength);
+            WriteString(entries, propertyStream, 32680, 0x10010000, aza, terminatorLength);
+            WriteString(entries, propertyStream, 32699, 0x3FF80000, azb, terminatorLength);
+            WriteString(entries, propertyStream, 32586, 0x3FFA0000, azc, terminatorLength);
+            WriteString(entries, propertyStream, 32597, 0x10350000, azd, terminatorLength);
+            WriteString(entries, propertyStream, 32612, 0x10420000, aze, terminatorLength);
+            WriteString(entries, propertyStream, 32631, 0x10390000, azf, terminatorLength);
 
-            if (messageCodePage > 0u)
+            if (azg > 0u)
             {
-                WriteValue(propertyStream, 0x3FFD0003, PropertyType.Integer32, BitConverter.GetBytes(messageCodePage), true);
+                WriteValue(propertyStream, 0x3FFD0003, PropertyType.Integer32, BitConverter.GetBytes(azg), true);
             }
 
-            if (iconIndex > 0u)
+            if (azh > 0u)
             {
-                WriteValue(propertyStream, 0x10800003, PropertyType.Integer32, BitConverter.GetBytes(iconIndex), true);
+                WriteValue(propertyStream, 0x10800003, PropertyType.Integer32, BitConverter.GetBytes(azh), true);
             }
 
-            if (size > 0u)
+            if (azi > 0u)
             {
-                WriteValue(propertyStream, 0x0E080003, PropertyType.Integer32, BitConverter.GetBytes(size), true);
+                WriteValue(propertyStream, 0x0E080003, PropertyType.Integer32, BitConverter.GetBytes(azi), true);
             }
 
             if (messageFlags != null && messageFlags.Count > 0)
             {
-                WriteValue(propertyStream, 0x0E070003, PropertyType.Integer32, BitConverter.GetBytes(EnumUtil.GetMessageFlagValue(messageFlags)), true);
+                WriteValue(propertyStream, 0x0E070003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(messageFlags)), true);
             }
 
-            if (internetCodePage > 0u)
+            if (azj > 0u)
             {
-                WriteValue(propertyStream, 0x3FDE0003, PropertyType.Integer32, BitConverter.GetBytes(internetCodePage), true);
+                WriteValue(propertyStream, 0x3FDE0003, PropertyType.Integer32, BitConverter.GetBytes(azj), true);
             }
 
-            WriteBinary(entries, propertyStream, 32518, 0x00710102, conversationIndex);
+            WriteBinary(entries, propertyStream, 32518, 0x00710102, azk);
 
-            WriteBoolean(propertyStream, 0x10F4000B, isHidden);
-            WriteBoolean(propertyStream, 0x10F6000B, isReadOnly);
-            WriteBoolean(propertyStream, 0x10F5000B, isSystem);
-            WriteBoolean(propertyStream, 0x10F2000B, disableFullFidelity);
+            WriteBoolean(propertyStream, 0x10F4000B, azl);
+            WriteBoolean(propertyStream, 0x10F6000B, azm);
+            WriteBoolean(propertyStream, 0x10F5000B, azn);
+            WriteBoolean(propertyStream, 0x10F2000B, azo);
             WriteBoolean(propertyStream, 0x0E1B000B, attachments.Count > 0);
-            WriteBoolean(propertyStream, 0x0E1F000B, rtfInSync);
-            WriteBoolean(propertyStream, 0x0029000B, readReceiptRequested);
-            WriteBoolean(propertyStream, 0x0023000B, deliveryReportRequested);
+            WriteBoolean(propertyStream, 0x0E1F000B, azq);
+            WriteBoolean(propertyStream, 0x0029000B, azr);
+            WriteBoolean(propertyStream, 0x0023000B, azs);
 
-            WriteBinary(entries, propertyStream, 32557, 0x10130102, bodyHtml);
+            WriteBinary(entries, propertyStream, 32557, 0x10130102, azt);
 
             if (sensitivity != Independentsoft.Msg.Sensitivity.None)
             {
-                WriteValue(propertyStream, 0x00360003, PropertyType.Integer32, BitConverter.GetBytes(EnumUtil.GetSensitivityValue(sensitivity)), true);
+                WriteValue(propertyStream, 0x00360003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(sensitivity)), true);
             }
 
             if (lastVerbExecuted != 0)
             {
-                WriteValue(propertyStream, 0x10810003, PropertyType.Integer32, BitConverter.GetBytes(EnumUtil.GetLastVerbValue(lastVerbExecuted)), true);
+                WriteValue(propertyStream, 0x10810003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(lastVerbExecuted)), true);
             }
 
             if (importance != Independentsoft.Msg.Importance.None)
             {
-                WriteValue(propertyStream, 0x00170003, PropertyType.Integer32, BitConverter.GetBytes(EnumUtil.GetImportanceValue(importance)), true);
+                WriteValue(propertyStream, 0x00170003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(importance)), true);
             }
 
             if (priority != Independentsoft.Msg.Priority.None)
             {
-                WriteValue(propertyStream, 0x00260003, PropertyType.Integer32, BitConverter.GetBytes(EnumUtil.GetPriorityValue(priority)), true);
+                WriteValue(propertyStream, 0x00260003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(priority)), true);
             }
 
             if (flagIcon != 0)
             {
-                WriteValue(propertyStream, 0x10950003, PropertyType.Integer32, BitConverter.GetBytes(EnumUtil.GetFlagIconValue(flagIcon)), true);
+                WriteValue(propertyStream, 0x10950003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(flagIcon)), true);
             }
 
             if (flagStatus != Independentsoft.Msg.FlagStatus.None)
             {
-                WriteValue(propertyStream, 0x10900003, PropertyType.Integer32, BitConverter.GetBytes(EnumUtil.GetFlagStatusValue(flagStatus)), true);
+                WriteValue(propertyStream, 0x10900003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(flagStatus)), true);
             }
 
             if (objectType != Independentsoft.Msg.ObjectType.None)
             {
-                WriteValue(propertyStream, 0x0FFE0003, PropertyType.Integer32, BitConverter.GetBytes(EnumUtil.GetObjectTypeValue(objectType)), true);
+                WriteValue(propertyStream, 0x0FFE0003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(objectType)), true);
             }
 
-            WriteString(entries, propertyStream, 30923, 0x00770000, receivedRepresentingAddressType, terminatorLength);
-            WriteString(entries, propertyStream, 30938, 0x00780000, receivedRepresentingEmailAddress, terminatorLength);
-            WriteBinary(entries, propertyStream, 30949, 0x00430102, receivedRepresentingEntryId);
-            WriteString(entries, propertyStream, 30960, 0x00440000, receivedRepresentingName, terminatorLength);
-            WriteBinary(entries, propertyStream, 30851, 0x00520102, receivedRepresentingSearchKey);
-            WriteString(entries, propertyStream, 30894, 0x00750000, receivedByAddressType, terminatorLength);
-            WriteString(entries, propertyStream, 30905, 0x00760000, receivedByEmailAddress, terminatorLength);
-            WriteBinary(entries, propertyStream, 30792, 0x003F0102, receivedByEntryId);
-            WriteString(entries, propertyStream, 30807, 0x00400000, receivedByName, terminatorLength);
-            WriteBinary(entries, propertyStream, 30822, 0x00510102, receivedBySearchKey);
-            WriteString(entries, propertyStream, 30733, 0x0C1E0000, senderAddressType, terminatorLength);
-            WriteString(entries, propertyStream, 30748, 0x0C1F0000, senderEmailAddress, terminatorLength);
-            WriteString(entries, propertyStream, 30767, 0x5D010000, senderSmtpAddress, terminatorLength);
-            WriteBinary(entries, propertyStream, 30782, 0x0C190102, senderEntryId);
-            WriteString(entries, propertyStream, 31173, 0x0C1A0000, senderName, terminatorLength);
-            WriteBinary(entries, propertyStream, 31188, 0x0C1D0102, senderSearchKey);
-            WriteString(entries, propertyStream, 31203, 0x00640000, sentRepresentingAddressType, terminatorLength);
-            WriteString(entries, propertyStream, 31218, 0x00650000, sentRepresentingEmailAddress, terminatorLength);
-            WriteString(entries, propertyStream, 31133, 0x5D020000, sentRepresentingSmtpAddress, terminatorLength);
-            WriteBinary(entries, propertyStream, 31148, 0x00410102, sentRepresentingEntryId);
-            WriteString(entries, propertyStream, 31163, 0x00420000, sentRepresentingName, terminatorLength);
-            WriteBinary(entries, propertyStream, 31050, 0x003B0102, sentRepresentingSearchKey);
-            WriteString(entries, propertyStream, 31057, 0x007D0000, transportMessageHeaders, terminatorLength);
+            WriteString(entries, propertyStream, 30923, 0x00770000, baa, terminatorLength);
+            WriteString(entries, propertyStream, 30938, 0x00780000, bab, terminatorLength);
+            WriteBinary(entries, propertyStream, 30949, 0x00430102, bac);
+            WriteString(entries, propertyStream, 30960, 0x00440000, bad, terminatorLength);
+            WriteBinary(entries, propertyStream, 30851, 0x00520102, bae);
+            WriteString(entries, propertyStream, 30894, 0x00750000, baf, terminatorLength);
+            WriteString(entries, propertyStream, 30905, 0x00760000, bag, terminatorLength);
+            WriteBinary(entries, propertyStream, 30792, 0x003F0102, bah);
+            WriteString(entries, propertyStream, 30807, 0x00400000, bai, terminatorLength);
+            WriteBinary(entries, propertyStream, 30822, 0x00510102, baj);
+            WriteString(entries, propertyStream, 30733, 0x0C1E0000, bak, terminatorLength);
+            WriteString(entries, propertyStream, 30748, 0x0C1F0000, bal, terminatorLength);
+            WriteString(entries, propertyStream, 30767, 0x5D010000, bam, terminatorLength);
+            WriteBinary(entries, propertyStream, 30782, 0x0C190102, ban);
+            WriteString(entries, propertyStream, 31173, 0x0C1A0000, bao, terminatorLength);
+            WriteBinary(entries, propertyStream, 31188, 0x0C1D0102, bap);
+            WriteString(entries, propertyStream, 31203, 0x00640000, baq, terminatorLength);
+            WriteString(entries, propertyStream, 31218, 0x00650000, bar, terminatorLength);
+            WriteString(entries, propertyStream, 31133, 0x5D020000, bas, terminatorLength);
+            WriteBinary(entries, propertyStream, 31148, 0x00410102, bat);
+            WriteString(entries, propertyStream, 31163, 0x00420000, bau, terminatorLength);
+            WriteBinary(entries, propertyStream, 31050, 0x003B0102, bav);
+            WriteString(entries, propertyStream, 31057, 0x007D0000, baw, terminatorLength);
 
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8554, StandardPropertySet.Common, currentVersionName, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8554, StandardPropertySet.Common, bbb, terminatorLength);
 
-            if (currentVersion > 0u)
+            if (bbc > 0u)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8552, StandardPropertySet.Common, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(currentVersion));
+                WriteNamedValue(propertyStream, namedProperties, 0x8552, StandardPropertySet.Common, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(bbc));
             }
 
-            WriteNamedTime(propertyStream, namedProperties, 0x8516, StandardPropertySet.Common, commonStartTime);
-            WriteNamedTime(propertyStream, namedProperties, 0x8517, StandardPropertySet.Common, commonEndTime);
-            WriteNamedTime(propertyStream, namedProperties, 0x8560, StandardPropertySet.Common, reminderSignalTime);
+            WriteNamedTime(propertyStream, namedProperties, 0x8516, StandardPropertySet.Common, bbd);
+            WriteNamedTime(propertyStream, namedProperties, 0x8517, StandardPropertySet.Common, bbe);
+            WriteNamedTime(propertyStream, namedProperties, 0x8560, StandardPropertySet.Common, bbf);
 
-            if (companies.Count > 0)
+            if (bbj.Count > 0)
             {
-                WriteNamedMultipleStrings(entries, propertyStream, namedProperties, 0x8539, StandardPropertySet.Common, companies);
+                WriteNamedMultipleStrings(entries, propertyStream, namedProperties, 0x8539, StandardPropertySet.Common, bbj);
             }
 
-            if (contacts.Count > 0)
+            if (bbk.Count > 0)
             {
-                WriteNamedMultipleStrings(entries, propertyStream, namedProperties, 0x853A, StandardPropertySet.Common, contacts);
+                WriteNamedMultipleStrings(entries, propertyStream, namedProperties, 0x853A, StandardPropertySet.Common, bbk);
             }
 
-            if (keywords.Count > 0)
+            if (bbl.Count > 0)
             {
                 NamedProperty keywordsProperty = new NamedProperty();
-                keywordsProperty.Name = StringTable.Get(32019);
-                keywordsProperty.Guid = StandardPropertySet.PublicStrings;
+                keywordsProperty.Name = atj.qum(32019);
+                keywordsProperty.PropertySet = StandardPropertySet.PublicStrings;
                 keywordsProperty.Kind = NamedPropertyKind.String;
 
                 uint keywordsTag = GetNamedPropertyTag(namedProperties, keywordsProperty, multipleStringType);
-                WriteMultipleStrings(entries, propertyStream, GetNamedStreamName(keywordsTag), keywordsTag, keywords);
+                WriteMultipleStrings(entries, propertyStream, GetNamedStreamName(keywordsTag), keywordsTag, bbl);
             }
 
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8535, StandardPropertySet.Common, billingInformation, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8534, StandardPropertySet.Common, mileage, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8580, StandardPropertySet.Common, internetAccountName, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x851F, StandardPropertySet.Common, reminderSoundFile, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8535, StandardPropertySet.Common, bbm, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8534, StandardPropertySet.Common, bbn, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8580, StandardPropertySet.Common, bbt, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x851F, StandardPropertySet.Common, bbo, terminatorLength);
 
-            WriteNamedBoolean(propertyStream, namedProperties, 0x8506, StandardPropertySet.Common, isPrivate);
-            WriteNamedBoolean(propertyStream, namedProperties, 0x851C, StandardPropertySet.Common, reminderOverrideDefault);
-            WriteNamedBoolean(propertyStream, namedProperties, 0x851E, StandardPropertySet.Common, reminderPlaySound);
+            WriteNamedBoolean(propertyStream, namedProperties, 0x8506, StandardPropertySet.Common, bbp);
+            WriteNamedBoolean(propertyStream, namedProperties, 0x851C, StandardPropertySet.Common, bbr);
+            WriteNamedBoolean(propertyStream, namedProperties, 0x851E, StandardPropertySet.Common, bbs);
 
-            WriteNamedTime(propertyStream, namedProperties, 0x820D, StandardPropertySet.Appointment, appointmentStartTime);
-            WriteNamedTime(propertyStream, namedProperties, 0x820E, StandardPropertySet.Appointment, appointmentEndTime);
+            WriteNamedTime(propertyStream, namedProperties, 0x820D, StandardPropertySet.Appointment, bbu);
+            WriteNamedTime(propertyStream, namedProperties, 0x820E, StandardPropertySet.Appointment, bbv);
 
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8208, StandardPropertySet.Appointment, location, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x0024, meetingPropertySet, appointmentMessageClass, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8234, StandardPropertySet.Appointment, timeZoneDescription, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8232, StandardPropertySet.Appointment, recurrencePattern, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8208, StandardPropertySet.Appointment, bbx, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x0024, meetingPropertySet, bcc, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8234, StandardPropertySet.Appointment, bcd, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8232, StandardPropertySet.Appointment, bce, terminatorLength);
 
             if (busyStatus != Independentsoft.Msg.BusyStatus.None)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8205, StandardPropertySet.Appointment, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(EnumUtil.GetBusyStatusValue(busyStatus)));
+                WriteNamedValue(propertyStream, namedProperties, 0x8205, StandardPropertySet.Appointment, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(busyStatus)));
             }
 
             if (meetingStatus != Independentsoft.Msg.MeetingStatus.None)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8217, StandardPropertySet.Appointment, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(EnumUtil.GetMeetingStatusValue(meetingStatus)));
+                WriteNamedValue(propertyStream, namedProperties, 0x8217, StandardPropertySet.Appointment, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(meetingStatus)));
             }
 
             if (responseStatus != Independentsoft.Msg.ResponseStatus.None)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8218, StandardPropertySet.Appointment, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(EnumUtil.GetResponseStatusValue(responseStatus)));
+                WriteNamedValue(propertyStream, namedProperties, 0x8218, StandardPropertySet.Appointment, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(responseStatus)));
             }
 
             if (recurrenceType != Independentsoft.Msg.RecurrenceType.None)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8231, StandardPropertySet.Appointment, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(EnumUtil.GetRecurrenceTypeValue(recurrenceType)));
+                WriteNamedValue(propertyStream, namedProperties, 0x8231, StandardPropertySet.Appointment, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(recurrenceType)));
             }
 
-            WriteNamedBinary(entries, propertyStream, namedProperties, 0x0003, meetingPropertySet, globalObjectId);
+            WriteNamedBinary(entries, propertyStream, namedProperties, 0x0003, meetingPropertySet, bcg);
 
-            if (label > -1)
+            if (bch > -1)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8214, StandardPropertySet.Appointment, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(label));
+                WriteNamedValue(propertyStream, namedProperties, 0x8214, StandardPropertySet.Appointment, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(bch));
             }
 
-            if (duration > 0u)
+            if (bci > 0u)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8213, StandardPropertySet.Appointment, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(duration));
+                WriteNamedValue(propertyStream, namedProperties, 0x8213, StandardPropertySet.Appointment, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(bci));
             }
 
-            WriteNamedString(entries, propertyStream, namedProperties, 0x811F, StandardPropertySet.Task, owner, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8121, StandardPropertySet.Task, delegator, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x811F, StandardPropertySet.Task, bcl, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8121, StandardPropertySet.Task, bcm, terminatorLength);
 
-            if (percentComplete > 0d)
+            if (bcn > 0d)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8102, StandardPropertySet.Task, 0x0005, PropertyType.Floating64, BitConverter.GetBytes(percentComplete / 100d));
+                WriteNamedValue(propertyStream, namedProperties, 0x8102, StandardPropertySet.Task, 0x0005, PropertyType.Floating64, BitConverter.GetBytes(bcn / 100d));
             }
 
-            if (actualWork > 0u)
+            if (bco > 0u)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8110, StandardPropertySet.Task, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(actualWork));
+                WriteNamedValue(propertyStream, namedProperties, 0x8110, StandardPropertySet.Task, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(bco));
             }
 
-            if (totalWork > 0u)
+            if (bcp > 0u)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8111, StandardPropertySet.Task, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(totalWork));
+                WriteNamedValue(propertyStream, namedProperties, 0x8111, StandardPropertySet.Task, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(bcp));
             }
 
-            WriteNamedBoolean(propertyStream, namedProperties, 0x8103, StandardPropertySet.Task, isTeamTask);
-            WriteNamedBoolean(propertyStream, namedProperties, 0x811C, StandardPropertySet.Task, isComplete);
-            WriteNamedBoolean(propertyStream, namedProperties, 0x8223, StandardPropertySet.Appointment, isRecurring);
-            WriteNamedBoolean(propertyStream, namedProperties, 0x8215, StandardPropertySet.Appointment, isAllDayEvent);
-            WriteNamedBoolean(propertyStream, namedProperties, 0x8503, StandardPropertySet.Common, reminderSet);
+            WriteNamedBoolean(propertyStream, namedProperties, 0x8103, StandardPropertySet.Task, bcq);
+            WriteNamedBoolean(propertyStream, namedProperties, 0x811C, StandardPropertySet.Task, bcr);
+            WriteNamedBoolean(propertyStream, namedProperties, 0x8223, StandardPropertySet.Appointment, bbg);
+            WriteNamedBoolean(propertyStream, namedProperties, 0x8215, StandardPropertySet.Appointment, bbw);
+            WriteNamedBoolean(propertyStream, namedProperties, 0x8503, StandardPropertySet.Common, bbq);
 
-            WriteNamedTime(propertyStream, namedProperties, 0x8502, StandardPropertySet.Common, reminderTime);
+            WriteNamedTime(propertyStream, namedProperties, 0x8502, StandardPropertySet.Common, bbh);
 
-            if (reminderMinutesBeforeStart > 0u)
+            if (bbi > 0u)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8501, StandardPropertySet.Common, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(reminderMinutesBeforeStart));
+                WriteNamedValue(propertyStream, namedProperties, 0x8501, StandardPropertySet.Common, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(bbi));
             }
 
-            WriteNamedTime(propertyStream, namedProperties, 0x8104, StandardPropertySet.Task, taskStartDate);
-            WriteNamedTime(propertyStream, namedProperties, 0x8105, StandardPropertySet.Task, taskDueDate);
-            WriteNamedTime(propertyStream, namedProperties, 0x810F, StandardPropertySet.Task, dateCompleted);
+            WriteNamedTime(propertyStream, namedProperties, 0x8104, StandardPropertySet.Task, bcj);
+            WriteNamedTime(propertyStream, namedProperties, 0x8105, StandardPropertySet.Task, bck);
+            WriteNamedTime(propertyStream, namedProperties, 0x810F, StandardPropertySet.Task, bcs);
 
             if (taskStatus != Independentsoft.Msg.TaskStatus.None)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8101, StandardPropertySet.Task, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(EnumUtil.GetTaskStatusValue(taskStatus)));
+                WriteNamedValue(propertyStream, namedProperties, 0x8101, StandardPropertySet.Task, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(taskStatus)));
             }
 
             if (taskOwnership != Independentsoft.Msg.TaskOwnership.None)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8129, StandardPropertySet.Task, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(EnumUtil.GetTaskOwnershipValue(taskOwnership)));
+                WriteNamedValue(propertyStream, namedProperties, 0x8129, StandardPropertySet.Task, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(taskOwnership)));
             }
 
             if (taskDelegationState != Independentsoft.Msg.TaskDelegationState.None)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x812A, StandardPropertySet.Task, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(EnumUtil.GetTaskDelegationStateValue(taskDelegationState)));
+                WriteNamedValue(propertyStream, namedProperties, 0x812A, StandardPropertySet.Task, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(taskDelegationState)));
             }
 
-            if (noteTop > 0u)
+            if (bcz > 0u)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8B05, StandardPropertySet.Note, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(noteTop));
+                WriteNamedValue(propertyStream, namedProperties, 0x8B05, StandardPropertySet.Note, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(bcz));
             }
 
-            if (noteLeft > 0u)
+            if (bcy > 0u)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8B04, StandardPropertySet.Note, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(noteLeft));
+                WriteNamedValue(propertyStream, namedProperties, 0x8B04, StandardPropertySet.Note, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(bcy));
             }
 
-            if (noteHeight > 0u)
+            if (bcx > 0u)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8B03, StandardPropertySet.Note, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(noteHeight));
+                WriteNamedValue(propertyStream, namedProperties, 0x8B03, StandardPropertySet.Note, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(bcx));
             }
 
-            if (noteWidth > 0u)
+            if (bcw > 0u)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8B02, StandardPropertySet.Note, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(noteWidth));
+                WriteNamedValue(propertyStream, namedProperties, 0x8B02, StandardPropertySet.Note, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(bcw));
             }
 
             if (noteColor != Independentsoft.Msg.NoteColor.None)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8B00, StandardPropertySet.Note, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(EnumUtil.GetNoteColorValue(noteColor)));
+                WriteNamedValue(propertyStream, namedProperties, 0x8B00, StandardPropertySet.Note, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(noteColor)));
             }
 
-            WriteNamedTime(propertyStream, namedProperties, 0x8706, StandardPropertySet.Journal, journalStartTime);
-            WriteNamedTime(propertyStream, namedProperties, 0x8708, StandardPropertySet.Journal, journalEndTime);
+            WriteNamedTime(propertyStream, namedProperties, 0x8706, StandardPropertySet.Journal, bdb);
+            WriteNamedTime(propertyStream, namedProperties, 0x8708, StandardPropertySet.Journal, bdc);
 
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8700, StandardPropertySet.Journal, journalType, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8712, StandardPropertySet.Journal, journalTypeDescription, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8700, StandardPropertySet.Journal, bdd, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8712, StandardPropertySet.Journal, bde, terminatorLength);
 
-            if (journalDuration > 0u)
+            if (bdf > 0u)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8707, StandardPropertySet.Journal, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(journalDuration));
+                WriteNamedValue(propertyStream, namedProperties, 0x8707, StandardPropertySet.Journal, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(bdf));
             }
 
-            WriteTime(propertyStream, 0x3A420040, birthday, false);
+            WriteTime(propertyStream, 0x3A420040, bdg, false);
 
-            if (children.Count > 0)
+            if (bdh.Count > 0)
             {
-                WriteMultipleStrings(entries, propertyStream, StringTable.Get(32457) + multipleStringSuffix, 0x3A580000 | multipleStringType, children);
+                WriteMultipleStrings(entries, propertyStream, atj.qum(32457) + bgv, 0x3A580000 | multipleStringType, bdh);
             }
 
-            WriteString(entries, propertyStream, 31072, 0x3A300000, assistantName, terminatorLength);
-            WriteString(entries, propertyStream, 31091, 0x3A2E0000, assistantPhone, terminatorLength);
-            WriteString(entries, propertyStream, 30978, 0x3A1B0000, businessPhone2, terminatorLength);
-            WriteString(entries, propertyStream, 31021, 0x3A240000, businessFax, terminatorLength);
-            WriteString(entries, propertyStream, 31036, 0x3A510000, businessHomePage, terminatorLength);
-            WriteString(entries, propertyStream, 31439, 0x3A020000, callbackPhone, terminatorLength);
-            WriteString(entries, propertyStream, 31454, 0x3A1E0000, carPhone, terminatorLength);
-            WriteString(entries, propertyStream, 31465, 0x3A1C0000, mobilePhone, terminatorLength);
-            WriteString(entries, propertyStream, 31480, 0x3A570000, companyMainPhone, terminatorLength);
-            WriteString(entries, propertyStream, 31371, 0x3A160000, companyName, terminatorLength);
-            WriteString(entries, propertyStream, 31386, 0x3A490000, computerNetworkName, terminatorLength);
+            WriteString(entries, propertyStream, 31072, 0x3A300000, bdi, terminatorLength);
+            WriteString(entries, propertyStream, 31091, 0x3A2E0000, bdj, terminatorLength);
+            WriteString(entries, propertyStream, 30978, 0x3A1B0000, bdl, terminatorLength);
+            WriteString(entries, propertyStream, 31021, 0x3A240000, bdm, terminatorLength);
+            WriteString(entries, propertyStream, 31036, 0x3A510000, bdn, terminatorLength);
+            WriteString(entries, propertyStream, 31439, 0x3A020000, bdo, terminatorLength);
+            WriteString(entries, propertyStream, 31454, 0x3A1E0000, bdp, terminatorLength);
+            WriteString(entries, propertyStream, 31465, 0x3A1C0000, bdq, terminatorLength);
+            WriteString(entries, propertyStream, 31480, 0x3A570000, bdr, terminatorLength);
+            WriteString(entries, propertyStream, 31371, 0x3A160000, bds, terminatorLength);
+            WriteString(entries, propertyStream, 31386, 0x3A490000, bdt, terminatorLength);
 
-            if (businessAddressCountry != null)
+            if (bfb != null)
             {
-                byte[] buffer = WriteNamedString(entries, propertyStream, namedProperties, 0x8049, StandardPropertySet.Address, businessAddressCountry, terminatorLength);
+                byte[] buffer = WriteNamedString(entries, propertyStream, namedProperties, 0x8049, StandardPropertySet.Address, bfb, terminatorLength);
                 WriteStringBytes(entries, propertyStream, 29814, 0x3A260000, buffer, terminatorLength);
             }
 
-            WriteString(entries, propertyStream, 31397, 0x3A4A0000, customerId, terminatorLength);
-            WriteString(entries, propertyStream, 31412, 0x3A180000, department, terminatorLength);
-            WriteString(entries, propertyStream, 31303, 0x30010000, displayName, terminatorLength);
-            WriteString(entries, propertyStream, 31318, 0x3A450000, displayNamePrefix, terminatorLength);
-            WriteString(entries, propertyStream, 31329, 0x3A4C0000, ftpSite, terminatorLength);
-            WriteString(entries, propertyStream, 31344, 0x3A050000, generation, terminatorLength);
-            WriteString(entries, propertyStream, 31235, 0x3A060000, givenName, terminatorLength);
-            WriteString(entries, propertyStream, 31250, 0x3A070000, governmentId, terminatorLength);
-            WriteString(entries, propertyStream, 31293, 0x3A430000, hobbies, terminatorLength);
-            WriteString(entries, propertyStream, 31692, 0x3A2F0000, homePhone2, terminatorLength);
-            WriteString(entries, propertyStream, 31711, 0x3A590000, homeAddressCity, terminatorLength);
-            WriteString(entries, propertyStream, 31726, 0x3A5A0000, homeAddressCountry, terminatorLength);
-            WriteString(entries, propertyStream, 31737, 0x3A5B0000, homeAddressPostalCode, terminatorLength);
-            WriteString(entries, propertyStream, 31624, 0x3A5E0000, homeAddressPostOfficeBox, terminatorLength);
-            WriteString(entries, propertyStream, 31643, 0x3A5C0000, homeAddressState, terminatorLength);
-            WriteString(entries, propertyStream, 31658, 0x3A5D0000, homeAddressStreet, terminatorLength);
-            WriteString(entries, propertyStream, 31669, 0x3A250000, homeFax, terminatorLength);
-            WriteString(entries, propertyStream, 31556, 0x3A090000, homePhone, terminatorLength);
-            WriteString(entries, propertyStream, 31575, 0x3A0A0000, initials, terminatorLength);
-            WriteString(entries, propertyStream, 31590, 0x3A2D0000, isdn, terminatorLength);
+            WriteString(entries, propertyStream, 31397, 0x3A4A0000, bdu, terminatorLength);
+            WriteString(entries, propertyStream, 31412, 0x3A180000, bdv, terminatorLength);
+            WriteString(entries, propertyStream, 31303, 0x30010000, bdw, terminatorLength);
+            WriteString(entries, propertyStream, 31318, 0x3A450000, bdx, terminatorLength);
+            WriteString(entries, propertyStream, 31329, 0x3A4C0000, bdy, terminatorLength);
+            WriteString(entries, propertyStream, 31344, 0x3A050000, bdz, terminatorLength);
+            WriteString(entries, propertyStream, 31235, 0x3A060000, bea, terminatorLength);
+            WriteString(entries, propertyStream, 31250, 0x3A070000, beb, terminatorLength);
+            WriteString(entries, propertyStream, 31293, 0x3A430000, bec, terminatorLength);
+            WriteString(entries, propertyStream, 31692, 0x3A2F0000, bed, terminatorLength);
+            WriteString(entries, propertyStream, 31711, 0x3A590000, bee, terminatorLength);
+            WriteString(entries, propertyStream, 31726, 0x3A5A0000, bef, terminatorLength);
+            WriteString(entries, propertyStream, 31737, 0x3A5B0000, beg, terminatorLength);
+            WriteString(entries, propertyStream, 31624, 0x3A5E0000, beh, terminatorLength);
+            WriteString(entries, propertyStream, 31643, 0x3A5C0000, bei, terminatorLength);
+            WriteString(entries, propertyStream, 31658, 0x3A5D0000, bej, terminatorLength);
+            WriteString(entries, propertyStream, 31669, 0x3A250000, bek, terminatorLength);
+            WriteString(entries, propertyStream, 31556, 0x3A090000, bel, terminatorLength);
+            WriteString(entries, propertyStream, 31575, 0x3A0A0000, bem, terminatorLength);
+            WriteString(entries, propertyStream, 31590, 0x3A2D0000, ben, terminatorLength);
 
-            if (businessAddressCity != null)
+            if (bfc != null)
             {
-                byte[] buffer = WriteNamedString(entries, propertyStream, namedProperties, 0x8046, StandardPropertySet.Address, businessAddressCity, terminatorLength);
+                byte[] buffer = WriteNamedString(entries, propertyStream, namedProperties, 0x8046, StandardPropertySet.Address, bfc, terminatorLength);
                 WriteStringBytes(entries, propertyStream, 29799, 0x3A270000, buffer, terminatorLength);
             }
 
-            WriteString(entries, propertyStream, 31601, 0x3A4E0000, managerName, terminatorLength);
-            WriteString(entries, propertyStream, 31488, 0x3A440000, middleName, terminatorLength);
-            WriteString(entries, propertyStream, 31507, 0x3A4F0000, nickName, terminatorLength);
-            WriteString(entries, propertyStream, 31522, 0x3A190000, officeLocation, terminatorLength);
-            WriteString(entries, propertyStream, 29901, 0x3A080000, businessPhone, terminatorLength);
-            WriteString(entries, propertyStream, 29916, 0x3A5F0000, otherAddressCity, terminatorLength);
-            WriteString(entries, propertyStream, 29935, 0x3A600000, otherAddressCountry, terminatorLength);
-            WriteString(entries, propertyStream, 29950, 0x3A610000, otherAddressPostalCode, terminatorLength);
-            WriteString(entries, propertyStream, 29833, 0x3A620000, otherAddressState, terminatorLength);
-            WriteString(entries, propertyStream, 29848, 0x3A630000, otherAddressStreet, terminatorLength);
-            WriteString(entries, propertyStream, 29867, 0x3A1F0000, otherPhone, terminatorLength);
-            WriteString(entries, propertyStream, 29882, 0x3A210000, pager, terminatorLength);
-            WriteString(entries, propertyStream, 29765, 0x3A500000, personalHomePage, terminatorLength);
-            WriteString(entries, propertyStream, 29780, 0x3A150000, postalAddress, terminatorLength);
+            WriteString(entries, propertyStream, 31601, 0x3A4E0000, beo, terminatorLength);
+            WriteString(entries, propertyStream, 31488, 0x3A440000, bep, terminatorLength);
+            WriteString(entries, propertyStream, 31507, 0x3A4F0000, beq, terminatorLength);
+            WriteString(entries, propertyStream, 31522, 0x3A190000, ber, terminatorLength);
+            WriteString(entries, propertyStream, 29901, 0x3A080000, bdk, terminatorLength);
+            WriteString(entries, propertyStream, 29916, 0x3A5F0000, bes, terminatorLength);
+            WriteString(entries, propertyStream, 29935, 0x3A600000, bet, terminatorLength);
+            WriteString(entries, propertyStream, 29950, 0x3A610000, beu, terminatorLength);
+            WriteString(entries, propertyStream, 29833, 0x3A620000, bev, terminatorLength);
+            WriteString(entries, propertyStream, 29848, 0x3A630000, bew, terminatorLength);
+            WriteString(entries, propertyStream, 29867, 0x3A1F0000, bex, terminatorLength);
+            WriteString(entries, propertyStream, 29882, 0x3A210000, bey, terminatorLength);
+            WriteString(entries, propertyStream, 29765, 0x3A500000, bez, terminatorLength);
+            WriteString(entries, propertyStream, 29780, 0x3A150000, bfa, terminatorLength);
 
-            if (businessAddressPostalCode != null)
+            if (bfd != null)
             {
-                byte[] buffer = WriteNamedString(entries, propertyStream, namedProperties, 0x8048, StandardPropertySet.Address, businessAddressPostalCode, terminatorLength);
+                byte[] buffer = WriteNamedString(entries, propertyStream, namedProperties, 0x8048, StandardPropertySet.Address, bfd, terminatorLength);
                 WriteStringBytes(entries, propertyStream, 29697, 0x3A2A0000, buffer, terminatorLength);
             }
 
-            WriteString(entries, propertyStream, 29712, 0x3A2B0000, businessAddressPostOfficeBox, terminatorLength);
+            WriteString(entries, propertyStream, 29712, 0x3A2B0000, bfe, terminatorLength);
 
-            if (businessAddressState != null)
+            if (bff != null)
             {
-                byte[] buffer = WriteNamedString(entries, propertyStream, namedProperties, 0x8047, StandardPropertySet.Address, businessAddressState, terminatorLength);
+                byte[] buffer = WriteNamedString(entries, propertyStream, namedProperties, 0x8047, StandardPropertySet.Address, bff, terminatorLength);
                 WriteStringBytes(entries, propertyStream, 29731, 0x3A280000, buffer, terminatorLength);
             }
 
-            if (businessAddressStreet != null)
+            if (bfg != null)
             {
-                byte[] buffer = WriteNamedString(entries, propertyStream, namedProperties, 0x8045, StandardPropertySet.Address, businessAddressStreet, terminatorLength);
+                byte[] buffer = WriteNamedString(entries, propertyStream, namedProperties, 0x8045, StandardPropertySet.Address, bfg, terminatorLength);
                 WriteStringBytes(entries, propertyStream, 29746, 0x3A290000, buffer, terminatorLength);
             }
 
-            WriteString(entries, propertyStream, 30173, 0x3A230000, primaryFax, terminatorLength);
-            WriteString(entries, propertyStream, 30188, 0x3A1A0000, primaryPhone, terminatorLength);
-            WriteString(entries, propertyStream, 30207, 0x3A460000, profession, terminatorLength);
-            WriteString(entries, propertyStream, 30094, 0x3A1D0000, radioPhone, terminatorLength);
-            WriteString(entries, propertyStream, 30105, 0x3A480000, spouseName, terminatorLength);
-            WriteString(entries, propertyStream, 30120, 0x3A110000, surname, terminatorLength);
-            WriteString(entries, propertyStream, 30139, 0x3A2C0000, telex, terminatorLength);
-            WriteString(entries, propertyStream, 30026, 0x3A170000, title, terminatorLength);
-            WriteString(entries, propertyStream, 30037, 0x3A4B0000, ttyTddPhone, terminatorLength);
+            WriteString(entries, propertyStream, 30173, 0x3A230000, bfh, terminatorLength);
+            WriteString(entries, propertyStream, 30188, 0x3A1A0000, bfi, terminatorLength);
+            WriteString(entries, propertyStream, 30207, 0x3A460000, bfj, terminatorLength);
+            WriteString(entries, propertyStream, 30094, 0x3A1D0000, bfk, terminatorLength);
+            WriteString(entries, propertyStream, 30105, 0x3A480000, bfl, terminatorLength);
+            WriteString(entries, propertyStream, 30120, 0x3A110000, bfm, terminatorLength);
+            WriteString(entries, propertyStream, 30139, 0x3A2C0000, bfn, terminatorLength);
+            WriteString(entries, propertyStream, 30026, 0x3A170000, bfo, terminatorLength);
+            WriteString(entries, propertyStream, 30037, 0x3A4B0000, bfp, terminatorLength);
 
-            WriteTime(propertyStream, 0x3A410040, weddingAnniversary, false);
+            WriteTime(propertyStream, 0x3A410040, bfq, false);
 
             if (gender != Independentsoft.Msg.Gender.None)
             {
-                WriteValue(propertyStream, 0x3A4D0002, PropertyType.Integer16, BitConverter.GetBytes(EnumUtil.GetGenderValue(gender)), true);
+                WriteValue(propertyStream, 0x3A4D0002, PropertyType.Integer16, BitConverter.GetBytes(Conversion.ToInt16(gender)), true);
             }
 
             if (selectedMailingAddress != Independentsoft.Msg.SelectedMailingAddress.None)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8022, StandardPropertySet.Address, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(EnumUtil.GetSelectedMailingAddressValue(selectedMailingAddress)));
+                WriteNamedValue(propertyStream, namedProperties, 0x8022, StandardPropertySet.Address, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(selectedMailingAddress)));
             }
 
-            WriteNamedBoolean(propertyStream, namedProperties, 0x8015, StandardPropertySet.Address, hasPicture);
+            WriteNamedBoolean(propertyStream, namedProperties, 0x8015, StandardPropertySet.Address, bft);
 
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8005, StandardPropertySet.Address, fileAs, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8062, StandardPropertySet.Address, instantMessagingAddress, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x80D8, StandardPropertySet.Address, internetFreeBusyAddress, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x801B, StandardPropertySet.Address, businessAddress, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x801A, StandardPropertySet.Address, homeAddress, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x801C, StandardPropertySet.Address, otherAddress, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8083, StandardPropertySet.Address, email1Address, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8093, StandardPropertySet.Address, email2Address, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x80A3, StandardPropertySet.Address, email3Address, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8084, StandardPropertySet.Address, email1DisplayAs, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8094, StandardPropertySet.Address, email2DisplayAs, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x80A4, StandardPropertySet.Address, email3DisplayAs, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8080, StandardPropertySet.Address, email1DisplayName, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8090, StandardPropertySet.Address, email2DisplayName, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x80A0, StandardPropertySet.Address, email3DisplayName, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8082, StandardPropertySet.Address, email1Type, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8092, StandardPropertySet.Address, email2Type, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x80A2, StandardPropertySet.Address, email3Type, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8005, StandardPropertySet.Address, bfu, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8062, StandardPropertySet.Address, bfv, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x80D8, StandardPropertySet.Address, bfw, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x801B, StandardPropertySet.Address, bfx, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x801A, StandardPropertySet.Address, bfy, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x801C, StandardPropertySet.Address, bfz, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8083, StandardPropertySet.Address, bga, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8093, StandardPropertySet.Address, bgb, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x80A3, StandardPropertySet.Address, bgc, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8084, StandardPropertySet.Address, bgd, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8094, StandardPropertySet.Address, bge, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x80A4, StandardPropertySet.Address, bgf, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8080, StandardPropertySet.Address, bgg, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8090, StandardPropertySet.Address, bgh, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x80A0, StandardPropertySet.Address, bgi, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8082, StandardPropertySet.Address, bgj, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8092, StandardPropertySet.Address, bgk, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x80A2, StandardPropertySet.Address, bgl, terminatorLength);
 
-            WriteNamedBinary(entries, propertyStream, namedProperties, 0x8085, StandardPropertySet.Address, email1OriginalEntryId);
-            WriteNamedBinary(entries, propertyStream, namedProperties, 0x8095, StandardPropertySet.Address, email2OriginalEntryId);
-            WriteNamedBinary(entries, propertyStream, namedProperties, 0x80A5, StandardPropertySet.Address, email3OriginalEntryId);
+            WriteNamedBinary(entries, propertyStream, namedProperties, 0x8085, StandardPropertySet.Address, bgm);
+            WriteNamedBinary(entries, propertyStream, namedProperties, 0x8095, StandardPropertySet.Address, bgn);
+            WriteNamedBinary(entries, propertyStream, namedProperties, 0x80A5, StandardPropertySet.Address, bgo);
 
-            for (int i = 0; i < extendedProperties.Count; i++)
+            for (int i = 0; i < bgr.Count; i++)
             {
-                var extendedProperty = extendedProperties[i];
+                var extendedProperty = bgr[i];
 
                 if (extendedProperty.Value == null)
                 {
@@ -507,14 +507,14 @@ namespace Independentsoft.Msg
                 if (propertyTag is ExtendedPropertyId propertyId)
                 {
                     namedProperty.Id = (uint)propertyId.Id;
-                    namedProperty.Guid = propertyId.Guid;
+                    namedProperty.PropertySet = propertyId.Guid;
                     namedProperty.Kind = NamedPropertyKind.Numeric;
                 }
                 else
                 {
                     ExtendedPropertyName propertyName = (ExtendedPropertyName)propertyTag;
                     namedProperty.Name = propertyName.Name;
-                    namedProperty.Guid = propertyName.Guid;
+                    namedProperty.PropertySet = propertyName.Guid;
                     namedProperty.Kind = NamedPropertyKind.String;
                 }
 
@@ -526,7 +526,7 @@ namespace Independentsoft.Msg
                 namedProperties.Add(namedProperty);
                 int index = namedProperties.Count - 1;
                 PropertyType type = extendedProperty.Tag.Type;
-                uint tag = (uint)(32768 + index << 16) | Util.GetPropertyTypeCode(type);
+                uint tag = (uint)(32768 + index << 16) | Util.GetPropertyTypeValue(type);
 
                 if (type == PropertyType.Boolean || type == 0 || type == PropertyType.Integer32 || type == PropertyType.Integer64 || type == PropertyType.Floating32 || type == PropertyType.Floating64 || type == PropertyType.FloatingTime || type == PropertyType.Time)
                 {
@@ -539,33 +539,33 @@ namespace Independentsoft.Msg
                 else if (type != PropertyType.MultipleCurrency && type != PropertyType.MultipleFloating32 && type != PropertyType.MultipleFloating64 && type != PropertyType.MultipleFloatingTime && type != PropertyType.MultipleGuid && type != PropertyType.MultipleInteger16 && type != PropertyType.MultipleInteger32 && type != PropertyType.MultipleInteger64 && type != PropertyType.MultipleString && type != PropertyType.MultipleString8 && type != PropertyType.MultipleTime)
                 {
                     byte[] data = extendedProperty.Value;
-                    bool isUnicode = encoding == System.Text.Encoding.Unicode || encoding is System.Text.UnicodeEncoding;
+                    bool isUnicode = bgx == System.Text.Encoding.Unicode || bgx is System.Text.UnicodeEncoding;
 
                     if (type == PropertyType.String && !isUnicode)
                     {
                         string text = System.Text.Encoding.Unicode.GetString(data, 0, data.Length);
-                        data = encoding.GetBytes(text);
+                        data = bgx.GetBytes(text);
                         tag = (uint)(32768 + index << 16) | stringType;
                     }
                     else if (type == PropertyType.String8 && isUnicode)
                     {
                         string text = System.Text.Encoding.UTF8.GetString(data, 0, data.Length);
-                        data = encoding.GetBytes(text);
+                        data = bgx.GetBytes(text);
                         tag = (uint)(32768 + index << 16) | stringType;
                     }
 
                     entries.Add(new Stream(GetNamedStreamName(tag), data));
 
                     PropertyType entryType = type == PropertyType.Binary || type == PropertyType.Object ? PropertyType.Integer32 : PropertyType.String8;
-                    WriteSize(propertyStream, tag, entryType, Util.GetSize(data, type, encoding));
+                    WriteSize(propertyStream, tag, entryType, Util.GetSize(data, type, bgx));
                 }
             }
 
-            entries.Add(new Stream(StringTable.Get(31832), propertyStream.ToArray()));
+            entries.Add(new Stream(atj.qum(31832), propertyStream.ToArray()));
 
             for (int i = 0; i < recipients.Count; i++)
             {
-                Storage storage = new Storage(string.Format(StringTable.Get(30073), i));
+                Storage storage = new Storage(string.Format(atj.qum(30073), i));
                 Recipient recipient = recipients[i];
                 MemoryStream recipientStream = new MemoryStream();
                 recipientStream.Write(new byte[8], 0, 8);
@@ -574,22 +574,22 @@ namespace Independentsoft.Msg
 
                 if (recipient.DisplayType != DisplayType.None)
                 {
-                    WriteValue(recipientStream, 0x39000003, PropertyType.Integer32, BitConverter.GetBytes(EnumUtil.GetDisplayTypeValue(recipient.DisplayType)), true);
+                    WriteValue(recipientStream, 0x39000003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(recipient.DisplayType)), true);
                 }
 
                 if (recipient.ObjectType != Independentsoft.Msg.ObjectType.None)
                 {
-                    WriteValue(recipientStream, 0x0FFE0003, PropertyType.Integer32, BitConverter.GetBytes(EnumUtil.GetObjectTypeValue(recipient.ObjectType)), true);
+                    WriteValue(recipientStream, 0x0FFE0003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(recipient.ObjectType)), true);
                 }
 
                 if (recipient.RecipientType != RecipientType.None)
                 {
-                    WriteValue(recipientStream, 0x0C150003, PropertyType.Integer32, BitConverter.GetBytes(EnumUtil.GetRecipientTypeValue(recipient.RecipientType)), true);
+                    WriteValue(recipientStream, 0x0C150003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(recipient.RecipientType)), true);
                 }
 
                 if (recipient.DisplayName != null)
                 {
-                    byte[] buffer = encoding.GetBytes(recipient.DisplayName);
+                    byte[] buffer = bgx.GetBytes(recipient.DisplayName);
                     WriteStringBytes(storage.DirectoryEntries, recipientStream, 31303, 0x30010000, buffer, terminatorLength);
                     WriteStringBytes(storage.DirectoryEntries, recipientStream, 28924, 0x5FF60000, buffer, terminatorLength);
                 }
@@ -620,13 +620,13 @@ namespace Independentsoft.Msg
                 WriteString(storage.DirectoryEntries, recipientStream, 30364, 0x403D0000, recipient.OriginatingAddressType, terminatorLength);
                 WriteString(storage.DirectoryEntries, recipientStream, 30383, 0x403E0000, recipient.OriginatingEmailAddress, terminatorLength);
 
-                storage.DirectoryEntries.Add(new Stream(StringTable.Get(31832), recipientStream.ToArray()));
+                storage.DirectoryEntries.Add(new Stream(atj.qum(31832), recipientStream.ToArray()));
                 entries.Add(storage);
             }
 
             for (int i = 0; i < attachments.Count; i++)
             {
-                Storage storage = new Storage(string.Format(StringTable.Get(30277), i));
+                Storage storage = new Storage(string.Format(atj.qum(30277), i));
                 Attachment attachment = attachments[i];
                 MemoryStream attachmentStream = new MemoryStream();
                 attachmentStream.Write(new byte[8], 0, 8);
@@ -647,7 +647,7 @@ namespace Independentsoft.Msg
                 {
                     if (attachment.Method == AttachmentMethod.Ole)
                     {
-                        Storage objectStorage = new Storage(StringTable.Get(28874));
+                        Storage objectStorage = new Storage(atj.qum(28874));
                         storage.DirectoryEntries.Add(objectStorage);
 
                         CompoundFile compoundFile = new CompoundFile(new MemoryStream(attachment.Data));
@@ -672,7 +672,7 @@ namespace Independentsoft.Msg
 
                 if (attachment.Flags != AttachmentFlags.None)
                 {
-                    WriteValue(attachmentStream, 0x37140003, PropertyType.Integer32, BitConverter.GetBytes(EnumUtil.GetAttachmentFlagsValue(attachment.Flags)), true);
+                    WriteValue(attachmentStream, 0x37140003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(attachment.Flags)), true);
                 }
 
                 WriteString(storage.DirectoryEntries, attachmentStream, 30533, 0x37070000, attachment.LongFileName, terminatorLength);
@@ -680,7 +680,7 @@ namespace Independentsoft.Msg
 
                 if (attachment.Method != AttachmentMethod.None)
                 {
-                    WriteValue(attachmentStream, 0x37050003, PropertyType.Integer32, BitConverter.GetBytes(EnumUtil.GetAttachmentMethodValue(attachment.Method)), true);
+                    WriteValue(attachmentStream, 0x37050003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(attachment.Method)), true);
                 }
 
                 if (attachment.MimeSequence > 0L)
@@ -708,8 +708,9 @@ namespace Independentsoft.Msg
 
                 if (attachment.EmbeddedMessage != null && attachment.Method != AttachmentMethod.Ole)
                 {
+                    attachment.EmbeddedMessage.isEmbedded = true;
                     DirectoryEntryList messageEntries = attachment.EmbeddedMessage.GetDirectoryEntries(ref namedProperties);
-                    Storage messageStorage = new Storage(StringTable.Get(28874));
+                    Storage messageStorage = new Storage(atj.qum(28874));
 
                     for (int j = 0; j < messageEntries.Count; j++)
                     {
@@ -722,7 +723,7 @@ namespace Independentsoft.Msg
 
                 if (attachment.ObjectType != Independentsoft.Msg.ObjectType.None)
                 {
-                    WriteValue(attachmentStream, 0x0FFE0003, PropertyType.Integer32, BitConverter.GetBytes(EnumUtil.GetObjectTypeValue(attachment.ObjectType)), true);
+                    WriteValue(attachmentStream, 0x0FFE0003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(attachment.ObjectType)), true);
                 }
 
                 WriteBoolean(attachmentStream, 0x7FFE000B, attachment.IsHidden);
@@ -738,7 +739,7 @@ namespace Independentsoft.Msg
                 }
                 else
                 {
-                    storage.DirectoryEntries.Add(new Stream(StringTable.Get(31832), attachmentStream.ToArray()));
+                    storage.DirectoryEntries.Add(new Stream(atj.qum(31832), attachmentStream.ToArray()));
                 }
 
                 entries.Add(storage);
@@ -749,8 +750,8 @@ namespace Independentsoft.Msg
 
         private static void WriteValue(MemoryStream propertyStream, uint tag, PropertyType type, byte[] value, bool isWritable)
         {
-            PropertyEntry entry = new PropertyEntry();
-            entry.Tag = tag;
+            MessageProperty entry = new MessageProperty();
+            entry.Id = tag;
             entry.Type = type;
             entry.Value = value;
             entry.IsReadable = true;
@@ -758,12 +759,12 @@ namespace Independentsoft.Msg
             propertyStream.Write(entry.GetBytes(), 0, 16);
         }
 
-        private static void WriteSize(MemoryStream propertyStream, uint tag, PropertyType type, uint size)
+        private static void WriteSize(MemoryStream propertyStream, uint tag, PropertyType type, uint azi)
         {
-            PropertyEntry entry = new PropertyEntry();
-            entry.Tag = tag;
+            MessageProperty entry = new MessageProperty();
+            entry.Id = tag;
             entry.Type = type;
-            entry.Size = size;
+            entry.Size = azi;
             entry.IsReadable = true;
             entry.IsWritable = true;
             propertyStream.Write(entry.GetBytes(), 0, 16);
@@ -771,8 +772,8 @@ namespace Independentsoft.Msg
 
         private static void WriteObjectEntry(MemoryStream propertyStream, byte objectKind)
         {
-            PropertyEntry entry = new PropertyEntry();
-            entry.Tag = 0x3701000D;
+            MessageProperty entry = new MessageProperty();
+            entry.Id = 0x3701000D;
             entry.Type = PropertyType.Object;
             entry.Size = uint.MaxValue;
             entry.IsReadable = true;
@@ -812,7 +813,7 @@ namespace Independentsoft.Msg
                 return;
             }
 
-            entries.Add(new Stream(StringTable.Get(streamNameKey), data));
+            entries.Add(new Stream(atj.qum(streamNameKey), data));
             WriteSize(propertyStream, tag, PropertyType.Binary, (uint)data.Length);
         }
 
@@ -823,12 +824,12 @@ namespace Independentsoft.Msg
                 return;
             }
 
-            WriteStringBytes(entries, propertyStream, streamNameKey, propertyId, encoding.GetBytes(value), terminatorLength);
+            WriteStringBytes(entries, propertyStream, streamNameKey, propertyId, bgx.GetBytes(value), terminatorLength);
         }
 
         private void WriteStringBytes(DirectoryEntryList entries, MemoryStream propertyStream, int streamNameKey, uint propertyId, byte[] buffer, int terminatorLength)
         {
-            entries.Add(new Stream(StringTable.Get(streamNameKey) + stringSuffix, buffer));
+            entries.Add(new Stream(atj.qum(streamNameKey) + bgt, buffer));
             WriteSize(propertyStream, propertyId | stringType, PropertyType.String8, (uint)(buffer.Length + terminatorLength));
         }
 
@@ -838,9 +839,9 @@ namespace Independentsoft.Msg
 
             for (int i = 0; i < values.Count; i++)
             {
-                byte[] buffer = encoding.GetBytes(values[i] + StringTable.Get(31787));
+                byte[] buffer = bgx.GetBytes(values[i] + atj.qum(31787));
                 lengths.Write(BitConverter.GetBytes((uint)buffer.Length), 0, 4);
-                entries.Add(new Stream(streamName + StringTable.Get(32017) + string.Format(StringTable.Get(31863), i), buffer));
+                entries.Add(new Stream(streamName + atj.qum(32017) + string.Format(atj.qum(31863), i), buffer));
             }
 
             byte[] data = lengths.ToArray();
@@ -870,7 +871,7 @@ namespace Independentsoft.Msg
 
                 byte[] item = new byte[(int)length];
                 Array.Copy(value, offsets[i], item, 0, (int)length);
-                entries.Add(new Stream(streamName + StringTable.Get(32017) + string.Format(StringTable.Get(31863), i), item));
+                entries.Add(new Stream(streamName + atj.qum(32017) + string.Format(atj.qum(31863), i), item));
             }
 
             byte[] data = lengths.ToArray();
@@ -882,7 +883,7 @@ namespace Independentsoft.Msg
         {
             NamedProperty property = new NamedProperty();
             property.Id = id;
-            property.Guid = guid;
+            property.PropertySet = guid;
             property.Kind = kind;
             return property;
         }
@@ -902,7 +903,7 @@ namespace Independentsoft.Msg
 
         private static string GetNamedStreamName(uint tag)
         {
-            return StringTable.Get(31840) + string.Format(StringTable.Get(31863), tag);
+            return atj.qum(31840) + string.Format(atj.qum(31863), tag);
         }
 
         private static void WriteNamedValue(MemoryStream propertyStream, IList<NamedProperty> namedProperties, uint id, byte[] guid, uint typeCode, PropertyType type, byte[] value)
@@ -947,7 +948,7 @@ namespace Independentsoft.Msg
             }
 
             uint tag = GetNamedPropertyTag(namedProperties, CreateNamedProperty(id, guid, NamedPropertyKind.String), stringType);
-            byte[] buffer = encoding.GetBytes(value);
+            byte[] buffer = bgx.GetBytes(value);
             entries.Add(new Stream(GetNamedStreamName(tag), buffer));
             WriteSize(propertyStream, tag, PropertyType.String8, (uint)(buffer.Length + terminatorLength));
             return buffer;

@@ -9,7 +9,7 @@ namespace Independentsoft.Msg
 	{
 		#region Member Variables
 
-		private string ayc = "Message";
+		private string ayc = "IPM.Note";
 		private Sensitivity sensitivity = Sensitivity.None;
 		private Importance importance = Importance.None;
 		private Priority priority = Priority.None;
@@ -17,7 +17,7 @@ namespace Independentsoft.Msg
 		private ObjectType objectType = ObjectType.None;
 		private IList<MessageFlag> messageFlags = new List<MessageFlag>();
 		private IList<StoreSupportMask> storeSupportMasks = new List<StoreSupportMask>();
-		private IDictionary<string, PropertyEntry> propertyEntries;
+		private IDictionary<string, MessageProperty> ayb;
 		private string ayd;
 		private string aye;
 		private string ayf;
@@ -117,7 +117,7 @@ namespace Independentsoft.Msg
 		private MeetingStatus meetingStatus = MeetingStatus.None;
 		private ResponseStatus responseStatus = ResponseStatus.None;
 		private RecurrenceType recurrenceType = RecurrenceType.None;
-		internal RecurrencePattern recurrencePattern;
+		internal RecurrencePattern bcf;
 		private byte[] bcg;
 		uint bci;
 		private DateTime bcj;
@@ -233,14 +233,14 @@ namespace Independentsoft.Msg
 		private byte[] bgm;
 		private byte[] bgn;
 		private byte[] bgo;
-		private ExtendedPropertyList extendedProperties = new ExtendedPropertyList();
-		private IList<NamedProperty> namedProperties = new List<NamedProperty>();
-		private System.Text.Encoding encoding = System.Text.Encoding.UTF8;
+		private ExtendedPropertyList bgr = new ExtendedPropertyList();
+		private IList<NamedProperty> bgs = new List<NamedProperty>();
+		private System.Text.Encoding bgx = System.Text.Encoding.UTF8;
 		bool isEmbedded;
-		private string bgt = "IPC.Note";
-		private uint bgu = 30;
-		private string bgv = "IPM.Note";
-		private uint bgw = 4126;
+		private string bgt = "001E";
+		private uint stringType = 30;
+		private string bgv = "101E";
+		private uint multipleStringType = 4126;
 		#endregion
 
 		public Message()
@@ -276,11 +276,6 @@ namespace Independentsoft.Msg
 			Open(stream);
 		}
 
-		public Message(Independentsoft.Email.Mime.Message mimeMessage):this()
-		{
-			Convert(mimeMessage);
-		}
-
 		public void Open(string filePath)
 		{
 			using (FileStream stream = new FileStream(filePath, FileMode.Open, FileAccess.Read))
@@ -310,7 +305,7 @@ namespace Independentsoft.Msg
 			}
 
 			IDictionary<string, string> sourceKeys = new Dictionary<string, string>();
-			namedProperties = new List<NamedProperty>();
+			bgs = new List<NamedProperty>();
 
 			if (entryStream != null)
 			{
@@ -344,7 +339,7 @@ namespace Independentsoft.Msg
 						uint number = nameidValue;
 
 						namedProperty.Id = number;
-						namedProperty.Kind = NamedPropertyKind.Number;
+						namedProperty.Kind = NamedPropertyKind.Numeric;
 					}
 					else
 					{
@@ -391,8 +386,8 @@ namespace Independentsoft.Msg
 
 					if (namedProperty.Id > 0)
 					{
-						string key = Constant.ToHex(namedProperty.Id, namedProperty.PropertySet);
-						string sourceKeyValue = string.Format("00000{0:X}", 32768 + index);
+						string key = NamedPropertyKey.FromId(namedProperty.Id, namedProperty.PropertySet);
+						string sourceKeyValue = string.Format("{0:X4}", 32768 + index);
 
 						if (!sourceKeys.ContainsKey(key))
 						{
@@ -401,8 +396,8 @@ namespace Independentsoft.Msg
 					}
 					else if (namedProperty.Name != null)
 					{
-						string key = Constant.ToHex(namedProperty.Name, namedProperty.PropertySet);
-						string sourceKeyValue = string.Format("00000{0:X}", 32768 + index);
+						string key = NamedPropertyKey.FromName(namedProperty.Name, namedProperty.PropertySet);
+						string sourceKeyValue = string.Format("{0:X4}", 32768 + index);
 
 						if (!sourceKeys.ContainsKey(key))
 						{
@@ -410,30 +405,64 @@ namespace Independentsoft.Msg
 						}
 					}
 
-					namedProperties.Add(namedProperty);
+					bgs.Add(namedProperty);
 				}
 			}
 
-			for(int i = 0; i < namedProperties.Count; i++) 
+			for(int i = 0; i < bgs.Count; i++) 
 			{
-				NamedProperty namedProperty = namedProperties[i];
+				NamedProperty namedProperty = bgs[i];
 				
 				if (namedProperty.Name != null)
 				{
 					ExtendedProperty property = new ExtendedProperty(new ExtendedPropertyName(namedProperty.Name, namedProperty.PropertySet));
-					extendedProperties.Add(property);
+					bgr.Add(property);
 					continue;
 				}
 
 				if (namedProperty.Id > 0)
 				{
 					ExtendedProperty property = new ExtendedProperty(new ExtendedPropertyId((int)namedProperty.Id, namedProperty.PropertySet));
-					extendedProperties.Add(property);
+					bgr.Add(property);
 					continue;
 				}
 			}
 			
 			Parse(rootFile.Root.DirectoryEntries, sourceKeys);
+		}
+
+		private static int Find(byte[] sourceArray, IList<byte[]> searchArray)
+		{
+			byte[] tempSearchItem;
+			bool allEqual;
+
+			if (sourceArray == null)
+			{
+				return -1;
+			}
+
+			for(int i = 0; i < searchArray.Count; i++)
+			{
+				tempSearchItem = searchArray[i];
+
+				allEqual = true;
+
+				for(int j = 0; j < 16; j ++)
+				{
+					if (sourceArray[j] != tempSearchItem[j])
+					{
+						allEqual = false;
+						break;
+					}
+				}
+
+				if (allEqual)
+				{
+					return i;
+				}
+			}
+
+			return -1;
 		}
 
 		private Message(DirectoryEntryList directoryEntryList, bool v)

@@ -51,18 +51,18 @@ internal class Util
         return name;
     }
 
-    internal static int IndexOf(IList<d> list, d item)
+    internal static int IndexOf(IList<NamedProperty> list, NamedProperty item)
     {
         for (var i = 0; i < list.Count; i++)
         {
             var current = list[i];
             var nameMatches = false;
 
-            if (item.qye != null && current.qye == item.qye)
+            if (item.Name != null && current.Name == item.Name)
             {
                 nameMatches = true;
             }
-            else if (current.qyd == item.qyd && item.qyg == 0)
+            else if (current.Id == item.Id && item.Kind == 0)
             {
                 nameMatches = true;
             }
@@ -70,11 +70,11 @@ internal class Util
             if (!nameMatches) continue;
 
             var found = true;
-            if (current.qyf != null && item.qyf != null && current.qyf.Length == item.qyf.Length)
+            if (current.PropertySet != null && item.PropertySet != null && current.PropertySet.Length == item.PropertySet.Length)
             {
-                for (var j = 0; j < current.qyf.Length; j++)
+                for (var j = 0; j < current.PropertySet.Length; j++)
                 {
-                    if (current.qyf[j] != item.qyf[j]) found = false;
+                    if (current.PropertySet[j] != item.PropertySet[j]) found = false;
                 }
             }
             else

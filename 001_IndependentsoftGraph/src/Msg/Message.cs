@@ -7,11 +7,11 @@ namespace Independentsoft.Msg
 {
     public partial class Message
     {
-        private void ParseStorage(DirectoryEntryList directoryEntryList, IDictionary<string, string> valueDictionary)
+        private void Parse(DirectoryEntryList directoryEntryList, IDictionary<string, string> valueDictionary)
         {
             int propertyIndex = 24;
             ayb = new Dictionary<string, MessageProperty>();
-            Stream propertyStorage = (Stream)directoryEntryList[StringTable.Get(31832)];
+            Stream propertyStorage = (Stream)directoryEntryList[atj.qum(31832)];
 
             UInt32 recipientCount = 0;
             UInt32 attachmentCount = 0;
@@ -25,7 +25,7 @@ namespace Independentsoft.Msg
                 attachmentCount = BitConverter.ToUInt32(propertyStorage.Buffer, 20);
             }
 
-            if (bgy == false)
+            if (isEmbedded == false)
             {
                 if (propertyStorage != null)
                 {
@@ -48,7 +48,7 @@ namespace Independentsoft.Msg
 
                         if (messageProperty.Size > 0)
                         {
-                            string streamName = StringTable.Get(31840) + string.Format(StringTable.Get(31863), messageProperty.Id);
+                            string streamName = atj.qum(31840) + string.Format(atj.qum(31863), messageProperty.Id);
                             Stream propertyStream = (Stream)directoryEntryList[streamName];
                             if (propertyStream != null)
                             {
@@ -63,7 +63,7 @@ namespace Independentsoft.Msg
                             }
                         }
 
-                        string key = string.Format(StringTable.Get(31863), messageProperty.Id);
+                        string key = string.Format(atj.qum(31863), messageProperty.Id);
                         try
                         {
                             ayb.Add(key, messageProperty);
@@ -73,7 +73,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyCodePage = ayb.ContainsKey(StringTable.Get(31756)) ? ayb[StringTable.Get(31756)] : null;
+            MessageProperty propertyCodePage = ayb.ContainsKey(atj.qum(31756)) ? ayb[atj.qum(31756)] : null;
             if (propertyCodePage != null)
             {
                 if (propertyCodePage.Value != null)
@@ -82,7 +82,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyInternetCodePage = ayb.ContainsKey(StringTable.Get(31751)) ? ayb[StringTable.Get(31751)] : null;
+            MessageProperty propertyInternetCodePage = ayb.ContainsKey(atj.qum(31751)) ? ayb[atj.qum(31751)] : null;
             if (propertyInternetCodePage != null)
             {
                 if (propertyInternetCodePage.Value != null)
@@ -112,29 +112,29 @@ namespace Independentsoft.Msg
                 catch { }
             }
 
-            MessageProperty propertyStoreSupportMask = ayb.ContainsKey(StringTable.Get(31774)) ? ayb[StringTable.Get(31774)] : null;
+            MessageProperty propertyStoreSupportMask = ayb.ContainsKey(atj.qum(31774)) ? ayb[atj.qum(31774)] : null;
             if (propertyStoreSupportMask != null)
             {
                 if (propertyStoreSupportMask.Value != null)
                 {
                     UInt32 supportMask = BitConverter.ToUInt32(propertyStoreSupportMask.Value, 0);
 
-                    bba = EnumUtil.GetStoreSupportMask(supportMask);
+                    storeSupportMasks = Conversion.ToStoreSupportMasks(supportMask);
 
                     if ((supportMask & 262144) == 262144)
                     {
                         bgx = Encoding.Unicode;
-                        bgt = StringTable.Get(31761);
-                        bgu = 0x1F;
-                        bgv = StringTable.Get(31788);
-                        bgw = 4127;
+                        bgt = atj.qum(31761);
+                        stringType = 0x1F;
+                        bgv = atj.qum(31788);
+                        multipleStringType = 4127;
                     }
                 }
             }
 
-            int byteLength = bgx.GetBytes(StringTable.Get(31787)).Length;
+            int byteLength = bgx.GetBytes(atj.qum(31787)).Length;
 
-            MessageProperty propertyCreationTime = ayb.ContainsKey(StringTable.Get(31781)) ? ayb[StringTable.Get(31781)] : null;
+            MessageProperty propertyCreationTime = ayb.ContainsKey(atj.qum(31781)) ? ayb[atj.qum(31781)] : null;
             if (propertyCreationTime != null)
             {
                 if (propertyCreationTime.Value != null)
@@ -155,7 +155,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyLastModificationTime = ayb.ContainsKey(StringTable.Get(31804)) ? ayb[StringTable.Get(31804)] : null;
+            MessageProperty propertyLastModificationTime = ayb.ContainsKey(atj.qum(31804)) ? ayb[atj.qum(31804)] : null;
             if (propertyLastModificationTime != null)
             {
                 if (propertyLastModificationTime.Value != null)
@@ -176,7 +176,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyClientSubmitTime = ayb.ContainsKey(StringTable.Get(31799)) ? ayb[StringTable.Get(31799)] : null;
+            MessageProperty propertyClientSubmitTime = ayb.ContainsKey(atj.qum(31799)) ? ayb[atj.qum(31799)] : null;
             if (propertyClientSubmitTime != null)
             {
                 if (propertyClientSubmitTime.Value != null)
@@ -197,7 +197,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyDeliveryTime = ayb.ContainsKey(StringTable.Get(32206)) ? ayb[StringTable.Get(32206)] : null;
+            MessageProperty propertyDeliveryTime = ayb.ContainsKey(atj.qum(32206)) ? ayb[atj.qum(32206)] : null;
             if (propertyDeliveryTime != null)
             {
                 if (propertyDeliveryTime.Value != null)
@@ -218,7 +218,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyReceiveTime = ayb.ContainsKey(StringTable.Get(32193)) ? ayb[StringTable.Get(32193)] : null;
+            MessageProperty propertyReceiveTime = ayb.ContainsKey(atj.qum(32193)) ? ayb[atj.qum(32193)] : null;
             if (propertyReceiveTime != null)
             {
                 if (propertyReceiveTime.Value != null)
@@ -239,7 +239,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyLastModicationTime = ayb.ContainsKey(StringTable.Get(32216)) ? ayb[StringTable.Get(32216)] : null;
+            MessageProperty propertyLastModicationTime = ayb.ContainsKey(atj.qum(32216)) ? ayb[atj.qum(32216)] : null;
             if (propertyLastModicationTime != null)
             {
                 if (propertyLastModicationTime.Value != null)
@@ -260,7 +260,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyRecordModificationTime = ayb.ContainsKey(StringTable.Get(32211)) ? ayb[StringTable.Get(32211)] : null;
+            MessageProperty propertyRecordModificationTime = ayb.ContainsKey(atj.qum(32211)) ? ayb[atj.qum(32211)] : null;
             if (propertyRecordModificationTime != null)
             {
                 if (propertyRecordModificationTime.Value != null)
@@ -281,7 +281,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyStartDate = ayb.ContainsKey(StringTable.Get(32234)) ? ayb[StringTable.Get(32234)] : null;
+            MessageProperty propertyStartDate = ayb.ContainsKey(atj.qum(32234)) ? ayb[atj.qum(32234)] : null;
             if (propertyStartDate != null)
             {
                 if (propertyStartDate.Value != null)
@@ -302,7 +302,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyEndDate = ayb.ContainsKey(StringTable.Get(32253)) ? ayb[StringTable.Get(32253)] : null;
+            MessageProperty propertyEndDate = ayb.ContainsKey(atj.qum(32253)) ? ayb[atj.qum(32253)] : null;
             if (propertyEndDate != null)
             {
                 if (propertyEndDate.Value != null)
@@ -311,7 +311,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyMessageSize = ayb.ContainsKey(StringTable.Get(32244)) ? ayb[StringTable.Get(32244)] : null;
+            MessageProperty propertyMessageSize = ayb.ContainsKey(atj.qum(32244)) ? ayb[atj.qum(32244)] : null;
             if (propertyMessageSize != null)
             {
                 if (propertyMessageSize.Value != null)
@@ -320,17 +320,17 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyMessageFlags = ayb.ContainsKey(StringTable.Get(32143)) ? ayb[StringTable.Get(32143)] : null;
+            MessageProperty propertyMessageFlags = ayb.ContainsKey(atj.qum(32143)) ? ayb[atj.qum(32143)] : null;
             if (propertyMessageFlags != null)
             {
                 if (propertyMessageFlags.Value != null)
                 {
                     UInt32 flags = BitConverter.ToUInt32(propertyMessageFlags.Value, 0);
-                    baz = EnumUtil.GetMessageFlags(flags);
+                    messageFlags = Conversion.ToMessageFlagMasks(flags);
                 }
             }
 
-            MessageProperty propertyIsHidden = ayb.ContainsKey(StringTable.Get(32134)) ? ayb[StringTable.Get(32134)] : null;
+            MessageProperty propertyIsHidden = ayb.ContainsKey(atj.qum(32134)) ? ayb[atj.qum(32134)] : null;
             if (propertyIsHidden != null)
             {
                 if (propertyIsHidden.Value != null)
@@ -342,7 +342,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyIsRead = ayb.ContainsKey(StringTable.Get(32153)) ? ayb[StringTable.Get(32153)] : null;
+            MessageProperty propertyIsRead = ayb.ContainsKey(atj.qum(32153)) ? ayb[atj.qum(32153)] : null;
             if (propertyIsRead != null)
             {
                 if (propertyIsRead.Value != null)
@@ -354,7 +354,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyHasRead = ayb.ContainsKey(StringTable.Get(32144)) ? ayb[StringTable.Get(32144)] : null;
+            MessageProperty propertyHasRead = ayb.ContainsKey(atj.qum(32144)) ? ayb[atj.qum(32144)] : null;
             if (propertyHasRead != null)
             {
                 if (propertyHasRead.Value != null)
@@ -366,7 +366,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyHasAttachments = ayb.ContainsKey(StringTable.Get(32171)) ? ayb[StringTable.Get(32171)] : null;
+            MessageProperty propertyHasAttachments = ayb.ContainsKey(atj.qum(32171)) ? ayb[atj.qum(32171)] : null;
             if (propertyHasAttachments != null)
             {
                 if (propertyHasAttachments.Value != null)
@@ -378,7 +378,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyRtfInSync = ayb.ContainsKey(StringTable.Get(32162)) ? ayb[StringTable.Get(32162)] : null;
+            MessageProperty propertyRtfInSync = ayb.ContainsKey(atj.qum(32162)) ? ayb[atj.qum(32162)] : null;
             if (propertyRtfInSync != null)
             {
                 if (propertyRtfInSync.Value != null)
@@ -390,7 +390,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyIsConversationIndexTrackingEnabled = ayb.ContainsKey(StringTable.Get(32181)) ? ayb[StringTable.Get(32181)] : null;
+            MessageProperty propertyIsConversationIndexTrackingEnabled = ayb.ContainsKey(atj.qum(32181)) ? ayb[atj.qum(32181)] : null;
             if (propertyIsConversationIndexTrackingEnabled != null)
             {
                 if (propertyIsConversationIndexTrackingEnabled.Value != null)
@@ -402,7 +402,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyFlagStatus = ayb.ContainsKey(StringTable.Get(32076)) ? ayb[StringTable.Get(32076)] : null;
+            MessageProperty propertyFlagStatus = ayb.ContainsKey(atj.qum(32076)) ? ayb[atj.qum(32076)] : null;
             if (propertyFlagStatus != null)
             {
                 if (propertyFlagStatus.Value != null)
@@ -414,7 +414,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyIconIndex = ayb.ContainsKey(StringTable.Get(32071)) ? ayb[StringTable.Get(32071)] : null;
+            MessageProperty propertyIconIndex = ayb.ContainsKey(atj.qum(32071)) ? ayb[atj.qum(32071)] : null;
             if (propertyIconIndex != null)
             {
                 if (propertyIconIndex.Value != null)
@@ -426,73 +426,73 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyBccAddressType = ayb.ContainsKey(StringTable.Get(32094)) ? ayb[StringTable.Get(32094)] : null;
+            MessageProperty propertyBccAddressType = ayb.ContainsKey(atj.qum(32094)) ? ayb[atj.qum(32094)] : null;
             if (propertyBccAddressType != null)
             {
                 if (propertyBccAddressType.Value != null)
                 {
                     UInt32 flags = BitConverter.ToUInt32(propertyBccAddressType.Value, 0);
-                    azu = EnumUtil.GetImportance(flags);
+                    importance = Conversion.ToImportance(flags);
                 }
             }
 
-            MessageProperty propertyCcAddressType = ayb.ContainsKey(StringTable.Get(32081)) ? ayb[StringTable.Get(32081)] : null;
+            MessageProperty propertyCcAddressType = ayb.ContainsKey(atj.qum(32081)) ? ayb[atj.qum(32081)] : null;
             if (propertyCcAddressType != null)
             {
                 if (propertyCcAddressType.Value != null)
                 {
                     UInt32 flags = BitConverter.ToUInt32(propertyCcAddressType.Value, 0);
-                    bay = EnumUtil.GetPriority(flags);
+                    priority = Conversion.ToPriority(flags);
                 }
             }
 
-            MessageProperty propertyReceivedByAddressType = ayb.ContainsKey(StringTable.Get(32104)) ? ayb[StringTable.Get(32104)] : null;
+            MessageProperty propertyReceivedByAddressType = ayb.ContainsKey(atj.qum(32104)) ? ayb[atj.qum(32104)] : null;
             if (propertyReceivedByAddressType != null)
             {
                 if (propertyReceivedByAddressType.Value != null)
                 {
                     UInt32 flags = BitConverter.ToUInt32(propertyReceivedByAddressType.Value, 0);
-                    azv = EnumUtil.GetSensitivity(flags);
+                    sensitivity = Conversion.ToSensitivity(flags);
                 }
             }
 
-            MessageProperty propertyReceivedRepresentingAddressType = ayb.ContainsKey(StringTable.Get(32099)) ? ayb[StringTable.Get(32099)] : null;
+            MessageProperty propertyReceivedRepresentingAddressType = ayb.ContainsKey(atj.qum(32099)) ? ayb[atj.qum(32099)] : null;
             if (propertyReceivedRepresentingAddressType != null)
             {
                 if (propertyReceivedRepresentingAddressType.Value != null)
                 {
                     UInt32 flags = BitConverter.ToUInt32(propertyReceivedRepresentingAddressType.Value, 0);
-                    azw = EnumUtil.GetLastVerbExecuted(flags);
+                    lastVerbExecuted = Conversion.ToLastVerbExecuted(flags);
                 }
             }
 
-            MessageProperty propertyReplyRecipientAddressType = ayb.ContainsKey(StringTable.Get(32122)) ? ayb[StringTable.Get(32122)] : null;
+            MessageProperty propertyReplyRecipientAddressType = ayb.ContainsKey(atj.qum(32122)) ? ayb[atj.qum(32122)] : null;
             if (propertyReplyRecipientAddressType != null)
             {
                 if (propertyReplyRecipientAddressType.Value != null)
                 {
                     UInt32 flags = BitConverter.ToUInt32(propertyReplyRecipientAddressType.Value, 0);
-                    azx = EnumUtil.GetFlagStatus(flags);
+                    flagStatus = Conversion.ToFlagStatus(flags);
                 }
             }
 
-            MessageProperty propertyRecipientType = ayb.ContainsKey(StringTable.Get(32013)) ? ayb[StringTable.Get(32013)] : null;
+            MessageProperty propertyRecipientType = ayb.ContainsKey(atj.qum(32013)) ? ayb[atj.qum(32013)] : null;
             if (propertyRecipientType != null)
             {
                 if (propertyRecipientType.Value != null)
                 {
                     UInt32 flags = BitConverter.ToUInt32(propertyRecipientType.Value, 0);
-                    azy = EnumUtil.GetFlagIcon(flags);
+                    flagIcon = Conversion.ToFlagIcon(flags);
                 }
             }
 
-            MessageProperty propertyObjectType = ayb.ContainsKey(StringTable.Get(32004)) ? ayb[StringTable.Get(32004)] : null;
+            MessageProperty propertyObjectType = ayb.ContainsKey(atj.qum(32004)) ? ayb[atj.qum(32004)] : null;
             if (propertyObjectType != null)
             {
                 if (propertyObjectType.Value != null)
                 {
                     UInt32 flags = BitConverter.ToUInt32(propertyObjectType.Value, 0);
-                    azz = EnumUtil.GetObjectType(flags);
+                    objectType = Conversion.ToObjectType(flags);
                 }
             }
 
@@ -531,7 +531,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32031);
+                        propertyName += atj.qum(32031);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -555,7 +555,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32026);
+                        propertyName += atj.qum(32026);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -591,7 +591,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32026);
+                        propertyName += atj.qum(32026);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -627,7 +627,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32026);
+                        propertyName += atj.qum(32026);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -677,7 +677,7 @@ namespace Independentsoft.Msg
 
                                 for (int i = 0; i < count; i++)
                                 {
-                                    string streamName = StringTable.Get(31840) + propertyName + StringTable.Get(32017) + string.Format(StringTable.Get(31863), i);
+                                    string streamName = atj.qum(31840) + propertyName + atj.qum(32017) + string.Format(atj.qum(31863), i);
                                     Stream stream = (Stream)directoryEntryList[streamName];
 
                                     if (stream != null)
@@ -717,7 +717,7 @@ namespace Independentsoft.Msg
 
                                 for (int i = 0; i < count; i++)
                                 {
-                                    string streamName = StringTable.Get(31840) + propertyName + StringTable.Get(32017) + string.Format(StringTable.Get(31863), i);
+                                    string streamName = atj.qum(31840) + propertyName + atj.qum(32017) + string.Format(atj.qum(31863), i);
                                     Stream stream = (Stream)directoryEntryList[streamName];
 
                                     if (stream != null)
@@ -734,7 +734,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            propertyTagToFind = NamedPropertyKey.FromName(StringTable.Get(32019), StandardPropertySet.PublicStrings);
+            propertyTagToFind = NamedPropertyKey.FromName(atj.qum(32019), StandardPropertySet.PublicStrings);
 
             if (valueDictionary != null)
             {
@@ -758,7 +758,7 @@ namespace Independentsoft.Msg
 
                                 for (int i = 0; i < count; i++)
                                 {
-                                    string streamName = StringTable.Get(31840) + propertyName + StringTable.Get(32017) + string.Format(StringTable.Get(31863), i);
+                                    string streamName = atj.qum(31840) + propertyName + atj.qum(32017) + string.Format(atj.qum(31863), i);
 
                                     Stream stream = (Stream)directoryEntryList[streamName];
 
@@ -886,7 +886,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32042);
+                        propertyName += atj.qum(32042);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -913,7 +913,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32042);
+                        propertyName += atj.qum(32042);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -940,7 +940,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32042);
+                        propertyName += atj.qum(32042);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -967,7 +967,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32026);
+                        propertyName += atj.qum(32026);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1003,7 +1003,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32026);
+                        propertyName += atj.qum(32026);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1135,7 +1135,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32033);
+                        propertyName += atj.qum(32033);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1159,7 +1159,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32033);
+                        propertyName += atj.qum(32033);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1183,7 +1183,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32031);
+                        propertyName += atj.qum(32031);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1192,7 +1192,7 @@ namespace Independentsoft.Msg
                             if (property.Value != null)
                             {
                                 UInt32 flags = BitConverter.ToUInt32(property.Value, 0);
-                                bby = EnumUtil.GetBusyStatus(flags);
+                                busyStatus = Conversion.ToBusyStatus(flags);
                             }
                         }
                     }
@@ -1208,7 +1208,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32031);
+                        propertyName += atj.qum(32031);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1217,7 +1217,7 @@ namespace Independentsoft.Msg
                             if (property.Value != null)
                             {
                                 UInt32 flags = BitConverter.ToUInt32(property.Value, 0);
-                                bbz = EnumUtil.GetMeetingStatus(flags);
+                                meetingStatus = Conversion.ToMeetingStatus(flags);
                             }
                         }
                     }
@@ -1233,7 +1233,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32031);
+                        propertyName += atj.qum(32031);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1242,7 +1242,7 @@ namespace Independentsoft.Msg
                             if (property.Value != null)
                             {
                                 UInt32 flags = BitConverter.ToUInt32(property.Value, 0);
-                                bca = EnumUtil.GetResponseStatus(flags);
+                                responseStatus = Conversion.ToResponseStatus(flags);
                             }
                         }
                     }
@@ -1258,7 +1258,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32031);
+                        propertyName += atj.qum(32031);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1267,7 +1267,7 @@ namespace Independentsoft.Msg
                             if (property.Value != null)
                             {
                                 UInt32 flags = BitConverter.ToUInt32(property.Value, 0);
-                                bcb = EnumUtil.GetRecurrenceType(flags);
+                                recurrenceType = Conversion.ToRecurrenceType(flags);
                             }
                         }
                     }
@@ -1283,7 +1283,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32033);
+                        propertyName += atj.qum(32033);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1307,7 +1307,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32031);
+                        propertyName += atj.qum(32031);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1331,7 +1331,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32031);
+                        propertyName += atj.qum(32031);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1403,7 +1403,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32060);
+                        propertyName += atj.qum(32060);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1428,7 +1428,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32031);
+                        propertyName += atj.qum(32031);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1452,7 +1452,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32031);
+                        propertyName += atj.qum(32031);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1476,7 +1476,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32042);
+                        propertyName += atj.qum(32042);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1503,7 +1503,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32042);
+                        propertyName += atj.qum(32042);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1530,7 +1530,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32042);
+                        propertyName += atj.qum(32042);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1557,7 +1557,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32042);
+                        propertyName += atj.qum(32042);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1584,7 +1584,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32042);
+                        propertyName += atj.qum(32042);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1611,7 +1611,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32026);
+                        propertyName += atj.qum(32026);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1647,7 +1647,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32031);
+                        propertyName += atj.qum(32031);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1671,7 +1671,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32026);
+                        propertyName += atj.qum(32026);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1707,7 +1707,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32026);
+                        propertyName += atj.qum(32026);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1743,7 +1743,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32026);
+                        propertyName += atj.qum(32026);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1779,7 +1779,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32031);
+                        propertyName += atj.qum(32031);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1788,7 +1788,7 @@ namespace Independentsoft.Msg
                             if (property.Value != null)
                             {
                                 uint flags = BitConverter.ToUInt32(property.Value, 0);
-                                bct = EnumUtil.GetTaskStatus(flags);
+                                taskStatus = Conversion.ToTaskStatus(flags);
                             }
                         }
                     }
@@ -1804,7 +1804,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32031);
+                        propertyName += atj.qum(32031);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1813,7 +1813,7 @@ namespace Independentsoft.Msg
                             if (property.Value != null)
                             {
                                 uint flags = BitConverter.ToUInt32(property.Value, 0);
-                                bcu = EnumUtil.GetTaskOwnership(flags);
+                                taskOwnership = Conversion.ToTaskOwnership(flags);
                             }
                         }
                     }
@@ -1829,7 +1829,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32031);
+                        propertyName += atj.qum(32031);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1838,7 +1838,7 @@ namespace Independentsoft.Msg
                             if (property.Value != null)
                             {
                                 uint flags = BitConverter.ToUInt32(property.Value, 0);
-                                bcv = EnumUtil.GetTaskDelegationState(flags);
+                                taskDelegationState = Conversion.ToTaskDelegationState(flags);
                             }
                         }
                     }
@@ -1854,7 +1854,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32031);
+                        propertyName += atj.qum(32031);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1878,7 +1878,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32031);
+                        propertyName += atj.qum(32031);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1902,7 +1902,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32031);
+                        propertyName += atj.qum(32031);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1926,7 +1926,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32031);
+                        propertyName += atj.qum(32031);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1950,7 +1950,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32031);
+                        propertyName += atj.qum(32031);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -1958,7 +1958,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bda = EnumUtil.GetNoteColor(BitConverter.ToUInt32(property.Value, 0));
+                                noteColor = Conversion.ToNoteColor(BitConverter.ToUInt32(property.Value, 0));
                             }
                         }
                     }
@@ -1974,7 +1974,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32026);
+                        propertyName += atj.qum(32026);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -2010,7 +2010,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32026);
+                        propertyName += atj.qum(32026);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -2094,7 +2094,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32031);
+                        propertyName += atj.qum(32031);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -2109,7 +2109,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty replyRequestTime = ayb.ContainsKey(StringTable.Get(32059)) ? ayb[StringTable.Get(32059)] : null;
+            MessageProperty replyRequestTime = ayb.ContainsKey(atj.qum(32059)) ? ayb[atj.qum(32059)] : null;
             if (replyRequestTime != null)
             {
                 if (replyRequestTime.Value != null)
@@ -2130,7 +2130,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyReceivedByAddress = ayb.ContainsKey(StringTable.Get(32050) + bgv) ? ayb[StringTable.Get(32050) + bgv] : null;
+            MessageProperty propertyReceivedByAddress = ayb.ContainsKey(atj.qum(32050) + bgv) ? ayb[atj.qum(32050) + bgv] : null;
             if (propertyReceivedByAddress != null)
             {
                 if (propertyReceivedByAddress.Value != null)
@@ -2141,7 +2141,7 @@ namespace Independentsoft.Msg
 
                     for (int i = 0; i < streamCount; i++)
                     {
-                        string streamName = StringTable.Get(32457) + bgv + StringTable.Get(32017) + string.Format(StringTable.Get(31863), i);
+                        string streamName = atj.qum(32457) + bgv + atj.qum(32017) + string.Format(atj.qum(31863), i);
 
                         Stream stream = (Stream)directoryEntryList[streamName];
 
@@ -2156,7 +2156,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyReceivedTime = ayb.ContainsKey(StringTable.Get(32472)) ? ayb[StringTable.Get(32472)] : null;
+            MessageProperty propertyReceivedTime = ayb.ContainsKey(atj.qum(32472)) ? ayb[atj.qum(32472)] : null;
             if (propertyReceivedTime != null)
             {
                 if (propertyReceivedTime.Value != null)
@@ -2177,13 +2177,13 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyCommonAttachFlags = ayb.ContainsKey(StringTable.Get(32467)) ? ayb[StringTable.Get(32467)] : null;
+            MessageProperty propertyCommonAttachFlags = ayb.ContainsKey(atj.qum(32467)) ? ayb[atj.qum(32467)] : null;
             if (propertyCommonAttachFlags != null)
             {
                 if (propertyCommonAttachFlags.Value != null)
                 {
                     short flags = BitConverter.ToInt16(propertyCommonAttachFlags.Value, 0);
-                    bfr = EnumUtil.GetIconIndex(flags);
+                    gender = Conversion.ToGender(flags);
                 }
             }
 
@@ -2196,7 +2196,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32031);
+                        propertyName += atj.qum(32031);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -2205,7 +2205,7 @@ namespace Independentsoft.Msg
                             if (property.Value != null)
                             {
                                 UInt32 flags = BitConverter.ToUInt32(property.Value, 0);
-                                bfs = EnumUtil.GetSelectedMailingAddress(flags);
+                                selectedMailingAddress = Conversion.ToSelectedMailingAddress(flags);
                             }
                         }
                     }
@@ -2221,7 +2221,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32042);
+                        propertyName += atj.qum(32042);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -2800,7 +2800,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32033);
+                        propertyName += atj.qum(32033);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -2824,7 +2824,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32033);
+                        propertyName += atj.qum(32033);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -2848,7 +2848,7 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += StringTable.Get(32033);
+                        propertyName += atj.qum(32033);
 
                         MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
 
@@ -2894,7 +2894,7 @@ namespace Independentsoft.Msg
 
                                     if (bgr[i].Tag.Type == PropertyType.MultipleBinary)
                                     {
-                                        searchString += StringTable.Get(32490);
+                                        searchString += atj.qum(32490);
 
                                         if (property != null)
                                         {
@@ -2906,7 +2906,7 @@ namespace Independentsoft.Msg
 
                                                 for (int k = 0; k < count; k++)
                                                 {
-                                                    string streamName = StringTable.Get(31840) + searchString + StringTable.Get(32017) + string.Format(StringTable.Get(31863), k);
+                                                    string streamName = atj.qum(31840) + searchString + atj.qum(32017) + string.Format(atj.qum(31863), k);
                                                     Stream stream = (Stream)directoryEntryList[streamName];
 
                                                     if (stream != null)
@@ -2957,115 +2957,115 @@ namespace Independentsoft.Msg
                 }
             }
 
-            Stream aycStream = (Stream)directoryEntryList[StringTable.Get(32481) + bgt];
-            Stream aydStream = (Stream)directoryEntryList[StringTable.Get(32496) + bgt];
-            Stream ayeStream = (Stream)directoryEntryList[StringTable.Get(32387) + bgt];
-            Stream ayfStream = (Stream)directoryEntryList[StringTable.Get(32402) + bgt];
-            Stream aygStream = (Stream)directoryEntryList[StringTable.Get(32445) + bgt];
-            Stream ayhStream = (Stream)directoryEntryList[StringTable.Get(32332) + bgt];
-            Stream ayiStream = (Stream)directoryEntryList[StringTable.Get(32351) + bgt];
-            Stream ayjStream = (Stream)directoryEntryList[StringTable.Get(32366) + bgt];
-            Stream aykStream = (Stream)directoryEntryList[StringTable.Get(32377) + bgt];
-            Stream aylStream = (Stream)directoryEntryList[StringTable.Get(32264) + bgt];
-            Stream aymStream = (Stream)directoryEntryList[StringTable.Get(32283) + bgt];
-            Stream aynStream = (Stream)directoryEntryList[StringTable.Get(32298)];
-            Stream ayoStream = (Stream)directoryEntryList[StringTable.Get(32305)];
-            Stream aypStream = (Stream)directoryEntryList[StringTable.Get(32732)];
-            Stream ayqStream = (Stream)directoryEntryList[StringTable.Get(32747)];
-            Stream ayrStream = (Stream)directoryEntryList[StringTable.Get(32758)];
-            Stream aysStream = (Stream)directoryEntryList[StringTable.Get(32669)];
-            Stream azaStream = (Stream)directoryEntryList[StringTable.Get(32680) + bgt];
-            Stream azbStream = (Stream)directoryEntryList[StringTable.Get(32699) + bgt];
-            Stream azcStream = (Stream)directoryEntryList[StringTable.Get(32586) + bgt];
-            Stream azdStream = (Stream)directoryEntryList[StringTable.Get(32597) + bgt];
-            Stream azeStream = (Stream)directoryEntryList[StringTable.Get(32612) + bgt];
-            Stream azfStream = (Stream)directoryEntryList[StringTable.Get(32631) + bgt];
-            Stream azkStream = (Stream)directoryEntryList[StringTable.Get(32518)];
-            Stream aztStream = (Stream)directoryEntryList[StringTable.Get(32557)];
-            Stream aztEncodedStream = (Stream)directoryEntryList[StringTable.Get(32568) + bgt];
-            Stream baaStream = (Stream)directoryEntryList[StringTable.Get(30923) + bgt];
-            Stream babStream = (Stream)directoryEntryList[StringTable.Get(30938) + bgt];
-            Stream bacStream = (Stream)directoryEntryList[StringTable.Get(30949)];
-            Stream badStream = (Stream)directoryEntryList[StringTable.Get(30960) + bgt];
-            Stream baeStream = (Stream)directoryEntryList[StringTable.Get(30851)];
-            Stream bafStream = (Stream)directoryEntryList[StringTable.Get(30894) + bgt];
-            Stream bagStream = (Stream)directoryEntryList[StringTable.Get(30905) + bgt];
-            Stream bahStream = (Stream)directoryEntryList[StringTable.Get(30792)];
-            Stream baiStream = (Stream)directoryEntryList[StringTable.Get(30807) + bgt];
-            Stream bajStream = (Stream)directoryEntryList[StringTable.Get(30822)];
-            Stream bakStream = (Stream)directoryEntryList[StringTable.Get(30733) + bgt];
-            Stream balStream = (Stream)directoryEntryList[StringTable.Get(30748) + bgt];
-            Stream bamStream = (Stream)directoryEntryList[StringTable.Get(30767) + bgt];
-            Stream banStream = (Stream)directoryEntryList[StringTable.Get(30782)];
-            Stream baoStream = (Stream)directoryEntryList[StringTable.Get(31173) + bgt];
-            Stream bapStream = (Stream)directoryEntryList[StringTable.Get(31188)];
-            Stream baqStream = (Stream)directoryEntryList[StringTable.Get(31203) + bgt];
-            Stream barStream = (Stream)directoryEntryList[StringTable.Get(31218) + bgt];
-            Stream basStream = (Stream)directoryEntryList[StringTable.Get(31133) + bgt];
-            Stream batStream = (Stream)directoryEntryList[StringTable.Get(31148)];
-            Stream bauStream = (Stream)directoryEntryList[StringTable.Get(31163) + bgt];
-            Stream bavStream = (Stream)directoryEntryList[StringTable.Get(31050)];
-            Stream bawStream = (Stream)directoryEntryList[StringTable.Get(31057) + bgt];
-            Stream bdiStream = (Stream)directoryEntryList[StringTable.Get(31072) + bgt];
-            Stream bdjStream = (Stream)directoryEntryList[StringTable.Get(31091) + bgt];
-            Stream bdlStream = (Stream)directoryEntryList[StringTable.Get(30978) + bgt];
-            Stream bdmStream = (Stream)directoryEntryList[StringTable.Get(31021) + bgt];
-            Stream bdnStream = (Stream)directoryEntryList[StringTable.Get(31036) + bgt];
-            Stream bdoStream = (Stream)directoryEntryList[StringTable.Get(31439) + bgt];
-            Stream bdpStream = (Stream)directoryEntryList[StringTable.Get(31454) + bgt];
-            Stream bdqStream = (Stream)directoryEntryList[StringTable.Get(31465) + bgt];
-            Stream bdrStream = (Stream)directoryEntryList[StringTable.Get(31480) + bgt];
-            Stream bdsStream = (Stream)directoryEntryList[StringTable.Get(31371) + bgt];
-            Stream bdtStream = (Stream)directoryEntryList[StringTable.Get(31386) + bgt];
-            Stream bduStream = (Stream)directoryEntryList[StringTable.Get(31397) + bgt];
-            Stream bdvStream = (Stream)directoryEntryList[StringTable.Get(31412) + bgt];
-            Stream bdwStream = (Stream)directoryEntryList[StringTable.Get(31303) + bgt];
-            Stream bdxStream = (Stream)directoryEntryList[StringTable.Get(31318) + bgt];
-            Stream bdyStream = (Stream)directoryEntryList[StringTable.Get(31329) + bgt];
-            Stream bdzStream = (Stream)directoryEntryList[StringTable.Get(31344) + bgt];
-            Stream beaStream = (Stream)directoryEntryList[StringTable.Get(31235) + bgt];
-            Stream bebStream = (Stream)directoryEntryList[StringTable.Get(31250) + bgt];
-            Stream becStream = (Stream)directoryEntryList[StringTable.Get(31293) + bgt];
-            Stream bedStream = (Stream)directoryEntryList[StringTable.Get(31692) + bgt];
-            Stream beeStream = (Stream)directoryEntryList[StringTable.Get(31711) + bgt];
-            Stream befStream = (Stream)directoryEntryList[StringTable.Get(31726) + bgt];
-            Stream begStream = (Stream)directoryEntryList[StringTable.Get(31737) + bgt];
-            Stream behStream = (Stream)directoryEntryList[StringTable.Get(31624) + bgt];
-            Stream beiStream = (Stream)directoryEntryList[StringTable.Get(31643) + bgt];
-            Stream bejStream = (Stream)directoryEntryList[StringTable.Get(31658) + bgt];
-            Stream bekStream = (Stream)directoryEntryList[StringTable.Get(31669) + bgt];
-            Stream belStream = (Stream)directoryEntryList[StringTable.Get(31556) + bgt];
-            Stream bemStream = (Stream)directoryEntryList[StringTable.Get(31575) + bgt];
-            Stream benStream = (Stream)directoryEntryList[StringTable.Get(31590) + bgt];
-            Stream beoStream = (Stream)directoryEntryList[StringTable.Get(31601) + bgt];
-            Stream bepStream = (Stream)directoryEntryList[StringTable.Get(31488) + bgt];
-            Stream beqStream = (Stream)directoryEntryList[StringTable.Get(31507) + bgt];
-            Stream berStream = (Stream)directoryEntryList[StringTable.Get(31522) + bgt];
-            Stream bdkStream = (Stream)directoryEntryList[StringTable.Get(29901) + bgt];
-            Stream besStream = (Stream)directoryEntryList[StringTable.Get(29916) + bgt];
-            Stream betStream = (Stream)directoryEntryList[StringTable.Get(29935) + bgt];
-            Stream beuStream = (Stream)directoryEntryList[StringTable.Get(29950) + bgt];
-            Stream bevStream = (Stream)directoryEntryList[StringTable.Get(29833) + bgt];
-            Stream bewStream = (Stream)directoryEntryList[StringTable.Get(29848) + bgt];
-            Stream bexStream = (Stream)directoryEntryList[StringTable.Get(29867) + bgt];
-            Stream beyStream = (Stream)directoryEntryList[StringTable.Get(29882) + bgt];
-            Stream bezStream = (Stream)directoryEntryList[StringTable.Get(29765) + bgt];
-            Stream bfaStream = (Stream)directoryEntryList[StringTable.Get(29780) + bgt];
-            Stream bfcStream = (Stream)directoryEntryList[StringTable.Get(29799) + bgt];
-            Stream bfbStream = (Stream)directoryEntryList[StringTable.Get(29814) + bgt];
-            Stream bfdStream = (Stream)directoryEntryList[StringTable.Get(29697) + bgt];
-            Stream bfeStream = (Stream)directoryEntryList[StringTable.Get(29712) + bgt];
-            Stream bffStream = (Stream)directoryEntryList[StringTable.Get(29731) + bgt];
-            Stream bfgStream = (Stream)directoryEntryList[StringTable.Get(29746) + bgt];
-            Stream bfhStream = (Stream)directoryEntryList[StringTable.Get(30173) + bgt];
-            Stream bfiStream = (Stream)directoryEntryList[StringTable.Get(30188) + bgt];
-            Stream bfjStream = (Stream)directoryEntryList[StringTable.Get(30207) + bgt];
-            Stream bfkStream = (Stream)directoryEntryList[StringTable.Get(30094) + bgt];
-            Stream bflStream = (Stream)directoryEntryList[StringTable.Get(30105) + bgt];
-            Stream bfmStream = (Stream)directoryEntryList[StringTable.Get(30120) + bgt];
-            Stream bfnStream = (Stream)directoryEntryList[StringTable.Get(30139) + bgt];
-            Stream bfoStream = (Stream)directoryEntryList[StringTable.Get(30026) + bgt];
-            Stream bfpStream = (Stream)directoryEntryList[StringTable.Get(30037) + bgt];
+            Stream aycStream = (Stream)directoryEntryList[atj.qum(32481) + bgt];
+            Stream aydStream = (Stream)directoryEntryList[atj.qum(32496) + bgt];
+            Stream ayeStream = (Stream)directoryEntryList[atj.qum(32387) + bgt];
+            Stream ayfStream = (Stream)directoryEntryList[atj.qum(32402) + bgt];
+            Stream aygStream = (Stream)directoryEntryList[atj.qum(32445) + bgt];
+            Stream ayhStream = (Stream)directoryEntryList[atj.qum(32332) + bgt];
+            Stream ayiStream = (Stream)directoryEntryList[atj.qum(32351) + bgt];
+            Stream ayjStream = (Stream)directoryEntryList[atj.qum(32366) + bgt];
+            Stream aykStream = (Stream)directoryEntryList[atj.qum(32377) + bgt];
+            Stream aylStream = (Stream)directoryEntryList[atj.qum(32264) + bgt];
+            Stream aymStream = (Stream)directoryEntryList[atj.qum(32283) + bgt];
+            Stream aynStream = (Stream)directoryEntryList[atj.qum(32298)];
+            Stream ayoStream = (Stream)directoryEntryList[atj.qum(32305)];
+            Stream aypStream = (Stream)directoryEntryList[atj.qum(32732)];
+            Stream ayqStream = (Stream)directoryEntryList[atj.qum(32747)];
+            Stream ayrStream = (Stream)directoryEntryList[atj.qum(32758)];
+            Stream aysStream = (Stream)directoryEntryList[atj.qum(32669)];
+            Stream azaStream = (Stream)directoryEntryList[atj.qum(32680) + bgt];
+            Stream azbStream = (Stream)directoryEntryList[atj.qum(32699) + bgt];
+            Stream azcStream = (Stream)directoryEntryList[atj.qum(32586) + bgt];
+            Stream azdStream = (Stream)directoryEntryList[atj.qum(32597) + bgt];
+            Stream azeStream = (Stream)directoryEntryList[atj.qum(32612) + bgt];
+            Stream azfStream = (Stream)directoryEntryList[atj.qum(32631) + bgt];
+            Stream azkStream = (Stream)directoryEntryList[atj.qum(32518)];
+            Stream aztStream = (Stream)directoryEntryList[atj.qum(32557)];
+            Stream aztEncodedStream = (Stream)directoryEntryList[atj.qum(32568) + bgt];
+            Stream baaStream = (Stream)directoryEntryList[atj.qum(30923) + bgt];
+            Stream babStream = (Stream)directoryEntryList[atj.qum(30938) + bgt];
+            Stream bacStream = (Stream)directoryEntryList[atj.qum(30949)];
+            Stream badStream = (Stream)directoryEntryList[atj.qum(30960) + bgt];
+            Stream baeStream = (Stream)directoryEntryList[atj.qum(30851)];
+            Stream bafStream = (Stream)directoryEntryList[atj.qum(30894) + bgt];
+            Stream bagStream = (Stream)directoryEntryList[atj.qum(30905) + bgt];
+            Stream bahStream = (Stream)directoryEntryList[atj.qum(30792)];
+            Stream baiStream = (Stream)directoryEntryList[atj.qum(30807) + bgt];
+            Stream bajStream = (Stream)directoryEntryList[atj.qum(30822)];
+            Stream bakStream = (Stream)directoryEntryList[atj.qum(30733) + bgt];
+            Stream balStream = (Stream)directoryEntryList[atj.qum(30748) + bgt];
+            Stream bamStream = (Stream)directoryEntryList[atj.qum(30767) + bgt];
+            Stream banStream = (Stream)directoryEntryList[atj.qum(30782)];
+            Stream baoStream = (Stream)directoryEntryList[atj.qum(31173) + bgt];
+            Stream bapStream = (Stream)directoryEntryList[atj.qum(31188)];
+            Stream baqStream = (Stream)directoryEntryList[atj.qum(31203) + bgt];
+            Stream barStream = (Stream)directoryEntryList[atj.qum(31218) + bgt];
+            Stream basStream = (Stream)directoryEntryList[atj.qum(31133) + bgt];
+            Stream batStream = (Stream)directoryEntryList[atj.qum(31148)];
+            Stream bauStream = (Stream)directoryEntryList[atj.qum(31163) + bgt];
+            Stream bavStream = (Stream)directoryEntryList[atj.qum(31050)];
+            Stream bawStream = (Stream)directoryEntryList[atj.qum(31057) + bgt];
+            Stream bdiStream = (Stream)directoryEntryList[atj.qum(31072) + bgt];
+            Stream bdjStream = (Stream)directoryEntryList[atj.qum(31091) + bgt];
+            Stream bdlStream = (Stream)directoryEntryList[atj.qum(30978) + bgt];
+            Stream bdmStream = (Stream)directoryEntryList[atj.qum(31021) + bgt];
+            Stream bdnStream = (Stream)directoryEntryList[atj.qum(31036) + bgt];
+            Stream bdoStream = (Stream)directoryEntryList[atj.qum(31439) + bgt];
+            Stream bdpStream = (Stream)directoryEntryList[atj.qum(31454) + bgt];
+            Stream bdqStream = (Stream)directoryEntryList[atj.qum(31465) + bgt];
+            Stream bdrStream = (Stream)directoryEntryList[atj.qum(31480) + bgt];
+            Stream bdsStream = (Stream)directoryEntryList[atj.qum(31371) + bgt];
+            Stream bdtStream = (Stream)directoryEntryList[atj.qum(31386) + bgt];
+            Stream bduStream = (Stream)directoryEntryList[atj.qum(31397) + bgt];
+            Stream bdvStream = (Stream)directoryEntryList[atj.qum(31412) + bgt];
+            Stream bdwStream = (Stream)directoryEntryList[atj.qum(31303) + bgt];
+            Stream bdxStream = (Stream)directoryEntryList[atj.qum(31318) + bgt];
+            Stream bdyStream = (Stream)directoryEntryList[atj.qum(31329) + bgt];
+            Stream bdzStream = (Stream)directoryEntryList[atj.qum(31344) + bgt];
+            Stream beaStream = (Stream)directoryEntryList[atj.qum(31235) + bgt];
+            Stream bebStream = (Stream)directoryEntryList[atj.qum(31250) + bgt];
+            Stream becStream = (Stream)directoryEntryList[atj.qum(31293) + bgt];
+            Stream bedStream = (Stream)directoryEntryList[atj.qum(31692) + bgt];
+            Stream beeStream = (Stream)directoryEntryList[atj.qum(31711) + bgt];
+            Stream befStream = (Stream)directoryEntryList[atj.qum(31726) + bgt];
+            Stream begStream = (Stream)directoryEntryList[atj.qum(31737) + bgt];
+            Stream behStream = (Stream)directoryEntryList[atj.qum(31624) + bgt];
+            Stream beiStream = (Stream)directoryEntryList[atj.qum(31643) + bgt];
+            Stream bejStream = (Stream)directoryEntryList[atj.qum(31658) + bgt];
+            Stream bekStream = (Stream)directoryEntryList[atj.qum(31669) + bgt];
+            Stream belStream = (Stream)directoryEntryList[atj.qum(31556) + bgt];
+            Stream bemStream = (Stream)directoryEntryList[atj.qum(31575) + bgt];
+            Stream benStream = (Stream)directoryEntryList[atj.qum(31590) + bgt];
+            Stream beoStream = (Stream)directoryEntryList[atj.qum(31601) + bgt];
+            Stream bepStream = (Stream)directoryEntryList[atj.qum(31488) + bgt];
+            Stream beqStream = (Stream)directoryEntryList[atj.qum(31507) + bgt];
+            Stream berStream = (Stream)directoryEntryList[atj.qum(31522) + bgt];
+            Stream bdkStream = (Stream)directoryEntryList[atj.qum(29901) + bgt];
+            Stream besStream = (Stream)directoryEntryList[atj.qum(29916) + bgt];
+            Stream betStream = (Stream)directoryEntryList[atj.qum(29935) + bgt];
+            Stream beuStream = (Stream)directoryEntryList[atj.qum(29950) + bgt];
+            Stream bevStream = (Stream)directoryEntryList[atj.qum(29833) + bgt];
+            Stream bewStream = (Stream)directoryEntryList[atj.qum(29848) + bgt];
+            Stream bexStream = (Stream)directoryEntryList[atj.qum(29867) + bgt];
+            Stream beyStream = (Stream)directoryEntryList[atj.qum(29882) + bgt];
+            Stream bezStream = (Stream)directoryEntryList[atj.qum(29765) + bgt];
+            Stream bfaStream = (Stream)directoryEntryList[atj.qum(29780) + bgt];
+            Stream bfcStream = (Stream)directoryEntryList[atj.qum(29799) + bgt];
+            Stream bfbStream = (Stream)directoryEntryList[atj.qum(29814) + bgt];
+            Stream bfdStream = (Stream)directoryEntryList[atj.qum(29697) + bgt];
+            Stream bfeStream = (Stream)directoryEntryList[atj.qum(29712) + bgt];
+            Stream bffStream = (Stream)directoryEntryList[atj.qum(29731) + bgt];
+            Stream bfgStream = (Stream)directoryEntryList[atj.qum(29746) + bgt];
+            Stream bfhStream = (Stream)directoryEntryList[atj.qum(30173) + bgt];
+            Stream bfiStream = (Stream)directoryEntryList[atj.qum(30188) + bgt];
+            Stream bfjStream = (Stream)directoryEntryList[atj.qum(30207) + bgt];
+            Stream bfkStream = (Stream)directoryEntryList[atj.qum(30094) + bgt];
+            Stream bflStream = (Stream)directoryEntryList[atj.qum(30105) + bgt];
+            Stream bfmStream = (Stream)directoryEntryList[atj.qum(30120) + bgt];
+            Stream bfnStream = (Stream)directoryEntryList[atj.qum(30139) + bgt];
+            Stream bfoStream = (Stream)directoryEntryList[atj.qum(30026) + bgt];
+            Stream bfpStream = (Stream)directoryEntryList[atj.qum(30037) + bgt];
 
             if (aycStream != null)
             {
@@ -3265,10 +3265,10 @@ namespace Independentsoft.Msg
                     {
                         string value = bgx.GetString(aztEncodedStream.Buffer, 0, aztEncodedStream.Buffer.Length);
                         Encoding charsetEncoding = System.Text.Encoding.UTF7;
-                        int index = value.IndexOf(StringTable.Get(30052));
+                        int index = value.IndexOf(atj.qum(30052));
                         if (index > 0)
                         {
-                            int index2 = value.IndexOf(StringTable.Get(30079), index);
+                            int index2 = value.IndexOf(atj.qum(30079), index);
                             if (index2 != -1)
                             {
                                 charsetEncoding = System.Text.Encoding.GetEncoding(value.Substring(index + 8, index2 - index - 8));
@@ -3865,12 +3865,12 @@ namespace Independentsoft.Msg
             for (int i = 0; i < recipientCount; i++)
             {
                 Dictionary<string, MessageProperty> propertycollection = new Dictionary<String, MessageProperty>();
-                string storageName = string.Format(StringTable.Get(30073), i);
+                string storageName = string.Format(atj.qum(30073), i);
                 Independentsoft.IO.StructuredStorage.Storage storage = (Independentsoft.IO.StructuredStorage.Storage)directoryEntryList[storageName];
 
                 if (storage != null)
                 {
-                    Independentsoft.IO.StructuredStorage.Stream stream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(31832)];
+                    Independentsoft.IO.StructuredStorage.Stream stream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(31832)];
 
                     if (stream != null)
                     {
@@ -3884,7 +3884,7 @@ namespace Independentsoft.Msg
 
                                 if (property.Size > 0)
                                 {
-                                    string streamName = StringTable.Get(31840) + string.Format(StringTable.Get(31863), property.Id);
+                                    string streamName = atj.qum(31840) + string.Format(atj.qum(31863), property.Id);
                                     Stream stream1 = (Stream)storage.DirectoryEntries[streamName];
 
                                     if (stream1 != null)
@@ -3900,7 +3900,7 @@ namespace Independentsoft.Msg
                                     }
                                 }
 
-                                string key = string.Format(StringTable.Get(31863), property.Id);
+                                string key = string.Format(atj.qum(31863), property.Id);
                                 if (propertycollection.ContainsKey(key) == false)
                                 {
                                     propertycollection.Add(key, property);
@@ -3911,31 +3911,31 @@ namespace Independentsoft.Msg
 
                     Recipient recipient = new Recipient();
 
-                    MessageProperty recipientPropertyDisplayType = propertycollection.ContainsKey(StringTable.Get(29954)) ? propertycollection[StringTable.Get(29954)] : null;
+                    MessageProperty recipientPropertyDisplayType = propertycollection.ContainsKey(atj.qum(29954)) ? propertycollection[atj.qum(29954)] : null;
                     if (recipientPropertyDisplayType != null)
                     {
                         if (recipientPropertyDisplayType.Value != null)
                         {
-                            recipient.DisplayType = EnumUtil.GetDisplayType(BitConverter.ToUInt32(recipientPropertyDisplayType.Value, 0));
+                            recipient.DisplayType = Conversion.ToDisplayType(BitConverter.ToUInt32(recipientPropertyDisplayType.Value, 0));
                         }
                     }
-                    MessageProperty recipientProperty = propertycollection.ContainsKey(StringTable.Get(32004)) ? propertycollection[StringTable.Get(32004)] : null;
+                    MessageProperty recipientProperty = propertycollection.ContainsKey(atj.qum(32004)) ? propertycollection[atj.qum(32004)] : null;
                     if (recipientProperty != null)
                     {
                         if (recipientProperty.Value != null)
                         {
-                            recipient.ObjectType = EnumUtil.GetObjectType(BitConverter.ToUInt32(recipientProperty.Value, 0));
+                            recipient.ObjectType = Conversion.ToObjectType(BitConverter.ToUInt32(recipientProperty.Value, 0));
                         }
                     }
-                    MessageProperty recipientPropertyType = propertycollection.ContainsKey(StringTable.Get(29973)) ? propertycollection[StringTable.Get(29973)] : null;
+                    MessageProperty recipientPropertyType = propertycollection.ContainsKey(atj.qum(29973)) ? propertycollection[atj.qum(29973)] : null;
                     if (recipientPropertyType != null)
                     {
                         if (recipientPropertyType.Value != null)
                         {
-                            recipient.RecipientType = EnumUtil.GetRecipientType(BitConverter.ToUInt32(recipientPropertyType.Value, 0));
+                            recipient.RecipientType = Conversion.ToRecipientType(BitConverter.ToUInt32(recipientPropertyType.Value, 0));
                         }
                     }
-                    MessageProperty recipientPropertyResponsibility = propertycollection.ContainsKey(StringTable.Get(29996)) ? propertycollection[StringTable.Get(29996)] : null;
+                    MessageProperty recipientPropertyResponsibility = propertycollection.ContainsKey(atj.qum(29996)) ? propertycollection[atj.qum(29996)] : null;
                     if (recipientPropertyResponsibility != null)
                     {
                         if (recipientPropertyResponsibility.Value != null)
@@ -3946,7 +3946,7 @@ namespace Independentsoft.Msg
                             }
                         }
                     }
-                    MessageProperty recipientPropertySendRichInfo = propertycollection.ContainsKey(StringTable.Get(29991)) ? propertycollection[StringTable.Get(29991)] : null;
+                    MessageProperty recipientPropertySendRichInfo = propertycollection.ContainsKey(atj.qum(29991)) ? propertycollection[atj.qum(29991)] : null;
                     if (recipientPropertySendRichInfo != null)
                     {
                         if (recipientPropertySendRichInfo.Value != null)
@@ -3957,7 +3957,7 @@ namespace Independentsoft.Msg
                             }
                         }
                     }
-                    MessageProperty recipientPropertySendInternetEncoding = propertycollection.ContainsKey(StringTable.Get(30014)) ? propertycollection[StringTable.Get(30014)] : null;
+                    MessageProperty recipientPropertySendInternetEncoding = propertycollection.ContainsKey(atj.qum(30014)) ? propertycollection[atj.qum(30014)] : null;
                     if (recipientPropertySendInternetEncoding != null)
                     {
                         if (recipientPropertySendInternetEncoding.Value != null)
@@ -3966,17 +3966,17 @@ namespace Independentsoft.Msg
                         }
                     }
 
-                    Independentsoft.IO.StructuredStorage.Stream displayNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(31303) + bgt];
-                    Independentsoft.IO.StructuredStorage.Stream addressTypeStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(30001) + bgt];
-                    Independentsoft.IO.StructuredStorage.Stream emailAddressStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(30400) + bgt];
-                    Independentsoft.IO.StructuredStorage.Stream smtpAddressStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(30419) + bgt];
-                    Independentsoft.IO.StructuredStorage.Stream displayName7BitStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(30434) + bgt];
-                    Independentsoft.IO.StructuredStorage.Stream transmitableDisplayNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(30349) + bgt];
-                    Independentsoft.IO.StructuredStorage.Stream originatingAddressTypeStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(30364) + bgt];
-                    Independentsoft.IO.StructuredStorage.Stream originatingEmailAddressStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(30383) + bgt];
-                    Independentsoft.IO.StructuredStorage.Stream entryIdStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(32747)];
-                    Independentsoft.IO.StructuredStorage.Stream searchKeyStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(32305)];
-                    Independentsoft.IO.StructuredStorage.Stream instanceKeyStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(30398)];
+                    Independentsoft.IO.StructuredStorage.Stream displayNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(31303) + bgt];
+                    Independentsoft.IO.StructuredStorage.Stream addressTypeStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30001) + bgt];
+                    Independentsoft.IO.StructuredStorage.Stream emailAddressStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30400) + bgt];
+                    Independentsoft.IO.StructuredStorage.Stream smtpAddressStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30419) + bgt];
+                    Independentsoft.IO.StructuredStorage.Stream displayName7BitStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30434) + bgt];
+                    Independentsoft.IO.StructuredStorage.Stream transmitableDisplayNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30349) + bgt];
+                    Independentsoft.IO.StructuredStorage.Stream originatingAddressTypeStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30364) + bgt];
+                    Independentsoft.IO.StructuredStorage.Stream originatingEmailAddressStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30383) + bgt];
+                    Independentsoft.IO.StructuredStorage.Stream entryIdStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(32747)];
+                    Independentsoft.IO.StructuredStorage.Stream searchKeyStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(32305)];
+                    Independentsoft.IO.StructuredStorage.Stream instanceKeyStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30398)];
 
                     if (displayNameStream != null)
                     {
@@ -4055,7 +4055,7 @@ namespace Independentsoft.Msg
                             recipient.InstanceKey = instanceKeyStream.Buffer;
                         }
                     }
-                    bgp.Add(recipient);
+                    recipients.Add(recipient);
                 }
             }
 
@@ -4073,7 +4073,7 @@ namespace Independentsoft.Msg
             {
                 IDictionary<string, MessageProperty> propertyCollection = new Dictionary<String, MessageProperty>();
 
-                string storageName = string.Format(StringTable.Get(30277), i);
+                string storageName = string.Format(atj.qum(30277), i);
                 Storage storage = (Storage)directoryEntryList[storageName];
 
                 if (storage == null)
@@ -4089,7 +4089,7 @@ namespace Independentsoft.Msg
                     }
                 }
 
-                Independentsoft.IO.StructuredStorage.Stream stream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(31832)];
+                Independentsoft.IO.StructuredStorage.Stream stream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(31832)];
 
                 Attachment attachment = new Attachment();
 
@@ -4105,7 +4105,7 @@ namespace Independentsoft.Msg
 
                             if (property.Size > 0)
                             {
-                                string streamName = StringTable.Get(31840) + string.Format(StringTable.Get(31863), property.Id);
+                                string streamName = atj.qum(31840) + string.Format(atj.qum(31863), property.Id);
                                 if (storage.DirectoryEntries[streamName] is Stream)
                                 {
                                     Stream stream1 = (Stream)storage.DirectoryEntries[streamName];
@@ -4126,7 +4126,7 @@ namespace Independentsoft.Msg
                                     Storage storage1 = (Storage)storage.DirectoryEntries[streamName];
                                     if (storage1 != null)
                                     {
-                                        if (storage1.DirectoryEntries[StringTable.Get(31832)] != null)
+                                        if (storage1.DirectoryEntries[atj.qum(31832)] != null)
                                         {
                                             Message embeddedMessage = new Message(storage1.DirectoryEntries, true);
                                             attachment.EmbeddedMessage = embeddedMessage;
@@ -4135,7 +4135,7 @@ namespace Independentsoft.Msg
                                 }
                             }
 
-                            string key = string.Format(StringTable.Get(31863), property.Id);
+                            string key = string.Format(atj.qum(31863), property.Id);
                             if (propertyCollection.ContainsKey(key) == false)
                             {
                                 propertyCollection.Add(key, property);
@@ -4144,25 +4144,25 @@ namespace Independentsoft.Msg
                     }
                 }
 
-                MessageProperty propertyAttachFlags = propertyCollection.ContainsKey(StringTable.Get(30313)) ? propertyCollection[StringTable.Get(30313)] : null;
+                MessageProperty propertyAttachFlags = propertyCollection.ContainsKey(atj.qum(30313)) ? propertyCollection[atj.qum(30313)] : null;
                 if (propertyAttachFlags != null)
                 {
                     if (propertyAttachFlags.Value != null)
                     {
-                        attachment.Flags = EnumUtil.GetAttachmentFlags(BitConverter.ToUInt32(propertyAttachFlags.Value, 0));
+                        attachment.Flags = Conversion.ToAttachmentFlags(BitConverter.ToUInt32(propertyAttachFlags.Value, 0));
                     }
                 }
 
-                MessageProperty propertyAttachMethod = propertyCollection.ContainsKey(StringTable.Get(30304)) ? propertyCollection[StringTable.Get(30304)] : null;
+                MessageProperty propertyAttachMethod = propertyCollection.ContainsKey(atj.qum(30304)) ? propertyCollection[atj.qum(30304)] : null;
                 if (propertyAttachMethod != null)
                 {
                     if (propertyAttachMethod.Value != null)
                     {
-                        attachment.Method = EnumUtil.GetAttachmentMethod(BitConverter.ToUInt32(propertyAttachMethod.Value, 0));
+                        attachment.Method = Conversion.ToAttachmentMethod(BitConverter.ToUInt32(propertyAttachMethod.Value, 0));
                     }
                 }
 
-                MessageProperty propertyAttachLongMimeSequence = propertyCollection.ContainsKey(StringTable.Get(30331)) ? propertyCollection[StringTable.Get(30331)] : null;
+                MessageProperty propertyAttachLongMimeSequence = propertyCollection.ContainsKey(atj.qum(30331)) ? propertyCollection[atj.qum(30331)] : null;
                 if (propertyAttachLongMimeSequence != null)
                 {
                     if (propertyAttachLongMimeSequence.Value != null)
@@ -4171,7 +4171,7 @@ namespace Independentsoft.Msg
                     }
                 }
 
-                MessageProperty propertyAttachPosition = propertyCollection.ContainsKey(StringTable.Get(30322)) ? propertyCollection[StringTable.Get(30322)] : null;
+                MessageProperty propertyAttachPosition = propertyCollection.ContainsKey(atj.qum(30322)) ? propertyCollection[atj.qum(30322)] : null;
                 if (propertyAttachPosition != null)
                 {
                     if (propertyAttachPosition.Value != null)
@@ -4180,7 +4180,7 @@ namespace Independentsoft.Msg
                     }
                 }
 
-                MessageProperty propertyAttachSize = propertyCollection.ContainsKey(StringTable.Get(30213)) ? propertyCollection[StringTable.Get(30213)] : null;
+                MessageProperty propertyAttachSize = propertyCollection.ContainsKey(atj.qum(30213)) ? propertyCollection[atj.qum(30213)] : null;
                 if (propertyAttachSize != null)
                 {
                     if (propertyAttachSize.Value != null)
@@ -4189,16 +4189,16 @@ namespace Independentsoft.Msg
                     }
                 }
 
-                MessageProperty attachmentObjectType = propertyCollection.ContainsKey(StringTable.Get(32004)) ? propertyCollection[StringTable.Get(32004)] : null;
+                MessageProperty attachmentObjectType = propertyCollection.ContainsKey(atj.qum(32004)) ? propertyCollection[atj.qum(32004)] : null;
                 if (attachmentObjectType != null)
                 {
                     if (attachmentObjectType.Value != null)
                     {
-                        attachment.ObjectType = EnumUtil.GetObjectType(BitConverter.ToUInt32(attachmentObjectType.Value, 0));
+                        attachment.ObjectType = Conversion.ToObjectType(BitConverter.ToUInt32(attachmentObjectType.Value, 0));
                     }
                 }
 
-                MessageProperty recipientPropertyHidden = propertyCollection.ContainsKey(StringTable.Get(30236)) ? propertyCollection[StringTable.Get(30236)] : null;
+                MessageProperty recipientPropertyHidden = propertyCollection.ContainsKey(atj.qum(30236)) ? propertyCollection[atj.qum(30236)] : null;
                 if (recipientPropertyHidden != null)
                 {
                     if (recipientPropertyHidden.Value != null)
@@ -4210,7 +4210,7 @@ namespace Independentsoft.Msg
                     }
                 }
 
-                MessageProperty recipientPropertyContactPhoto = propertyCollection.ContainsKey(StringTable.Get(30231)) ? propertyCollection[StringTable.Get(30231)] : null;
+                MessageProperty recipientPropertyContactPhoto = propertyCollection.ContainsKey(atj.qum(30231)) ? propertyCollection[atj.qum(30231)] : null;
                 if (recipientPropertyContactPhoto != null)
                 {
                     if (recipientPropertyContactPhoto.Value != null)
@@ -4222,7 +4222,7 @@ namespace Independentsoft.Msg
                     }
                 }
 
-                MessageProperty attachmentCreationTime = propertyCollection.ContainsKey(StringTable.Get(31781)) ? propertyCollection[StringTable.Get(31781)] : null;
+                MessageProperty attachmentCreationTime = propertyCollection.ContainsKey(atj.qum(31781)) ? propertyCollection[atj.qum(31781)] : null;
                 if (attachmentCreationTime != null)
                 {
                     if (attachmentCreationTime.Value != null)
@@ -4243,7 +4243,7 @@ namespace Independentsoft.Msg
                     }
                 }
 
-                MessageProperty attachmentLastModificationTime = propertyCollection.ContainsKey(StringTable.Get(31804)) ? propertyCollection[StringTable.Get(31804)] : null;
+                MessageProperty attachmentLastModificationTime = propertyCollection.ContainsKey(atj.qum(31804)) ? propertyCollection[atj.qum(31804)] : null;
                 if (attachmentLastModificationTime != null)
                 {
                     if (attachmentLastModificationTime.Value != null)
@@ -4264,29 +4264,29 @@ namespace Independentsoft.Msg
                     }
                 }
 
-                Independentsoft.IO.StructuredStorage.Stream additionalInfoStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(30254)];
-                Independentsoft.IO.StructuredStorage.Stream contentBaseStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(30261) + bgt];
-                Independentsoft.IO.StructuredStorage.Stream contentIdStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(30660) + bgt];
-                Independentsoft.IO.StructuredStorage.Stream contentLocationStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(30679) + bgt];
-                Independentsoft.IO.StructuredStorage.Stream contentDispositionStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(30694) + bgt];
-                Independentsoft.IO.StructuredStorage.Stream dataStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(30705)];
-                Independentsoft.IO.StructuredStorage.Stream encodingStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(30620)];
-                Independentsoft.IO.StructuredStorage.Stream extensionStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(30635) + bgt];
-                Independentsoft.IO.StructuredStorage.Stream fileNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(30650) + bgt];
-                Independentsoft.IO.StructuredStorage.Stream longFileNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(30533) + bgt];
-                Independentsoft.IO.StructuredStorage.Stream longPathName = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(30548) + bgt];
-                Independentsoft.IO.StructuredStorage.Stream mimeTagStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(30567) + bgt];
-                Independentsoft.IO.StructuredStorage.Stream pathNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(30582) + bgt];
-                Independentsoft.IO.StructuredStorage.Stream renderingStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(30465)];
-                Independentsoft.IO.StructuredStorage.Stream tagStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(30508)];
-                Independentsoft.IO.StructuredStorage.Stream transportNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(30523) + bgt];
-                Independentsoft.IO.StructuredStorage.Stream displayNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[StringTable.Get(31303) + bgt];
+                Independentsoft.IO.StructuredStorage.Stream additionalInfoStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30254)];
+                Independentsoft.IO.StructuredStorage.Stream contentBaseStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30261) + bgt];
+                Independentsoft.IO.StructuredStorage.Stream contentIdStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30660) + bgt];
+                Independentsoft.IO.StructuredStorage.Stream contentLocationStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30679) + bgt];
+                Independentsoft.IO.StructuredStorage.Stream contentDispositionStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30694) + bgt];
+                Independentsoft.IO.StructuredStorage.Stream dataStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30705)];
+                Independentsoft.IO.StructuredStorage.Stream encodingStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30620)];
+                Independentsoft.IO.StructuredStorage.Stream extensionStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30635) + bgt];
+                Independentsoft.IO.StructuredStorage.Stream fileNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30650) + bgt];
+                Independentsoft.IO.StructuredStorage.Stream longFileNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30533) + bgt];
+                Independentsoft.IO.StructuredStorage.Stream longPathName = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30548) + bgt];
+                Independentsoft.IO.StructuredStorage.Stream mimeTagStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30567) + bgt];
+                Independentsoft.IO.StructuredStorage.Stream pathNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30582) + bgt];
+                Independentsoft.IO.StructuredStorage.Stream renderingStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30465)];
+                Independentsoft.IO.StructuredStorage.Stream tagStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30508)];
+                Independentsoft.IO.StructuredStorage.Stream transportNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30523) + bgt];
+                Independentsoft.IO.StructuredStorage.Stream displayNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(31303) + bgt];
 
-                if (storage.DirectoryEntries[StringTable.Get(28874)] != null)
+                if (storage.DirectoryEntries[atj.qum(28874)] != null)
                 {
-                    if (storage.DirectoryEntries[StringTable.Get(28874)] is Storage)
+                    if (storage.DirectoryEntries[atj.qum(28874)] is Storage)
                     {
-                        Storage dataObjectStorage = (Storage)storage.DirectoryEntries[StringTable.Get(28874)];
+                        Storage dataObjectStorage = (Storage)storage.DirectoryEntries[atj.qum(28874)];
 
                         attachment.DataObjectStorage = dataObjectStorage;
                         attachment.PropertyStream = stream;
@@ -4415,7 +4415,7 @@ namespace Independentsoft.Msg
 
                 if (attachment.Data != null || attachment.DataObject != null || attachment.DataObjectStorage != null || attachment.EmbeddedMessage != null)
                 {
-                    bgq.Add(attachment);
+                    attachments.Add(attachment);
                 }
             }
         }

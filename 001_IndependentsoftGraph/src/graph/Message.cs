@@ -68,34 +68,34 @@ namespace Independentsoft.Msg
             IList<string> stringList = new List<string>();
             IDictionary<string, System.IO.MemoryStream> memoryStreamDictonary = new Dictionary<string, System.IO.MemoryStream>();
 
-            bgs = new List<Property>();
+            bgs = new List<NamedProperty>();
 
-            DirectoryEntryList directoryList = GetDirectoryList(ref bgs);
+            DirectoryEntryList directoryList = GetDirectoryEntries(ref bgs);
 
             int index = 0;
             
             for(int i = 0; i < bgs.Count; i++)
             {
-                int stringIndex = GetStringIndex(bgs[i].Name, guids);
+                int stringIndex = Find(bgs[i].PropertySet, guids);
 
-                if(stringIndex == -1 && bgs[i].Name != null)
+                if(stringIndex == -1 && bgs[i].PropertySet != null)
                 {
-                    guids.Add(bgs[i].Name);
+                    guids.Add(bgs[i].PropertySet);
                     stringIndex = guids.Count - 1;
                 }
 
                 uint indextAndKind = 0;
                 ushort kind = 0;
 
-                if (bgs[i].StringName != null)
+                if (bgs[i].Name != null)
                 {
-                    stringList.Add(bgs[i].StringName);
+                    stringList.Add(bgs[i].Name);
                     kind = 1;
                     indextAndKind = (uint)index; 
                 }
                 else
                 {
-                    indextAndKind = bgs[i].IndexAndKind;
+                    indextAndKind = bgs[i].Id;
                 }
 
                 uint mapiScaleIndex = (uint)(((uint)(ushort)i) << 16);
@@ -140,7 +140,7 @@ namespace Independentsoft.Msg
                 else
                 {
                     NameId nameId = new NameId();
-                    nameId.Compute(bgx.GetBytes(bgs[i].StringName));
+                    nameId.Compute(bgx.GetBytes(bgs[i].Name));
 
                     uint j = ((uint)(4096 + ((nameId.Value ^ (uint)(stringIndex << 1 | 0x0001)) % 31)));
 
@@ -160,16 +160,16 @@ namespace Independentsoft.Msg
                     }
                 }
 
-                if (bgs[i].StringName != null)
+                if (bgs[i].Name != null)
                 {
-                    byte[] nameBuffer = Encoding.Unicode.GetBytes(bgs[i].StringName);
+                    byte[] nameBuffer = Encoding.Unicode.GetBytes(bgs[i].Name);
                     int pad2 = (nameBuffer.Length) % 4;
                     index += nameBuffer.Length + pad2 + 4;
                 }
             }
 
-            Independentsoft.IO.StructuredStorage.Storage propertyStreamStorage = new Independentsoft.IO.StructuredStorage.Storage("__properties_version1.0");
-            Independentsoft.IO.StructuredStorage.Stream idMappingStream = new Independentsoft.IO.StructuredStorage.Stream("__substg1.0_000300040", idMappingMemoryStream.ToArray());
+            Independentsoft.IO.StructuredStorage.Storage propertyStreamStorage = new Independentsoft.IO.StructuredStorage.Storage("__nameid_version1.0");
+            Independentsoft.IO.StructuredStorage.Stream idMappingStream = new Independentsoft.IO.StructuredStorage.Stream("__substg1.0_00030102", idMappingMemoryStream.ToArray());
 
             for (int i = 3; i < guids.Count; i++)
             {

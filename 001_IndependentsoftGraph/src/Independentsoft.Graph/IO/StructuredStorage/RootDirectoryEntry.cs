@@ -23,5 +23,17 @@ namespace Independentsoft.IO.StructuredStorage
                 return directoryEntries;
             }
         }
+
+        public byte[] ClassId
+        {
+            get
+            {
+                return classId;
+            }
+            set
+            {
+                classId = value;
+            }
+        }
     }
 }

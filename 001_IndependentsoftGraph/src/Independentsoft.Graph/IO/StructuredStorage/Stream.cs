@@ -88,6 +88,19 @@ namespace Independentsoft.IO.StructuredStorage
             return null;
         }
 
+        public long Size
+        {
+            get
+            {
+                if (buffer != null)
+                {
+                    return buffer.Length;
+                }
+
+                return 0;
+            }
+        }
+
         public byte[] Buffer
         {
             get

@@ -5,318 +5,6 @@ namespace Independentsoft.Msg
 {
 	public partial class Message
 	{
-		private void ParseMessage(Email.Mime.Message message)
-		{
-			if (message == null)
-			{
-				return;
-			}
-
-			this.baw = "";
-			ParseMimeMessage(message);
-
-			for (int num = 0; num < message.Headers.Count; num++)
-			{
-				this.baw = this.baw + message.Headers[num].ToString() + atj.qum(28700);
-			}
-
-			for (int num2 = 0; num2 < message.To.Count; num2++)
-			{
-				Email.Mime.Mailbox mailbox = message.To[num2];
-				Recipient recipient = new Recipient();
-				recipient.AddressType = atj.qum(28697);
-				recipient.RecipientType = RecipientType.To;
-				recipient.EmailAddress = mailbox.EmailAddress;
-				recipient.EntryId = Message.SmtpToNativeAddress(mailbox.EmailAddress);
-
-				if (mailbox.Name != null && mailbox.Name.Length > 0)
-				{
-					recipient.DisplayName = mailbox.Name;
-					this.DisplayTo += mailbox.Name;
-				}
-				else
-				{
-					recipient.DisplayName = mailbox.EmailAddress;
-					this.DisplayTo += mailbox.EmailAddress;
-				}
-
-				if (num2 < message.To.Count - 1)
-				{
-					this.DisplayTo += atj.qum(28692);
-				}
-
-				this.Recipients.Add(recipient);
-			}
-
-			for (int num3 = 0; num3 < message.Cc.Count; num3++)
-			{
-				Email.Mime.Mailbox mailbox2 = message.Cc[num3];
-				Recipient recipient2 = new Recipient();
-				recipient2.AddressType = atj.qum(28697);
-				recipient2.RecipientType = RecipientType.Cc;
-				recipient2.EmailAddress = mailbox2.EmailAddress;
-				recipient2.EntryId = Message.SmtpToNativeAddress(mailbox2.EmailAddress);
-
-				if (mailbox2.Name != null && mailbox2.Name.Length > 0)
-				{
-					recipient2.DisplayName = mailbox2.Name;
-					this.DisplayCc += mailbox2.Name;
-				}
-				else
-				{
-					recipient2.DisplayName = mailbox2.EmailAddress;
-					this.DisplayCc += mailbox2.EmailAddress;
-				}
-
-				if (num3 < message.Cc.Count - 1)
-				{
-					this.DisplayCc += atj.qum(28692);
-				}
-
-				this.Recipients.Add(recipient2);
-			}
-
-			for (int num4 = 0; num4 < message.Bcc.Count; num4++)
-			{
-				Email.Mime.Mailbox mailbox3 = message.Bcc[num4];
-				Recipient recipient3 = new Recipient();
-				recipient3.AddressType = atj.qum(28697);
-				recipient3.RecipientType = RecipientType.Bcc;
-				recipient3.EmailAddress = mailbox3.EmailAddress;
-				recipient3.EntryId = Message.SmtpToNativeAddress(mailbox3.EmailAddress);
-
-				if (mailbox3.Name != null && mailbox3.Name.Length > 0)
-				{
-					recipient3.DisplayName = mailbox3.Name;
-					this.DisplayBcc += mailbox3.Name;
-				}
-				else
-				{
-					recipient3.DisplayName = mailbox3.EmailAddress;
-					this.DisplayBcc += mailbox3.EmailAddress;
-				}
-
-				if (num4 < message.Bcc.Count - 1)
-				{
-					this.DisplayBcc += atj.qum(28692);
-				}
-
-				this.Recipients.Add(recipient3);
-			}
-
-			this.CreationTime = message.Date;
-			this.MessageDeliveryTime = message.Date;
-			this.ClientSubmitTime = message.Date;
-			this.InternetMessageId = message.MessageID;
-
-			Email.Mime.Header xPriorityHeader = message.Headers[atj.qum(28689)];
-			Email.Mime.Header priorityHeader = message.Headers[atj.qum(28730)];
-			Email.Mime.Header importanceHeader = message.Headers[atj.qum(29130)];
-
-			string xPriority = xPriorityHeader != null ? xPriorityHeader.Value : null;
-			string priority = priorityHeader != null ? priorityHeader.Value : null;
-			string importance = importanceHeader != null ? importanceHeader.Value : null;
-
-			if (xPriority != null && xPriority.ToLower() == atj.qum(28712))
-			{
-				this.Priority = Priority.High;
-				this.Importance = Importance.High;
-			}
-			else if (xPriority != null && xPriority.ToLower() == atj.qum(28705))
-			{
-				this.Priority = Priority.Low;
-				this.Importance = Importance.Low;
-			}
-			else if (priority != null && priority == atj.qum(29135))
-			{
-				this.Priority = Priority.High;
-				this.Importance = Importance.High;
-			}
-			else if (priority != null && priority == atj.qum(29129))
-			{
-				this.Priority = Priority.Low;
-				this.Importance = Importance.Low;
-			}
-			else if (importance != null && importance.ToLower() == atj.qum(29151))
-			{
-				this.Priority = Priority.High;
-				this.Importance = Importance.High;
-			}
-			else if (importance != null && importance.ToLower() == atj.qum(29146))
-			{
-				this.Priority = Priority.Low;
-				this.Importance = Importance.Low;
-			}
-
-			if (message.Sender != null)
-			{
-				if (message.Sender.Name != null && message.Sender.Name.Length > 0)
-				{
-					this.SenderName = message.Sender.Name;
-				}
-				else
-				{
-					this.SenderName = message.Sender.EmailAddress;
-				}
-
-				this.SenderEmailAddress = message.Sender.EmailAddress;
-				this.SenderAddressType = atj.qum(28697);
-
-				if (message.Sender.EmailAddress != null)
-				{
-					this.SenderEntryId = Message.SmtpToNativeAddress(message.Sender.EmailAddress);
-				}
-			}
-			else if (message.From != null)
-			{
-				if (message.From.Name != null && message.From.Name.Length > 0)
-				{
-					this.SenderName = message.From.Name;
-				}
-				else
-				{
-					this.SenderName = message.From.EmailAddress;
-				}
-
-				this.SenderEmailAddress = message.From.EmailAddress;
-				this.SenderAddressType = atj.qum(28697);
-
-				if (message.From.EmailAddress != null)
-				{
-					this.SenderEntryId = Message.SmtpToNativeAddress(message.From.EmailAddress);
-				}
-			}
-
-			if (message.From != null)
-			{
-				this.bar = message.From.EmailAddress;
-				this.bau = message.From.Name;
-				this.baq = atj.qum(28697);
-			}
-
-			this.Subject = message.Subject;
-
-			Email.Mime.BodyPartList list = new Email.Mime.BodyPartList();
-
-			if (message.ContentType == null)
-			{
-				this.Body = message.Body;
-			}
-			else if (message.ContentType.Type != null && message.ContentType.Type.ToLower() == atj.qum(28762)
-				&& message.ContentType.SubType != null && message.ContentType.SubType.ToLower() == atj.qum(28753))
-			{
-				this.Body = message.Body;
-			}
-			else if (message.ContentType.Type != null && message.ContentType.Type.ToLower() == atj.qum(28762)
-				&& message.ContentType.SubType != null && message.ContentType.SubType.ToLower() == atj.qum(28773))
-			{
-				if (message.ContentType.CharSet != null)
-				{
-					System.Text.Encoding encoding = atb.qsn(message.ContentType.CharSet);
-					this.InternetCodePage = encoding.CodePage;
-
-					if (message.Body != null)
-					{
-						this.BodyHtml = atb.qsn(message.ContentType.CharSet).GetBytes(message.Body);
-					}
-				}
-				else
-				{
-					this.InternetCodePage = 65001L;
-					this.BodyHtmlText = message.Body;
-				}
-			}
-			else
-			{
-				foreach (Email.Mime.BodyPart bodyPart in Message.FlattenBodyParts(message.BodyParts))
-				{
-					list.Add(bodyPart);
-				}
-
-				foreach (Email.Mime.BodyPart bodyPart in list)
-				{
-					bool isInline = bodyPart.ContentDisposition == null || bodyPart.ContentDisposition.Type == Email.Mime.ContentDispositionType.Inline;
-
-					bool isText = bodyPart.ContentType != null && bodyPart.ContentType.Type != null
-						&& bodyPart.ContentType.Type.ToLower() == atj.qum(28762) && bodyPart.ContentType.SubType != null;
-
-					if (isText && bodyPart.ContentType.SubType.ToLower() == atj.qum(28753) && isInline)
-					{
-						if (this.Body != null)
-						{
-							continue;
-						}
-
-						if (bodyPart.ContentType.CharSet != null)
-						{
-							System.Text.Encoding encoding = atb.qsn(bodyPart.ContentType.CharSet);
-							this.InternetCodePage = encoding.CodePage;
-							this.Body = bodyPart.Body;
-						}
-						else
-						{
-							this.InternetCodePage = 65001L;
-							this.Body = bodyPart.Body;
-						}
-					}
-					else if (isText && bodyPart.ContentType.SubType.ToLower() == atj.qum(28773) && isInline)
-					{
-						if (bodyPart.ContentType.CharSet != null)
-						{
-							System.Text.Encoding encoding = atb.qsn(bodyPart.ContentType.CharSet);
-							this.InternetCodePage = encoding.CodePage;
-
-							if (bodyPart.Body != null)
-							{
-								this.BodyHtml = atb.qsn(bodyPart.ContentType.CharSet).GetBytes(bodyPart.Body);
-							}
-						}
-						else
-						{
-							this.InternetCodePage = 65001L;
-							this.BodyHtmlText = bodyPart.Body;
-						}
-					}
-				}
-			}
-
-			Email.Mime.Attachment[] attachments = message.GetAttachments(true);
-
-			for (int num5 = 0; num5 < attachments.Length; num5++)
-			{
-				Attachment item = new Attachment(attachments[num5].Name, attachments[num5].GetBytes());
-				item.ContentId = attachments[num5].ContentID;
-				item.ContentLocation = attachments[num5].ContentLocation;
-
-				if (item.FileName == null && item.DisplayName == null && attachments[num5].ContentDescription != null)
-				{
-					item.FileName = attachments[num5].ContentDescription;
-					item.DisplayName = attachments[num5].ContentDescription;
-				}
-
-				this.Attachments.Add(item);
-			}
-
-			this.Encoding = System.Text.Encoding.Unicode;
-		}
-
-		private static Email.Mime.BodyPartList FlattenBodyParts(Email.Mime.BodyPartList parts)
-		{
-			Email.Mime.BodyPartList bodyPartList = new Email.Mime.BodyPartList();
-
-			for (int num = 0; num < parts.Count; num++)
-			{
-				foreach (Email.Mime.BodyPart bodyPart in Message.FlattenBodyParts(parts[num].BodyParts))
-				{
-					bodyPartList.Add(bodyPart);
-				}
-
-				bodyPartList.Add(parts[num]);
-			}
-
-			return bodyPartList;
-		}
-
 		private static byte[] SmtpToNativeAddress(string smtpAddress)
 		{
 			byte[] array = new byte[]
@@ -504,7 +192,7 @@ namespace Independentsoft.Msg
 			{
 				if (this.ayn != null && this.ayn.Length != 0)
 				{
-					return h.bkt(this.ayn);
+					return Util.DecompressRtf(this.ayn);
 				}
 
 				return null;
@@ -520,9 +208,9 @@ namespace Independentsoft.Msg
 						writer.Write((uint)value.Length);
 						writer.Write(1095517517);
 
-						a crc = new a();
-						crc.avo(value, 0, value.Length);
-						writer.Write(crc.qxz);
+						NameId crc = new NameId();
+						crc.Compute(value, 0, value.Length);
+						writer.Write(crc.Value);
 						writer.Write(value);
 
 						this.ayn = new byte[stream.Length];
@@ -945,7 +633,7 @@ namespace Independentsoft.Msg
 					return null;
 				}
 
-				c htmlContent = h.bks(bodyRtf);
+				c htmlContent = Util.ParseRtf(bodyRtf);
 
 				if (htmlContent != null && htmlContent.qya != null)
 				{
@@ -957,6 +645,537 @@ namespace Independentsoft.Msg
 			set
 			{
 				this.azt = value;
+			}
+		}
+
+		public System.Collections.Generic.IList<Recipient> Recipients
+		{
+			get
+			{
+				return this.recipients;
+			}
+		}
+
+		public System.Collections.Generic.IList<Attachment> Attachments
+		{
+			get
+			{
+				return this.attachments;
+			}
+		}
+
+		public ExtendedPropertyList ExtendedProperties
+		{
+			get
+			{
+				return this.bgr;
+			}
+		}
+
+		public string BodyHtmlText
+		{
+			get
+			{
+				byte[] bodyHtml = this.BodyHtml;
+
+				if (bodyHtml == null)
+				{
+					return null;
+				}
+
+				return Util.GetEncoding(this.azj).GetString(bodyHtml, 0, bodyHtml.Length);
+			}
+			set
+			{
+				this.azt = value != null ? Util.GetEncoding(this.azj).GetBytes(value) : null;
+			}
+		}
+
+		public Importance Importance
+		{
+			get
+			{
+				return this.importance;
+			}
+			set
+			{
+				this.importance = value;
+			}
+		}
+
+		public Priority Priority
+		{
+			get
+			{
+				return this.priority;
+			}
+			set
+			{
+				this.priority = value;
+			}
+		}
+
+		public string TransportMessageHeaders
+		{
+			get
+			{
+				return this.baw;
+			}
+			set
+			{
+				this.baw = value;
+			}
+		}
+
+		public string SenderAddressType
+		{
+			get
+			{
+				return this.bak;
+			}
+			set
+			{
+				this.bak = value;
+			}
+		}
+
+		public string SenderEmailAddress
+		{
+			get
+			{
+				return this.bal;
+			}
+			set
+			{
+				this.bal = value;
+			}
+		}
+
+		public byte[] SenderEntryId
+		{
+			get
+			{
+				return this.ban;
+			}
+			set
+			{
+				this.ban = value;
+			}
+		}
+
+		public string SenderName
+		{
+			get
+			{
+				return this.bao;
+			}
+			set
+			{
+				this.bao = value;
+			}
+		}
+
+		public string OutlookVersion
+		{
+			get
+			{
+				return this.bbb;
+			}
+			set
+			{
+				this.bbb = value;
+			}
+		}
+
+		public long OutlookInternalVersion
+		{
+			get
+			{
+				return this.bbc;
+			}
+			set
+			{
+				this.bbc = (uint)value;
+			}
+		}
+
+		public DateTime CommonStartTime
+		{
+			get
+			{
+				return this.bbd;
+			}
+			set
+			{
+				this.bbd = value;
+			}
+		}
+
+		public DateTime CommonEndTime
+		{
+			get
+			{
+				return this.bbe;
+			}
+			set
+			{
+				this.bbe = value;
+			}
+		}
+
+		public DateTime FlagDueBy
+		{
+			get
+			{
+				return this.bbf;
+			}
+			set
+			{
+				this.bbf = value;
+			}
+		}
+
+		public bool IsRecurring
+		{
+			get
+			{
+				return this.bbg;
+			}
+			set
+			{
+				this.bbg = value;
+			}
+		}
+
+		public DateTime ReminderTime
+		{
+			get
+			{
+				return this.bbh;
+			}
+			set
+			{
+				this.bbh = value;
+			}
+		}
+
+		public long ReminderMinutesBeforeStart
+		{
+			get
+			{
+				return this.bbi;
+			}
+			set
+			{
+				this.bbi = (uint)value;
+			}
+		}
+
+		public System.Collections.Generic.IList<string> Categories
+		{
+			get
+			{
+				return this.bbl;
+			}
+		}
+
+		public string BillingInformation
+		{
+			get
+			{
+				return this.bbm;
+			}
+			set
+			{
+				this.bbm = value;
+			}
+		}
+
+		public string Mileage
+		{
+			get
+			{
+				return this.bbn;
+			}
+			set
+			{
+				this.bbn = value;
+			}
+		}
+
+		public string ReminderSoundFile
+		{
+			get
+			{
+				return this.bbo;
+			}
+			set
+			{
+				this.bbo = value;
+			}
+		}
+
+		public bool IsPrivate
+		{
+			get
+			{
+				return this.bbp;
+			}
+			set
+			{
+				this.bbp = value;
+			}
+		}
+
+		public bool IsReminderSet
+		{
+			get
+			{
+				return this.bbq;
+			}
+			set
+			{
+				this.bbq = value;
+			}
+		}
+
+		public bool ReminderOverrideDefault
+		{
+			get
+			{
+				return this.bbr;
+			}
+			set
+			{
+				this.bbr = value;
+			}
+		}
+
+		public bool ReminderPlaySound
+		{
+			get
+			{
+				return this.bbs;
+			}
+			set
+			{
+				this.bbs = value;
+			}
+		}
+
+		public string InternetAccountName
+		{
+			get
+			{
+				return this.bbt;
+			}
+			set
+			{
+				this.bbt = value;
+			}
+		}
+
+		public DateTime AppointmentStartTime
+		{
+			get
+			{
+				return this.bbu;
+			}
+			set
+			{
+				this.bbu = value;
+			}
+		}
+
+		public DateTime AppointmentEndTime
+		{
+			get
+			{
+				return this.bbv;
+			}
+			set
+			{
+				this.bbv = value;
+			}
+		}
+
+		public bool IsAllDayEvent
+		{
+			get
+			{
+				return this.bbw;
+			}
+			set
+			{
+				this.bbw = value;
+			}
+		}
+
+		public string Location
+		{
+			get
+			{
+				return this.bbx;
+			}
+			set
+			{
+				this.bbx = value;
+			}
+		}
+
+		public BusyStatus BusyStatus
+		{
+			get
+			{
+				return this.busyStatus;
+			}
+			set
+			{
+				this.busyStatus = value;
+			}
+		}
+
+		public MeetingStatus MeetingStatus
+		{
+			get
+			{
+				return this.meetingStatus;
+			}
+			set
+			{
+				this.meetingStatus = value;
+			}
+		}
+
+		public RecurrenceType RecurrenceType
+		{
+			get
+			{
+				return this.recurrenceType;
+			}
+			set
+			{
+				this.recurrenceType = value;
+			}
+		}
+
+		public string AppointmentMessageClass
+		{
+			get
+			{
+				return this.bcc;
+			}
+			set
+			{
+				this.bcc = value;
+			}
+		}
+
+		public string TimeZone
+		{
+			get
+			{
+				return this.bcd;
+			}
+			set
+			{
+				this.bcd = value;
+			}
+		}
+
+		public string RecurrencePatternDescription
+		{
+			get
+			{
+				return this.bce;
+			}
+			set
+			{
+				this.bce = value;
+			}
+		}
+
+		public long Label
+		{
+			get
+			{
+				return this.bch;
+			}
+			set
+			{
+				this.bch = (int)value;
+			}
+		}
+
+		public long Duration
+		{
+			get
+			{
+				return this.bci;
+			}
+			set
+			{
+				this.bci = (uint)value;
+			}
+		}
+
+		public DateTime TaskStartDate
+		{
+			get
+			{
+				return this.bcj;
+			}
+			set
+			{
+				this.bcj = value;
+			}
+		}
+
+		public DateTime TaskDueDate
+		{
+			get
+			{
+				return this.bck;
+			}
+			set
+			{
+				this.bck = value;
+			}
+		}
+
+		public string Owner
+		{
+			get
+			{
+				return this.bcl;
+			}
+			set
+			{
+				this.bcl = value;
+			}
+		}
+
+		public double PercentComplete
+		{
+			get
+			{
+				return this.bcn;
+			}
+			set
+			{
+				this.bcn = value;
+			}
+		}
+
+		public TaskStatus TaskStatus
+		{
+			get
+			{
+				return this.taskStatus;
+			}
+			set
+			{
+				this.taskStatus = value;
 			}
 		}
 	}

@@ -1,0 +1,11 @@
+namespace Independentsoft.Msg
+{
+    public enum BusyStatus
+    {
+        None,
+        Free,
+        Tentative,
+        Busy,
+        OutOfOffice
+    }
+}

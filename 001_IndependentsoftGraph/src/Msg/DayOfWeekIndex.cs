@@ -1,0 +1,11 @@
+namespace Independentsoft.Msg
+{
+    public enum DayOfWeekIndex
+    {
+        First,
+        Second,
+        Third,
+        Fourth,
+        Last
+    }
+}

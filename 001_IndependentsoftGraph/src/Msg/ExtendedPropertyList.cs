@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace Independentsoft.Msg
+{
+    public class ExtendedPropertyList : List<ExtendedProperty>
+    {
+    }
+}

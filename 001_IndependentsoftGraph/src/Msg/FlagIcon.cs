@@ -1,0 +1,13 @@
+namespace Independentsoft.Msg
+{
+    public enum FlagIcon
+    {
+        None,
+        Purple,
+        Orange,
+        Green,
+        Yellow,
+        Blue,
+        Red
+    }
+}

@@ -1,0 +1,9 @@
+namespace Independentsoft.Msg
+{
+    public enum Gender
+    {
+        None,
+        Female,
+        Male
+    }
+}

@@ -1,0 +1,10 @@
+namespace Independentsoft.Msg
+{
+    public enum Importance
+    {
+        None,
+        Normal,
+        High,
+        Low
+    }
+}

@@ -1,0 +1,10 @@
+namespace Independentsoft.Msg
+{
+    public enum LastVerbExecuted
+    {
+        None,
+        ReplyToSender,
+        ReplyToAll,
+        Forward
+    }
+}

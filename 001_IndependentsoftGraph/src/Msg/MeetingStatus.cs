@@ -1,0 +1,12 @@
+namespace Independentsoft.Msg
+{
+    public enum MeetingStatus
+    {
+        None,
+        NonMeeting,
+        Meeting,
+        Received,
+        CanceledOrganizer,
+        Canceled
+    }
+}

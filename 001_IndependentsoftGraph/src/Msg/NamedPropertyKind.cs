@@ -1,0 +1,8 @@
+namespace Independentsoft.Msg
+{
+    public enum NamedPropertyKind
+    {
+        Numeric,
+        String
+    }
+}

@@ -1,0 +1,12 @@
+namespace Independentsoft.Msg
+{
+    public enum NoteColor
+    {
+        None,
+        Blue,
+        Green,
+        Pink,
+        Yellow,
+        White
+    }
+}

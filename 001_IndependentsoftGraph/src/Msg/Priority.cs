@@ -1,0 +1,10 @@
+namespace Independentsoft.Msg
+{
+    public enum Priority
+    {
+        None,
+        Low,
+        High,
+        Normal
+    }
+}

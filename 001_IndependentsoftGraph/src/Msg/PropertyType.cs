@@ -1,0 +1,32 @@
+namespace Independentsoft.Msg
+{
+    public enum PropertyType
+    {
+        Integer16,
+        Integer32,
+        Floating32,
+        Floating64,
+        Currency,
+        FloatingTime,
+        Boolean,
+        Object,
+        Integer64,
+        String8,
+        String,
+        Time,
+        Guid,
+        Binary,
+        MultipleInteger16,
+        MultipleInteger32,
+        MultipleFloating32,
+        MultipleFloating64,
+        MultipleCurrency,
+        MultipleFloatingTime,
+        MultipleInteger64,
+        MultipleString8,
+        MultipleString,
+        MultipleTime,
+        MultipleGuid,
+        MultipleBinary
+    }
+}

@@ -1,0 +1,11 @@
+namespace Independentsoft.Msg
+{
+    public enum RecipientType
+    {
+        None,
+        To,
+        Cc,
+        Bcc,
+        P1
+    }
+}

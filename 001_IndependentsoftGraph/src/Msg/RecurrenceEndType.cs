@@ -1,0 +1,9 @@
+namespace Independentsoft.Msg
+{
+    public enum RecurrenceEndType
+    {
+        EndAfterDate,
+        EndAfterNOccurrences,
+        NeverEnd
+    }
+}

@@ -1,0 +1,10 @@
+namespace Independentsoft.Msg
+{
+    public enum RecurrencePatternFrequency
+    {
+        Daily,
+        Weekly,
+        Monthly,
+        Yearly
+    }
+}

@@ -1,0 +1,14 @@
+namespace Independentsoft.Msg
+{
+    public enum RecurrencePatternType
+    {
+        Day,
+        Week,
+        Month,
+        MonthEnd,
+        MonthNth,
+        HijriMonth,
+        HijriMonthEnd,
+        HijriMonthNth
+    }
+}

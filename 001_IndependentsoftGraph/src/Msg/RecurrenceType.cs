@@ -1,0 +1,13 @@
+namespace Independentsoft.Msg
+{
+    public enum RecurrenceType
+    {
+        None,
+        Daily,
+        Weekly,
+        Monthly,
+        Yearly,
+        MonthNth,
+        YearNth
+    }
+}

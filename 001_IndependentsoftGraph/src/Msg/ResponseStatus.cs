@@ -1,0 +1,12 @@
+namespace Independentsoft.Msg
+{
+    public enum ResponseStatus
+    {
+        None,
+        Organized,
+        Tentative,
+        Accepted,
+        Declined,
+        NotResponded
+    }
+}

@@ -1,0 +1,10 @@
+namespace Independentsoft.Msg
+{
+    public enum SelectedMailingAddress
+    {
+        None,
+        Home,
+        Business,
+        Other
+    }
+}

@@ -1,0 +1,10 @@
+namespace Independentsoft.Msg
+{
+    public enum Sensitivity
+    {
+        None,
+        Personal,
+        Private,
+        Confidential
+    }
+}

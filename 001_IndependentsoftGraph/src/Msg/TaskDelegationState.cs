@@ -1,0 +1,12 @@
+namespace Independentsoft.Msg
+{
+    public enum TaskDelegationState
+    {
+        None,
+        Owned,
+        OwnNew,
+        Accepted,
+        Declined,
+        NoMatch
+    }
+}

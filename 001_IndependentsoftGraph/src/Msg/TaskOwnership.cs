@@ -1,0 +1,10 @@
+namespace Independentsoft.Msg
+{
+    public enum TaskOwnership
+    {
+        None,
+        New,
+        Delegated,
+        Own
+    }
+}

@@ -1,0 +1,12 @@
+namespace Independentsoft.Msg
+{
+    public enum TaskStatus
+    {
+        None,
+        NotStarted,
+        InProgress,
+        Completed,
+        WaitingOnOthers,
+        Deferred
+    }
+}
