@@ -17,7 +17,7 @@ namespace Independentsoft.Graph
 	{
 		private async Task<IList<Group>> GetGroupsInternal(QueryOptions.Query query)
 		{
-			string url = cmd();
+			string url = _serviceRootUrl + "/groups";
 
 			if (query != null)
 			{
@@ -28,7 +28,7 @@ namespace Independentsoft.Graph
 
 			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
 			{
-				using (HttpResponseMessage response = await bzl(request).ConfigureAwait(false))
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
 				{
 					if (response.IsSuccessStatusCode)
 					{
@@ -48,7 +48,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await cmn(response, url, null).ConfigureAwait(false);
+						await OnRequestError(response, url, null).ConfigureAwait(false);
 					}
 				}
 			}
@@ -79,7 +79,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException(atj.qum(19985));
 			}
 
-			string url = cjs(teamId);
+			string url = _serviceRootUrl + "/teams/" + teamId + "/incomingChannels";
 
 			if (query != null)
 			{
@@ -90,7 +90,7 @@ namespace Independentsoft.Graph
 
 			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
 			{
-				using (HttpResponseMessage response = await bzl(request).ConfigureAwait(false))
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
 				{
 					if (response.IsSuccessStatusCode)
 					{
@@ -110,36 +110,12 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await cmn(response, url, null).ConfigureAwait(false);
+						await OnRequestError(response, url, null).ConfigureAwait(false);
 					}
 				}
 			}
 
 			return channels;
-		}
-
-		/// <summary>
-		/// Gets the teams the current user has joined.
-		/// </summary>
-		public async Task<IList<Team>> GetJoinedTeams()
-		{
-			return await cgw(null).ConfigureAwait(false);
-		}
-
-		/// <summary>
-		/// Gets the teams the specified user has joined.
-		/// </summary>
-		public async Task<IList<Team>> GetJoinedTeams(string userId)
-		{
-			return await GetJoinedTeams(new UserId(userId)).ConfigureAwait(false);
-		}
-
-		/// <summary>
-		/// Gets the teams the specified user has joined.
-		/// </summary>
-		public async Task<IList<Team>> GetJoinedTeams(UserId userId)
-		{
-			return await cgw(userId).ConfigureAwait(false);
 		}
 	}
 }

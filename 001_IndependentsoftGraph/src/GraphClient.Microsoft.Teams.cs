@@ -11,16 +11,6 @@ namespace Independentsoft.Graph
 {
     public partial class GraphClient
     {
-        public virtual async Task<IList<Teams.ChatMessage>> GetChatMessages(string teamId, string channelId)
-        {
-            return await GetChatMessageList(teamId, channelId, null, null).ConfigureAwait(false);
-        }
-
-        public virtual async Task<IList<Teams.ChatMessage>> GetChatMessages(string teamId, string channelId, QueryOptions.Query query)
-        {
-            return await GetChatMessageList(teamId, channelId, null, query).ConfigureAwait(false);
-        }
-
         public virtual async Task<IList<Teams.ChatMessage>> GetChatMessageReplies(string teamId, string channelId, string messageId)
         {
             return await GetChatMessageReplies(teamId, channelId, new UserId(messageId)).ConfigureAwait(false);
@@ -53,13 +43,13 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException(nameof(channelId));
             }
 
-            string path = cjw(teamId, channelId, messageId);
+            string path = _serviceRootUrl + "/teams/" + teamId + "/channels/" + channelId + "/messages/" + messageId.Id;
 
             Teams.ChatMessage chatMessage = null;
 
             using (HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Get, path))
             {
-                using (HttpResponseMessage httpResponseMessage = await bzl(httpRequestMessage).ConfigureAwait(false))
+                using (HttpResponseMessage httpResponseMessage = await SendAsync(httpRequestMessage).ConfigureAwait(false))
                 {
                     if (httpResponseMessage.IsSuccessStatusCode)
                     {
@@ -76,7 +66,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await cmn(httpResponseMessage, path, null).ConfigureAwait(false);
+                        await OnRequestError(httpResponseMessage, path, null).ConfigureAwait(false);
                     }
                 }
             }
@@ -86,7 +76,7 @@ namespace Independentsoft.Graph
 
         private async Task<IList<Teams.ChatMessage>> GetChatMessageList(string teamId, string channelId, UserId messageId, QueryOptions.Query query)
         {
-            string path = GetEntityRequestUrlPath("teams/{teamIdentifier}/channels/{channelIdentifier}/messages/{messageIdentifier}/replies", teamId, channelId, messageId);
+            string path = _serviceRootUrl + "/teams/" + teamId + "/channels/" + channelId + "/messages/" + messageId.Id + "/replies";
 
             if (query != null)
             {
@@ -97,7 +87,7 @@ namespace Independentsoft.Graph
 
             using (HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Get, path))
             {
-                using (HttpResponseMessage httpResponseMessage = await bzl(httpRequestMessage).ConfigureAwait(false))
+                using (HttpResponseMessage httpResponseMessage = await SendAsync(httpRequestMessage).ConfigureAwait(false))
                 {
                     if (httpResponseMessage.IsSuccessStatusCode)
                     {
@@ -125,7 +115,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await cmn(httpResponseMessage, path, null).ConfigureAwait(false);
+                        await OnRequestError(httpResponseMessage, path, null).ConfigureAwait(false);
                     }
                 }
             }

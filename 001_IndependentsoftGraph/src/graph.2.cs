@@ -1,5 +1,8 @@
 using System;
+using System.IO;
+using System.Net.Http;
 using System.Threading.Tasks;
+using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph
 {
@@ -16,29 +19,6 @@ namespace Independentsoft.Graph
 
 			var response = await PostAsync(path, onlineMeeting).ConfigureAwait(false);
 			return await ToOnlineMeetingAsync(response).ConfigureAwait(false);
-		}
-
-		public async Task<Teams.OnlineMeeting> UpdateOnlineMeeting(Teams.OnlineMeeting onlineMeeting)
-		{
-			return await UpdateOnlineMeeting(onlineMeeting, "me", null).ConfigureAwait(false);
-		}
-
-		public async Task<Teams.OnlineMeeting> UpdateOnlineMeeting(Teams.OnlineMeeting onlineMeeting, System.Collections.Generic.IList<string> propertyNames)
-		{
-			return await UpdateOnlineMeeting(onlineMeeting, "me", propertyNames).ConfigureAwait(false);
-		}
-		public async Task<Teams.OnlineMeeting> UpdateOnlineMeeting(Teams.OnlineMeeting onlineMeeting, string userId)
-		{
-			return await UpdateOnlineMeeting(onlineMeeting, userId, null).ConfigureAwait(false);
-		}
-
-		public async Task<Teams.OnlineMeeting> UpdateOnlineMeeting(Teams.OnlineMeeting onlineMeeting, Users.UserId userId)
-		{
-			return await UpdateOnlineMeetingCore(onlineMeeting, null, userId).ConfigureAwait(false);
-		}
-		public async Task<Teams.OnlineMeeting> UpdateOnlineMeeting(Teams.OnlineMeeting onlineMeeting, System.Collections.Generic.IList<string> propertyNames, Users.UserId userId)
-		{
-			return await UpdateOnlineMeetingCore(onlineMeeting, propertyNames, userId).ConfigureAwait(false);
 		}
 		private async Task<Teams.OnlineMeeting> UpdateOnlineMeetingCore(Teams.OnlineMeeting onlineMeeting, System.Collections.Generic.IList<string>? propertyNames, Users.UserId userId)
 		{
@@ -107,6 +87,93 @@ namespace Independentsoft.Graph
 			path = path.Replace("{onlineMeeting-id}", Uri.EscapeDataString(onlineMeetingId));
 
 			return await GetAsync(path, ToOnlineMeetingAsync).ConfigureAwait(false);
+		}
+	
+
+		private async Task<T> GetAsync<T>(string path, Func<HttpResponseMessage, Task<T>> converter)
+		{
+			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, new Uri(new Uri(_serviceRootUrl), path)))
+			{
+				HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false);
+				return await converter(response).ConfigureAwait(false);
+			}
+		}
+
+		private async Task<HttpResponseMessage> PostAsync(string path, ICreatable item)
+		{
+			string json = item.ToCreateJson();
+			HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, new Uri(new Uri(_serviceRootUrl), path));
+			request.Content = new StringContent(json, RequestEncoding, "application/json");
+			return await SendAsync(request).ConfigureAwait(false);
+		}
+
+		private async Task<HttpResponseMessage> PatchAsync(string path, IUpdatable item, System.Collections.Generic.IList<string> propertyNames)
+		{
+			string json = item.ToUpdateJson(propertyNames);
+			HttpRequestMessage request = new HttpRequestMessage(new HttpMethod("PATCH"), new Uri(new Uri(_serviceRootUrl), path));
+			request.Content = new StringContent(json, RequestEncoding, "application/json");
+			return await SendAsync(request).ConfigureAwait(false);
+		}
+
+		private async Task DeleteAsync(string path)
+		{
+			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Delete, new Uri(new Uri(_serviceRootUrl), path)))
+			{
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
+				{
+					if (!response.IsSuccessStatusCode)
+					{
+						await OnRequestError(response, request.RequestUri.ToString(), null).ConfigureAwait(false);
+					}
+				}
+			}
+		}
+
+		private static async Task<Teams.OnlineMeeting> ToOnlineMeetingAsync(HttpResponseMessage response)
+		{
+			using (response)
+			{
+				if (!response.IsSuccessStatusCode)
+				{
+					await OnRequestError(response, Convert.ToString(response.RequestMessage?.RequestUri), null).ConfigureAwait(false);
+				}
+
+				using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
+				{
+					return new Teams.OnlineMeeting((JsonObject)new JsonParser(new StreamReader(stream)).Parse());
+				}
+			}
+		}
+
+		private async Task<string> GetOnlineMeetingIdAsync(Teams.OnlineMeeting onlineMeeting)
+		{
+			if (onlineMeeting.Id != null)
+			{
+				return onlineMeeting.Id;
+			}
+
+			string path = "/v1.0/me/onlineMeetings?$filter=joinWebUrl eq '" + Uri.EscapeDataString(onlineMeeting.JoinWebUrl) + "'";
+
+			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, new Uri(new Uri(_serviceRootUrl), path)))
+			{
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
+				{
+					if (!response.IsSuccessStatusCode)
+					{
+						await OnRequestError(response, request.RequestUri.ToString(), null).ConfigureAwait(false);
+					}
+
+					using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
+					{
+						foreach (JsonValue item in ((JsonObject)new JsonParser(new StreamReader(stream)).Parse()).GetArrayValues("value"))
+						{
+							return ((JsonObject)item).GetStringValue("id");
+						}
+					}
+				}
+			}
+
+			return null;
 		}
 	}
 }

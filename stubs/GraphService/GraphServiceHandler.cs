@@ -363,7 +363,8 @@ namespace GraphService
 
         // A POST to an action segment (send, move, copy, …) is answered by the method named "On" + the segment, in any
         // case, taking (key of the item or collection the action is on, query, body, caller's grant). Each area's
-        // actions live in their own partial file.
+        // actions live in their own partial file. A GET of a function segment (getAllMessages, …) is answered the same way by
+        // the method named "OnGet" + the segment.
         private HttpResponseMessage Dispatch(string method, string key, Dictionary<string, string> query, byte[] body, string contentType, Grant grant)
         {
             Entry entry = Find(key);
@@ -390,9 +391,9 @@ namespace GraphService
                 return Delta(Parent(key), query);
             }
 
-            System.Reflection.MethodInfo action = GetType().GetMethod("On" + Last(key), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase);
+            System.Reflection.MethodInfo action = GetType().GetMethod((method == "GET" ? "OnGet" : "On") + Last(key), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase);
 
-            if (method == "POST" && entry == null && action != null)
+            if ((method == "POST" || method == "GET") && entry == null && action != null)
             {
                 try
                 {
@@ -433,6 +434,12 @@ namespace GraphService
                 case "DELETE":
                     Get(key);
                     Remove(key);
+
+                    if (Parent(key) == "/groups")
+                    {
+                        Remove("/teams/" + Last(key));
+                    }
+
                     return new HttpResponseMessage(HttpStatusCode.NoContent);
                 default:
                     return Error(HttpStatusCode.MethodNotAllowed, "methodNotAllowed", method + " is not allowed here.");

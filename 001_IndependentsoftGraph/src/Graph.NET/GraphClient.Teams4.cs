@@ -26,7 +26,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("chatMessage");
 			}
 
-            string url = GetCreateChatMessageUrl(teamId, channelId);
+            string url = _serviceRootUrl + "/teams/" + teamId + "/channels/" + channelId + "/messages";
             string json = chatMessage.ToCreateJson();
 
             ChatMessage result = null;
@@ -51,7 +51,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await HandleErrorResponseAsync(response, url, json).ConfigureAwait(false);
+                        await OnRequestError(response, url, json).ConfigureAwait(false);
                     }
                 }
 			}
@@ -81,7 +81,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("replyChatMessage");
 			}
 
-            string url = GetReplyChatMessageUrl(teamId, channelId, messageId);
+            string url = _serviceRootUrl + "/teams/" + teamId + "/channels/" + channelId + "/messages/" + messageId + "/replies";
             string json = replyChatMessage.ToCreateJson();
 
             ChatMessage result = null;
@@ -106,7 +106,53 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await HandleErrorResponseAsync(response, url, json).ConfigureAwait(false);
+                        await OnRequestError(response, url, json).ConfigureAwait(false);
+                    }
+                }
+			}
+
+            return result;
+		}
+    
+
+		private async Task<ChatMessage> CreateChatMessageCoreAsync(string chatId, ChatMessage chatMessage)
+		{
+			if (chatId == null)
+			{
+				throw new ArgumentNullException("chatId");
+			}
+
+			if (chatMessage == null)
+			{
+                throw new ArgumentNullException("chatMessage");
+			}
+
+            string url = _serviceRootUrl + "/chats/" + chatId + "/messages";
+            string json = chatMessage.ToCreateJson();
+
+            ChatMessage result = null;
+
+			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, url))
+			{
+				request.Content = new StringContent(json, RequestEncoding, "application/json");
+
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
+				{
+                    if (response.IsSuccessStatusCode)
+                    {
+                        using (Stream inputStream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
+                        {
+                            JsonObject jsonResult = (JsonObject)(new JsonParser(new StreamReader(inputStream)).Parse());
+
+                            if (jsonResult != null)
+                            {
+                                result = new ChatMessage(jsonResult);
+                            }
+                        }
+                    }
+                    else
+                    {
+                        await OnRequestError(response, url, json).ConfigureAwait(false);
                     }
                 }
 			}

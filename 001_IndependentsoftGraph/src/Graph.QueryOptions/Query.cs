@@ -97,6 +97,22 @@ namespace Independentsoft.Graph.QueryOptions
         public ICondition Filter;
 
         /// <summary>
+        /// Returns true when no query option is set
+        /// </summary>
+        public bool IsEmpty()
+        {
+            return ToString().Length == 0;
+        }
+
+        /// <summary>
+        /// Returns the query options without the leading question mark
+        /// </summary>
+        public string GetQueryString()
+        {
+            return ToString().TrimStart('?');
+        }
+
+        /// <summary>
         /// Returns a string that represents the current Query object
         /// </summary>
         /// <returns>A string that represents the current Query object</returns>

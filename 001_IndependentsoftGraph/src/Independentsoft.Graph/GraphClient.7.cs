@@ -6,18 +6,9 @@ using System.Net.Http.Headers;
 using System.Xml.Serialization;
 using System.Collections.Generic;
 using System.Linq;
-using Independentsoft.Graph.Mail;
-using Independentsoft.Graph.Calendar;
 using Independentsoft.Graph.Contacts;
 using Independentsoft.Graph.Users;
-using Independentsoft.Graph.Notes;
 using Independentsoft.Graph.Files;
-using Independentsoft.Graph.Invites;
-using Independentsoft.Graph.Applications;
-using Independentsoft.Graph.Licenses;
-using Independentsoft.Graph.Search;
-using Independentsoft.Graph.Users.Licenses;
-using Independentsoft.Graph.Webhooks;
 using Independentsoft.Graph.QueryOptions;
 using Independentsoft.Graph.Teams;
 using System.Text.RegularExpressions;
@@ -46,7 +37,7 @@ namespace Independentsoft.Graph
         /// <param name="groupId">Specifying group id.</param>
         private async Task<Team> CreateTeamFromGroupCore(Team team, string groupId)
         {
-            string url = GRAPH_API_BASE_URL + "teams" + (groupId != null ? "@" + groupId : "");
+            string url = (_serviceRootUrl + "/") + (groupId != null ? "groups/" + groupId + "/team" : "teams");
             string responseText = null;
 
             try
@@ -57,7 +48,7 @@ namespace Independentsoft.Graph
                 {
                     if (lastException != null)
                     {
-                        if (IsDeserializeError(lastException.ErrorCode))
+                        if (IsDeserializeError(lastException.Code))
                         {
                             return new Team();
                         }
@@ -78,7 +69,7 @@ namespace Independentsoft.Graph
             {
                 SetLastException(gex);
 
-                if (IsDeserializeError(gex.ErrorCode))
+                if (IsDeserializeError(gex.Code))
                 {
                     return new Team();
                 }
@@ -92,109 +83,12 @@ namespace Independentsoft.Graph
         }
 
         /// <summary>
-        /// Updates the properties of a team.
-        /// </summary>
-        /// <param name="team">Team object that represents the team we want to update.</param>
-        public async Task UpdateTeam(Team team)
-        {
-            await this.UpdateTeamCore(team, null).ConfigureAwait(false);
-        }
-
-        /// <summary>
-        /// Updates the properties of a team.
-        /// </summary>
-        /// <param name="team">Team object that represents the team we want to update.</param>
-        /// <param name="propertyNames">List of team property names that will be updated on the server with values from the team object.</param>
-        public async Task UpdateTeam(Team team, IList<string> propertyNames)
-        {
-            await this.UpdateTeamCore(team, propertyNames).ConfigureAwait(false);
-        }
-
-        /// <summary>
-        /// Updates the properties of a team.
-        /// </summary>
-        /// <param name="team">Team object that represents the team we want to update.</param>
-        /// <param name="propertyNames">List of team property names that will be updated on the server with values from the team object.</param>
-        private async Task UpdateTeamCore(Team team, IList<string> propertyNames)
-        {
-            if (team == null)
-            {
-                return;
-            }
-
-            Team updatedTeam = new Team();
-
-            if (propertyNames != null && propertyNames.Count > 0)
-            {
-                foreach (string name in propertyNames)
-                {
-                    if (name.Equals("funSettings", StringComparison.OrdinalIgnoreCase) && team.FunSettings != null)
-                    {
-                        updatedTeam.FunSettings = team.FunSettings;
-                    }
-
-                    if (name.Equals("memberSettings", StringComparison.OrdinalIgnoreCase) && team.MemberSettings != null)
-                    {
-                        updatedTeam.MemberSettings = team.MemberSettings;
-                    }
-
-                    if (name.Equals("guestSettings", StringComparison.OrdinalIgnoreCase) && team.GuestSettings != null)
-                    {
-                        updatedTeam.GuestSettings = team.GuestSettings;
-                    }
-
-                    if (name.Equals("messagingSettings", StringComparison.OrdinalIgnoreCase) && team.MessagingSettings != null)
-                    {
-                        updatedTeam.MessagingSettings = team.MessagingSettings;
-                    }
-                }
-            }
-            else
-            {
-                if (team.FunSettings != null)
-                {
-                    updatedTeam.FunSettings = team.FunSettings;
-                }
-
-                if (team.MemberSettings != null)
-                {
-                    updatedTeam.MemberSettings = team.MemberSettings;
-                }
-
-                if (team.GuestSettings != null)
-                {
-                    updatedTeam.GuestSettings = team.GuestSettings;
-                }
-
-                if (team.MessagingSettings != null)
-                {
-                    updatedTeam.MessagingSettings = team.MessagingSettings;
-                }
-            }
-
-            string url = GRAPH_API_BASE_URL + "teams/" + team.Id;
-
-            try
-            {
-                await GetResponseStringAsync(new HttpMethod("PATCH"), url, JsonUtility.Serialize(updatedTeam), "application/json", Timeout.InfiniteTimeSpan).ConfigureAwait(false);
-            }
-            catch (GraphException gex)
-            {
-                SetLastException(gex);
-            }
-            catch (Exception ex)
-            {
-                
-            }
-        }
-
-        /// <summary>
         /// Delete the specified team.
         /// </summary>
         /// <param name="teamId">Specifying team id.</param>
         public async Task DeleteTeam(string teamId)
         {
-            string url = GRAPH_API_BASE_URL + "groups/" + teamId;
+            string url = (_serviceRootUrl + "/") + "groups/" + teamId;
 
             try
             {
@@ -233,7 +127,7 @@ namespace Independentsoft.Graph
         /// <param name="nextLink">Link to next page of results returned.</param>
         private async Task<GetTeamsResponse> GetTeamsCore(string nextLink)
         {
-            string url = GRAPH_API_BASE_URL + "teams";
+            string url = (_serviceRootUrl + "/") + "teams";
 
             if (!String.IsNullOrEmpty(nextLink))
             {
@@ -248,7 +142,7 @@ namespace Independentsoft.Graph
                 {
                     if (lastException != null)
                     {
-                        if (IsDeserializeError(lastException.ErrorCode))
+                        if (IsDeserializeError(lastException.Code))
                         {
                             return new GetTeamsResponse();
                         }
@@ -269,7 +163,7 @@ namespace Independentsoft.Graph
             {
                 SetLastException(gex);
 
-                if (IsDeserializeError(gex.ErrorCode))
+                if (IsDeserializeError(gex.Code))
                 {
                     return new GetTeamsResponse();
                 }
@@ -299,7 +193,7 @@ namespace Independentsoft.Graph
         /// <param name="member">User, Group, or ServicePrincipal object to add to team.</param>
         private async Task<ConversationMember> AddTeamMemberCore(string teamId, ConversationMember member)
         {
-            string url = GRAPH_API_BASE_URL + "teams/" + teamId + "/members";
+            string url = (_serviceRootUrl + "/") + "teams/" + teamId + "/members";
             string json = JsonUtility.Serialize(member);
 
             try
@@ -310,7 +204,7 @@ namespace Independentsoft.Graph
                 {
                     if (lastException != null)
                     {
-                        if (IsDeserializeError(lastException.ErrorCode))
+                        if (IsDeserializeError(lastException.Code))
                         {
                             return member;
                         }
@@ -331,7 +225,7 @@ namespace Independentsoft.Graph
             {
                 SetLastException(gex);
 
-                if (IsDeserializeError(gex.ErrorCode))
+                if (IsDeserializeError(gex.Code))
                 {
                     return member;
                 }
@@ -361,7 +255,7 @@ namespace Independentsoft.Graph
         /// <param name="member">User, Group, or ServicePrincipal object to add to team.</param>
         private async Task<ConversationMember> UpdateTeamMemberCore(string teamId, ConversationMember member)
         {
-            string url = GRAPH_API_BASE_URL + "teams/" + teamId + "/members/" + member.Id;
+            string url = (_serviceRootUrl + "/") + "teams/" + teamId + "/members/" + member.Id;
 
             string json = "{\"@odata.type\": \"#microsoft.graph.aadUserConversationMember\",\"roles\": ";
 
@@ -384,7 +278,7 @@ namespace Independentsoft.Graph
                 {
                     if (lastException != null)
                     {
-                        if (IsDeserializeError(lastException.ErrorCode))
+                        if (IsDeserializeError(lastException.Code))
                         {
                             return member;
                         }
@@ -405,7 +299,7 @@ namespace Independentsoft.Graph
             {
                 SetLastException(gex);
 
-                if (IsDeserializeError(gex.ErrorCode))
+                if (IsDeserializeError(gex.Code))
                 {
                     return member;
                 }
@@ -435,7 +329,7 @@ namespace Independentsoft.Graph
         /// <param name="memberId">Specifying member id.</param>
         private async Task<ConversationMember> GetTeamMemberCore(string teamId, string memberId)
         {
-            string url = GRAPH_API_BASE_URL + "teams/" + teamId + "/members/" + memberId;
+            string url = (_serviceRootUrl + "/") + "teams/" + teamId + "/members/" + memberId;
 
             try
             {
@@ -445,7 +339,7 @@ namespace Independentsoft.Graph
                 {
                     if (lastException != null)
                     {
-                        if (IsDeserializeError(lastException.ErrorCode))
+                        if (IsDeserializeError(lastException.Code))
                         {
                             return null;
                         }
@@ -466,7 +360,7 @@ namespace Independentsoft.Graph
             {
                 SetLastException(gex);
 
-                if (IsDeserializeError(gex.ErrorCode))
+                if (IsDeserializeError(gex.Code))
                 {
                     return null;
                 }
@@ -496,7 +390,7 @@ namespace Independentsoft.Graph
         /// <param name="memberId">Specifying member id.</param>
         private async Task DeleteTeamMemberCore(string teamId, string memberId)
         {
-            string url = GRAPH_API_BASE_URL + "teams/" + teamId + "/members/" + memberId;
+            string url = (_serviceRootUrl + "/") + "teams/" + teamId + "/members/" + memberId;
 
             try
             {
@@ -526,11 +420,11 @@ namespace Independentsoft.Graph
         /// <param name="userId">Specify user id or userPrincipalName.</param>
         public async Task<IList<Team>> GetJoinedTeams(string userId)
         {
-            string url = GRAPH_API_BASE_URL + "me/joinedTeams";
+            string url = (_serviceRootUrl + "/") + "me/joinedTeams";
 
             if (!String.IsNullOrEmpty(userId))
             {
-                url = GRAPH_API_BASE_URL + "users/" + userId + "/joinedTeams";
+                url = (_serviceRootUrl + "/") + "users/" + userId + "/joinedTeams";
             }            
 
             try
@@ -541,7 +435,7 @@ namespace Independentsoft.Graph
                 {
                     if (lastException != null)
                     {
-                        if (IsDeserializeError(lastException.ErrorCode))
+                        if (IsDeserializeError(lastException.Code))
                         {
                             return new List<Team>();
                         }
@@ -562,7 +456,7 @@ namespace Independentsoft.Graph
             {
                 SetLastException(gex);
 
-                if (IsDeserializeError(gex.ErrorCode))
+                if (IsDeserializeError(gex.Code))
                 {
                     return new List<Team>();
                 }
@@ -590,11 +484,11 @@ namespace Independentsoft.Graph
         /// <param name="userId">Specify user id or userPrincipalName.</param>
         private async Task<IList<Team>> GetJoinedTeamsCore(UserId userId)
         {
-            string url = GRAPH_API_BASE_URL + "me/joinedTeams";
+            string url = (_serviceRootUrl + "/") + "me/joinedTeams";
 
             if (userId != null)
             {
-                url = GRAPH_API_BASE_URL + "users/" + userId + "/joinedTeams";
+                url = _serviceRootUrl + userId.Path + "/joinedTeams";
             }            
 
             try
@@ -605,7 +499,7 @@ namespace Independentsoft.Graph
                 {
                     if (lastException != null)
                     {
-                        if (IsDeserializeError(lastException.ErrorCode))
+                        if (IsDeserializeError(lastException.Code))
                         {
                             return new List<Team>();
                         }
@@ -626,84 +520,9 @@ namespace Independentsoft.Graph
             {
                 SetLastException(gex);
 
-                if (IsDeserializeError(gex.ErrorCode))
+                if (IsDeserializeError(gex.Code))
                 {
                     return new List<Team>();
-                }
-            }
-            catch (Exception ex)
-            {
-                
-            }
-
-            return null;
-        }
-
-        /// <summary>
-        /// Retrieve the properties and relationships of a team. This operation returns by default only some properties for a team. Use query options to retrieve the other properties and relationships for the team.
-        /// </summary>
-        /// <param name="teamId">Specifying team id.</param>
-        public async Task<Team> GetTeam(string teamId)
-        {
-            return await this.GetTeamCore(teamId, null).ConfigureAwait(false);
-        }
-
-        /// <summary>
-        /// Retrieve the properties and relationships of a team. This operation returns by default only some properties for a team. Use query options to retrieve the other properties and relationships for the team.
-        /// </summary>
-        /// <param name="teamId">Specifying team id.</param>
-        /// <param name="query">Query to filter requested members.</param>
-        public async Task<Team> GetTeam(string teamId, Query query)
-        {
-            return await this.GetTeamCore(teamId, query).ConfigureAwait(false);
-        }
-
-        /// <summary>
-        /// Retrieve the properties and relationships of a team. This operation returns by default only some properties for a team. Use query options to retrieve the other properties and relationships for the team.
-        /// </summary>
-        /// <param name="teamId">Specifying team id.</param>
-        /// <param name="query">Query to filter requested members.</param>
-        private async Task<Team> GetTeamCore(string teamId, Query query)
-        {
-            string url = GRAPH_API_BASE_URL + "teams/" + teamId;
-
-            if (query != null)
-            {
-                url = url + query.ToString();
-            }
-
-            try
-            {
-                string responseText = await GetResponseStringAsync(HttpMethod.Get, url).ConfigureAwait(false);
-
-                if (String.IsNullOrEmpty(responseText))
-                {
-                    if (lastException != null)
-                    {
-                        if (IsDeserializeError(lastException.ErrorCode))
-                        {
-                            return null;
-                        }
-
-                        ClearLastException();
-                    }
-                    else
-                    {
-                        return null;
-                    }
-                }
-
-                Team team = JsonUtility.Deserialize<Team>(responseText);
-
-                return team;
-            }
-            catch (GraphException gex)
-            {
-                SetLastException(gex);
-
-                if (IsDeserializeError(gex.ErrorCode))
-                {
-                    return null;
                 }
             }
             catch (Exception ex)
@@ -740,7 +559,7 @@ namespace Independentsoft.Graph
         /// <param name="query">Query to filter requested members.</param>
         private async Task<IList<ConversationMember>> GetTeamMembersCore(string teamId, Query query)
         {
-            string url = GRAPH_API_BASE_URL + "teams/" + teamId + "/members";
+            string url = (_serviceRootUrl + "/") + "teams/" + teamId + "/members";
 
             if (query != null)
             {
@@ -755,7 +574,7 @@ namespace Independentsoft.Graph
                 {
                     if (lastException != null)
                     {
-                        if (IsDeserializeError(lastException.ErrorCode))
+                        if (IsDeserializeError(lastException.Code))
                         {
                             return new List<ConversationMember>();
                         }
@@ -776,7 +595,7 @@ namespace Independentsoft.Graph
             {
                 SetLastException(gex);
 
-                if (IsDeserializeError(gex.ErrorCode))
+                if (IsDeserializeError(gex.Code))
                 {
                     return new List<ConversationMember>();
                 }
@@ -795,7 +614,7 @@ namespace Independentsoft.Graph
         /// <param name="onlineMeeting">The OnlineMeeting object that we want to create.</param>
         public async Task<OnlineMeeting> CreateOnlineMeeting(OnlineMeeting onlineMeeting)
         {
-            return await this.CreateOnlineMeetingCore(onlineMeeting, null).ConfigureAwait(false);
+            return await this.CreateOnlineMeetingCore(onlineMeeting, new UserId()).ConfigureAwait(false);
         }
 
         /// <summary>
@@ -805,7 +624,66 @@ namespace Independentsoft.Graph
         /// <param name="userId">Specify user id or userPrincipalName.</param>
         public async Task<OnlineMeeting> CreateOnlineMeeting(OnlineMeeting onlineMeeting, string userId)
         {
-            return await this.CreateOnlineMeetingCore(onlineMeeting, userId).ConfigureAwait(false);
+            return await this.CreateOnlineMeetingCore(onlineMeeting, new UserId(userId)).ConfigureAwait(false);
+        }
+    
+
+        private GraphException lastException;
+
+        private void SetLastException(GraphException exception)
+        {
+            lastException = exception;
+        }
+
+        private void ClearLastException()
+        {
+            lastException = null;
+        }
+
+        private static bool IsDeserializeError(string code)
+        {
+            return code == "DeserializeError";
+        }
+
+        private async Task<string> GetResponseStringAsync(HttpMethod method, string url)
+        {
+            return await GetResponseStringAsync(method, url, null, null, null, Timeout.InfiniteTimeSpan).ConfigureAwait(false);
+        }
+
+        private async Task<string> GetResponseStringAsync(HttpMethod method, string url, TimeSpan timeout)
+        {
+            return await GetResponseStringAsync(method, url, null, null, null, timeout).ConfigureAwait(false);
+        }
+
+        private async Task<string> GetResponseStringAsync(HttpMethod method, string url, string body, string contentType, TimeSpan timeout)
+        {
+            return await GetResponseStringAsync(method, url, body, contentType, null, timeout).ConfigureAwait(false);
+        }
+
+        private async Task<string> GetResponseStringAsync(HttpMethod method, string url, string body, string contentType, string accept, TimeSpan timeout)
+        {
+            using (HttpRequestMessage request = new HttpRequestMessage(method, url))
+            {
+                if (body != null)
+                {
+                    request.Content = new StringContent(body, RequestEncoding, contentType);
+                }
+
+                if (accept != null)
+                {
+                    request.Headers.Accept.Add(new MediaTypeWithQualityHeaderValue(accept));
+                }
+
+                using (HttpResponseMessage response = await SendAsync(request).WaitAsync(timeout).ConfigureAwait(false))
+                {
+                    if (!response.IsSuccessStatusCode)
+                    {
+                        await OnRequestError(response, url, body).ConfigureAwait(false);
+                    }
+
+                    return await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+                }
+            }
         }
     }
 }

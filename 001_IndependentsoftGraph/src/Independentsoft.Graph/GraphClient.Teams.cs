@@ -35,7 +35,7 @@ namespace Independentsoft.Graph
                 member.UserId = GetMemberUserId(member.UserId);
             }
 
-            String requestUri = "https://graph.microsoft.com/v1.0/teams/" + Parser.EncodeUrl(teamId) + "/members";
+            String requestUri = _serviceRootUrl + "/teams/" + Uri.EscapeDataString(teamId) + "/members";
             String payload = member.ToCreateJson();
 
             ConversationMember response = null;
@@ -43,7 +43,7 @@ namespace Independentsoft.Graph
             using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Post, requestUri))
             {
                 requestMessage.Content = new StringContent(payload, RequestEncoding, "application/json");
-                using (HttpResponseMessage httpResponseMessage = await SendRequestAsync(requestMessage).ConfigureAwait(false))
+                using (HttpResponseMessage httpResponseMessage = await SendAsync(requestMessage).ConfigureAwait(false))
                 {
                     if (httpResponseMessage.IsSuccessStatusCode)
                     {
@@ -59,12 +59,25 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await HandleErrorResponse(httpResponseMessage, requestUri, payload).ConfigureAwait(false);
+                        await OnRequestError(httpResponseMessage, requestUri, payload).ConfigureAwait(false);
                     }
                 }
             }
 
             return response;
+        }
+    
+
+        private static String GetMemberUserId(String userId)
+        {
+            int index = userId.LastIndexOf("users", StringComparison.OrdinalIgnoreCase);
+
+            if (index < 0)
+            {
+                return userId;
+            }
+
+            return userId.Substring(index + 5).Trim('/', '(', ')', '\'');
         }
     }
 }

@@ -40,7 +40,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException(nameof(id));
             }
 
-            string url = GetTeamChannelsQueryUrl(id);
+            string url = _serviceRootUrl + "/teams/" + id + "/channels";
 
             if (query != null)
             {
@@ -51,7 +51,7 @@ namespace Independentsoft.Graph
 
             using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
             {
-                using (HttpResponseMessage response = await SendRequestAsync(request).ConfigureAwait(false))
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -71,12 +71,55 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await HandleResponseErrorAsync(response, url, null).ConfigureAwait(false);
+                        await OnRequestError(response, url, null).ConfigureAwait(false);
                     }
                 }
             }
 
             return channels;
+        }
+    
+
+        private async Task<Team> GetTeamInternalAsync(string id, Query query)
+        {
+            if (id == null)
+            {
+                throw new ArgumentNullException(nameof(id));
+            }
+
+            string url = _serviceRootUrl + "/teams/" + id;
+
+            if (query != null)
+            {
+                url += query.ToString();
+            }
+
+            Team team = null;
+
+            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
+            {
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
+                {
+                    if (response.IsSuccessStatusCode)
+                    {
+                        using (System.IO.Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
+                        {
+                            JsonObject jsonObject = (JsonObject)new JsonParser(new System.IO.StreamReader(stream)).Parse();
+
+                            if (jsonObject != null)
+                            {
+                                team = new Team(jsonObject);
+                            }
+                        }
+                    }
+                    else
+                    {
+                        await OnRequestError(response, url, null).ConfigureAwait(false);
+                    }
+                }
+            }
+
+            return team;
         }
     }
 }

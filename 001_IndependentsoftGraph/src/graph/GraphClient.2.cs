@@ -20,7 +20,7 @@ namespace Independentsoft.Graph
 		
 		private async Task<IList<Teams.Channel>> GetAllChannelsAsync(string teamId, QueryOptions.Query query)
 		{
-			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/allChannels");
+			RequestUrl requestUrl = new RequestUrl(_serviceRootUrl + "/teams/{0}/allChannels");
 			requestUrl.AddParameter("id", teamId, ParameterType.Url);
 
 
@@ -32,280 +32,19 @@ namespace Independentsoft.Graph
 			requestUrl.AddParameter("$search", query.Search, ParameterType.QueryString);
 
 
-			HttpClientHandler handler = new HttpClientHandler()
-			{
-				PreAuthenticate = true
-			};
+			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
+			{					
+				request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
 
-			if (proxy != null)
-			{
-				handler.Proxy = proxy;
-			}
+				HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false);
 
-			using (HttpClient client = new HttpClient(handler))
-			{				
-				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
-				{					
-					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
-
-					if (accessToken != null)
-					{				
-						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
-						{
-							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
-						}
-						else 
-						{							
-							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
-						}
-					}
-
-					await SetHttpHeadersAsync(request).ConfigureAwait(false);
-
-					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
-					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
-
-					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
-					{
-						return Teams.Channel.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
-					}
-
-					return new List<Teams.Channel>();
+				if (response.IsSuccessStatusCode)
+				{
+					return Teams.Channel.readValues(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
 				}
-			}
-		}
 
-		public async Task<IList<Teams.Channel>> GetIncomingChannels(string teamId)
-		{
-			return await GetIncomingChannelsAsync(teamId).ConfigureAwait(false);
-		}
-		
-		private async Task<IList<Teams.Channel>> GetIncomingChannelsAsync(string teamId)
-		{
-			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/incomingChannels");
-			requestUrl.AddParameter("id", teamId, ParameterType.Url);
-
-
-
-			HttpClientHandler handler = new HttpClientHandler()
-			{
-				PreAuthenticate = true
-			};
-
-			if (proxy != null)
-			{
-				handler.Proxy = proxy;
-			}
-
-			using (HttpClient client = new HttpClient(handler))
-			{				
-				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
-				{					
-					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
-
-					if (accessToken != null)
-					{				
-						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
-						{
-							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
-						}
-						else 
-						{							
-							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
-						}
-					}
-
-					await SetHttpHeadersAsync(request).ConfigureAwait(false);
-
-					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
-					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
-
-					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
-					{
-						return Teams.Channel.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
-					}
-
-					return new List<Teams.Channel>();
-				}
-			}
-		}
-
-		public async Task<IList<Teams.Channel>> GetIncomingChannels(string teamId, QueryOptions.Query query)
-		{
-			return await GetIncomingChannelsAsync(teamId, query).ConfigureAwait(false);
-		}
-		
-		private async Task<IList<Teams.Channel>> GetIncomingChannelsAsync(string teamId, QueryOptions.Query query)
-		{
-			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/incomingChannels");
-			requestUrl.AddParameter("id", teamId, ParameterType.Url);
-
-
-			requestUrl.AddParameter("$filter", query.Filter, ParameterType.QueryString);
-			requestUrl.AddParameter("$orderby", query.OrderBy, ParameterType.QueryString);
-			requestUrl.AddParameter("$select", query.Select, ParameterType.QueryString);
-			requestUrl.AddParameter("$expand", query.Expand, ParameterType.QueryString);
-			requestUrl.AddParameter("$top", query.Top, ParameterType.QueryString);
-			requestUrl.AddParameter("$search", query.Search, ParameterType.QueryString);
-
-
-			HttpClientHandler handler = new HttpClientHandler()
-			{
-				PreAuthenticate = true
-			};
-
-			if (proxy != null)
-			{
-				handler.Proxy = proxy;
-			}
-
-			using (HttpClient client = new HttpClient(handler))
-			{				
-				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
-				{					
-					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
-
-					if (accessToken != null)
-					{				
-						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
-						{
-							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
-						}
-						else 
-						{							
-							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
-						}
-					}
-
-					await SetHttpHeadersAsync(request).ConfigureAwait(false);
-
-					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
-					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
-
-					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
-					{
-						return Teams.Channel.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
-					}
-
-					return new List<Teams.Channel>();
-				}
-			}
-		}
-
-		public async Task<IList<Teams.Channel>> GetChannels(string teamId)
-		{
-			return await GetChannelsAsync(teamId).ConfigureAwait(false);
-		}
-		
-		private async Task<IList<Teams.Channel>> GetChannelsAsync(string teamId)
-		{
-			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/channels");
-			requestUrl.AddParameter("id", teamId, ParameterType.Url);
-
-
-
-			HttpClientHandler handler = new HttpClientHandler()
-			{
-				PreAuthenticate = true
-			};
-
-			if (proxy != null)
-			{
-				handler.Proxy = proxy;
-			}
-
-			using (HttpClient client = new HttpClient(handler))
-			{				
-				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
-				{					
-					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
-
-					if (accessToken != null)
-					{				
-						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
-						{
-							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
-						}
-						else 
-						{							
-							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
-						}
-					}
-
-					await SetHttpHeadersAsync(request).ConfigureAwait(false);
-
-					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
-					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
-
-					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
-					{
-						return Teams.Channel.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
-					}
-
-					return new List<Teams.Channel>();
-				}
-			}
-		}
-
-		public async Task<IList<Teams.Channel>> GetChannels(string teamId, QueryOptions.Query query)
-		{
-			return await GetChannelsAsync(teamId, query).ConfigureAwait(false);
-		}
-		
-		private async Task<IList<Teams.Channel>> GetChannelsAsync(string teamId, QueryOptions.Query query)
-		{
-			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/channels");
-			requestUrl.AddParameter("id", teamId, ParameterType.Url);
-
-
-			requestUrl.AddParameter("$filter", query.Filter, ParameterType.QueryString);
-			requestUrl.AddParameter("$orderby", query.OrderBy, ParameterType.QueryString);
-			requestUrl.AddParameter("$select", query.Select, ParameterType.QueryString);
-			requestUrl.AddParameter("$expand", query.Expand, ParameterType.QueryString);
-			requestUrl.AddParameter("$top", query.Top, ParameterType.QueryString);
-			requestUrl.AddParameter("$search", query.Search, ParameterType.QueryString);
-
-
-			HttpClientHandler handler = new HttpClientHandler()
-			{
-				PreAuthenticate = true
-			};
-
-			if (proxy != null)
-			{
-				handler.Proxy = proxy;
-			}
-
-			using (HttpClient client = new HttpClient(handler))
-			{				
-				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
-				{					
-					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
-
-					if (accessToken != null)
-					{				
-						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
-						{
-							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
-						}
-						else 
-						{							
-							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
-						}
-					}
-
-					await SetHttpHeadersAsync(request).ConfigureAwait(false);
-
-					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
-					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
-
-					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
-					{
-						return Teams.Channel.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
-					}
-
-					return new List<Teams.Channel>();
-				}
+				await OnRequestError(response, requestUrl.ToString(), null).ConfigureAwait(false);
+				return new List<Teams.Channel>();
 			}
 		}
 
@@ -316,52 +55,25 @@ namespace Independentsoft.Graph
 		
 		private async Task<Teams.Channel> GetChannelAsync(string teamId, string channelId)
 		{
-			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/channels/{1}");
+			RequestUrl requestUrl = new RequestUrl(_serviceRootUrl + "/teams/{0}/channels/{1}");
 			requestUrl.AddParameter("id", teamId, ParameterType.Url);
 			requestUrl.AddParameter("channelId", channelId, ParameterType.Url);
 
 
 
-			HttpClientHandler handler = new HttpClientHandler()
-			{
-				PreAuthenticate = true
-			};
+			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
+			{					
+				request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
 
-			if (proxy != null)
-			{
-				handler.Proxy = proxy;
-			}
+				HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false);
 
-			using (HttpClient client = new HttpClient(handler))
-			{				
-				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
-				{					
-					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
-
-					if (accessToken != null)
-					{				
-						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
-						{
-							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
-						}
-						else 
-						{							
-							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
-						}
-					}
-
-					await SetHttpHeadersAsync(request).ConfigureAwait(false);
-
-					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
-					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
-
-					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
-					{
-						return Teams.Channel.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
-					}
-
-					return new Teams.Channel();
+				if (response.IsSuccessStatusCode)
+				{
+					return Teams.Channel.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
 				}
+
+				await OnRequestError(response, requestUrl.ToString(), null).ConfigureAwait(false);
+				return new Teams.Channel();
 			}
 		}
 
@@ -372,62 +84,35 @@ namespace Independentsoft.Graph
 		
 		private async Task<Teams.Channel> CreateChannelAsync(string teamId, Teams.Channel channel)
 		{
-			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/channels");
+			RequestUrl requestUrl = new RequestUrl(_serviceRootUrl + "/teams/{0}/channels");
 			requestUrl.AddParameter("id", teamId, ParameterType.Url);
 
 
 
-			HttpClientHandler handler = new HttpClientHandler()
-			{
-				PreAuthenticate = true
-			};
+			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, requestUrl.ToString()))
+			{					
+				request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
 
-			if (proxy != null)
-			{
-				handler.Proxy = proxy;
-			}
-
-			using (HttpClient client = new HttpClient(handler))
-			{				
-				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, requestUrl.ToString()))
-				{					
-					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
-
-					if (accessToken != null)
-					{				
-						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
-						{
-							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
-						}
-						else 
-						{							
-							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
-						}
-					}
-
-					if (Regex.IsMatch(channel.ToJsonString(), "(:\\s*null)"))
-					{
-						string json = Regex.Replace(channel.ToJsonString(), "(,\\s*\".*\"\\s*:\\s*null)|((\".*\"\\s*:\\s*null,\\s*))", "");
+				if (Regex.IsMatch(channel.ToJsonString(), "(:\\s*null)"))
+				{
+					string json = Regex.Replace(channel.ToJsonString(), "(,\\s*\".*\"\\s*:\\s*null)|((\".*\"\\s*:\\s*null,\\s*))", "");
 
                         request.Content = new StringContent(json, Encoding.UTF8, "application/json");
-					}
-                    else
-					{
-                        request.Content = new StringContent(channel.ToJsonString(), Encoding.UTF8, "application/json");
-					}
-
-					await SetHttpHeadersAsync(request).ConfigureAwait(false);
-
-					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
-					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
-
-					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
-					{
-						return Teams.Channel.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
-					}
-
-					return new Teams.Channel();
 				}
+                    else
+				{
+                        request.Content = new StringContent(channel.ToJsonString(), Encoding.UTF8, "application/json");
+				}
+
+				HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false);
+
+				if (response.IsSuccessStatusCode)
+				{
+					return Teams.Channel.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
+				}
+
+				await OnRequestError(response, requestUrl.ToString(), null).ConfigureAwait(false);
+				return new Teams.Channel();
 			}
 		}
 
@@ -443,125 +128,71 @@ namespace Independentsoft.Graph
 		
 		private async Task<Teams.Channel> UpdateChannelAsync(string teamId, Teams.Channel channel)
 		{
-			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/channels/{1}");
+			RequestUrl requestUrl = new RequestUrl(_serviceRootUrl + "/teams/{0}/channels/{1}");
 			requestUrl.AddParameter("id", teamId, ParameterType.Url);
 			requestUrl.AddParameter("channelId", channel.Id, ParameterType.Url);
 
 
 
-			HttpClientHandler handler = new HttpClientHandler()
-			{
-				PreAuthenticate = true
-			};
+			using (HttpRequestMessage request = new HttpRequestMessage(new HttpMethod("PATCH"), requestUrl.ToString()))
+			{					
+				request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
 
-			if (proxy != null)
-			{
-				handler.Proxy = proxy;
-			}
-
-			using (HttpClient client = new HttpClient(handler))
-			{				
-				using (HttpRequestMessage request = new HttpRequestMessage(new HttpMethod("PATCH"), requestUrl.ToString()))
-				{					
-					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
-
-					if (accessToken != null)
-					{				
-						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
-						{
-							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
-						}
-						else 
-						{							
-							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
-						}
-					}
-
-					if (Regex.IsMatch(channel.ToJsonString(), "(:\\s*null)"))
-					{
-						string json = Regex.Replace(channel.ToJsonString(), "(,\\s*\".*\"\\s*:\\s*null)|((\".*\"\\s*:\\s*null,\\s*))", "");
+				if (Regex.IsMatch(channel.ToJsonString(), "(:\\s*null)"))
+				{
+					string json = Regex.Replace(channel.ToJsonString(), "(,\\s*\".*\"\\s*:\\s*null)|((\".*\"\\s*:\\s*null,\\s*))", "");
 
                         request.Content = new StringContent(json, Encoding.UTF8, "application/json");
-					}
-                    else
-					{
-                        request.Content = new StringContent(channel.ToJsonString(), Encoding.UTF8, "application/json");
-					}
-
-					await SetHttpHeadersAsync(request).ConfigureAwait(false);
-
-					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
-					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
-
-					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
-					{
-						return Teams.Channel.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
-					}
-
-					return new Teams.Channel();
 				}
+                    else
+				{
+                        request.Content = new StringContent(channel.ToJsonString(), Encoding.UTF8, "application/json");
+				}
+
+				HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false);
+
+				if (response.IsSuccessStatusCode)
+				{
+					return Teams.Channel.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
+				}
+
+				await OnRequestError(response, requestUrl.ToString(), null).ConfigureAwait(false);
+				return new Teams.Channel();
 			}
 		}
 
 		private async Task<Teams.Channel> UpdateChannelAsync(string teamId, Teams.Channel channel, IList<string> propertyNames)
 		{
-			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/channels/{1}");
+			RequestUrl requestUrl = new RequestUrl(_serviceRootUrl + "/teams/{0}/channels/{1}");
 			requestUrl.AddParameter("id", teamId, ParameterType.Url);
 			requestUrl.AddParameter("channelId", channel.Id, ParameterType.Url);
 
 
 
-			HttpClientHandler handler = new HttpClientHandler()
-			{
-				PreAuthenticate = true
-			};
+			using (HttpRequestMessage request = new HttpRequestMessage(new HttpMethod("PATCH"), requestUrl.ToString()))
+			{					
+				request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
 
-			if (proxy != null)
-			{
-				handler.Proxy = proxy;
-			}
-
-			using (HttpClient client = new HttpClient(handler))
-			{				
-				using (HttpRequestMessage request = new HttpRequestMessage(new HttpMethod("PATCH"), requestUrl.ToString()))
-				{					
-					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
-
-					if (accessToken != null)
-					{				
-						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
-						{
-							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
-						}
-						else 
-						{							
-							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
-						}
-					}
-
-					if (Regex.IsMatch(channel.ToJsonString(propertyNames), "(:\\s*null)"))
-					{
-						string json = Regex.Replace(channel.ToJsonString(propertyNames), "(,\\s*\".*\"\\s*:\\s*null)|((\".*\"\\s*:\\s*null,\\s*))", "");
+				if (Regex.IsMatch(channel.ToJsonString(propertyNames), "(:\\s*null)"))
+				{
+					string json = Regex.Replace(channel.ToJsonString(propertyNames), "(,\\s*\".*\"\\s*:\\s*null)|((\".*\"\\s*:\\s*null,\\s*))", "");
 
                         request.Content = new StringContent(json, Encoding.UTF8, "application/json");
-					}
-                    else
-					{
-                        request.Content = new StringContent(channel.ToJsonString(propertyNames), Encoding.UTF8, "application/json");
-					}
-
-					await SetHttpHeadersAsync(request).ConfigureAwait(false);
-
-					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
-					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
-
-					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
-					{
-						return Teams.Channel.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
-					}
-
-					return new Teams.Channel();
 				}
+                    else
+				{
+                        request.Content = new StringContent(channel.ToJsonString(propertyNames), Encoding.UTF8, "application/json");
+				}
+
+				HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false);
+
+				if (response.IsSuccessStatusCode)
+				{
+					return Teams.Channel.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
+				}
+
+				await OnRequestError(response, requestUrl.ToString(), null).ConfigureAwait(false);
+				return new Teams.Channel();
 			}
 		}
 
@@ -572,46 +203,21 @@ namespace Independentsoft.Graph
 		
 		private async Task DeleteChannelAsync(string teamId, string channelId)
 		{
-			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/channels/{1}");
+			RequestUrl requestUrl = new RequestUrl(_serviceRootUrl + "/teams/{0}/channels/{1}");
 			requestUrl.AddParameter("id", teamId, ParameterType.Url);
 			requestUrl.AddParameter("channelId", channelId, ParameterType.Url);
 
 
 
-			HttpClientHandler handler = new HttpClientHandler()
-			{
-				PreAuthenticate = true
-			};
+			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Delete, requestUrl.ToString()))
+			{					
+				request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
 
-			if (proxy != null)
-			{
-				handler.Proxy = proxy;
-			}
+				HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false);
 
-			using (HttpClient client = new HttpClient(handler))
-			{				
-				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Delete, requestUrl.ToString()))
-				{					
-					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
-
-					if (accessToken != null)
-					{				
-						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
-						{
-							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
-						}
-						else 
-						{							
-							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
-						}
-					}
-
-					await SetHttpHeadersAsync(request).ConfigureAwait(false);
-
-					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
-					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
-
-					await ValidateResponseAsync(response).ConfigureAwait(false);
+				if (!response.IsSuccessStatusCode)
+				{
+					await OnRequestError(response, requestUrl.ToString(), null).ConfigureAwait(false);
 				}
 			}
 		}
@@ -628,58 +234,31 @@ namespace Independentsoft.Graph
 		
 		private async Task<IList<Teams.ConversationMember>> GetChannelMembersAsync(string teamId, string channelId)
 		{
-			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/channels/{1}/members");
+			RequestUrl requestUrl = new RequestUrl(_serviceRootUrl + "/teams/{0}/channels/{1}/members");
 			requestUrl.AddParameter("id", teamId, ParameterType.Url);
 			requestUrl.AddParameter("channelId", channelId, ParameterType.Url);
 
 
 
-			HttpClientHandler handler = new HttpClientHandler()
-			{
-				PreAuthenticate = true
-			};
+			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
+			{					
+				request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
 
-			if (proxy != null)
-			{
-				handler.Proxy = proxy;
-			}
+				HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false);
 
-			using (HttpClient client = new HttpClient(handler))
-			{				
-				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
-				{					
-					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
-
-					if (accessToken != null)
-					{				
-						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
-						{
-							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
-						}
-						else 
-						{							
-							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
-						}
-					}
-
-					await SetHttpHeadersAsync(request).ConfigureAwait(false);
-
-					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
-					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
-
-					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
-					{
-						return Teams.ConversationMember.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
-					}
-
-					return new List<Teams.ConversationMember>();
+				if (response.IsSuccessStatusCode)
+				{
+					return Teams.ConversationMember.readValues(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
 				}
+
+				await OnRequestError(response, requestUrl.ToString(), null).ConfigureAwait(false);
+				return new List<Teams.ConversationMember>();
 			}
 		}
 
 		private async Task<IList<Teams.ConversationMember>> GetChannelMembersAsync(string teamId, string channelId, QueryOptions.Query query)
 		{
-			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/channels/{1}/members");
+			RequestUrl requestUrl = new RequestUrl(_serviceRootUrl + "/teams/{0}/channels/{1}/members");
 			requestUrl.AddParameter("id", teamId, ParameterType.Url);
 			requestUrl.AddParameter("channelId", channelId, ParameterType.Url);
 
@@ -692,46 +271,19 @@ namespace Independentsoft.Graph
 			requestUrl.AddParameter("$search", query.Search, ParameterType.QueryString);
 
 
-			HttpClientHandler handler = new HttpClientHandler()
-			{
-				PreAuthenticate = true
-			};
+			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
+			{					
+				request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
 
-			if (proxy != null)
-			{
-				handler.Proxy = proxy;
-			}
+				HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false);
 
-			using (HttpClient client = new HttpClient(handler))
-			{				
-				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
-				{					
-					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
-
-					if (accessToken != null)
-					{				
-						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
-						{
-							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
-						}
-						else 
-						{							
-							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
-						}
-					}
-
-					await SetHttpHeadersAsync(request).ConfigureAwait(false);
-
-					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
-					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
-
-					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
-					{
-						return Teams.ConversationMember.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
-					}
-
-					return new List<Teams.ConversationMember>();
+				if (response.IsSuccessStatusCode)
+				{
+					return Teams.ConversationMember.readValues(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
 				}
+
+				await OnRequestError(response, requestUrl.ToString(), null).ConfigureAwait(false);
+				return new List<Teams.ConversationMember>();
 			}
 		}
 
@@ -742,53 +294,26 @@ namespace Independentsoft.Graph
 		
 		private async Task<Teams.ConversationMember> GetChannelMemberAsync(string teamId, string channelId, string memberId)
 		{
-			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/channels/{1}/members/{2}");
+			RequestUrl requestUrl = new RequestUrl(_serviceRootUrl + "/teams/{0}/channels/{1}/members/{2}");
 			requestUrl.AddParameter("id", teamId, ParameterType.Url);
 			requestUrl.AddParameter("channelId", channelId, ParameterType.Url);
 			requestUrl.AddParameter("conversationMemberId", memberId, ParameterType.Url);
 
 
 
-			HttpClientHandler handler = new HttpClientHandler()
-			{
-				PreAuthenticate = true
-			};
+			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
+			{					
+				request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
 
-			if (proxy != null)
-			{
-				handler.Proxy = proxy;
-			}
+				HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false);
 
-			using (HttpClient client = new HttpClient(handler))
-			{				
-				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
-				{					
-					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
-
-					if (accessToken != null)
-					{				
-						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
-						{
-							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
-						}
-						else 
-						{							
-							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
-						}
-					}
-
-					await SetHttpHeadersAsync(request).ConfigureAwait(false);
-
-					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
-					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
-
-					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
-					{
-						return Teams.ConversationMember.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
-					}
-
-					return new Teams.ConversationMember();
+				if (response.IsSuccessStatusCode)
+				{
+					return Teams.ConversationMember.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
 				}
+
+				await OnRequestError(response, requestUrl.ToString(), null).ConfigureAwait(false);
+				return new Teams.ConversationMember();
 			}
 		}
 
@@ -799,63 +324,36 @@ namespace Independentsoft.Graph
 		
 		private async Task<Teams.ConversationMember> AddChannelMemberAsync(string teamId, string channelId, Teams.ConversationMember member)
 		{
-			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/channels/{1}/members");
+			RequestUrl requestUrl = new RequestUrl(_serviceRootUrl + "/teams/{0}/channels/{1}/members");
 			requestUrl.AddParameter("id", teamId, ParameterType.Url);
 			requestUrl.AddParameter("channelId", channelId, ParameterType.Url);
 
 
 
-			HttpClientHandler handler = new HttpClientHandler()
-			{
-				PreAuthenticate = true
-			};
+			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, requestUrl.ToString()))
+			{					
+				request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
 
-			if (proxy != null)
-			{
-				handler.Proxy = proxy;
-			}
-
-			using (HttpClient client = new HttpClient(handler))
-			{				
-				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, requestUrl.ToString()))
-				{					
-					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
-
-					if (accessToken != null)
-					{				
-						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
-						{
-							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
-						}
-						else 
-						{							
-							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
-						}
-					}
-
-					if (Regex.IsMatch(member.ToJsonString(), "(:\\s*null)"))
-					{
-						string json = Regex.Replace(member.ToJsonString(), "(,\\s*\".*\"\\s*:\\s*null)|((\".*\"\\s*:\\s*null,\\s*))", "");
+				if (Regex.IsMatch(member.ToJsonString(), "(:\\s*null)"))
+				{
+					string json = Regex.Replace(member.ToJsonString(), "(,\\s*\".*\"\\s*:\\s*null)|((\".*\"\\s*:\\s*null,\\s*))", "");
 
                         request.Content = new StringContent(json, Encoding.UTF8, "application/json");
-					}
-                    else
-					{
-                        request.Content = new StringContent(member.ToJsonString(), Encoding.UTF8, "application/json");
-					}
-
-					await SetHttpHeadersAsync(request).ConfigureAwait(false);
-
-					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
-					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
-
-					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
-					{
-						return Teams.ConversationMember.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
-					}
-
-					return new Teams.ConversationMember();
 				}
+                    else
+				{
+                        request.Content = new StringContent(member.ToJsonString(), Encoding.UTF8, "application/json");
+				}
+
+				HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false);
+
+				if (response.IsSuccessStatusCode)
+				{
+					return Teams.ConversationMember.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
+				}
+
+				await OnRequestError(response, requestUrl.ToString(), null).ConfigureAwait(false);
+				return new Teams.ConversationMember();
 			}
 		}
 
@@ -866,103 +364,22 @@ namespace Independentsoft.Graph
 		
 		private async Task DeleteChannelMemberAsync(string teamId, string channelId, string memberId)
 		{
-			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/channels/{1}/members/{2}");
+			RequestUrl requestUrl = new RequestUrl(_serviceRootUrl + "/teams/{0}/channels/{1}/members/{2}");
 			requestUrl.AddParameter("id", teamId, ParameterType.Url);
 			requestUrl.AddParameter("channelId", channelId, ParameterType.Url);
 			requestUrl.AddParameter("conversationMemberId", memberId, ParameterType.Url);
 
 
 
-			HttpClientHandler handler = new HttpClientHandler()
-			{
-				PreAuthenticate = true
-			};
+			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Delete, requestUrl.ToString()))
+			{					
+				request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
 
-			if (proxy != null)
-			{
-				handler.Proxy = proxy;
-			}
+				HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false);
 
-			using (HttpClient client = new HttpClient(handler))
-			{				
-				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Delete, requestUrl.ToString()))
-				{					
-					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
-
-					if (accessToken != null)
-					{				
-						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
-						{
-							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
-						}
-						else 
-						{							
-							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
-						}
-					}
-
-					await SetHttpHeadersAsync(request).ConfigureAwait(false);
-
-					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
-					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
-
-					await ValidateResponseAsync(response).ConfigureAwait(false);
-				}
-			}
-		}
-
-		public async Task<IList<Teams.ChatMessage>> GetChannelMessages(string teamId, string channelId)
-		{
-			return await GetChannelMessagesAsync(teamId, channelId).ConfigureAwait(false);
-		}
-		
-		private async Task<IList<Teams.ChatMessage>> GetChannelMessagesAsync(string teamId, string channelId)
-		{
-			RequestUrl requestUrl = new RequestUrl("https://graph.microsoft.com/v1.0/teams/{0}/channels/{1}/messages");
-			requestUrl.AddParameter("id", teamId, ParameterType.Url);
-			requestUrl.AddParameter("channelId", channelId, ParameterType.Url);
-
-
-
-			HttpClientHandler handler = new HttpClientHandler()
-			{
-				PreAuthenticate = true
-			};
-
-			if (proxy != null)
-			{
-				handler.Proxy = proxy;
-			}
-
-			using (HttpClient client = new HttpClient(handler))
-			{				
-				using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
-				{					
-					request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
-
-					if (accessToken != null)
-					{				
-						if (accessToken is OAuth2.OAuth2DeviceCodeToken)
-						{
-							request.Headers.Add("Authorization", ((OAuth2.OAuth2DeviceCodeToken)accessToken).ToString());
-						}
-						else 
-						{							
-							request.Headers.TryAddWithoutValidation("Authorization", accessToken.ToString());
-						}
-					}
-
-					await SetHttpHeadersAsync(request).ConfigureAwait(false);
-
-					HttpResponseMessage response = await client.SendAsync(request).ConfigureAwait(false);
-					await SetResponseHeadersAsync(response).ConfigureAwait(false); 
-
-					if ((await ValidateResponseAsync(response).ConfigureAwait(false)))
-					{
-						return Teams.ChatMessage.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
-					}
-
-					return new List<Teams.ChatMessage>();
+				if (!response.IsSuccessStatusCode)
+				{
+					await OnRequestError(response, requestUrl.ToString(), null).ConfigureAwait(false);
 				}
 			}
 		}

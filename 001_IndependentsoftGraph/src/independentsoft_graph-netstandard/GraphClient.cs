@@ -13,58 +13,6 @@ namespace Independentsoft.Graph
 	public partial class GraphClient
 	{
 		/// <summary>
-		/// Retrieve the properties and relationships of a channel object.
-		/// </summary>
-		/// <param name="teamId">Unique alphanumeric ID for the team (AAD group).</param>
-		/// <param name="options">The OData guery parameters to apply to the request, which allow developers to customize the response. There are many OData quety parameters supported, but at this time, only $select and $expand are supported.</param>
-		/// <returns>Collection of Channel objects.</returns>
-		public async Task<IList<Channel>> GetChannels(string teamId, QueryOptions.Query options = null)
-		{
-			if (teamId == null)
-			{
-				throw new ArgumentNullException(nameof(teamId));
-			}
-			
-			string resource = GetChannelsResource(teamId);
-
-			if (options != null)
-			{
-				resource += options.ToString();
-			}
-
-			IList<Channel> channels = new List<Channel>();
-			
-			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, resource))
-			{
-				using (HttpResponseMessage response = await SendRequest(request).ConfigureAwait(false))
-				{
-					if (response.IsSuccessStatusCode)
-					{
-						using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
-						{
-							JsonObject obj = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
-
-							if (obj != null)
-							{
-								foreach (JsonValue val in obj.GetArrayValues("value"))
-								{
-									Channel channel = new Channel((JsonObject)val);
-									channels.Add(channel);
-								}
-							}
-						}
-					}
-					else
-					{
-						await HandleException(response, resource, null).ConfigureAwait(false);
-					}
-				}
-			}
-
-			return channels;
-		}
-
-		/// <summary>
 		/// Retrieve the properties and relationships of a chatMessage object.
 		/// </summary>
 		/// <param name="userId">Unique identifier of a user account.</param>
@@ -108,7 +56,7 @@ namespace Independentsoft.Graph
 
 		private async Task<IList<ChatMessage>> GetAllMessagesFromAllChatsInternal(UserId userId, QueryOptions.Query options)
 		{
-			string resource = GetAllMessagesFromAllChatsResource(userId);
+			string resource = _serviceRootUrl + userId.Path + "/chats/getAllMessages";
 
 			if (options != null)
 			{
@@ -119,7 +67,7 @@ namespace Independentsoft.Graph
 
 			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, resource))
 			{
-				using (HttpResponseMessage response = await SendRequest(request).ConfigureAwait(false))
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
 				{
 					if (response.IsSuccessStatusCode)
 					{
@@ -139,7 +87,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await HandleException(response, resource, null).ConfigureAwait(false);
+						await OnRequestError(response, resource, null).ConfigureAwait(false);
 					}
 				}
 			}
@@ -157,17 +105,52 @@ namespace Independentsoft.Graph
 		{
 			return await GetAttachment(requestUrl, resourceId, (ResourceId)null, (QueryOptions.Query)null).ConfigureAwait(false);
 		}
+	
 
-		/// <summary>
-		/// Retrieve the properties and relationships of an attachment object.
-		/// </summary>
-		/// <param name="requestUrl">Endpoint resource URL encapsulated as class member. </param>
-		/// <param name="resourceId">Unique identifier of a OutlookResourceId.</param>
-		/// <param name="options">The OData guery parameters to apply to the request, which allow developers to customize the response. There are many OData quety parameters supported, but at this time, only $select and $expand are supported.</param>
-		/// <returns>Attachment object.</returns>
-		public async Task<Attachment> GetAttachment(string requestUrl, OutlookResourceId resourceId, QueryOptions.Query options)
+		private async Task<Attachment> GetAttachment(string requestUrl, OutlookResourceId resourceId, ResourceId subsourceId, QueryOptions.Query options)
 		{
-			return await GetAttachment(requestUrl, resourceId, (ResourceId)null, options).ConfigureAwait(false);
+			string resource = _serviceRootUrl + (subsourceId != null ? subsourceId.Path : "/me") + resourceId.Path + "/attachments/" + requestUrl;
+
+			if (options != null)
+			{
+				resource += options.ToString();
+			}
+
+			Attachment attachment = null;
+
+			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, resource))
+			{
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
+				{
+					if (response.IsSuccessStatusCode)
+					{
+						using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
+						{
+							JsonObject obj = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
+							string odataType = obj.GetStringValue("@odata.type");
+
+							if (odataType == "#microsoft.graph.itemAttachment")
+							{
+								attachment = new ItemAttachment(obj);
+							}
+							else if (odataType == "#microsoft.graph.referenceAttachment")
+							{
+								attachment = new ReferenceAttachment(obj);
+							}
+							else
+							{
+								attachment = new FileAttachment(obj);
+							}
+						}
+					}
+					else
+					{
+						await OnRequestError(response, resource, null).ConfigureAwait(false);
+					}
+				}
+			}
+
+			return attachment;
 		}
 	}
 

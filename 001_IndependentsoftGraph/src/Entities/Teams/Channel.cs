@@ -139,6 +139,33 @@ namespace Independentsoft.Graph.Teams
             return json;
         }
 
+        internal string ToJsonString()
+        {
+            return ToCreateJson();
+        }
+
+        internal string ToJsonString(IList<string> propertyNames)
+        {
+            return ToUpdateJson(propertyNames);
+        }
+
+        internal static Channel readValue(string json)
+        {
+            return new Channel((JsonObject)new JsonParser(json).Parse());
+        }
+
+        internal static IList<Channel> readValues(string json)
+        {
+            IList<Channel> channels = new List<Channel>();
+
+            foreach (JsonValue item in ((JsonObject)new JsonParser(json).Parse()).GetArrayValues("value"))
+            {
+                channels.Add(new Channel((JsonObject)item));
+            }
+
+            return channels;
+        }
+
         public override string ToString()
         {
             return DisplayName;

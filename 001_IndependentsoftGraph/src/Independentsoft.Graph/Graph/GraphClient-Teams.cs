@@ -23,61 +23,6 @@ namespace Independentsoft.Graph
             return await GetChannelMessagesInternal(teamId, channelId, query).ConfigureAwait(false);
         }
 
-        private async Task<IList<ChatMessage>> GetChannelMessageRepliesInternal(string teamId, string channelId, string id, Query query)
-        {
-            if (teamId == null)
-            {
-                throw new ArgumentNullException("teamId");
-            }
-
-            if (channelId == null)
-            {
-                throw new ArgumentNullException("channelId");
-            }
-
-            if (id == null)
-            {
-                throw new ArgumentNullException("id");
-            }
-
-            string requestUri = GetChannelMessageRepliesUri(teamId, channelId, id);
-            if (query != null)
-            {
-                requestUri += query.ToString();
-            }
-
-            List<ChatMessage> messages = new List<ChatMessage>();
-
-            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUri))
-            {
-                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
-                {
-                    if (response.IsSuccessStatusCode)
-                    {
-                        using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
-                        {
-                            JsonObject root = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
-
-                            if (root != null)
-                            {
-                                foreach (JsonValue element in root.GetArrayValues("value"))
-                                {
-                                    ChatMessage message = new ChatMessage((JsonObject)element);
-                                    messages.Add(message);
-                                }
-                            }
-                        }
-                    }
-                    else
-                    {
-                        await CheckErrors(response, requestUri).ConfigureAwait(false);
-                    }
-                }
-            }
-
-            return messages;
-        }
-
         public async Task<ChatMessage> GetChannelMessageReply(string teamId, string channelId, string id, string replyId)
         {
             return await GetChannelMessageReplyInternal(teamId, channelId, id, replyId).ConfigureAwait(false);
@@ -105,7 +50,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("replyId");
             }
 
-            string requestUri = GetChannelMessageReplyUri(teamId, channelId, id, replyId);
+            string requestUri = _serviceRootUrl + "/teams/" + teamId + "/channels/" + channelId + "/messages/" + id + "/replies/" + replyId;
 
             ChatMessage message = null;
 
@@ -127,7 +72,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await CheckErrors(response, requestUri).ConfigureAwait(false);
+                        await OnRequestError(response, requestUri, null).ConfigureAwait(false);
                     }
                 }
             }
@@ -136,5 +81,56 @@ namespace Independentsoft.Graph
         }
         #endregion
 
+    
+
+        private async Task<IList<ChatMessage>> GetChannelMessagesInternal(string teamId, string channelId, Query query)
+        {
+            if (teamId == null)
+            {
+                throw new ArgumentNullException("teamId");
+            }
+
+            if (channelId == null)
+            {
+                throw new ArgumentNullException("channelId");
+            }
+
+            string requestUri = _serviceRootUrl + "/teams/" + teamId + "/channels/" + channelId + "/messages";
+
+            if (query != null)
+            {
+                requestUri += query.ToString();
+            }
+
+            List<ChatMessage> messages = new List<ChatMessage>();
+
+            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUri))
+            {
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
+                {
+                    if (response.IsSuccessStatusCode)
+                    {
+                        using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
+                        {
+                            JsonObject root = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
+
+                            if (root != null)
+                            {
+                                foreach (JsonValue element in root.GetArrayValues("value"))
+                                {
+                                    messages.Add(new ChatMessage((JsonObject)element));
+                                }
+                            }
+                        }
+                    }
+                    else
+                    {
+                        await OnRequestError(response, requestUri, null).ConfigureAwait(false);
+                    }
+                }
+            }
+
+            return messages;
+        }
     }
 }

@@ -193,7 +193,7 @@ namespace Independentsoft.Graph.Teams
 		/// <param name="jsonObject">JSON object.</param>
 		internal ChatMessage(JsonObject jsonObject)
 		{
-            id = jsonObject.GetStringValue("Id");
+            id = jsonObject.GetStringValue("id");
             ReplyToId = jsonObject.GetStringValue("ReplyToId");
 
             JsonObject fromObject = jsonObject.GetObjectValue("From");

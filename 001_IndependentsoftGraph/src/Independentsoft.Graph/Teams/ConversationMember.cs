@@ -91,6 +91,28 @@ namespace Independentsoft.Graph.Teams
 			return returnValue;
 		}
 		
+		internal string ToJsonString()
+		{
+			return ToCreateJson();
+		}
+
+		internal static ConversationMember readValue(string json)
+		{
+			return new ConversationMember((JsonObject)new JsonParser(json).Parse());
+		}
+
+		internal static IList<ConversationMember> readValues(string json)
+		{
+			IList<ConversationMember> members = new List<ConversationMember>();
+
+			foreach (JsonValue item in ((JsonObject)new JsonParser(json).Parse()).GetArrayValues("value"))
+			{
+				members.Add(new ConversationMember((JsonObject)item));
+			}
+
+			return members;
+		}
+
 		public override string ToString()
 		{
 			return DisplayName;

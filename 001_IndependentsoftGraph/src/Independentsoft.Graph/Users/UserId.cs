@@ -22,6 +22,14 @@ namespace Independentsoft.Graph.Users
             }
         }
 
+        public string Value
+        {
+            get
+            {
+                return IsMe ? "me" : Id;
+            }
+        }
+
         public override string Path
         {
             get

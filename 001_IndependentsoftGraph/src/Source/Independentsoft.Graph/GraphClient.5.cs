@@ -3,22 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Independentsoft.Graph.Common;
-using Independentsoft.Graph.Education;
 using Independentsoft.Graph.Groups;
-using Independentsoft.Graph.Identity;
-using Independentsoft.Graph.Impl;
-using Independentsoft.Graph.Message;
-using Independentsoft.Graph.Message.Platform;
-using Independentsoft.Graph.OneDrive;
-using Independentsoft.Graph.Organization;
-using Independentsoft.Graph.Planner;
 using Independentsoft.Graph.QueryOptions;
 using Independentsoft.Graph.Sites;
-using Independentsoft.Graph.Tags;
 using Independentsoft.Graph.Teams;
-using Independentsoft.Graph.Teams.AccessPackages;
-using Independentsoft.Graph.Teams.GovernedResources;
 using Independentsoft.Graph.Users;
 using Independentsoft.Json.Parser;
 using Task = System.Threading.Tasks.Task;
@@ -39,7 +27,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("channelId");
             }
 
-            string requestUri = GetConversationMembersRequestUri(teamId, channelId) + "";
+            string requestUri = _serviceRootUrl + "/teams/" + teamId + "/channels/" + channelId + "/members" + "";
 
             if (query != null)
             {
@@ -50,7 +38,7 @@ namespace Independentsoft.Graph
 
             using (HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Get, requestUri))
             {
-                using (HttpResponseMessage httpResponseMessage = await SendRequestAsync(httpRequestMessage).ConfigureAwait(continueOnCapturedContext: false))
+                using (HttpResponseMessage httpResponseMessage = await SendAsync(httpRequestMessage).ConfigureAwait(continueOnCapturedContext: false))
                 {
                     if (httpResponseMessage.IsSuccessStatusCode)
                     {
@@ -80,7 +68,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await ThrowExceptionAsync(httpResponseMessage, requestUri, null).ConfigureAwait(continueOnCapturedContext: false);
+                        await OnRequestError(httpResponseMessage, requestUri, null).ConfigureAwait(continueOnCapturedContext: false);
                     }
                 }
             }
@@ -110,13 +98,13 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("messageId");
             }
 
-            string requestUri = GetMessageRequestUri(teamId, channelId, messageId);
+            string requestUri = _serviceRootUrl + "/teams/" + teamId + "/channels/" + channelId + "/messages/" + messageId;
 
             ChatMessage message = null;
 
             using (HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Get, requestUri))
             {
-                using (HttpResponseMessage httpResponseMessage = await SendRequestAsync(httpRequestMessage).ConfigureAwait(continueOnCapturedContext: false))
+                using (HttpResponseMessage httpResponseMessage = await SendAsync(httpRequestMessage).ConfigureAwait(continueOnCapturedContext: false))
                 {
                     if (httpResponseMessage.IsSuccessStatusCode)
                     {
@@ -132,7 +120,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await ThrowExceptionAsync(httpResponseMessage, requestUri, null).ConfigureAwait(continueOnCapturedContext: false);
+                        await OnRequestError(httpResponseMessage, requestUri, null).ConfigureAwait(continueOnCapturedContext: false);
                     }
                 }
             }
@@ -167,7 +155,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("messageId");
             }
 
-            string requestUri = GetReplyMessageRequestUri(teamId, channelId, messageId);
+            string requestUri = _serviceRootUrl + "/teams/" + teamId + "/channels/" + channelId + "/messages/" + messageId + "/replies";
 
             if (query != null)
             {
@@ -178,7 +166,7 @@ namespace Independentsoft.Graph
 
             using (HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Get, requestUri))
             {
-                using (HttpResponseMessage httpResponseMessage = await SendRequestAsync(httpRequestMessage).ConfigureAwait(continueOnCapturedContext: false))
+                using (HttpResponseMessage httpResponseMessage = await SendAsync(httpRequestMessage).ConfigureAwait(continueOnCapturedContext: false))
                 {
                     if (httpResponseMessage.IsSuccessStatusCode)
                     {
@@ -197,7 +185,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await ThrowExceptionAsync(httpResponseMessage, requestUri, null).ConfigureAwait(continueOnCapturedContext: false);
+                        await OnRequestError(httpResponseMessage, requestUri, null).ConfigureAwait(continueOnCapturedContext: false);
                     }
                 }
             }

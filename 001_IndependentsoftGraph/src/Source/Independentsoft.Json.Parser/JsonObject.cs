@@ -215,6 +215,24 @@ namespace Independentsoft.Json.Parser
         }
 
         /// <summary>
+        /// 	Returns value for provided property name.
+        /// </summary>
+        /// <param name="name">The member name.</param>
+        public JsonValue this[string name]
+        {
+            get { return GetValue(name); }
+        }
+
+        /// <summary>
+        /// 	Returns true if the object has a member with the provided name.
+        /// </summary>
+        /// <param name="name">The member name.</param>
+        public bool Any(string name)
+        {
+            return GetValue(name) != null;
+        }
+
+        /// <summary>
         /// 	Returns string array values for provided property name.
         /// </summary>
         /// <param name="name">The member name.</param>

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Independentsoft.Json.Parser
 {
     /// <summary>
@@ -5,5 +7,28 @@ namespace Independentsoft.Json.Parser
     /// </summary>
     public abstract class JsonValue
     {
+        /// <summary>
+        /// 	True for a JSON array.
+        /// </summary>
+        public bool IsArray
+        {
+            get { return this is JsonArray; }
+        }
+
+        /// <summary>
+        /// 	True for a JSON object.
+        /// </summary>
+        public bool IsObject
+        {
+            get { return this is JsonObject; }
+        }
+
+        /// <summary>
+        /// 	The values of a JSON array.
+        /// </summary>
+        public IList<JsonValue> AsArray()
+        {
+            return ((JsonArray)this).Values;
+        }
     }
 }

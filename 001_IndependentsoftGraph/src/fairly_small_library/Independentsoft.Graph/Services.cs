@@ -8,20 +8,10 @@ using System.Collections;
 using System.Net.Http.Headers;
 using Independentsoft.Graph.Teams;
 using Independentsoft.Json.Parser;
-using Independentsoft.Graph.Organizations;
-using Independentsoft.Graph.Applications;
-using Independentsoft.Graph.Security;
-using Independentsoft.Graph.Attributes;
-using Independentsoft.Graph.Attachments;
-using Independentsoft.Graph.Planning;
-using Independentsoft.Graph.ScheduleServices;
 using Independentsoft.Graph.Sites;
 using Independentsoft.Graph.Users;
 using Independentsoft.Graph.Files;
-using Independentsoft.Http;
 using Independentsoft.Graph.QueryOptions;
-using Independentsoft.Graph.SchemaExtensions;
-using Independentsoft.Json.Formatter;
 
 namespace Independentsoft.Graph
 {
@@ -31,34 +21,6 @@ namespace Independentsoft.Graph
 		 * Chat operations
 		 */
 
-        /// <exception cref="ArgumentNullException"></exception>
-        /// <exception cref="GraphException"></exception>
-        public async Task<IList<ChatMessage>> GetChatMessages(string chatId, string userId)
-        {
-            return await GetChatMessages(chatId, new UserId(userId), null).ConfigureAwait(false);
-        }
-
-        /// <exception cref="ArgumentNullException"></exception>
-        /// <exception cref="GraphException"></exception>
-        public async Task<IList<ChatMessage>> GetChatMessages(string chatId, string userId, Query query)
-        {
-            return await GetChatMessages(chatId, new UserId(userId), query).ConfigureAwait(false);
-        }
-
-        /// <exception cref="ArgumentNullException"></exception>
-        /// <exception cref="GraphException"></exception>
-        public async Task<IList<ChatMessage>> GetChatMessages(string chatId, UserId userId)
-        {
-            return await GetChatMessages(chatId, userId, null).ConfigureAwait(false);
-        }
-
-        /// <exception cref="ArgumentNullException"></exception>
-        /// <exception cref="GraphException"></exception>
-        public async Task<IList<ChatMessage>> GetChatMessages(string chatId, UserId userId, Query query)
-        {
-            return await GetChatMessagesInternal(chatId, userId, query).ConfigureAwait(false);
-        }
-
         private async Task<IList<ChatMessage>> GetChatMessagesInternal(string chatId, UserId userId, Query query)
         {
             if (chatId == null)
@@ -66,7 +28,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("chatId");
             }
 
-            string requestUri = GetChatMessagesRequestUri(chatId, userId);
+            string requestUri = _serviceRootUrl + (userId != null ? userId.Path : "") + "/chats/" + chatId + "/messages";
 
             if (query != null)
             {
@@ -94,7 +56,7 @@ namespace Independentsoft.Graph
             }
             else
             {
-                await ThrowExceptionAsync(httpResponseMessage, requestUri, null).ConfigureAwait(false);
+                await OnRequestError(httpResponseMessage, requestUri, null).ConfigureAwait(false);
             }
 
             return messageList;
@@ -126,6 +88,42 @@ namespace Independentsoft.Graph
         public async Task<IList<Chat>> GetChats(UserId userId, Query query)
         {
             return await GetChatsInternal(userId, query).ConfigureAwait(false);
+        }
+	
+
+        private async Task<IList<Chat>> GetChatsInternal(UserId userId, Query query)
+        {
+            string requestUri = _serviceRootUrl + (userId != null ? userId.Path : "/me") + "/chats";
+
+            if (query != null)
+            {
+                requestUri += query.ToString();
+            }
+
+            IList<Chat> chatList = new List<Chat>();
+
+            using HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUri);
+
+            using HttpResponseMessage httpResponseMessage = await SendAsync(request).ConfigureAwait(false);
+            if (httpResponseMessage.IsSuccessStatusCode)
+            {
+                using Stream stream = await httpResponseMessage.Content.ReadAsStreamAsync().ConfigureAwait(false);
+                JsonObject jsonObject = new JsonParser(new StreamReader(stream)).Parse() as JsonObject;
+
+                if (jsonObject != null)
+                {
+                    foreach (JsonValue jsonValue in jsonObject.GetArrayValues("value"))
+                    {
+                        chatList.Add(new Chat((JsonObject)jsonValue));
+                    }
+                }
+            }
+            else
+            {
+                await OnRequestError(httpResponseMessage, requestUri, null).ConfigureAwait(false);
+            }
+
+            return chatList;
         }
 	}
 }

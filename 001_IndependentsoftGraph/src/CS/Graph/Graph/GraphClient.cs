@@ -8,7 +8,6 @@ using Independentsoft.Json.Parser;
 using Independentsoft.Graph.Users;
 using Independentsoft.Graph.Teams;
 using Independentsoft.Graph.QueryOptions;
-using Independentsoft.Graph.Identity;
 
 
 
@@ -48,7 +47,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException("chatMessageId");
 			}
 
-			string uri = CreateUri(teamId, channelId, chatMessageId, userId);
+			string uri = _serviceRootUrl + "/teams/" + teamId + "/channels/" + channelId + "/messages/" + chatMessageId;
 
 			ChatMessage chatMessage = null;
 
@@ -70,7 +69,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await HandleErrorAsync(responseMessage, uri, null).ConfigureAwait(false);
+						await OnRequestError(responseMessage, uri, null).ConfigureAwait(false);
 					}
 				}
 			}
@@ -80,12 +79,12 @@ namespace Independentsoft.Graph
 
 		public async System.Threading.Tasks.Task<IList<ChatMessage>> GetChatMessagesAsync(string chatId)
 		{
-			return await GetChatMessagesAsync(chatId, (UserId)null, null).ConfigureAwait(false);
+			return await GetChatMessages(chatId, (UserId)null, null).ConfigureAwait(false);
 		}
 
 		public async System.Threading.Tasks.Task<IList<ChatMessage>> GetChatMessagesAsync(string chatId, Query query)
 		{
-			return await GetChatMessagesAsync(chatId, (UserId)null, query).ConfigureAwait(false);
+			return await GetChatMessages(chatId, (UserId)null, query).ConfigureAwait(false);
 		}
 
 		public async System.Threading.Tasks.Task<IList<ChatMessage>> GetChatMessagesAsync(string teamId, string channelId)
@@ -106,7 +105,7 @@ namespace Independentsoft.Graph
 			}
 
 
-			string uri = CreateUri(teamId, channelId, userId);
+			string uri = _serviceRootUrl + "/teams/" + teamId + "/channels/" + channelId + "/messages";
 
 			if (query != null)
 			{
@@ -137,7 +136,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await HandleErrorAsync(responseMessage, uri, null).ConfigureAwait(false);
+						await OnRequestError(responseMessage, uri, null).ConfigureAwait(false);
 					}
 				}
 			}

@@ -21,7 +21,7 @@ namespace Independentsoft.Graph
                 throw new NullReferenceException(nameof(subscription.Id));
             }
 
-            string url = baseUrl + "subscriptions/" + subscription.Id;
+            string url = _serviceRootUrl + "/subscriptions/" + subscription.Id;
             string payload = subscription.ToUpdateJson();
 
             Independentsoft.Graph.ChangeNotifications.Subscription updatedSubscription = null;
@@ -33,7 +33,7 @@ namespace Independentsoft.Graph
                 {
                     if (!responseMessage.IsSuccessStatusCode)
                     {
-                        await GetErrorAsync(responseMessage, url, payload).ConfigureAwait(false);
+                        await OnRequestError(responseMessage, url, payload).ConfigureAwait(false);
                     }
                     else
                     {
@@ -75,7 +75,7 @@ namespace Independentsoft.Graph
                 throw new NullReferenceException(nameof(team.Id));
             }
 
-            string url = UrlTeam(team.Id);
+            string url = _serviceRootUrl + "/teams/" + team.Id;
             string payload = team.ToUpdateJson(fields);
 
             using (HttpRequestMessage requestMessage = new HttpRequestMessage(new HttpMethod("PATCH"), url))
@@ -85,7 +85,7 @@ namespace Independentsoft.Graph
                 {
                     if (!responseMessage.IsSuccessStatusCode)
                     {
-                        await GetErrorAsync(responseMessage, url, payload).ConfigureAwait(false);
+                        await OnRequestError(responseMessage, url, payload).ConfigureAwait(false);
                     }
                 }
             }
@@ -108,7 +108,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException(nameof(conversationMember));
             }
 
-            string url = UrlTeam(teamId) + "/members/" + conversationMember.Id;
+            string url = _serviceRootUrl + "/teams/" + teamId + "/members/" + conversationMember.Id;
             string payload = conversationMember.ToUpdateJson();
 
             Independentsoft.Graph.Teams.ConversationMember updatedMember = null;
@@ -120,7 +120,7 @@ namespace Independentsoft.Graph
                 {
                     if (!responseMessage.IsSuccessStatusCode)
                     {
-                        await GetErrorAsync(responseMessage, url, payload).ConfigureAwait(false);
+                        await OnRequestError(responseMessage, url, payload).ConfigureAwait(false);
                     }
                     else
                     {

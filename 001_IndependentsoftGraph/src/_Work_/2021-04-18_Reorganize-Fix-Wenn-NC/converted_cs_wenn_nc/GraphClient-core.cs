@@ -43,13 +43,13 @@ namespace Independentsoft.Graph
 			{
 				throw new NullReferenceException("item.Id is required for updating");
 			}
-			string url = ckp(userId) + "/inbox/messageRules/" + messageRule.Id;
+			string url = _serviceRootUrl + userId.Path + "/mailFolders/inbox/messageRules/" + messageRule.Id;
 			string json = messageRule.ToUpdateJson(properties);
 			MessageRule item = null;
 			using (HttpRequestMessage request = new HttpRequestMessage(new HttpMethod(atj.qum(15661)), url))
 			{
 				request.Content = new StringContent(json, this.RequestEncoding, atj.qum(20516));
-				using (HttpResponseMessage response = await this.bzl(request).ConfigureAwait(false))
+				using (HttpResponseMessage response = await this.SendAsync(request).ConfigureAwait(false))
 				{
 					if (response.IsSuccessStatusCode)
 					{
@@ -64,7 +64,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await GraphClient.cmn(response, url, json).ConfigureAwait(false);
+						await GraphClient.OnRequestError(response, url, json).ConfigureAwait(false);
 					}
 				}
 			}
@@ -105,7 +105,7 @@ namespace Independentsoft.Graph
 		/// <returns>Updated meeting</returns>
 		public async Task<OnlineMeeting> UpdateOnlineMeeting(OnlineMeeting onlineMeeting, IList<string> properties, UserId userId)
 		{
-			return await this.cha(onlineMeeting, properties, userId).ConfigureAwait(false);
+			return await this.UpdateOnlineMeetingCore(onlineMeeting, properties, userId).ConfigureAwait(false);
 		}
 	}
 }

@@ -30,7 +30,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException("channelId");
 			}
 
-			string uri = GetMessagesUri(teamId, channelId);
+			string uri = _serviceRootUrl + "/teams/" + teamId + "/channels/" + channelId + "/messages";
 
 			if (query != null)
 			{ 
@@ -43,7 +43,7 @@ namespace Independentsoft.Graph
 
 			try
 			{
-				using (HttpResponseMessage httpResponseMessage = await SendRequestAsync(request).ConfigureAwait(false))
+				using (HttpResponseMessage httpResponseMessage = await SendAsync(request).ConfigureAwait(false))
 				{
 					if (httpResponseMessage.IsSuccessStatusCode)
 					{
@@ -62,7 +62,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await HandleErrorAsync(httpResponseMessage, uri, null).ConfigureAwait(false);
+						await OnRequestError(httpResponseMessage, uri, null).ConfigureAwait(false);
 					}
 				}
 			}
@@ -102,7 +102,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException("teamId");
 			}
 
-			string uri = GetTeamsUri(teamId);
+			string uri = _serviceRootUrl + "/teams/" + teamId + "/channels";
 
 			if (query != null)
 			{
@@ -115,7 +115,7 @@ namespace Independentsoft.Graph
 
 			try
 			{
-				using (HttpResponseMessage httpResponseMessage = await SendRequestAsync(request).ConfigureAwait(false))
+				using (HttpResponseMessage httpResponseMessage = await SendAsync(request).ConfigureAwait(false))
 				{
 					if (httpResponseMessage.IsSuccessStatusCode)
 					{
@@ -134,7 +134,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await HandleErrorAsync(httpResponseMessage, uri, null).ConfigureAwait(false);
+						await OnRequestError(httpResponseMessage, uri, null).ConfigureAwait(false);
 					}
 				}
 			}
@@ -179,6 +179,49 @@ namespace Independentsoft.Graph
 		public async Task<ChatMessage> GetChatMessage(string chatId, string messageId, UserId userId)
 		{
 			return await GetChatMessageInternal(chatId, messageId, userId).ConfigureAwait(false);
+		}
+	
+
+		private async Task<ChatMessage> GetChatMessageInternal(string chatId, string messageId, UserId userId)
+		{
+			if (chatId == null)
+			{
+				throw new ArgumentNullException("chatId");
+			}
+
+			if (messageId == null)
+			{
+				throw new ArgumentNullException("messageId");
+			}
+
+			string uri = _serviceRootUrl + (userId != null ? userId.Path : "") + "/chats/" + chatId + "/messages/" + messageId;
+
+			ChatMessage message = null;
+
+			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, uri))
+			{
+				using (HttpResponseMessage httpResponseMessage = await SendAsync(request).ConfigureAwait(false))
+				{
+					if (httpResponseMessage.IsSuccessStatusCode)
+					{
+						using (Stream stream = await httpResponseMessage.Content.ReadAsStreamAsync().ConfigureAwait(false))
+						{
+							JsonObject jo = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
+
+							if (jo != null)
+							{
+								message = new ChatMessage(jo);
+							}
+						}
+					}
+					else
+					{
+						await OnRequestError(httpResponseMessage, uri, null).ConfigureAwait(false);
+					}
+				}
+			}
+
+			return message;
 		}
 	}
 }
