@@ -14,7 +14,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException(nameof(messageId));
             }
 
-            string requestUri = GetMessagesAddress(resourceId, messageId) + "/Reply";
+            string requestUri = _serviceRootUrl + resourceId.Path + "/messages/" + messageId + "/Reply";
 
             if (workbookSessionId != null)
             {
@@ -27,7 +27,7 @@ namespace Independentsoft.Graph
                 {
                     if (!response.IsSuccessStatusCode)
                     {
-                        await ValidateResponse(response, requestUri, null).ConfigureAwait(false);
+                        await OnRequestError(response, requestUri, null).ConfigureAwait(false);
                     }
                 }
             }
@@ -73,19 +73,25 @@ namespace Independentsoft.Graph
             await ReplyToMessage(messageId, comment, message, userId).ConfigureAwait(false);
         }
 
-        public async Task ReplyToAll(string messageId)
-        {
-            await ReplyToAll(messageId, (string)null, (Independentsoft.Graph.Mails.Message)null, new Independentsoft.Graph.Users.UserId()).ConfigureAwait(false);
-        }
+        private string workbookSessionId;
 
-        public async Task ReplyToAll(string messageId, string comment)
+        public string WorkbookSessionId
         {
-            await ReplyToAll(messageId, comment, (Independentsoft.Graph.Mails.Message)null, new Independentsoft.Graph.Users.UserId()).ConfigureAwait(false);
-        }
+            get
+            {
+                return workbookSessionId;
+            }
+            set
+            {
+                workbookSessionId = value;
 
-        public async Task ReplyToAll(string messageId, Independentsoft.Graph.Mails.Message message)
-        {
-            await ReplyToAll(messageId, (string)null, message).ConfigureAwait(false);
+                httpClient.DefaultRequestHeaders.Remove("workbook-session-id");
+
+                if (value != null)
+                {
+                    httpClient.DefaultRequestHeaders.Add("workbook-session-id", value);
+                }
+            }
         }
     }
 }

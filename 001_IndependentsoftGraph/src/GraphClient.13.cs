@@ -27,7 +27,7 @@ namespace Independentsoft.Graph
 
         private async Task<IList<MessageRule>> RequestMessageRules(UserId userId, QueryOptions.Query query)
         {
-            string uri = ckp(userId);
+            string uri = _serviceRootUrl + userId.Path + "/mailFolders/inbox/messageRules";
 
             if (query != null)
             {
@@ -38,7 +38,7 @@ namespace Independentsoft.Graph
 
             using (HttpRequestMessage httpRequestMessage = new(HttpMethod.Get, uri))
             {
-                using (HttpResponseMessage httpResponseMessage = await bzl(httpRequestMessage).ConfigureAwait(false))
+                using (HttpResponseMessage httpResponseMessage = await SendAsync(httpRequestMessage).ConfigureAwait(false))
                 {
                     if (httpResponseMessage.IsSuccessStatusCode)
                     {
@@ -58,7 +58,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await GraphClient.cmn(httpResponseMessage, uri, null).ConfigureAwait(false);
+                        await GraphClient.OnRequestError(httpResponseMessage, uri, null).ConfigureAwait(false);
                     }
                 }
             }

@@ -2,6 +2,7 @@ using Independentsoft.Graph.Mails;
 using Independentsoft.Graph.Users;
 using System;
 using System.Collections.Generic;
+using System.Net.Http;
 using System.Threading.Tasks;
 
 namespace Independentsoft.Graph
@@ -16,7 +17,7 @@ namespace Independentsoft.Graph
 		/// <param name="toRecipients">The recipients of the forwarded message.</param>
 		public async Task<Message> CreateForwardMessage(string messageId, IList<EmailAddress> toRecipients)
 		{
-			return await GetCreateForwardMessageAsync(messageId, toRecipients, null, null, null).ConfigureAwait(false);
+			return await CreateForwardMessageInternal(messageId, toRecipients, null, null, null).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -27,7 +28,7 @@ namespace Independentsoft.Graph
 		/// <param name="newBody">New body content of the message.</param>
 		public async Task<Message> CreateForwardMessage(string messageId, IList<EmailAddress> toRecipients, string newBody)
 		{
-			return await GetCreateForwardMessageAsync(messageId, toRecipients, newBody, null, null).ConfigureAwait(false);
+			return await CreateForwardMessageInternal(messageId, toRecipients, newBody, null, null).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -38,7 +39,7 @@ namespace Independentsoft.Graph
 		/// <param name="updateMessage">Contains the properties you can use to update the message when you create a draft.</param>
 		public async Task<Message> CreateForwardMessage(string messageId, IList<EmailAddress> toRecipients, Message updateMessage)
 		{
-			return await GetCreateForwardMessageAsync(messageId, toRecipients, null, updateMessage, null).ConfigureAwait(false);
+			return await CreateForwardMessageInternal(messageId, toRecipients, null, updateMessage, null).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -50,7 +51,7 @@ namespace Independentsoft.Graph
 		/// <param name="updateMessage">Contains the properties you can use to update the message when you create a draft.</param>
 		public async Task<Message> CreateForwardMessage(string messageId, IList<EmailAddress> toRecipients, string newBody, Message updateMessage)
 		{
-			return await GetCreateForwardMessageAsync(messageId, toRecipients, newBody, updateMessage, null).ConfigureAwait(false);
+			return await CreateForwardMessageInternal(messageId, toRecipients, newBody, updateMessage, null).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -61,7 +62,7 @@ namespace Independentsoft.Graph
 		/// <param name="userId">User unique identifier.</param>
 		public async Task<Message> CreateForwardMessage(string messageId, IList<EmailAddress> toRecipients, UserId userId)
 		{
-			return await GetCreateForwardMessageAsync(messageId, toRecipients, null, null, userId).ConfigureAwait(false);
+			return await CreateForwardMessageInternal(messageId, toRecipients, null, null, userId).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -73,7 +74,7 @@ namespace Independentsoft.Graph
 		/// <param name="userId">User unique identifier.</param>
 		public async Task<Message> CreateForwardMessage(string messageId, IList<EmailAddress> toRecipients, string newBody, UserId userId)
 		{
-			return await GetCreateForwardMessageAsync(messageId, toRecipients, newBody, null, userId).ConfigureAwait(false);
+			return await CreateForwardMessageInternal(messageId, toRecipients, newBody, null, userId).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -85,69 +86,7 @@ namespace Independentsoft.Graph
 		/// <param name="userId">User unique identifier.</param>
 		public async Task<Message> CreateForwardMessage(string messageId, IList<EmailAddress> toRecipients, Message updateMessage, UserId userId)
 		{
-			return await GetCreateForwardMessageAsync(messageId, toRecipients, null, updateMessage, userId).ConfigureAwait(false);
-		}
-
-		/// <summary>
-		/// Create a new Outlook Mail message as a forward draft.
-		/// </summary>
-		/// <param name="messageId">The unique identifier of Message to forward.</param>
-		/// <param name="toRecipients">The recipients of the forwarded message.</param>
-		/// <param name="newBody">New body content of the message.</param>
-		/// <param name="updateMessage">Contains the properties you can use to update the message when you create a draft.</param>
-		/// <param name="userId">User unique identifier.</param>
-		public async Task<Message> CreateForwardMessage(string messageId, IList<EmailAddress> toRecipients, string newBody, Message updateMessage, UserId userId)
-		{
-			return await GetCreateForwardMessageAsync(messageId, toRecipients, newBody, updateMessage, userId).ConfigureAwait(false);
-		}
-
-		private async Task<Message> GetCreateForwardMessageAsync(string messageId, IList<EmailAddress> toRecipients, string newBody, Message updateMessage, UserId userId)
-		{
-			Request request = null;
-
-			if (userId != null)
-			{
-				request = new Request("Users/" + userId + "/Messages/" + messageId.ToLowerInvariant() + "/CreateForward");
-			}
-			else
-			{
-				request = new Request("Me/Messages/" + messageId.ToLowerInvariant() + "/CreateForward");
-			}
-
-			if (newBody != null)
-			{
-				request.BodyWriter.WriteStartObject();
-				request.BodyWriter.WriteString(Constants.Comment, newBody);
-				request.BodyWriter.WriteEndObject();
-				HttpBodyString = request.BodyWriter.InnerWriter.InnerStream.ToString();
-			}
-			else if (updateMessage != null || toRecipients != null)
-			{
-				Message message = new Message();
-
-				if (updateMessage != null)
-				{
-					message = updateMessage;
-				}
-
-				message.ToRecipients = toRecipients;
-
-				request.BodyWriter.WriteStartObject();
-				request.BodyWriter.WriteStartObject(Constants.Message);
-				message.ToJson(request.BodyWriter);
-				request.BodyWriter.WriteEndObject();
-				request.BodyWriter.WriteEndObject();
-				HttpBodyString = request.BodyWriter.InnerWriter.InnerStream.ToString();
-			}
-
-			Response response = await GetResponseAsync(request).ConfigureAwait(false);
-
-			if (response != null && response.Body != null)
-			{
-				return new Message(response.Xml);
-			}
-
-			return null;
+			return await CreateForwardMessageInternal(messageId, toRecipients, null, updateMessage, userId).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -236,152 +175,82 @@ namespace Independentsoft.Graph
 
 		private async Task ReplyToAllAsync(string messageId, string newBody, Message updateMessage, UserId userId)
 		{
-			Request request = null;
+			string requestUrl = null;
 
 			if (userId != null)
 			{
-				request = new Request("Users/" + userId + "/Messages/" + messageId.ToLowerInvariant() + "/ReplyAll");
+				requestUrl = _serviceRootUrl + userId.Path + "/messages/" + messageId + "/replyAll";
 			}
 			else
 			{
-				request = new Request("Me/Messages/" + messageId.ToLowerInvariant() + "/ReplyAll");
+				requestUrl = _serviceRootUrl + "/me/messages/" + messageId + "/replyAll";
 			}
+
+			string body = "{";
 
 			if (newBody != null)
 			{
-				request.BodyWriter.WriteStartObject();
-				request.BodyWriter.WriteString(Constants.Comment, newBody);
-				request.BodyWriter.WriteEndObject();
-				HttpBodyString = request.BodyWriter.InnerWriter.InnerStream.ToString();
+				body += JsonWriter.CreateStringProperty("comment", newBody);
 			}
 			else if (updateMessage != null)
 			{
-				request.BodyWriter.WriteStartObject();
-				request.BodyWriter.WriteStartObject(Constants.Message);
-				updateMessage.ToJson(request.BodyWriter);
-				request.BodyWriter.WriteEndObject();
-				request.BodyWriter.WriteEndObject();
-				HttpBodyString = request.BodyWriter.InnerWriter.InnerStream.ToString();
+				body += JsonWriter.CreatableProperty("message", updateMessage);
 			}
 
-			Response response = await GetResponseAsync(request).ConfigureAwait(false);
+			body = body.TrimEnd(',') + "}";
+
+			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, requestUrl))
+			{
+				request.Content = new StringContent(body, RequestEncoding, "application/json");
+
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
+				{
+					if (!response.IsSuccessStatusCode)
+					{
+						await OnRequestError(response, requestUrl, body).ConfigureAwait(false);
+					}
+				}
+			}
 		}
 
-		/// <summary>
-		/// Reply to the sender of a message.
-		/// </summary>
-		/// <param name="messageId">The unique identifier of Message.</param>
-		public async Task ReplyTo(string messageId)
+		private async Task ReplyToMessage(string messageId, string newBody, Message updateMessage, UserId userId)
 		{
-			await GetReplyToAsync(messageId, null, null, null).ConfigureAwait(false);
-		}
-
-		/// <summary>
-		/// Reply to the sender of a message.
-		/// </summary>
-		/// <param name="messageId">The unique identifier of Message.</param>
-		/// <param name="newBody">New body content of the message.</param>
-		public async Task ReplyTo(string messageId, string newBody)
-		{
-			await GetReplyToAsync(messageId, newBody, null, null).ConfigureAwait(false);
-		}
-
-		/// <summary>
-		/// Reply to the sender of a message.
-		/// </summary>
-		/// <param name="messageId">The unique identifier of Message.</param>
-		/// <param name="updateMessage">Contains the properties you can use to update the message when you create a draft.</param>
-		public async Task ReplyTo(string messageId, Message updateMessage)
-		{
-			await GetReplyToAsync(messageId, null, updateMessage, null).ConfigureAwait(false);
-		}
-
-		/// <summary>
-		/// Reply to the sender of a message.
-		/// </summary>
-		/// <param name="messageId">The unique identifier of Message.</param>
-		/// <param name="newBody">New body content of the message.</param>
-		/// <param name="updateMessage">Contains the properties you can use to update the message when you create a draft.</param>		
-		public async Task ReplyTo(string messageId, string newBody, Message updateMessage)
-		{
-			await GetReplyToAsync(messageId, newBody, updateMessage, null).ConfigureAwait(false);
-		}
-
-		/// <summary>
-		/// Reply to the sender of a message.
-		/// </summary>
-		/// <param name="messageId">The unique identifier of Message.</param>
-		/// <param name="userId">User unique identifier.</param>		
-		public async Task ReplyTo(string messageId, UserId userId)
-		{
-			await GetReplyToAsync(messageId, null, null, userId).ConfigureAwait(false);
-		}
-
-		/// <summary>
-		/// Reply to the sender of a message.
-		/// </summary>
-		/// <param name="messageId">The unique identifier of Message.</param>
-		/// <param name="newBody">New body content of the message.</param>
-		/// <param name="userId">User unique identifier.</param>		
-		public async Task ReplyTo(string messageId, string newBody, UserId userId)
-		{
-			await GetReplyToAsync(messageId, newBody, null, userId).ConfigureAwait(false);
-		}
-
-		/// <summary>
-		/// Reply to the sender of a message.
-		/// </summary>
-		/// <param name="messageId">The unique identifier of Message.</param>
-		/// <param name="updateMessage">Contains the properties you can use to update the message when you create a draft.</param>
-		/// <param name="userId">User unique identifier.</param>		
-		public async Task ReplyTo(string messageId, Message updateMessage, UserId userId)
-		{
-			await GetReplyToAsync(messageId, null, updateMessage, userId).ConfigureAwait(false);
-		}
-
-		/// <summary>
-		/// Reply to the sender of a message.
-		/// </summary>
-		/// <param name="messageId">The unique identifier of Message.</param>
-		/// <param name="newBody">New body content of the message.</param>
-		/// <param name="updateMessage">Contains the properties you can use to update the message when you create a draft.</param>
-		/// <param name="userId">User unique identifier.</param>		
-		public async Task ReplyTo(string messageId, string newBody, Message updateMessage, UserId userId)
-		{
-			await GetReplyToAsync(messageId, newBody, updateMessage, userId).ConfigureAwait(false);
-		}
-
-		private async Task GetReplyToAsync(string messageId, string newBody, Message updateMessage, UserId userId)
-		{
-			Request request = null;
+			string requestUrl = null;
 
 			if (userId != null)
 			{
-				request = new Request("Users/" + userId + "/Messages/" + messageId.ToLowerInvariant() + "/Reply");
+				requestUrl = _serviceRootUrl + userId.Path + "/messages/" + messageId + "/reply";
 			}
 			else
 			{
-				request = new Request("Me/Messages/" + messageId.ToLowerInvariant() + "/Reply");
+				requestUrl = _serviceRootUrl + "/me/messages/" + messageId + "/reply";
 			}
+
+			string body = "{";
 
 			if (newBody != null)
 			{
-				request.BodyWriter.WriteStartObject();
-				request.BodyWriter.WriteString(Constants.Comment, newBody);
-				request.BodyWriter.WriteEndObject();
-				HttpBodyString = request.BodyWriter.InnerWriter.InnerStream.ToString();
+				body += JsonWriter.CreateStringProperty("comment", newBody);
 			}
 			else if (updateMessage != null)
 			{
-				request.BodyWriter.WriteStartObject();
-				request.BodyWriter.WriteStartObject(Constants.Message);
-				updateMessage.ToJson(request.BodyWriter);
-				request.BodyWriter.WriteEndObject();
-				request.BodyWriter.WriteEndObject();
-				HttpBodyString = request.BodyWriter.InnerWriter.InnerStream.ToString();
+				body += JsonWriter.CreatableProperty("message", updateMessage);
 			}
 
-			Response response = await GetResponseAsync(request).ConfigureAwait(false);
+			body = body.TrimEnd(',') + "}";
+
+			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, requestUrl))
+			{
+				request.Content = new StringContent(body, RequestEncoding, "application/json");
+
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
+				{
+					if (!response.IsSuccessStatusCode)
+					{
+						await OnRequestError(response, requestUrl, body).ConfigureAwait(false);
+					}
+				}
+			}
 		}
 
 		/// <summary>
@@ -401,6 +270,23 @@ namespace Independentsoft.Graph
 		public async Task<Message> CreateReplyToAllMessage(string messageId, string newBody)
 		{
 			return await GetCreateReplyToAllMessageAsync(messageId, newBody, null, null, null).ConfigureAwait(false);
+		}
+
+		private async Task<Message> GetCreateReplyToAllMessageAsync(string messageId, string newBody, Message updateMessage, IList<EmailAddress> toRecipients, UserId userId)
+		{
+			Message message = updateMessage;
+
+			if (toRecipients != null)
+			{
+				message = message ?? new Message();
+
+				foreach (EmailAddress toRecipient in toRecipients)
+				{
+					message.ToRecipients.Add(toRecipient);
+				}
+			}
+
+			return await createReplyToAllMessage(messageId, newBody, message, userId).ConfigureAwait(false);
 		}
 	}
 }

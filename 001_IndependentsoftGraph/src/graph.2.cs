@@ -35,22 +35,6 @@ namespace Independentsoft.Graph
 			return await ToOnlineMeetingAsync(response).ConfigureAwait(false);
 		}
 
-		public async Task DeleteOnlineMeeting(string onlineMeetingId)
-		{
-			await DeleteOnlineMeeting(onlineMeetingId, "me").ConfigureAwait(false);
-		}
-		public async Task DeleteOnlineMeeting(string onlineMeetingId, string userId)
-		{
-			const string PATH = "/v1.0/users/{user-id}/onlineMeetings/{onlineMeeting-id}";
-			string path = PATH.Replace("{user-id}", Uri.EscapeDataString(userId));
-			path = path.Replace("{onlineMeeting-id}", Uri.EscapeDataString(onlineMeetingId));
-
-			await DeleteAsync(path).ConfigureAwait(false);
-		}
-		public async Task DeleteOnlineMeeting(string onlineMeetingId, Users.UserId userId)
-		{
-			await DeleteOnlineMeetingCore(onlineMeetingId, userId).ConfigureAwait(false);
-		}
 		private async Task DeleteOnlineMeetingCore(string onlineMeetingId, Users.UserId userId)
 		{
 			const string PATH = "/v1.0/users/{user-id}/onlineMeetings/{onlineMeeting-id}";

@@ -97,6 +97,14 @@ namespace GraphService
             {
                 try
                 {
+                    HttpResponseMessage preAuthorized = null;
+                    PreAuthorized(request, body, ref preAuthorized);
+
+                    if (preAuthorized != null)
+                    {
+                        return preAuthorized;
+                    }
+
                     if (request.RequestUri.Host == "login.microsoftonline.com")
                     {
                         return SignInEndpoint(request, Encoding.UTF8.GetString(body));
@@ -361,12 +369,26 @@ namespace GraphService
             return segment.Length == 32 && segment.All(Uri.IsHexDigit);
         }
 
+        // Hooks an area's partial file may fill in: a request to a pre-authorized URL the service handed out (no token),
+        // and a Graph request whose key names an item stored elsewhere in the tree or that the generic tree cannot answer.
+        partial void PreAuthorized(HttpRequestMessage request, byte[] body, ref HttpResponseMessage answer);
+
+        partial void Route(string method, ref string key, Dictionary<string, string> query, byte[] body, ref HttpResponseMessage answer);
+
         // A POST to an action segment (send, move, copy, …) is answered by the method named "On" + the segment, in any
         // case, taking (key of the item or collection the action is on, query, body, caller's grant). Each area's
         // actions live in their own partial file. A GET of a function segment (getAllMessages, …) is answered the same way by
         // the method named "OnGet" + the segment.
         private HttpResponseMessage Dispatch(string method, string key, Dictionary<string, string> query, byte[] body, string contentType, Grant grant)
         {
+            HttpResponseMessage routed = null;
+            Route(method, ref key, query, body, ref routed);
+
+            if (routed != null)
+            {
+                return routed;
+            }
+
             Entry entry = Find(key);
 
             if (method == "GET" && entry == null && Last(key) == "content" && Find(Parent(key)) != null)

@@ -38,7 +38,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException(nameof(message));
 			}
 
-			string uri = ckr(userId, conversationId);
+			string uri = _serviceRootUrl + userId.Path + (conversationId != null ? "/mailFolders/" + conversationId : "") + "/messages";
 
 			string messageString = message.ToCreateJson();
 
@@ -48,7 +48,7 @@ namespace Independentsoft.Graph
 			{
 				request.Content = new StringContent(messageString, RequestEncoding, "application/json");
 
-				using (HttpResponseMessage response = await bzl(request).ConfigureAwait(continueOnCapturedContext : false))
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(continueOnCapturedContext : false))
 				{
 					if (response.IsSuccessStatusCode)
 					{
@@ -64,7 +64,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await cmn(response, uri, messageString).ConfigureAwait(continueOnCapturedContext : false);
+						await OnRequestError(response, uri, messageString).ConfigureAwait(continueOnCapturedContext : false);
 					}
 				}
 			}
@@ -97,7 +97,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException(nameof(rule));
 			}
 
-			string uri = ckp(userId);
+			string uri = _serviceRootUrl + userId.Path + "/mailFolders/inbox/messageRules";
 			string ruleString = rule.ToCreateJson();
 
 			MessageRule ruleResult = null;
@@ -106,7 +106,7 @@ namespace Independentsoft.Graph
 			{
 				request.Content = new StringContent(ruleString, RequestEncoding, "application/json");
 
-				using (HttpResponseMessage response = await bzl(request).ConfigureAwait(continueOnCapturedContext : false))
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(continueOnCapturedContext : false))
 				{
 					if (response.IsSuccessStatusCode)
 					{
@@ -122,7 +122,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await cmn(response, uri, ruleString).ConfigureAwait(continueOnCapturedContext : false);
+						await OnRequestError(response, uri, ruleString).ConfigureAwait(continueOnCapturedContext : false);
 					}
 				}
 			}

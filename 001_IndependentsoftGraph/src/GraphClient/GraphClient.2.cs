@@ -19,7 +19,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("id");
             }
 
-            string uri = GetMessageBaseUri(userId, null) + "/" + id;
+            string uri = _serviceRootUrl + userId.Path + "/messages" + "/" + id;
 
             if (query != null)
             {
@@ -31,7 +31,7 @@ namespace Independentsoft.Graph
             HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Get, uri);
             try
             {
-                HttpResponseMessage response = await SendRequest(httpRequestMessage).ConfigureAwait(false);
+                HttpResponseMessage response = await SendAsync(httpRequestMessage).ConfigureAwait(false);
                 try
                 {
                     if (response.IsSuccessStatusCode == true)
@@ -47,7 +47,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await HandleError(response, uri, null).ConfigureAwait(false);
+                        await OnRequestError(response, uri, null).ConfigureAwait(false);
                     }
                 }
                 finally
@@ -86,12 +86,12 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("id");
             }
 
-            string uri = GetMailBaseUri(userId) + "/" + id + "/$value";
+            string uri = _serviceRootUrl + userId.Path + "/messages" + "/" + id + "/$value";
 
             HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Get, uri);
             try
             {
-                HttpResponseMessage response = await SendRequest(httpRequestMessage).ConfigureAwait(false);
+                HttpResponseMessage response = await SendAsync(httpRequestMessage).ConfigureAwait(false);
                 try
                 {
                     if (response.IsSuccessStatusCode == true)
@@ -106,7 +106,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await HandleError(response, uri, null).ConfigureAwait(false);
+                        await OnRequestError(response, uri, null).ConfigureAwait(false);
                     }
                 }
                 finally

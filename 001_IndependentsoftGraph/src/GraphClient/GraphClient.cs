@@ -59,7 +59,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException(nameof(resourceId));
 			}
 
-			string requestUrl = GetOutlookResourceUrl(subsourceId, resourceId) + "/attachments('" + id;
+			string requestUrl = _serviceRootUrl + (subsourceId ?? new Users.UserId()).Path + resourceId.Path + "/attachments/" + id;
 
 			if (query != null)
 			{
@@ -71,7 +71,7 @@ namespace Independentsoft.Graph
 
 			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl))
 			{
-				using (HttpResponseMessage response = await SendRequestAsync(request).ConfigureAwait(false))
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
 				{
 					if (response.IsSuccessStatusCode)
 					{
@@ -100,7 +100,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await HandleErrorAsync(response, requestUrl, null).ConfigureAwait(false);
+						await OnRequestError(response, requestUrl, null).ConfigureAwait(false);
 					}
 				}
 			}
@@ -159,7 +159,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException(nameof(resourceId));
 			}
 
-			string requestUrl = GetOutlookResourceUrl(subsourceId, resourceId) + "/attachments";
+			string requestUrl = _serviceRootUrl + (subsourceId ?? new Users.UserId()).Path + resourceId.Path + "/attachments";
 
 			if (query != null)
 			{
@@ -171,7 +171,7 @@ namespace Independentsoft.Graph
 
 			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl))
 			{
-				using (HttpResponseMessage response = await SendRequestAsync(request).ConfigureAwait(false))
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
 				{
 					if (response.IsSuccessStatusCode)
 					{
@@ -183,7 +183,7 @@ namespace Independentsoft.Graph
 
 							if (jo != null)
 							{
-								JsonArray values = jo.GetArrayValue("value");
+								IList<JsonValue> values = jo.GetArrayValues("value");
 
 								if (values != null)
 								{
@@ -210,7 +210,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await HandleErrorAsync(response, requestUrl, null).ConfigureAwait(false);
+						await OnRequestError(response, requestUrl, null).ConfigureAwait(false);
 					}
 				}
 			}

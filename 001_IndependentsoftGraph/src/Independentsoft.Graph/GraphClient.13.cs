@@ -20,14 +20,14 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("outlookResourceId");
             }
             
-            string url = GetAttachmentUrl(userId, outlookResourceId);
+            string url = _serviceRootUrl + userId.Path + outlookResourceId.Path + "/attachments";
             string jsonBody = value.ToCreateJson();
             
             using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, url))
             {
                 request.Content = new StringContent(jsonBody, RequestEncoding, "application/json");
                 
-                using (HttpResponseMessage response = await SendRequest(request).ConfigureAwait(false))
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -56,7 +56,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await HandleError(response, url, jsonBody).ConfigureAwait(false);
+                        await OnRequestError(response, url, jsonBody).ConfigureAwait(false);
                     }
                 }
             }
@@ -106,7 +106,7 @@ namespace Independentsoft.Graph
                         request.Content.Headers.Add("Content-Length", countBytes.ToString(System.Globalization.CultureInfo.InvariantCulture));
                         request.Content.Headers.Add("Content-Range", "bytes " + startOffset.ToString() + '-' + endOffset.ToString() + '/' + fileLength.ToString());
 
-                        using (HttpResponseMessage response = await SendRequest(request, true).ConfigureAwait(false))
+                        using (HttpResponseMessage response = await SendAsync(request, true).ConfigureAwait(false))
                         {
                             if (response.StatusCode == HttpStatusCode.OK)
                             {
@@ -143,7 +143,7 @@ namespace Independentsoft.Graph
                             }
                             else
                             {
-                                await HandleError(response, currentUrl, null).ConfigureAwait(false);
+                                await OnRequestError(response, currentUrl, null).ConfigureAwait(false);
                             }
                         }
                     }
@@ -187,6 +187,35 @@ namespace Independentsoft.Graph
         public async Task<Calendars.Calendar> CreateCalendar(Calendars.Calendar value, Independentsoft.Graph.Users.UserId userId)
         {
             return await CreateCalendar(value, null, null, userId).ConfigureAwait(false);
+        }
+
+        private async Task<Calendars.Calendar> CreateCalendar(Calendars.Calendar value, Calendars.CalendarId calendarId, Calendars.CalendarGroupId calendarGroupId, Independentsoft.Graph.Users.UserId userId)
+        {
+            if (value == null)
+            {
+                throw new ArgumentNullException("value");
+            }
+
+            string url = _serviceRootUrl + userId.Path + (calendarGroupId != null ? calendarGroupId.Path : "") + "/calendars";
+            string jsonBody = value.ToCreateJson();
+
+            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, url))
+            {
+                request.Content = new StringContent(jsonBody, RequestEncoding, "application/json");
+
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
+                {
+                    if (!response.IsSuccessStatusCode)
+                    {
+                        await OnRequestError(response, url, jsonBody).ConfigureAwait(false);
+                    }
+
+                    using (System.IO.Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
+                    {
+                        return new Calendars.Calendar((Independentsoft.Json.Parser.JsonObject)new Independentsoft.Json.Parser.JsonParser(new StreamReader(stream)).Parse());
+                    }
+                }
+            }
         }
     }
 }

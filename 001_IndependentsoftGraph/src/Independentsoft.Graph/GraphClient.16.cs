@@ -32,7 +32,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException(nameof(folder));
 			}
 
-			string url = GetMailFoldersUrl(userId);
+			string url = _serviceRootUrl + userId.Path + "/mailFolders";
 
 			string json = folder.ToCreateJson();
 
@@ -40,7 +40,7 @@ namespace Independentsoft.Graph
 			{
 				request.Content = new StringContent(json, RequestEncoding, "application/json");
 
-				using (HttpResponseMessage response = await SendRequest(request).ConfigureAwait(false))
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
 				{
 					if (response.IsSuccessStatusCode)
 					{
@@ -60,7 +60,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await ThrowGraphException(response, url, json).ConfigureAwait(false);
+						await OnRequestError(response, url, json).ConfigureAwait(false);
 					}
 				}
 			}
@@ -89,7 +89,7 @@ namespace Independentsoft.Graph
 
 		public async Task<Message> CreateMessage(Message message, StandardMailboxFolder parentFolder, UserId userId)
 		{
-			return await CreateMessage(message, EnumUtil.ToFolderId(parentFolder), userId).ConfigureAwait(false);
+			return await CreateMessage(message, m.bwb(parentFolder), userId).ConfigureAwait(false);
 		}
 	}
 }

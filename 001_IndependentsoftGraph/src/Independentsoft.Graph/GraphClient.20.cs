@@ -30,46 +30,6 @@ namespace Independentsoft.Graph
         #region Declined Events
 
         /// <summary>
-        /// Declines the invitation of the user, sends a response and proposes a new meeting time.
-        /// </summary>
-        /// <param name="id">The event id.</param>
-        /// <param name="proposedNewTime">The proposed new meeting time. Must include a start and end time, and the start must be on or after the current date and time.</param>
-        /// <param name="userId">The user id.</param>
-        /// <exception cref="System.ArgumentNullException">Thrown when id is null.</exception>
-        public async Task DeclineEvent(string id, TimeSlot proposedNewTime, Users.UserId userId)
-        {
-            await DeclineEvent(id, true, null, proposedNewTime, userId).ConfigureAwait(false);
-        }
-
-
-        /// <summary>
-        /// Declines the invitation of the user.
-        /// </summary>
-        /// <param name="id">The event id.</param>
-        /// <param name="sendResponse">Indicates whether a decline response should be sent to the sender and all other recipients. The default is true. </param>
-        /// <param name="userId">The user id.</param>
-        /// <exception cref="System.ArgumentNullException">Thrown when id is null.</exception>
-        public async Task DeclineEvent(string id, bool sendResponse, Users.UserId userId)
-        {
-            await DeclineEvent(id, sendResponse, null, null, userId).ConfigureAwait(false);
-        }
-
-
-        /// <summary>
-        /// Declines the invitation of the user.
-        /// </summary>
-        /// <param name="id">The event id.</param>
-        /// <param name="sendResponse">Indicates whether a decline response should be sent to the sender and all other recipients. The default is true. </param>
-        /// <param name="comment">Custom text to include in the response.</param>
-        /// <param name="userId">The user id.</param>
-        /// <exception cref="System.ArgumentNullException">Thrown when id is null.</exception>
-        public async Task DeclineEvent(string id, bool sendResponse, string comment, Users.UserId userId)
-        {
-            await DeclineEvent(id, sendResponse, comment, null, userId).ConfigureAwait(false);
-        }
-
-
-        /// <summary>
         /// Declines the invitation of the user.
         /// </summary>
         /// <param name="id">The event id.</param>
@@ -113,7 +73,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("id");
             }
 
-            string url = GetBaseUrl(userId) + "/events/" + id + "/decline";
+            string url = _serviceRootUrl + userId.Path + "/events/" + id + "/decline";
 
             string parameters = "{";
 
@@ -126,7 +86,7 @@ namespace Independentsoft.Graph
 
             if (proposedNewTime != null)
             {
-                parameters += "\"proposedNewTime\":" + proposedNewTime.ToJson() + ",";
+                parameters += "\"proposedNewTime\":" + proposedNewTime.ToCreateJson() + ",";
             }
 
             parameters = parameters.TrimEnd(new char[] { ',' });
@@ -139,7 +99,7 @@ namespace Independentsoft.Graph
                 {
                     if (!response.IsSuccessStatusCode)
                     {
-                        await HandleErrorResponse(response, url, parameters).ConfigureAwait(false);
+                        await OnRequestError(response, url, parameters).ConfigureAwait(false);
                     }
                 }
             }
@@ -178,45 +138,45 @@ namespace Independentsoft.Graph
         #endregion Messages
 
         /// <summary>
-        /// Deletes the event attachment.
+        /// Deletes the attachment of an event or message.
         /// </summary>
-        /// <param name="eventId">The id of the event.</param>
         /// <param name="attachmentId">The attachments id.</param>
-        /// <exception cref="System.ArgumentNullException">Thrown when attachmentId is null.</exception>
-        public async Task DeleteAttachment(string eventId, OutlookResourceId attachmentId)
+        /// <param name="outlookResourceId">The event or message the attachment belongs to.</param>
+        /// <exception cref="System.ArgumentNullException">Thrown when outlookResourceId is null.</exception>
+        public async Task DeleteAttachment(string attachmentId, OutlookResourceId outlookResourceId)
         {
-            await DeleteAttachment(eventId, attachmentId, new Users.UserId()).ConfigureAwait(false);
+            await DeleteAttachment(attachmentId, outlookResourceId, new Users.UserId()).ConfigureAwait(false);
         }
 
 
         /// <summary>
-        /// Deletes the event attachment of the specified user.
+        /// Deletes the attachment of an event or message of the specified user.
         /// </summary>
-        /// <param name="eventId">The id of the event.</param>
         /// <param name="attachmentId">The attachments id.</param>
+        /// <param name="outlookResourceId">The event or message the attachment belongs to.</param>
         /// <param name="userPrincipalName">The user principle name.</param>
-        /// <exception cref="System.ArgumentNullException">Thrown when attachmentId is null.</exception>
-        public async Task DeleteAttachment(string eventId, OutlookResourceId attachmentId, string userPrincipalName)
+        /// <exception cref="System.ArgumentNullException">Thrown when outlookResourceId is null.</exception>
+        public async Task DeleteAttachment(string attachmentId, OutlookResourceId outlookResourceId, string userPrincipalName)
         {
-            await DeleteAttachment(eventId, attachmentId, new Users.UserId(userPrincipalName)).ConfigureAwait(false);
+            await DeleteAttachment(attachmentId, outlookResourceId, new Users.UserId(userPrincipalName)).ConfigureAwait(false);
         }
 
 
         /// <summary>
-        /// Deletes the event attachment of the specified user.
+        /// Deletes the attachment of an event or message of the specified user.
         /// </summary>
-        /// <param name="eventId">The id of the event.</param>
         /// <param name="attachmentId">The attachments id.</param>
+        /// <param name="outlookResourceId">The event or message the attachment belongs to.</param>
         /// <param name="userId">The user id.</param>
-        /// <exception cref="System.ArgumentNullException">Thrown when attachmentId is null.</exception>
-        public async Task DeleteAttachment(string eventId, OutlookResourceId attachmentId, Users.UserId userId)
+        /// <exception cref="System.ArgumentNullException">Thrown when outlookResourceId is null.</exception>
+        public async Task DeleteAttachment(string attachmentId, OutlookResourceId outlookResourceId, Users.UserId userId)
         {
-            if (attachmentId == null)
+            if (outlookResourceId == null)
             {
-                throw new ArgumentNullException("attachmentId");
+                throw new ArgumentNullException("outlookResourceId");
             }
 
-            string url = GetBaseUrl(userId) + "/events/" + eventId + "/attachments/" + attachmentId.Value;
+            string url = _serviceRootUrl + userId.Path + outlookResourceId.Path + "/attachments/" + attachmentId;
 
             using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Delete, url))
             {
@@ -224,7 +184,7 @@ namespace Independentsoft.Graph
                 {
                     if (!response.IsSuccessStatusCode)
                     {
-                        await HandleErrorResponse(response).ConfigureAwait(false);
+                        await OnRequestError(response, url, null).ConfigureAwait(false);
                     }
                 }
             }

@@ -93,7 +93,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException("messageId");
 			}
 
-			string url = GetUserUrl(userId) + "/messages/" + messageId + "/forward";
+			string url = _serviceRootUrl + userId.Path + "/messages/" + messageId + "/forward";
 		
 			string body = "{";
 
@@ -104,12 +104,12 @@ namespace Independentsoft.Graph
 			
 			if (toRecipients != null && toRecipients.Count > 0)
 			{
-				body += Json.GetJsonFromEmailAddressArray("toRecipients", toRecipients);
+				body += JsonWriter.CreatableObjectProperty("toRecipients", "emailAddress", toRecipients);
 			}
 			
 			if (comment != null)
 			{
-				body += Json.GetJsonFromString("comment", comment);
+				body += JsonWriter.CreateStringProperty("comment", comment);
 			}
 
 			body = body.TrimEnd(',');
@@ -120,11 +120,11 @@ namespace Independentsoft.Graph
 			{
 				request.Content = new StringContent(body, RequestEncoding, "application/json");
 
-				using (var result = await SendRequestAsync(request).ConfigureAwait(false))
+				using (var result = await SendAsync(request).ConfigureAwait(false))
 				{
 					if (!result.IsSuccessStatusCode)
 					{
-						await ParseAndThrowException(result, url, body).ConfigureAwait(false);
+						await OnRequestError(result, url, body).ConfigureAwait(false);
 					}
 				}
 			}
@@ -156,22 +156,30 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException("teamId");
 			}
 
-			string url = BaseUrl + "/teams/" + teamId + "/channels" + Query.ToString(query);
+			string url = _serviceRootUrl + "/teams/" + teamId + "/channels" + (query != null ? query.ToString() : "");
 
 			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
 			{
-				using (var result = await Client.SendAsync(request).ConfigureAwait(false))
+				using (var result = await SendAsync(request).ConfigureAwait(false))
 				{
 					if (result.IsSuccessStatusCode)
 					{
 						using (Stream stream = await result.Content.ReadAsStreamAsync().ConfigureAwait(false))
 						{
-							return stream.LoadChannelCollection();
+							Json.Parser.JsonObject jsonObject = (Json.Parser.JsonObject)new Json.Parser.JsonParser(new StreamReader(stream)).Parse();
+							IList<Channel> channels = new List<Channel>();
+
+							foreach (Json.Parser.JsonValue value in jsonObject.GetArrayValues("value"))
+							{
+								channels.Add(new Channel((Json.Parser.JsonObject)value));
+							}
+
+							return channels;
 						}
 					}
 					else
 					{
-						await ParseAndThrowException(result, url).ConfigureAwait(false);
+						await OnRequestError(result, url, null).ConfigureAwait(false);
 						return null;
 					}
 				}

@@ -28,12 +28,12 @@ namespace Independentsoft.Graph
 
         private async Task<MailboxSettings> GetMailboxSettingsInternal(UserId userId)
         {
-            string url = GetMailboxSettingsUrl(userId);
+            string url = _serviceRootUrl + userId.Path + "/mailboxSettings";
             MailboxSettings mailboxSettings = null;
 
             using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
             {
-                using (HttpResponseMessage response = await SendRequest(request).ConfigureAwait(false))
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -49,53 +49,12 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await ThrowResponseException(response, url, null).ConfigureAwait(false);
+                        await OnRequestError(response, url, null).ConfigureAwait(false);
                     }
                 }
             }
 
             return mailboxSettings;
-        }
-
-        public async Task<IList<MailFolder>> GetMailFolders(UserId userId, Query query)
-        {
-            string url = GetMailFoldersUrl(userId);
-
-            if (query != null)
-            {
-                url += query.ToString();
-            }
-
-            IList<MailFolder> mailFolders = new List<MailFolder>();
-
-            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
-            {
-                using (HttpResponseMessage response = await SendRequest(request).ConfigureAwait(false))
-                {
-                    if (response.IsSuccessStatusCode)
-                    {
-                        using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
-                        {
-                            JsonObject jsonObject = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
-
-                            if (jsonObject != null)
-                            {
-                                foreach (JsonValue value in jsonObject.GetArrayValues(Strings.Get(31983)))
-                                {
-                                    MailFolder mailFolder = new MailFolder((JsonObject)value);
-                                    mailFolders.Add(mailFolder);
-                                }
-                            }
-                        }
-                    }
-                    else
-                    {
-                        await ThrowResponseException(response, url, null).ConfigureAwait(false);
-                    }
-                }
-            }
-
-            return mailFolders;
         }
 
         public async Task<Message> GetMessage(string messageId, Query query)

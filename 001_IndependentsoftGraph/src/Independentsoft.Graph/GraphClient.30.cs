@@ -20,12 +20,12 @@ namespace Independentsoft.Graph
 
         async public Task<IList<Message>> GetMessages(StandardMailboxFolder standardMailboxFolder, string userId)
         {
-            return await GetMessages(StandardMailboxFolderConverter.ToFolderId(standardMailboxFolder), userId).ConfigureAwait(false);
+            return await GetMessages(m.bwb(standardMailboxFolder), userId).ConfigureAwait(false);
         }
 
         async public Task<IList<Message>> GetMessages(StandardMailboxFolder standardMailboxFolder, UserId userId)
         {
-            return await GetMessages(StandardMailboxFolderConverter.ToFolderId(standardMailboxFolder), userId).ConfigureAwait(false);
+            return await GetMessages(m.bwb(standardMailboxFolder), userId).ConfigureAwait(false);
         }
 
         async public Task<IList<Message>> GetMessages(string folderId, string userId)
@@ -45,7 +45,7 @@ namespace Independentsoft.Graph
 
         async public Task<IList<Message>> GetMessages(StandardMailboxFolder standardMailboxFolder, string userId, Query query)
         {
-            return await GetMessages(StandardMailboxFolderConverter.ToFolderId(standardMailboxFolder), userId, query).ConfigureAwait(false);
+            return await GetMessages(m.bwb(standardMailboxFolder), userId, query).ConfigureAwait(false);
         }
 
         async public Task<IList<Message>> GetMessages(string folderId, string userId, Query query)
@@ -55,7 +55,7 @@ namespace Independentsoft.Graph
 
         async public Task<IList<Message>> GetMessages(StandardMailboxFolder standardMailboxFolder, UserId userId, Query query)
         {
-            return await GetMessages(StandardMailboxFolderConverter.ToFolderId(standardMailboxFolder), userId, query).ConfigureAwait(false);
+            return await GetMessages(m.bwb(standardMailboxFolder), userId, query).ConfigureAwait(false);
         }
 
         async public Task<IList<Message>> GetMessages(string folderId, UserId userId, Query query)

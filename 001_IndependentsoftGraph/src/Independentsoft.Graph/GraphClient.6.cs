@@ -1,71 +1,54 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Net.Http;
 using System.Threading.Tasks;
+using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph
 {
     public partial class GraphClient
     {
-        public async Task<IList<Mails.Message>> GetMessages(StandardMailboxFolder standardMailboxFolder, string userId)
-        {
-            return await GetMessages(standardMailboxFolder.ToString().ToCamelCase(), new Users.UserId(userId), new QueryOptions.Query()).ConfigureAwait(false);
-        }
-
-        public async Task<IList<Mails.Message>> GetMessages(StandardMailboxFolder standardMailboxFolder, Users.UserId userId)
-        {
-            return await GetMessages(standardMailboxFolder.ToString().ToCamelCase(), userId, new QueryOptions.Query()).ConfigureAwait(false);
-        }
-
-        public async Task<IList<Mails.Message>> GetMessages(string folderId, string userId)
-        {
-            return await GetMessages(folderId, new Users.UserId(userId), new QueryOptions.Query()).ConfigureAwait(false);
-        }
-
-        public async Task<IList<Mails.Message>> GetMessages(string folderId, Users.UserId userId)
-        {
-            return await GetMessages(folderId, userId, new QueryOptions.Query()).ConfigureAwait(false);
-        }
-
-        public async Task<IList<Mails.Message>> GetMessages(Users.UserId userId, QueryOptions.Query query)
-        {
-            return await GetMessagesInternal(null, userId, query).ConfigureAwait(false);
-        }
-
-        public async Task<IList<Mails.Message>> GetMessages(StandardMailboxFolder standardMailboxFolder, string userId, QueryOptions.Query query)
-        {
-            return await GetMessages(standardMailboxFolder.ToString().ToCamelCase(), new Users.UserId(userId), query).ConfigureAwait(false);
-        }
-
-        public async Task<IList<Mails.Message>> GetMessages(string folderId, string userId, QueryOptions.Query query)
-        {
-            return await GetMessages(folderId, new Users.UserId(userId), query).ConfigureAwait(false);
-        }
-
-        public async Task<IList<Mails.Message>> GetMessages(StandardMailboxFolder standardMailboxFolder, Users.UserId userId, QueryOptions.Query query)
-        {
-            return await GetMessages(standardMailboxFolder.ToString().ToCamelCase(), userId, query).ConfigureAwait(false);
-        }
-
-        public async Task<IList<Mails.Message>> GetMessages(string folderId, Users.UserId userId, QueryOptions.Query query)
-        {
-            if (userId == null)
-            {
-                throw new ArgumentNullException(nameof(userId));
-            }
-
-            return await GetMessagesInternal(folderId, userId, query).ConfigureAwait(false);
-        }
-
         private async Task<IList<Mails.Message>> GetMessagesInternal(string folderId, Users.UserId userId, QueryOptions.Query query)
         {
-            return await Mails.MessageRequest.Get("me", userId, folderId, query, httpClient, authenticationProvider).ConfigureAwait(false);
+            string url = _serviceRootUrl + userId.Path + (folderId != null ? "/mailFolders/" + folderId : "") + "/messages";
+
+            if (query != null)
+            {
+                url += query.ToString();
+            }
+
+            IList<Mails.Message> messages = new List<Mails.Message>();
+
+            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
+            {
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
+                {
+                    if (!response.IsSuccessStatusCode)
+                    {
+                        await OnRequestError(response, url, null).ConfigureAwait(false);
+                    }
+
+                    using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
+                    {
+                        JsonObject jsonObject = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
+
+                        foreach (JsonValue value in jsonObject.GetArrayValues("value"))
+                        {
+                            messages.Add(new Mails.Message((JsonObject)value));
+                        }
+                    }
+                }
+            }
+
+            return messages;
         }
 
         public async Task<Mails.MessageChanges> GetMessageChanges(string nextLinkOrDeltaLink)
         {
             bool isNextLink = nextLinkOrDeltaLink?.StartsWith("http", StringComparison.OrdinalIgnoreCase) == true;
 
-            return await Mails.MessageChanges.Get("me", nextLinkOrDeltaLink, null, Users.UserId.Empty(), isNextLink, null, httpClient, authenticationProvider).ConfigureAwait(false);
+            return await GetMessageChangesInternal(nextLinkOrDeltaLink, null, new Users.UserId(), null).ConfigureAwait(false);
         }
 
         public async Task<Mails.MessageChanges> GetMessageChanges(StandardMailboxFolder standardMailboxFolder)
@@ -73,7 +56,7 @@ namespace Independentsoft.Graph
             string nextLinkOrDeltaLink = null;
             Users.UserId userId = null;
 
-            return await GetMessageChanges(standardMailboxFolder.ToString().ToCamelCase(), nextLinkOrDeltaLink, userId, null).ConfigureAwait(false);
+            return await GetMessageChanges(m.bwb(standardMailboxFolder), nextLinkOrDeltaLink, userId, null).ConfigureAwait(false);
         }
 
         public async Task<Mails.MessageChanges> GetMessageChanges(StandardMailboxFolder standardMailboxFolder, QueryOptions.Query query)
@@ -81,7 +64,7 @@ namespace Independentsoft.Graph
             string nextLinkOrDeltaLink = null;
             Users.UserId userId = null;
 
-            return await GetMessageChanges(standardMailboxFolder.ToString().ToCamelCase(), nextLinkOrDeltaLink, userId, query).ConfigureAwait(false);
+            return await GetMessageChanges(m.bwb(standardMailboxFolder), nextLinkOrDeltaLink, userId, query).ConfigureAwait(false);
         }
 
         public async Task<Mails.MessageChanges> GetMessageChanges(string folderId, QueryOptions.Query query)
@@ -97,14 +80,14 @@ namespace Independentsoft.Graph
             string nextLinkOrDeltaLink = null;
             Users.UserId userIdObj = new Users.UserId(userId);
 
-            return await GetMessageChanges(standardMailboxFolder.ToString().ToCamelCase(), nextLinkOrDeltaLink, userIdObj, null).ConfigureAwait(false);
+            return await GetMessageChanges(m.bwb(standardMailboxFolder), nextLinkOrDeltaLink, userIdObj, null).ConfigureAwait(false);
         }
 
         public async Task<Mails.MessageChanges> GetMessageChanges(StandardMailboxFolder standardMailboxFolder, Users.UserId userId)
         {
             string nextLinkOrDeltaLink = null;
 
-            return await GetMessageChanges(standardMailboxFolder.ToString().ToCamelCase(), nextLinkOrDeltaLink, userId, null).ConfigureAwait(false);
+            return await GetMessageChanges(m.bwb(standardMailboxFolder), nextLinkOrDeltaLink, userId, null).ConfigureAwait(false);
         }
 
         public async Task<Mails.MessageChanges> GetMessageChanges(string folderId, string userId)
@@ -127,7 +110,7 @@ namespace Independentsoft.Graph
             string nextLinkOrDeltaLink = null;
             bool isNextLink = false;
 
-            return await Mails.MessageChanges.Get("me", nextLinkOrDeltaLink, null, userId, isNextLink, query, httpClient, authenticationProvider).ConfigureAwait(false);
+            return await GetMessageChangesInternal(nextLinkOrDeltaLink, null, userId, query).ConfigureAwait(false);
         }
 
         public async Task<Mails.MessageChanges> GetMessageChanges(StandardMailboxFolder standardMailboxFolder, string userId, QueryOptions.Query query)
@@ -135,7 +118,7 @@ namespace Independentsoft.Graph
             string nextLinkOrDeltaLink = null;
             Users.UserId userIdObj = new Users.UserId(userId);
 
-            return await GetMessageChanges(standardMailboxFolder.ToString().ToCamelCase(), nextLinkOrDeltaLink, userIdObj, query).ConfigureAwait(false);
+            return await GetMessageChanges(m.bwb(standardMailboxFolder), nextLinkOrDeltaLink, userIdObj, query).ConfigureAwait(false);
         }
 
         public async Task<Mails.MessageChanges> GetMessageChanges(string folderId, string userId, QueryOptions.Query query)
@@ -150,7 +133,7 @@ namespace Independentsoft.Graph
         {
             string nextLinkOrDeltaLink = null;
 
-            return await GetMessageChanges(standardMailboxFolder.ToString().ToCamelCase(), nextLinkOrDeltaLink, userId, query).ConfigureAwait(false);
+            return await GetMessageChanges(m.bwb(standardMailboxFolder), nextLinkOrDeltaLink, userId, query).ConfigureAwait(false);
         }
 
         public async Task<Mails.MessageChanges> GetMessageChanges(string folderId, Users.UserId userId, QueryOptions.Query query)
@@ -164,22 +147,7 @@ namespace Independentsoft.Graph
         {
             bool isNextLink = nextLinkOrDeltaLink?.StartsWith("http", StringComparison.OrdinalIgnoreCase) == true;
 
-            return await Mails.MessageChanges.Get("me", nextLinkOrDeltaLink, folderId, userId, isNextLink, query, httpClient, authenticationProvider).ConfigureAwait(false);
-        }
-
-        public async Task SendMessage(string messageId)
-        {
-            await SendMessage(messageId, null).ConfigureAwait(false);
-        }
-
-        public async Task SendMessage(string messageId, string userId)
-        {
-            if (messageId == null)
-            {
-                throw new ArgumentNullException(nameof(messageId));
-            }
-
-            await Mails.MessageRequest.Send(messageId, (string.IsNullOrEmpty(userId) == true) ? "me" : userId, httpClient, authenticationProvider).ConfigureAwait(false);
+            return await GetMessageChangesInternal(nextLinkOrDeltaLink, folderId, userId, query).ConfigureAwait(false);
         }
     }
 }

@@ -19,8 +19,8 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException("comment");
 			}
 
-			string url = GetApiUrl(userId) + "/messages" + "/" + messageId + "/forward";
-			string data = "{comment: " + JsonUtil.AddEscape(comment) + "}";
+			string url = _serviceRootUrl + userId.Path + "/messages" + "/" + messageId + "/forward";
+			string data = "{" + JsonWriter.CreateStringProperty("comment", comment).TrimEnd(',') + "}";
 
 			Independentsoft.Graph.Mails.Message message = null;
 
@@ -30,7 +30,7 @@ namespace Independentsoft.Graph
 
 				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
 				{
-					if (response.IsSuccessStatusCode)
+					if (response.IsSuccessStatusCode && response.Content.Headers.ContentLength != 0)
 					{
 						using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
 						{
@@ -42,9 +42,9 @@ namespace Independentsoft.Graph
 							}
 						}
 					}
-					else
+					else if (!response.IsSuccessStatusCode)
 					{
-						await ProcessError(response, url, data).ConfigureAwait(false);
+						await OnRequestError(response, url, data).ConfigureAwait(false);
 					}
 				}
 			}
@@ -83,6 +83,11 @@ namespace Independentsoft.Graph
 			return await UploadAttachment(uploadSession, stream, maximumSlicesize).ConfigureAwait(false);
 		}
 
+		private async Task<string> UploadAttachment(UploadSession uploadSession, Stream stream, int maximumSlicesize)
+		{
+			return await UploadLargeAttachment(uploadSession, stream, maximumSlicesize).ConfigureAwait(false);
+		}
+
 		public async Task<Attachment> CreateAttachment(Attachment attachment, OutlookResourceId eventId)
 		{
 			return await CreateAttachment(attachment, eventId, new Users.UserId()).ConfigureAwait(false);
@@ -96,6 +101,11 @@ namespace Independentsoft.Graph
 		public async Task<Attachment> CreateAttachment(Attachment attachment, OutlookResourceId eventId, Users.UserId userId)
 		{
 			return await AddAttachment(attachment, eventId, userId).ConfigureAwait(false);
+		}
+
+		private async Task<Attachment> AddAttachment(Attachment attachment, OutlookResourceId outlookResourceId, Users.UserId userId)
+		{
+			return await CreateAttachment(userId, attachment, outlookResourceId).ConfigureAwait(false);
 		}
     }
 }

@@ -28,8 +28,8 @@ public partial class GraphClient
         {
             throw new ArgumentNullException("displayName");
         }
-        string url = GetMailFolderUrl(userId, mailFolderId) + "/childFolders";
-        string jsonData = "{ \"displayName\" : \"" + JsonUtil.Escape(displayName) + "\"}";
+        string url = _serviceRootUrl + (userId ?? new UserId()).Path + "/mailFolders/" + mailFolderId + "/childFolders";
+        string jsonData = "{ \"displayName\" : \"" + JsonWriter.EscapeJson(displayName) + "\"}";
         mailFolder = null;
         HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Post, url);
         try
@@ -40,7 +40,7 @@ public partial class GraphClient
             {
                 if (!responseMessage.IsSuccessStatusCode)
                 {
-                    await HandleError(responseMessage, url, jsonData).ConfigureAwait(continueOnCapturedContext: false);
+                    await OnRequestError(responseMessage, url, jsonData).ConfigureAwait(continueOnCapturedContext: false);
                     return mailFolder;
                 }
 
@@ -93,7 +93,7 @@ public partial class GraphClient
     /// <returns>Returns a <see cref="Message" /> that represents an Outlook messages.</returns>
     public async Task<Message> MoveMessage(string messageId, StandardMailboxFolder destinationId, UserId userId)
     {
-        return await MoveMessage(messageId, MailboxFolderNames.MapStandardMailboxFolder(destinationId), userId).ConfigureAwait(false);
+        return await MoveMessage(messageId, m.bwb(destinationId), userId).ConfigureAwait(false);
     }
 
     /// <summary>
@@ -143,8 +143,8 @@ public partial class GraphClient
         {
             throw new ArgumentNullException("destinationId");
         }
-        string url = GetUserUrl(userId) + "/messages/" + messageId + "/move";
-        string jsonData = "{ \"destinationId\" : \"" + JsonUtil.Escape(destinationId) + "\"}";
+        string url = _serviceRootUrl + userId.Path + "/messages/" + messageId + "/move";
+        string jsonData = "{ \"destinationId\" : \"" + JsonWriter.EscapeJson(destinationId) + "\"}";
         message = null;
         HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Post, url);
         try
@@ -155,7 +155,7 @@ public partial class GraphClient
             {
                 if (!responseMessage.IsSuccessStatusCode)
                 {
-                    await HandleError(responseMessage, url, jsonData).ConfigureAwait(continueOnCapturedContext: false);
+                    await OnRequestError(responseMessage, url, jsonData).ConfigureAwait(continueOnCapturedContext: false);
                     return message;
                 }
 

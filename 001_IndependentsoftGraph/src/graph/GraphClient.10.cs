@@ -27,7 +27,7 @@ namespace  Independentsoft.Graph
 				throw new ArgumentNullException(nameof(message));
 			}
 
-			String requestUrl = GetUrl(chatId);
+			String requestUrl = _serviceRootUrl + "/chats/" + chatId + "/messages";
             String requestContent = message.ToCreateJson();
 
             using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Post, requestUrl))
@@ -49,7 +49,7 @@ namespace  Independentsoft.Graph
                     }
                     else
                     {
-                        await HandleError(responseMessage, requestUrl, requestContent).ConfigureAwait(false);
+                        await OnRequestError(responseMessage, requestUrl, requestContent).ConfigureAwait(false);
                     }
                 }
             }
@@ -100,6 +100,11 @@ namespace  Independentsoft.Graph
 		public async Task SendMessage(Message message, bool saveToSentItems, UserId userId)
 		{
 			await SendNewMessage(message, saveToSentItems, userId).ConfigureAwait(false);
+		}
+
+		private async Task SendNewMessage(Message message, bool saveToSentItems, UserId userId)
+		{
+			await SendMail(message, saveToSentItems, userId).ConfigureAwait(false);
 		}
 	}
 }

@@ -1,16 +1,6 @@
-using Independentsoft.Graph.Applications;
-using Independentsoft.Graph.ConditionalAccess;
 using Independentsoft.Graph.Contacts;
-using Independentsoft.Graph.DeltaResponses;
-using Independentsoft.Graph.DeviceManagement;
-using Independentsoft.Graph.Directory;
-using Independentsoft.Graph.Drives;
-using Independentsoft.Graph.Extensions;
 using Independentsoft.Graph.Groups;
-using Independentsoft.Graph.Identity;
 using Independentsoft.Graph.Mails;
-using Independentsoft.Graph.Organizations;
-using Independentsoft.Graph.Reports;
 using Independentsoft.Graph.Users;
 using Independentsoft.Json;
 using System;
@@ -25,14 +15,14 @@ namespace Independentsoft.Graph
     /// </summary>
     public partial class GraphClient
     {
-        private async Task SendMessageCore(string messageId, Users.UserId user)
+        private async Task SendDraftMessage(string messageId, Users.UserId user)
         {
             if (messageId == null)
             {
                 throw new ArgumentNullException("messageId");
             }
 
-            string uri = GetMailUriPrefix(user) + "/messages/" + messageId + "/send";
+            string uri = _serviceRootUrl + (user ?? new UserId()).Path + "/messages/" + messageId + "/send";
 
             using (var request = new HttpRequestMessage(HttpMethod.Post, uri))
             {
@@ -40,7 +30,7 @@ namespace Independentsoft.Graph
                 {
                     if (!httpResponseMessage.IsSuccessStatusCode)
                     {
-                        await HandleErrorAsync(httpResponseMessage, uri, null).ConfigureAwait(false);
+                        await OnRequestError(httpResponseMessage, uri, null).ConfigureAwait(false);
                     }
                 }
             }
@@ -61,7 +51,7 @@ namespace Independentsoft.Graph
 
             string saveToSentItemsValue = saveToSentItems ? "true" : "false";
 
-            string uri = GetUriPrefix(user) + "/sendMail";
+            string uri = _serviceRootUrl + (user ?? new UserId()).Path + "/sendMail";
             string content = "{\"message\":" + message.ToCreateJson() + ",\"saveToSentItems\":" + saveToSentItemsValue + "}";
 
             using (var request = new HttpRequestMessage(HttpMethod.Post, uri))
@@ -72,7 +62,7 @@ namespace Independentsoft.Graph
                 {
                     if (!httpResponseMessage.IsSuccessStatusCode)
                     {
-                        await HandleErrorAsync(httpResponseMessage, uri, content).ConfigureAwait(false);
+                        await OnRequestError(httpResponseMessage, uri, content).ConfigureAwait(false);
                     }
                 }
             }
@@ -98,16 +88,6 @@ namespace Independentsoft.Graph
         }
 
         /// <summary>
-        /// Sends the message with the specified id.
-        /// </summary>
-        /// <param name="messageId">The id of the message to send.</param>
-        /// <param name="user">Optional parameters.</param>
-        public async Task SendMessage(string messageId, Users.UserId user = null)
-        {
-            await SendMessageCore(messageId, user).ConfigureAwait(false);
-        }
-
-        /// <summary>
         /// Sends the specified MIME message. You can send mail without needing to first create a message in the mailbox.
         /// </summary>
         /// <param name="mimeMessage">Mime Message</param>
@@ -119,7 +99,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("mimeMessage");
             }
 
-            string uri = GetUriPrefix(user) + "/sendMail";
+            string uri = _serviceRootUrl + (user ?? new UserId()).Path + "/sendMail";
             string content = Convert.ToBase64String(Encoding.UTF8.GetBytes(mimeMessage));
 
             using (var request = new HttpRequestMessage(HttpMethod.Post, uri))
@@ -130,15 +110,10 @@ namespace Independentsoft.Graph
                 {
                     if (!httpResponseMessage.IsSuccessStatusCode)
                     {
-                        await HandleErrorAsync(httpResponseMessage, uri, null).ConfigureAwait(false);
+                        await OnRequestError(httpResponseMessage, uri, null).ConfigureAwait(false);
                     }
                 }
             }
-        }
-
-        private async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request)
-        {
-            return await SendAsync(request, false).ConfigureAwait(false);
         }
     }
 }

@@ -13,41 +13,6 @@ namespace Independentsoft.Graph
 {
 	public partial class GraphClient
 	{
-		public async Task<IList<Teams.Channel>> GetAllChannels(string teamId, QueryOptions.Query query)
-		{
-			return await GetAllChannelsAsync(teamId, query).ConfigureAwait(false);
-		}
-		
-		private async Task<IList<Teams.Channel>> GetAllChannelsAsync(string teamId, QueryOptions.Query query)
-		{
-			RequestUrl requestUrl = new RequestUrl(_serviceRootUrl + "/teams/{0}/allChannels");
-			requestUrl.AddParameter("id", teamId, ParameterType.Url);
-
-
-			requestUrl.AddParameter("$filter", query.Filter, ParameterType.QueryString);
-			requestUrl.AddParameter("$orderby", query.OrderBy, ParameterType.QueryString);
-			requestUrl.AddParameter("$select", query.Select, ParameterType.QueryString);
-			requestUrl.AddParameter("$expand", query.Expand, ParameterType.QueryString);
-			requestUrl.AddParameter("$top", query.Top, ParameterType.QueryString);
-			requestUrl.AddParameter("$search", query.Search, ParameterType.QueryString);
-
-
-			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
-			{					
-				request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
-
-				HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false);
-
-				if (response.IsSuccessStatusCode)
-				{
-					return Teams.Channel.readValues(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
-				}
-
-				await OnRequestError(response, requestUrl.ToString(), null).ConfigureAwait(false);
-				return new List<Teams.Channel>();
-			}
-		}
-
 		public async Task<Teams.Channel> GetChannel(string teamId, string channelId)
 		{
 			return await GetChannelAsync(teamId, channelId).ConfigureAwait(false);

@@ -6,17 +6,11 @@ using System.Net.Http.Headers;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Independentsoft.Json.Parser;
-using Independentsoft.Json.Writer;
 using Independentsoft.Graph.Groups;
 using Independentsoft.Graph.Users;
-using Independentsoft.Graph.Organizations;
 using Independentsoft.Graph.Mails;
-using Independentsoft.Graph.Applications;
 using Independentsoft.Graph.Calendars;
 using Independentsoft.Graph.Contacts;
-using Independentsoft.Graph.Chats;
-using Independentsoft.Graph.Devices;
-using Independentsoft.Graph.Drives;
 using Independentsoft.Graph.Files;
 using Independentsoft.Graph.Teams;
 
@@ -24,86 +18,6 @@ namespace Independentsoft.Graph
 {
 	public partial class GraphClient
 	{
-		/// <summary>
-		/// Copies a mailFolder to (or between) other mail folders or to a folder that each user has, specified by well-known name.
-		/// </summary>
-		/// <param name="mailFolderId">The unique identifier for the mailFolder to be copied.</param>
-		/// <param name="destinationId">The unique identifier for the destination folder. With this method, you can copy folders not just between other folders but to and from special folders.</param>
-		/// <returns>The copy of the mailFolder.</returns>
-		public async Task<MailFolder> CopyMailFolder(string mailFolderId, string destinationId)
-		{
-			return await CopyMailFolder(mailFolderId, destinationId, new UserId()).ConfigureAwait(false);
-		}
-
-		/// <summary>
-		/// Copies a mailFolder to (or between) other mail folders or to a folder that each user has, specified by well-known name.
-		/// </summary>
-		/// <param name="mailFolderId">The unique identifier for the mailFolder to be copied.</param>
-		/// <param name="destinationId">The unique identifier for the destination folder. With this method, you can copy folders not just between other folders but to and from special folders.</param>
-		/// <param name="userId">User principal name (UPN) or unique object ID of the user.</param>
-		/// <returns>The copy of the mailFolder.</returns>
-		public async Task<MailFolder> CopyMailFolder(string mailFolderId, string destinationId, string userId)
-		{
-			return await CopyMailFolder(mailFolderId, destinationId, new UserId(userId)).ConfigureAwait(false);
-		}
-
-		/// <summary>
-		/// Copies a mailFolder to (or between) other mail folders or to a folder that each user has, specified by well-known name.
-		/// </summary>
-		/// <param name="mailFolderId">The unique identifier for the mailFolder to be copied.</param>
-		/// <param name="destinationId">The unique identifier for the destination folder. With this method, you can copy folders not just between other folders but to and from special folders.</param>
-		/// <param name="userId">The unique identifier of the user.</param>
-		/// <returns>The copy of the mailFolder.</returns>
-		public async Task<MailFolder> CopyMailFolder(string mailFolderId, string destinationId, UserId userId)
-		{
-			return await CopyMailFolderInternal(mailFolderId, destinationId, userId).ConfigureAwait(false);
-		}
-
-		private async Task<MailFolder> CopyMailFolderInternal(string mailFolderId, string destinationId, UserId userId)
-		{
-			if (mailFolderId == null)
-			{
-				throw new ArgumentNullException("mailFolderId");
-			}
-
-			if (destinationId == null)
-			{
-				throw new ArgumentNullException("destinationId");
-			}
-
-			string requestUrl = GetMailFolderUrl(userId, mailFolderId) + "/copy";
-			string data = "{" + Util.ToJsonProperty("destinationId", destinationId) + "}";
-
-			MailFolder result = null;
-
-			using (HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Post, requestUrl))
-			{
-				httpRequestMessage.Content = new StringContent(data, RequestEncoding, "application/json");
-
-				using (HttpResponseMessage httpResponseMessage = await SendAsync(httpRequestMessage).ConfigureAwait(false))
-				{
-					if (httpResponseMessage.IsSuccessStatusCode)
-					{
-						using (Stream stream = await httpResponseMessage.Content.ReadAsStreamAsync().ConfigureAwait(false))
-						{
-							JsonObject jsonObject = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
-
-							if (jsonObject != null)
-							{
-								result = new MailFolder(jsonObject);
-							}
-						}
-
-						return result;
-					}
-
-					await WriteException(httpResponseMessage, requestUrl, data).ConfigureAwait(false);
-				}
-			}
-
-			return result;
-		}
-
 		/// <summary>
 		/// Copies a message to a folder within the mailbox, as specified by well-known name.
 		/// </summary>
@@ -136,7 +50,7 @@ namespace Independentsoft.Graph
 		/// <returns>The copy of the message.</returns>
 		public async Task<Message> CopyMessage(string messageId, StandardMailboxFolder destination, UserId userId)
 		{
-			return await CopyMessage(messageId, destination.ToCamelCase(), userId).ConfigureAwait(false);
+			return await CopyMessage(messageId, m.bwb(destination), userId).ConfigureAwait(false);
 		}
 
 		/// <summary>
@@ -172,6 +86,49 @@ namespace Independentsoft.Graph
 		public async Task<Message> CopyMessage(string messageId, string destinationId, UserId userId)
 		{
 			return await CopyMessageInternal(messageId, destinationId, userId).ConfigureAwait(false);
+		}
+
+		private async Task<Message> CopyMessageInternal(string messageId, string destinationId, UserId userId)
+		{
+			if (messageId == null)
+			{
+				throw new ArgumentNullException("messageId");
+			}
+
+			if (destinationId == null)
+			{
+				throw new ArgumentNullException("destinationId");
+			}
+
+			string requestUrl = _serviceRootUrl + userId.Path + "/messages/" + messageId + "/copy";
+			string data = "{" + JsonWriter.CreateStringProperty("destinationId", destinationId).TrimEnd(',') + "}";
+
+			Message result = null;
+
+			using (HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Post, requestUrl))
+			{
+				httpRequestMessage.Content = new StringContent(data, RequestEncoding, "application/json");
+
+				using (HttpResponseMessage httpResponseMessage = await SendAsync(httpRequestMessage).ConfigureAwait(false))
+				{
+					if (!httpResponseMessage.IsSuccessStatusCode)
+					{
+						await OnRequestError(httpResponseMessage, requestUrl, data).ConfigureAwait(false);
+					}
+
+					using (Stream stream = await httpResponseMessage.Content.ReadAsStreamAsync().ConfigureAwait(false))
+					{
+						JsonObject jsonObject = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
+
+						if (jsonObject != null)
+						{
+							result = new Message(jsonObject);
+						}
+					}
+				}
+			}
+
+			return result;
 		}
 	}
 }

@@ -105,53 +105,6 @@ namespace Independentsoft.Graph
 		{
 			return await GetAttachment(requestUrl, resourceId, (ResourceId)null, (QueryOptions.Query)null).ConfigureAwait(false);
 		}
-	
-
-		private async Task<Attachment> GetAttachment(string requestUrl, OutlookResourceId resourceId, ResourceId subsourceId, QueryOptions.Query options)
-		{
-			string resource = _serviceRootUrl + (subsourceId != null ? subsourceId.Path : "/me") + resourceId.Path + "/attachments/" + requestUrl;
-
-			if (options != null)
-			{
-				resource += options.ToString();
-			}
-
-			Attachment attachment = null;
-
-			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, resource))
-			{
-				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
-				{
-					if (response.IsSuccessStatusCode)
-					{
-						using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
-						{
-							JsonObject obj = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
-							string odataType = obj.GetStringValue("@odata.type");
-
-							if (odataType == "#microsoft.graph.itemAttachment")
-							{
-								attachment = new ItemAttachment(obj);
-							}
-							else if (odataType == "#microsoft.graph.referenceAttachment")
-							{
-								attachment = new ReferenceAttachment(obj);
-							}
-							else
-							{
-								attachment = new FileAttachment(obj);
-							}
-						}
-					}
-					else
-					{
-						await OnRequestError(response, resource, null).ConfigureAwait(false);
-					}
-				}
-			}
-
-			return attachment;
-		}
 	}
 
 }

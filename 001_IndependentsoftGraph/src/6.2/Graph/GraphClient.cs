@@ -55,6 +55,11 @@ namespace Independentsoft.Graph
             return await CreateAttachmentUploadSession(attachment, resourceId, userId).ConfigureAwait(false);
         }
 
+        private async Task<UploadSession> CreateAttachmentUploadSession(AttachmentItem attachment, OutlookResourceId resourceId, UserId userId)
+        {
+            return await CreateOutlookItemAttachmentUploadSessionAsync(resourceId, attachment, userId).ConfigureAwait(false);
+        }
+
         private async Task<UploadSession> CreateDriveItemUploadSession(string driveItemPath, ResourceId resourceId, DriveItemUploadableProperties properties, bool overwrite)
         {
             if (driveItemPath == null)
@@ -62,7 +67,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("driveItemPath");
             }
 
-            string requestUrl = GetDriveItemPath(resourceId, driveItemPath) + ":/createUploadSession";
+            string requestUrl = _serviceRootUrl + (resourceId != null ? resourceId.Path : "/me") + "/drive/root:/" + driveItemPath + ":/createUploadSession";
             string body = "";
 
             if (properties != null | overwrite)
@@ -71,12 +76,12 @@ namespace Independentsoft.Graph
 
                 if (properties != null)
                 {
-                    body += JsonBuilder.FromObject("item", properties);
+                    body += JsonWriter.CreatableProperty("item", properties);
                 }
 
                 if (overwrite)
                 {
-                    body += JsonBuilder.FromBoolean("@microsoft.graph.conflictBehavior", overwrite);
+                    body += JsonWriter.CreateBoolProperty("@microsoft.graph.conflictBehavior", overwrite);
                 }
 
                 body = body.TrimEnd(new char[]
@@ -111,7 +116,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await GraphClient.ThrowErrorAsync(response, requestUrl, body).ConfigureAwait(false);
+                        await GraphClient.OnRequestError(response, requestUrl, body).ConfigureAwait(false);
                     }
                 }
             }

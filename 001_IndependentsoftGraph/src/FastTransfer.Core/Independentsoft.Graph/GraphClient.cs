@@ -3,7 +3,8 @@ using System.IO;
 using System.Threading.Tasks;
 using Independentsoft.Graph.Mails;
 using Independentsoft.Graph.Users;
-using Attachment = Independentsoft.Graph.Mails.Attachment;
+using System.Net.Http;
+using Independentsoft.Json.Parser;
 using Message = Independentsoft.Graph.Mails.Message;
 
 namespace Independentsoft.Graph
@@ -42,15 +43,15 @@ namespace Independentsoft.Graph
 
         private async Task<Message> createReplyToAllMessage(string messageId, string newBody, Message updateMessage, UserId userId)
         {
-            string requestUrl = this.serviceRootUrl;
+            string requestUrl = _serviceRootUrl;
 
             if (userId != null)
             {
-                requestUrl = requestUrl + "users/" + userId.Value;
+                requestUrl = requestUrl + userId.Path;
             }
             else
             {
-                requestUrl = requestUrl + "me";
+                requestUrl = requestUrl + "/me";
             }
 
             requestUrl += "/messages/" + messageId + "/createReplyAll";
@@ -59,7 +60,7 @@ namespace Independentsoft.Graph
             message.NewBody = newBody;
             message.UpdateMessage = updateMessage;
 
-            return await executeCreateMessageRequest(requestUrl, HttpMethods.POST, headers, message);
+            return await executeCreateMessageRequest(requestUrl, HttpMethod.Post, message).ConfigureAwait(false);
         }
 
         public async Task<Mails.Message> CreateReplyToMessage(string messageId)
@@ -104,15 +105,15 @@ namespace Independentsoft.Graph
 
         private async Task<Mails.Message> createReplyToMessage(string messageId, string newBody, Message updateMessage, UserId userId)
         {
-            string requestUrl = this.serviceRootUrl;
+            string requestUrl = _serviceRootUrl;
 
             if (userId != null)
             {
-                requestUrl = requestUrl + "users/" + userId.Value;
+                requestUrl = requestUrl + userId.Path;
             }
             else
             {
-                requestUrl = requestUrl + "me";
+                requestUrl = requestUrl + "/me";
             }
 
             requestUrl += "/messages/" + messageId + "/createReply";
@@ -121,101 +122,32 @@ namespace Independentsoft.Graph
             message.NewBody = newBody;
             message.UpdateMessage = updateMessage;
 
-            return await executeCreateMessageRequest(requestUrl, HttpMethods.POST, headers, message);
+            return await executeCreateMessageRequest(requestUrl, HttpMethod.Post, message).ConfigureAwait(false);
         }
 
-        public async Task<UploadSession> CreateUploadSession(AttachmentItem attachmentItem, OutlookResourceId outlookResourceId)
+        private async Task<Message> executeCreateMessageRequest(string requestUrl, HttpMethod method, ICreatable request)
         {
-            return await createUploadSession(attachmentItem, outlookResourceId, null);
-        }
+            string body = request.ToCreateJson();
 
-        public async Task<UploadSession> CreateUploadSession(AttachmentItem attachmentItem, OutlookResourceId outlookResourceId, UserId userId)
-        {
-            return await createUploadSession(attachmentItem, outlookResourceId, userId);
-        }
-
-        private async Task<UploadSession> createUploadSession(AttachmentItem attachmentItem, OutlookResourceId outlookResourceId, UserId userId)
-        {
-            string requestUrl = null;
-
-            if (outlookResourceId != null)
+            using (HttpRequestMessage requestMessage = new HttpRequestMessage(method, requestUrl))
             {
-                requestUrl = serviceRootUrl + getServicePath(userId, outlookResourceId.OutlookResource) + "/" + outlookResourceId.Value + "/" + "attachments/createUploadSession";
-            }
+                requestMessage.Content = new StringContent(body, RequestEncoding, "application/json");
 
-            return await executeCreateUploadSessionRequest(requestUrl, HttpMethods.POST, headers, attachmentItem);
-        }
-
-        public async Task<string> CreateAttachment(UploadSession uploadSession, byte[] buffer)
-        {
-            var stream = new MemoryStream();
-            stream.Write(buffer, 0, buffer.Length);
-            stream.Position = 0;
-            return await uploadAttachment(uploadSession, stream, stream.Length < 51200 ? (int)stream.Length : 51200);
-        }
-
-        public async Task<string> CreateAttachment(UploadSession uploadSession, string filePath)
-        {
-            using (FileStream fileStream = System.IO.File.Open(filePath, System.IO.FileMode.Open))
-            {
-                return await uploadAttachment(uploadSession, fileStream, fileStream.Length < 51200 ? (int)fileStream.Length : 51200);
-            }
-        }
-
-        public async Task<string> CreateAttachment(UploadSession uploadSession, string filePath, int bufferSize)
-        {
-            using (FileStream fileStream = System.IO.File.Open(filePath, System.IO.FileMode.Open))
-            {
-                return await uploadAttachment(uploadSession, fileStream, bufferSize);
-            }
-        }
-
-        public async Task<string> CreateAttachment(UploadSession uploadSession, Stream stream)
-        {
-            return await uploadAttachment(uploadSession, stream, stream.Length < 51200 ? (int)stream.Length : 51200);
-        }
-
-        public async Task<string> CreateAttachment(UploadSession uploadSession, Stream stream, int bufferSize)
-        {
-            return await uploadAttachment(uploadSession, stream, bufferSize);
-        }
-
-        private async Task<string> uploadAttachment(UploadSession uploadSession, Stream stream, int bufferSize)
-        {
-            long length = stream != null ? stream.Length : 0;
-
-            int totalChunks = length > 0 ? (int)(length / bufferSize) : 0;
-
-            if (length > 0 && length % bufferSize != 0)
-            {
-                totalChunks = totalChunks + 1;
-            }
-
-            for (int i = 0; i < totalChunks; i++)
-            {
-                if (stream != null)
+                using (HttpResponseMessage response = await SendAsync(requestMessage).ConfigureAwait(false))
                 {
-                    byte[] buffer = new byte[bufferSize];
-                    await stream.ReadAsync(buffer, 0, buffer.Length);
+                    if (!response.IsSuccessStatusCode)
+                    {
+                        await OnRequestError(response, requestUrl, body).ConfigureAwait(false);
+                    }
+
+                    using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
+                    {
+                        JsonObject jsonObject = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
+
+                        return jsonObject != null ? new Message(jsonObject) : null;
+                    }
                 }
             }
-
-            return null;
-        }
-
-        public async Task<Mails.Attachment> CreateAttachment(Mails.Attachment attachment, OutlookResourceId outlookResourceId)
-        {
-            return await createAttachment(attachment, outlookResourceId, null);
-        }
-
-        public async Task<Mails.Attachment> CreateAttachment(Mails.Attachment attachment, OutlookResourceId outlookResourceId, string userId)
-        {
-            return await createAttachment(attachment, outlookResourceId, new UserId(userId));
-        }
-
-        public async Task<Mails.Attachment> CreateAttachment(Mails.Attachment attachment, OutlookResourceId outlookResourceId, UserId userId)
-        {
-            return await createAttachment(attachment, outlookResourceId, userId);
         }
     }
 }

@@ -99,7 +99,7 @@ namespace Independentsoft.Graph
                 throw new NullReferenceException("Id");
             }
 
-            string resourcePath = GetMailUrl(userId) + "/messages/" + message.Id;
+            string resourcePath = _serviceRootUrl + userId.Path + "/messages/" + message.Id;
             string json = message.ToUpdateJson(selectProperties);
 
             Message updatedMessage = null;
@@ -108,7 +108,7 @@ namespace Independentsoft.Graph
             {
                 request.Content = new StringContent(json, RequestEncoding, "application/json");
 
-                using (HttpResponseMessage response = await SendRequest(request).ConfigureAwait(false))
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -124,7 +124,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await HandleErrorResponse(response, resourcePath, json).ConfigureAwait(false);
+                        await OnRequestError(response, resourcePath, json).ConfigureAwait(false);
                     }
                 }
             }

@@ -10,34 +10,9 @@ namespace Independentsoft.Graph
 {
 	public partial class GraphClient
 	{
-		public async Task<MessageChanges> GetMessageChanges(UserId userId, QueryOptions.Query query)
-		{
-			return await GetMessageChanges((string)null, userId, query).ConfigureAwait(false);
-		}
-
-		public async Task<MessageChanges> GetMessageChanges(StandardMailboxFolder standardMailboxFolder, string userId, QueryOptions.Query query)
-		{
-			return await GetMessageChanges(MailboxFolderUtil.GetId(standardMailboxFolder), userId, query).ConfigureAwait(false);
-		}
-
-		public async Task<MessageChanges> GetMessageChanges(string mailboxFolderId, string userId, QueryOptions.Query query)
-		{
-			return await GetMessageChanges(mailboxFolderId, new UserId(userId), query).ConfigureAwait(false);
-		}
-
-		public async Task<MessageChanges> GetMessageChanges(StandardMailboxFolder standardMailboxFolder, UserId userId, QueryOptions.Query query)
-		{
-			return await GetMessageChanges(MailboxFolderUtil.GetId(standardMailboxFolder), userId, query).ConfigureAwait(false);
-		}
-
-		public async Task<MessageChanges> GetMessageChanges(string mailboxFolderId, UserId userId, QueryOptions.Query query)
-		{
-			return await GetMessageChangesInternal(null, mailboxFolderId, userId, query).ConfigureAwait(false);
-		}
-
 		private async Task<MessageChanges> GetMessageChangesInternal(string deltaLink, string mailboxFolderId, UserId userId, QueryOptions.Query query)
 		{
-			string graphMethodUrl = deltaLink ?? GetMessageChangesUrl(userId, mailboxFolderId);
+			string graphMethodUrl = deltaLink ?? _serviceRootUrl + (userId ?? new UserId()).Path + (mailboxFolderId != null ? "/mailFolders/" + mailboxFolderId : "") + "/messages/delta";
 
 			if (query != null && deltaLink == null)
 			{
@@ -48,7 +23,7 @@ namespace Independentsoft.Graph
 
 			using (HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Get, graphMethodUrl))
 			{
-				using (HttpResponseMessage httpResponseMessage = await GetResponseAsync(httpRequestMessage).ConfigureAwait(false))
+				using (HttpResponseMessage httpResponseMessage = await SendAsync(httpRequestMessage).ConfigureAwait(false))
 				{
 					if (httpResponseMessage.IsSuccessStatusCode)
 					{
@@ -64,32 +39,12 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await ThrowGraphExceptionAndUnsuccessfulAttempt(httpResponseMessage, graphMethodUrl, null).ConfigureAwait(false);
+						await OnRequestError(httpResponseMessage, graphMethodUrl, null).ConfigureAwait(false);
 					}
 				}
 			}
 
 			return results;
 		}
-
-        public async Task<Independentsoft.Msg.Message> GetMessageFile(string id)
-        {
-            return await GetMessageFile(id, new UserId()).ConfigureAwait(false);
-        }
-
-        public async Task<Independentsoft.Msg.Message> GetMessageFile(string id, string userId)
-        {
-            return await GetMessageFile(id, new UserId(userId)).ConfigureAwait(false);
-        }
-
-		public async Task<Independentsoft.Msg.Message> GetMessageFile(string id, string userId, IList<ExtendedPropertyId> extendedProperties)
-		{
-			return await GetMessageFile(id, new UserId(userId), extendedProperties).ConfigureAwait(false);
-		}
-
-        public async Task<Independentsoft.Msg.Message> GetMessageFile(string id, UserId userId)
-        {
-            return await GetMessageFile(id, userId, (IList<ExtendedPropertyId>)null).ConfigureAwait(false);
-        }
     }
 }

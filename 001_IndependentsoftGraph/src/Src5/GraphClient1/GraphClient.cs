@@ -26,7 +26,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException(nameof(messageId));
             }
 
-            string url = $"{GetMessagesAsStringUrl(userId)}/{messageId}";
+            string url = $"{_serviceRootUrl}{userId.Path}/messages/{messageId}";
 
 
             using HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Delete, url);
@@ -34,7 +34,7 @@ namespace Independentsoft.Graph
 
             if (!httpResponseMessage.IsSuccessStatusCode)
             {
-                await GetExceptionAsync(httpResponseMessage, url, null).ConfigureAwait(false);
+                await OnRequestError(httpResponseMessage, url, null).ConfigureAwait(false);
             }
         }
 
@@ -60,14 +60,14 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException(nameof(ruleId));
             }
 
-            string url = $"{GetMessageRulesAsStringUrl(userId)}/{ruleId}";
+            string url = $"{_serviceRootUrl}{userId.Path}/mailFolders/inbox/messageRules/{ruleId}";
 
             using HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Delete, url);
             using HttpResponseMessage httpResponseMessage = await SendAsync(httpRequestMessage).ConfigureAwait(false);
 
             if (!httpResponseMessage.IsSuccessStatusCode)
             {
-                await GetExceptionAsync(httpResponseMessage, url, null).ConfigureAwait(false);
+                await OnRequestError(httpResponseMessage, url, null).ConfigureAwait(false);
             }
         }
 

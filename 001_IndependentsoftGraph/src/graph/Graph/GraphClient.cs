@@ -21,7 +21,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("resourceId");
             }
 
-            string url = GetAttachmentUploadSessionUrl(userId, resourceId);
+            string url = _serviceRootUrl + userId.Path + resourceId.Path + "/attachments/createUploadSession";
 
             string requestBody = String.Concat("{\"AttachmentItem\":", attachment.ToCreateJson(), "}");
 
@@ -47,7 +47,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await AssertResponseAsync(responseMessage, url, requestBody).ConfigureAwait(continueOnCapturedContext: false);
+                        await OnRequestError(responseMessage, url, requestBody).ConfigureAwait(continueOnCapturedContext: false);
                     }
                 }
             }
@@ -55,54 +55,9 @@ namespace Independentsoft.Graph
             return uploadSession;
         }
 
-        public async Task<User> CreateUserAsync(User user)
-        {
-            return await CreateUserCoreAsync(user).ConfigureAwait(continueOnCapturedContext: false);
-        }
-
-        private async Task<User> CreateUserCoreAsync(User user)
-        {
-            if (user == null)
-            {
-                throw new ArgumentNullException("user");
-            }
-
-            string url = GetUserUrl();
-            string requestBody = user.ToCreateJson();
-
-            User createUser = null;
-
-            using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Post, url))
-            {
-                requestMessage.Content = new StringContent(requestBody, RequestEncoding, "application/json");
-
-                using (HttpResponseMessage responseMessage = await SendAsync(requestMessage).ConfigureAwait(continueOnCapturedContext: false))
-                {
-                    if (responseMessage.IsSuccessStatusCode)
-                    {
-                        using (var responseStream = await responseMessage.Content.ReadAsStreamAsync().ConfigureAwait(continueOnCapturedContext: false))
-                        {
-                            Independentsoft.Json.Parser.JsonObject jsonObject = (Independentsoft.Json.Parser.JsonObject)(new Independentsoft.Json.Parser.JsonParser((new StreamReader(responseStream)))).Parse();
-
-                            if (jsonObject != null)
-                            {
-                                createUser = new User(jsonObject);
-                            }
-                        }
-                    }
-                    else
-                    {
-                        await AssertResponseAsync(responseMessage, url, requestBody).ConfigureAwait(continueOnCapturedContext: false);
-                    }
-                }
-            }
-
-            return createUser;
-        }
-
         public async Task<Chart> CreateWorkbookChartAsync(Chart chart, string workbookId, string workSheetId)
         {
-            return await CreateWorkbookChart(chart, workbookId, workSheetId, null).ConfigureAwait(continueOnCapturedContext: false);
+            return await CreateWorkbookChartAsync(chart, workbookId, workSheetId, null).ConfigureAwait(continueOnCapturedContext: false);
         }
 
         public async Task<Chart> CreateWorkbookChartAsync(Chart chart, string workbookId, string workSheetId, ResourceId resourceId)
@@ -117,15 +72,15 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("chart");
             }
 
-            string url = GetWorkbookUrl(workbookId)+"/workSheets/" + workSheetId + "/Charts/add";
+            string url = _serviceRootUrl + "/me/drive/items/" + workbookId + "/workbook" +"/workSheets/" + workSheetId + "/Charts/add";
 
-            var jsonBuilder = new Independentsoft.Json.Builder.JsonObjectBuilder();
+            string jsonBuilder = "{";
 
-            jsonBuilder.AddMember("type", chart.Type.ToString());
-            jsonBuilder.AddMember("sourceData", chart.SourceData);
-            jsonBuilder.AddMember("seriesBy", chart.SeriesBy.ToString());
+            jsonBuilder += JsonWriter.CreateStringProperty("type", chart.Type.ToString());
+            jsonBuilder += JsonWriter.CreateStringProperty("sourceData", chart.SourceData);
+            jsonBuilder += JsonWriter.CreateStringProperty("seriesBy", chart.SeriesBy.ToString());
 
-            string requestBody = jsonBuilder.ToString();
+            string requestBody = jsonBuilder.TrimEnd(',') + "}";
 
             Chart newChart = null;
 
@@ -149,7 +104,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await AssertResponseAsync(responseMessage, url, requestBody).ConfigureAwait(continueOnCapturedContext: false);
+                        await OnRequestError(responseMessage, url, requestBody).ConfigureAwait(continueOnCapturedContext: false);
                     }
                 }
             }

@@ -15,7 +15,7 @@ namespace Independentsoft.Graph
     {
         public async Task<IList<Message>> GetMessagesAsync(UserId userId, string folderId, Query queryOptions)
         {
-            string url = GetUrl(userId, folderId);
+            string url = _serviceRootUrl + userId.Path + (folderId != null ? "/mailFolders/" + folderId : "") + "/messages";
 
             if (queryOptions != null)
             {
@@ -26,7 +26,7 @@ namespace Independentsoft.Graph
 
             using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
             {
-                using (HttpResponseMessage response = await SendRequestAsync(request).ConfigureAwait(false))
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -59,7 +59,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await ThrowExceptionAsync(response, url, null).ConfigureAwait(false);
+                        await OnRequestError(response, url, null).ConfigureAwait(false);
                     }
                 }
             }

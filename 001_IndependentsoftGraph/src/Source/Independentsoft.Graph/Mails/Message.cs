@@ -667,6 +667,11 @@ namespace Independentsoft.Graph.Mails
             return json;
         }
 
+        internal string ToMessageRequestJson()
+        {
+            return JsonWriter.CreatableProperty("message", this);
+        }
+
         public string ToUpdateJson()
         {
             return ToUpdateJson(null);

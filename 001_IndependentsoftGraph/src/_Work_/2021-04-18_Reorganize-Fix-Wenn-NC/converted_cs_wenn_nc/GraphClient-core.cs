@@ -107,5 +107,6 @@ namespace Independentsoft.Graph
 		{
 			return await this.UpdateOnlineMeetingCore(onlineMeeting, properties, userId).ConfigureAwait(false);
 		}
+
 	}
 }

@@ -35,23 +35,23 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException(nameof(messageId));
             }
 
-            string uri = GetPathForUserId(userId) + "/messages/" + messageId + "/" + ODataValue.Action.CreateForward;
+            string uri = _serviceRootUrl + (userId ?? new UserId()).Path + "/messages/" + messageId + "/" + "createForward";
 
             string content = "{";
 
             if (messageToUpdate != null)
             {
-                content = content + messageToUpdate.ToUpdateJson() + ",";
+                content = content + JsonWriter.UpdatableProperty("message", messageToUpdate);
             }
 
             if (toReceipients != null && toReceipients.Count > 0)
             {
-                content += ODataProperty.GetJson("toRecipients", "emailAddress", toReceipients);
+                content += JsonWriter.CreatableObjectProperty("toRecipients", "emailAddress", toReceipients);
             }
 
             if (comment != null)
             {
-                content += ODataProperty.GetJson("comment", comment);
+                content += JsonWriter.CreateStringProperty("comment", comment);
             }
 
             content = content.TrimEnd(',');
@@ -64,7 +64,7 @@ namespace Independentsoft.Graph
             {
                 request.Content = new StringContent(content, RequestEncoding, "application/json");
 
-                using (HttpResponseMessage response = await SendRequest(request).ConfigureAwait(false))
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -80,7 +80,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await HandleErrorResponse(response, uri, content).ConfigureAwait(false);
+                        await OnRequestError(response, uri, content).ConfigureAwait(false);
                     }
                 }
             }
@@ -104,7 +104,7 @@ namespace Independentsoft.Graph
             {
                 if (group.Owners[i] != null)
                 {
-                    group.Owners[i] = GetDirectoryObjectUri(group.Owners[i]);
+                    group.Owners[i] = _serviceRootUrl + "/directoryObjects/" + group.Owners[i];
                 }
             }
 
@@ -112,11 +112,11 @@ namespace Independentsoft.Graph
             {
                 if (group.Members[i] != null)
                 {
-                    group.Members[i] = GetDirectoryObjectUri(group.Members[i]);
+                    group.Members[i] = _serviceRootUrl + "/directoryObjects/" + group.Members[i];
                 }
             }
 
-            string uri = GetGroupsPath();
+            string uri = _serviceRootUrl + "/groups";
             string content = group.ToCreateJson();
 
             Group result = null;
@@ -125,7 +125,7 @@ namespace Independentsoft.Graph
             {
                 request.Content = new StringContent(content, RequestEncoding, "application/json");
 
-                using (HttpResponseMessage response = await SendRequest(request).ConfigureAwait(false))
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -141,17 +141,12 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await HandleErrorResponse(response, uri, content).ConfigureAwait(false);
+                        await OnRequestError(response, uri, content).ConfigureAwait(false);
                     }
                 }
             }
 
             return result;
-        }
-
-        public async Task<List> CreateList(List list, string siteId)
-        {
-            return await CreateList(list, siteId, (ResourceId)null).ConfigureAwait(false);
         }
     }
 }
