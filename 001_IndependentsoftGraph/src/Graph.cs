@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -8,6 +9,7 @@ using System.Threading.Tasks;
 using System.Web;
 using Independentsoft.Graph.Mails;
 using Independentsoft.Graph.Users;
+using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph
 {
@@ -21,7 +23,7 @@ namespace Independentsoft.Graph
 		/// <returns>The copied mail folder object.</returns>
 		public async Task<MailFolder> CopyMailFolder(string sourceFolderId, StandardMailboxFolder destinationParentFolder)
 		{
-			return await CopyMailFolderInternal(sourceFolderId, GetStandardFolderId(destinationParentFolder), userId).ConfigureAwait(continueOnCapturedContext: false);
+			return await CopyMailFolderInternal(sourceFolderId, GetStandardFolderId(destinationParentFolder), new UserId()).ConfigureAwait(continueOnCapturedContext: false);
 		}
 
 		/// <summary>
@@ -33,7 +35,7 @@ namespace Independentsoft.Graph
 		/// <returns>The copied mail folder object.</returns>
 		public async Task<MailFolder> CopyMailFolder(string sourceFolderId, StandardMailboxFolder destinationParentFolder, string userId)
 		{
-			return await CopyMailFolderInternal(sourceFolderId, GetStandardFolderId(destinationParentFolder), userId).ConfigureAwait(continueOnCapturedContext: false);
+			return await CopyMailFolderInternal(sourceFolderId, GetStandardFolderId(destinationParentFolder), new UserId(userId)).ConfigureAwait(continueOnCapturedContext: false);
 		}
 
 		/// <summary>
@@ -56,7 +58,7 @@ namespace Independentsoft.Graph
 		/// <returns>The copied mail folder object.</returns>
 		public async Task<MailFolder> CopyMailFolder(string sourceFolderId, string destinationParentFolderId)
 		{
-			return await CopyMailFolderInternal(sourceFolderId, destinationParentFolderId, userId).ConfigureAwait(continueOnCapturedContext: false);
+			return await CopyMailFolderInternal(sourceFolderId, destinationParentFolderId, new UserId()).ConfigureAwait(continueOnCapturedContext: false);
 		}
 
 		/// <summary>
@@ -68,7 +70,7 @@ namespace Independentsoft.Graph
 		/// <returns>The copied mail folder object.</returns>
 		public async Task<MailFolder> CopyMailFolder(string sourceFolderId, string destinationParentFolderId, string userId)
 		{
-			return await CopyMailFolderInternal(sourceFolderId, destinationParentFolderId, userId).ConfigureAwait(continueOnCapturedContext: false);
+			return await CopyMailFolderInternal(sourceFolderId, destinationParentFolderId, new UserId(userId)).ConfigureAwait(continueOnCapturedContext: false);
 		}
 
 		/// <summary>
@@ -87,13 +89,13 @@ namespace Independentsoft.Graph
 		{
 			string address;
 
-			if(userId == UserId.Me)
+			if(userId.IsMe)
 			{
-				address = $"{MicrosoftGraphUrl}/v1.0/me/mailFolders/{HttpUtility.UrlEncode(sourceFolderId)}/copy";
+				address = $"{_serviceRootUrl}/me/mailFolders/{HttpUtility.UrlEncode(sourceFolderId)}/copy";
 			}
 			else 
 			{
-				address = $"{MicrosoftGraphUrl}/v1.0/users/{userId}/mailFolders/{HttpUtility.UrlEncode(sourceFolderId)}/copy";
+				address = $"{_serviceRootUrl}/users/{userId.Id}/mailFolders/{HttpUtility.UrlEncode(sourceFolderId)}/copy";
 			}
 
 			StringBuilder payload = new StringBuilder();
@@ -104,17 +106,18 @@ namespace Independentsoft.Graph
 			HttpContent content = new StringContent(payload.ToString(), Encoding.UTF8);
 			content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
 
-			HttpResponseMessage response = await GetHttpClient(address).PostAsync(address, content).ConfigureAwait(continueOnCapturedContext: false);
+			HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Post, address) { Content = content }).ConfigureAwait(continueOnCapturedContext: false);
 
 			if (response != null)
 			{
 				if (response.IsSuccessStatusCode)
 				{
-					return GetResourceFromHttpResponse<MailFolder>(await response.Content.ReadAsStreamAsync().ConfigureAwait(continueOnCapturedContext: false));
+					return new MailFolder((JsonObject)new JsonParser(new StreamReader(await response.Content.ReadAsStreamAsync().ConfigureAwait(continueOnCapturedContext: false))).Parse());
 				}
 				else
 				{
-					throw new GraphException(await response.Content.ReadAsStringAsync().ConfigureAwait(continueOnCapturedContext: false), (int)response.StatusCode);
+					await OnRequestError(response, address, payload.ToString()).ConfigureAwait(continueOnCapturedContext: false);
+					return null;
 				}
 			}
 			else
@@ -137,11 +140,11 @@ namespace Independentsoft.Graph
 			{
 				return "conflicts";
 			}
-			else if(folder == StandardMailboxFolder.Conversationhistory)
+			else if(folder == StandardMailboxFolder.ConversationHistory)
 			{
 				return "conversationhistory";
 			}
-			else if(folder == StandardMailboxFolder.Deleteditems)
+			else if(folder == StandardMailboxFolder.DeletedItems)
 			{
 				return "deleteditems";
 			}
@@ -153,7 +156,7 @@ namespace Independentsoft.Graph
 			{
 				return "inbox";
 			}
-			else if(folder == StandardMailboxFolder.Junkemail)
+			else if(folder == StandardMailboxFolder.JunkEmail)
 			{
 				return "junkemail";
 			}
@@ -161,7 +164,7 @@ namespace Independentsoft.Graph
 			{
 				return "localfailures";
 			}
-			else if(folder == StandardMailboxFolder.MessageClassFailures)
+			else if(folder == StandardMailboxFolder.MailboxRoot)
 			{
 				return "msgfolderroot";
 			}
@@ -221,7 +224,7 @@ namespace Independentsoft.Graph
 		/// <returns>The moved mail folder object.</returns>
 		public async Task<MailFolder> MoveMailFolder(string sourceFolderId, StandardMailboxFolder destinationParentFolder)
 		{
-			return await MoveMailFolderInternal(sourceFolderId, GetStandardFolderId(destinationParentFolder), userId).ConfigureAwait(continueOnCapturedContext: false);
+			return await MoveMailFolderInternal(sourceFolderId, GetStandardFolderId(destinationParentFolder), new UserId()).ConfigureAwait(continueOnCapturedContext: false);
 		}
 
 		/// <summary>
@@ -233,7 +236,7 @@ namespace Independentsoft.Graph
 		/// <returns>The moved mail folder object.</returns>
 		public async Task<MailFolder> MoveMailFolder(string sourceFolderId, StandardMailboxFolder destinationParentFolder, string userId)
 		{
-			return await MoveMailFolderInternal(sourceFolderId, GetStandardFolderId(destinationParentFolder), userId).ConfigureAwait(continueOnCapturedContext: false);
+			return await MoveMailFolderInternal(sourceFolderId, GetStandardFolderId(destinationParentFolder), new UserId(userId)).ConfigureAwait(continueOnCapturedContext: false);
 		}
 
 		/// <summary>
@@ -256,7 +259,7 @@ namespace Independentsoft.Graph
 		/// <returns>The moved mail folder object.</returns>
 		public async Task<MailFolder> MoveMailFolder(string sourceFolderId, string destinationParentFolderId)
 		{
-			return await MoveMailFolderInternal(sourceFolderId, destinationParentFolderId, userId).ConfigureAwait(continueOnCapturedContext: false);
+			return await MoveMailFolderInternal(sourceFolderId, destinationParentFolderId, new UserId()).ConfigureAwait(continueOnCapturedContext: false);
 		}
 
 		/// <summary>
@@ -268,7 +271,7 @@ namespace Independentsoft.Graph
 		/// <returns>The moved mail folder object.</returns>
 		public async Task<MailFolder> MoveMailFolder(string sourceFolderId, string destinationParentFolderId, string userId)
 		{
-			return await MoveMailFolderInternal(sourceFolderId, destinationParentFolderId, userId).ConfigureAwait(continueOnCapturedContext: false);
+			return await MoveMailFolderInternal(sourceFolderId, destinationParentFolderId, new UserId(userId)).ConfigureAwait(continueOnCapturedContext: false);
 		}
 
 		/// <summary>
@@ -287,13 +290,13 @@ namespace Independentsoft.Graph
 		{
 			string address;
 
-			if(userId == UserId.Me)
+			if(userId.IsMe)
 			{
-				address = $"{MicrosoftGraphUrl}/v1.0/me/mailFolders/{HttpUtility.UrlEncode(sourceFolderId)}/move";
+				address = $"{_serviceRootUrl}/me/mailFolders/{HttpUtility.UrlEncode(sourceFolderId)}/move";
 			}
 			else 
 			{
-				address = $"{MicrosoftGraphUrl}/v1.0/users/{userId}/mailFolders/{HttpUtility.UrlEncode(sourceFolderId)}/move";
+				address = $"{_serviceRootUrl}/users/{userId.Id}/mailFolders/{HttpUtility.UrlEncode(sourceFolderId)}/move";
 			}
 
 			StringBuilder payload = new StringBuilder();
@@ -304,17 +307,18 @@ namespace Independentsoft.Graph
 			HttpContent content = new StringContent(payload.ToString(), Encoding.UTF8);
 			content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
 
-			HttpResponseMessage response = await GetHttpClient(address).PostAsync(address, content).ConfigureAwait(continueOnCapturedContext: false);
+			HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Post, address) { Content = content }).ConfigureAwait(continueOnCapturedContext: false);
 
 			if (response != null)
 			{
 				if (response.IsSuccessStatusCode)
 				{
-					return GetResourceFromHttpResponse<MailFolder>(await response.Content.ReadAsStreamAsync().ConfigureAwait(continueOnCapturedContext: false));
+					return new MailFolder((JsonObject)new JsonParser(new StreamReader(await response.Content.ReadAsStreamAsync().ConfigureAwait(continueOnCapturedContext: false))).Parse());
 				}
 				else
 				{
-					throw new GraphException(await response.Content.ReadAsStringAsync().ConfigureAwait(continueOnCapturedContext: false), (int)response.StatusCode);
+					await OnRequestError(response, address, payload.ToString()).ConfigureAwait(continueOnCapturedContext: false);
+					return null;
 				}
 			}
 			else
@@ -330,7 +334,7 @@ namespace Independentsoft.Graph
 		/// <returns>The task object representing the asynchronous operation.</returns>
 		public async Task DeleteMailFolder(string mailFolderId)
 		{
-			await DeleteMailFolderInternal(mailFolderId, userId).ConfigureAwait(continueOnCapturedContext: false);
+			await DeleteMailFolderInternal(mailFolderId, new UserId()).ConfigureAwait(continueOnCapturedContext: false);
 		}
 
 		/// <summary>
@@ -341,7 +345,7 @@ namespace Independentsoft.Graph
 		/// <returns>The task object representing the asynchronous operation.</returns>
 		public async Task DeleteMailFolder(string mailFolderId, string userId)
 		{
-			await DeleteMailFolderInternal(mailFolderId, userId).ConfigureAwait(continueOnCapturedContext: false);
+			await DeleteMailFolderInternal(mailFolderId, new UserId(userId)).ConfigureAwait(continueOnCapturedContext: false);
 		}
 
 		/// <summary>
@@ -359,22 +363,22 @@ namespace Independentsoft.Graph
 		{
 			string address;
 
-			if(userId == UserId.Me)
+			if(userId.IsMe)
 			{
-				address = $"{MicrosoftGraphUrl}/v1.0/me/mailFolders/{HttpUtility.UrlEncode(mailFolderId)}";
+				address = $"{_serviceRootUrl}/me/mailFolders/{HttpUtility.UrlEncode(mailFolderId)}";
 			}
 			else 
 			{
-				address = $"{MicrosoftGraphUrl}/v1.0/users/{userId}/mailFolders/{HttpUtility.UrlEncode(mailFolderId)}";
+				address = $"{_serviceRootUrl}/users/{userId.Id}/mailFolders/{HttpUtility.UrlEncode(mailFolderId)}";
 			}
 
-			HttpResponseMessage response = await GetHttpClient(address).DeleteAsync(address).ConfigureAwait(continueOnCapturedContext: false);                                                                             
+			HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Delete, address)).ConfigureAwait(continueOnCapturedContext: false);                                                                             
 
 			if (response != null)
 			{
 				if (!response.IsSuccessStatusCode)
 				{
-					throw new GraphException(await response.Content.ReadAsStringAsync().ConfigureAwait(continueOnCapturedContext: false), (int)response.StatusCode);
+					await OnRequestError(response, address, null).ConfigureAwait(continueOnCapturedContext: false);
 				}
 			}
 		}
@@ -386,7 +390,7 @@ namespace Independentsoft.Graph
 		/// <returns>The updated mail folder object.</returns>
 		public async Task<MailFolder> UpdateMailFolder(MailFolder mailFolder)
 		{
-			return await UpdateMailFolderInternal(mailFolder, null, userId).ConfigureAwait(continueOnCapturedContext: false);
+			return await UpdateMailFolderInternal(mailFolder, null, new UserId()).ConfigureAwait(continueOnCapturedContext: false);
 		}
 
 		/// <summary>
@@ -397,7 +401,7 @@ namespace Independentsoft.Graph
 		/// <returns>The updated mail folder object.</returns>
 		public async Task<MailFolder> UpdateMailFolder(MailFolder mailFolder, IList<string> propertyNames)
 		{
-			return await UpdateMailFolderInternal(mailFolder, propertyNames, userId).ConfigureAwait(continueOnCapturedContext: false);
+			return await UpdateMailFolderInternal(mailFolder, propertyNames, new UserId()).ConfigureAwait(continueOnCapturedContext: false);
 		}
 
 		/// <summary>
@@ -408,7 +412,7 @@ namespace Independentsoft.Graph
 		/// <returns>The updated mail folder object.</returns>
 		public async Task<MailFolder> UpdateMailFolder(MailFolder mailFolder, string userId)
 		{
-			return await UpdateMailFolderInternal(mailFolder, null, userId).ConfigureAwait(continueOnCapturedContext: false);
+			return await UpdateMailFolderInternal(mailFolder, null, new UserId(userId)).ConfigureAwait(continueOnCapturedContext: false);
 		}
 
 		/// <summary>
@@ -438,24 +442,24 @@ namespace Independentsoft.Graph
 		{
 			string address;
 
-			if(userId == UserId.Me)
+			if(userId.IsMe)
 			{
-				address = $"{MicrosoftGraphUrl}/v1.0/me/mailFolders";
+				address = $"{_serviceRootUrl}/me/mailFolders";
 			}
 			else 
 			{
-				address = $"{MicrosoftGraphUrl}/v1.0/users/{userId}/mailFolders";
+				address = $"{_serviceRootUrl}/users/{userId.Id}/mailFolders";
 			}
 
-			if (mailFolder.ItemId != null)
+			if (mailFolder.Id != null)
 			{
 				if (propertyNames!= null && propertyNames.Count >0)
 				{
-					address += $"/{HttpUtility.UrlEncode(mailFolder.ItemId)}?$select=" + string.Join(",", propertyNames);
+					address += $"/{HttpUtility.UrlEncode(mailFolder.Id)}?$select=" + string.Join(",", propertyNames);
 				}
 				else 
 				{
-					address += $"/{HttpUtility.UrlEncode(mailFolder.ItemId)}";
+					address += $"/{HttpUtility.UrlEncode(mailFolder.Id)}";
 				}
 			}
 			else 
@@ -466,24 +470,25 @@ namespace Independentsoft.Graph
 				}
 			}
 			
-			byte[] payload = Encoding.UTF8.GetBytes(mailFolder.ToJson(_writeXmlns));
+			byte[] payload = Encoding.UTF8.GetBytes(mailFolder.ToUpdateJson(propertyNames));
 			
 			ByteArrayContent content = new ByteArrayContent(payload);
 			content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
 
 			HttpRequestMessage httpRequest = new HttpRequestMessage(new HttpMethod("PATCH"), address);
 			httpRequest.Content = content;
-			HttpResponseMessage response = await GetHttpClient(address).SendAsync(httpRequest).ConfigureAwait(continueOnCapturedContext: false);
+			HttpResponseMessage response = await SendAsync(httpRequest).ConfigureAwait(continueOnCapturedContext: false);
 
 			if (response != null)
 			{
 				if (response.IsSuccessStatusCode)
 				{
-					return GetResourceFromHttpResponse<MailFolder>(await response.Content.ReadAsStreamAsync().ConfigureAwait(continueOnCapturedContext: false));
+					return new MailFolder((JsonObject)new JsonParser(new StreamReader(await response.Content.ReadAsStreamAsync().ConfigureAwait(continueOnCapturedContext: false))).Parse());
 				}
 				else
 				{
-					throw new GraphException(await response.Content.ReadAsStringAsync().ConfigureAwait(continueOnCapturedContext: false), (int)response.StatusCode);
+					await OnRequestError(response, address, null).ConfigureAwait(continueOnCapturedContext: false);
+					return null;
 				}
 			}
 			else
@@ -499,7 +504,7 @@ namespace Independentsoft.Graph
 		/// <returns>The created mail folder object.</returns>
 		public async Task<MailFolder> CreateMailFolder(string displayName)
 		{
-			return await CreateMailFolder(displayName, userId).ConfigureAwait(continueOnCapturedContext: false);
+			return await CreateMailFolder(displayName, new UserId()).ConfigureAwait(continueOnCapturedContext: false);
 		}
 
 		/// <summary>
@@ -510,7 +515,7 @@ namespace Independentsoft.Graph
 		/// <returns>The created mail folder object.</returns>
 		public async Task<MailFolder> CreateMailFolder(string displayName, string userId)
 		{
-			UserId user = userId;
+			UserId user = new UserId(userId);
 			return await CreateMailFolder(displayName, user).ConfigureAwait(continueOnCapturedContext: false);
 		}
 
@@ -524,13 +529,13 @@ namespace Independentsoft.Graph
 		{
 			string address;
 
-			if(userId == UserId.Me)
+			if(userId.IsMe)
 			{
-				address = $"{MicrosoftGraphUrl}/v1.0/me/mailFolders";
+				address = $"{_serviceRootUrl}/me/mailFolders";
 			}
 			else 
 			{
-				address = $"{MicrosoftGraphUrl}/v1.0/users/{userId}/mailFolders";
+				address = $"{_serviceRootUrl}/users/{userId.Id}/mailFolders";
 			}
 
 			StringBuilder payload = new StringBuilder();
@@ -542,17 +547,18 @@ namespace Independentsoft.Graph
 			HttpContent content = new StringContent(payload.ToString(), Encoding.UTF8);
 			content.Headers.ContentType = new MediaTypeHeaderValue("application/json");
 
-			HttpResponseMessage response = await GetHttpClient(address).PostAsync(address, content).ConfigureAwait(continueOnCapturedContext: false);
+			HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Post, address) { Content = content }).ConfigureAwait(continueOnCapturedContext: false);
 
 			if (response != null)
 			{
 				if (response.IsSuccessStatusCode)
 				{
-					return GetResourceFromHttpResponse<MailFolder>(await response.Content.ReadAsStreamAsync().ConfigureAwait(continueOnCapturedContext: false));
+					return new MailFolder((JsonObject)new JsonParser(new StreamReader(await response.Content.ReadAsStreamAsync().ConfigureAwait(continueOnCapturedContext: false))).Parse());
 				}
 				else
 				{
-					throw new GraphException(await response.Content.ReadAsStringAsync().ConfigureAwait(continueOnCapturedContext: false), (int)response.StatusCode);
+					await OnRequestError(response, address, payload.ToString()).ConfigureAwait(continueOnCapturedContext: false);
+					return null;
 				}
 			}
 			else

@@ -19,7 +19,7 @@ namespace Independentsoft.Graph
 			{
 				throw new ArgumentNullException(atj.qum(17625));
 			}
-			string uri = CreateRelativeUri(userId, parentId);
+			string uri = _serviceRootUrl + userId.Path + "/mailFolders/" + parentId + "/childFolders";
 
 			if (query != null)
 			{
@@ -50,7 +50,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await CreateAndThrowExceptionAsync(response, uri, null).ConfigureAwait(false);
+						await OnRequestError(response, uri, null).ConfigureAwait(false);
 					}
 				}
 			} 
@@ -95,7 +95,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException(atj.qum(17276));
 			}
 
-			string uri = uhaclaclClient + atj.qum(17603) + deltaToken; 
+			string uri = _serviceRootUrl + "/me/contacts/delta?$deltatoken=" + deltaToken; 
 			if (query != null)
 			{
 				uri += query.ToString();
@@ -117,23 +117,80 @@ namespace Independentsoft.Graph
 								foreach (JsonObject jsonObject in responseJson.GetArrayValues(atj.qum(31983)))
 								{
 									Contact item = new Contact(jsonObject);
-									contactChanges.Items.Add(item);
+									contactChanges.Contacts.Add(item);
 								}
 
 								contactChanges.NextLink = responseJson.GetStringValue(atj.qum(8989));
 
-								contactChanges.DeltaLink = responseJson.GetStringValue(atj.qum(17630));
+								contactChanges.DeltaLink = responseJson.GetStringValue("@odata.deltaLink");
 							}
 						}	
 					}
 					else
 					{
-						await CreateAndThrowExceptionAsync(response, uri, null).ConfigureAwait(false);
+						await OnRequestError(response, uri, null).ConfigureAwait(false);
 					}
 				}
 			}
 			
 			return contactChanges;
+		}
+
+		private async Task<Contact> GetContactCore(string id, UserId userId)
+		{
+			if (id == null)
+			{
+				throw new ArgumentNullException(nameof(id));
+			}
+
+			string uri = _serviceRootUrl + userId.Path + "/contacts/" + id;
+
+			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, uri))
+			{
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
+				{
+					if (!response.IsSuccessStatusCode)
+					{
+						await OnRequestError(response, uri, null).ConfigureAwait(false);
+					}
+
+					using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
+					{
+						return new Contact((JsonObject)new JsonParser(new StreamReader(stream)).Parse());
+					}
+				}
+			}
+		}
+
+		private async Task<ContactChanges> GetContactChangesCore(string deltaToken, Independentsoft.Graph.QueryOptions.Query query)
+		{
+			if (deltaToken != null)
+			{
+				return await GetContactChanges(deltaToken, query).ConfigureAwait(false);
+			}
+
+			string uri = _serviceRootUrl + new UserId().Path + "/contacts/delta";
+
+			if (query != null)
+			{
+				uri += query.ToString();
+			}
+
+			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, uri))
+			{
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
+				{
+					if (!response.IsSuccessStatusCode)
+					{
+						await OnRequestError(response, uri, null).ConfigureAwait(false);
+					}
+
+					using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
+					{
+						return new ContactChanges((JsonObject)new JsonParser(new StreamReader(stream)).Parse());
+					}
+				}
+			}
 		}
     }
 }

@@ -1,6 +1,8 @@
+using System.Net.Http;
 using System.Threading.Tasks;
 using Independentsoft.Graph.QueryOptions;
 using Independentsoft.Graph.Users;
+using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph
 {
@@ -31,11 +33,11 @@ namespace Independentsoft.Graph
 
                 if (userId.IsMe)
                 {
-                    url = userMeUrl + "/mailboxSettings?$select=workingHours";
+                    url = _serviceRootUrl + "/me" + "/mailboxSettings?$select=workingHours";
                 }
                 else
                 {
-                    url = userUrl;
+                    url = (_serviceRootUrl + "/users");
 
                     if (!string.IsNullOrEmpty(url) && userId.Id != null)
                     {
@@ -43,23 +45,15 @@ namespace Independentsoft.Graph
                     }
                 }
 
-                if (credential is AzureCredential)
-                {
-                    AddAccessToken(httpClient);
-                }
-
-                var response = await httpClient.GetAsync(url).ConfigureAwait(continueOnCapturedContext: false);
+                var response = await SendAsync(new HttpRequestMessage(HttpMethod.Get, url)).ConfigureAwait(continueOnCapturedContext: false);
 
                 if (!response.IsSuccessStatusCode)
                 {
-                    ODataParser parser = new ODataParser(response.Content.ReadAsStringAsync().Result, Format.Json);
-                    ODataError odataError = parser.ParseError();
-                    throw ExceptionFactory.Create(response.StatusCode, odataError.Message);
+                    await OnRequestError(response, url, null).ConfigureAwait(continueOnCapturedContext: false);
                 }
 
                 string body = await response.Content.ReadAsStringAsync().ConfigureAwait(continueOnCapturedContext: false);
-                ODataParser bodyParser = new ODataParser(body);
-                return bodyParser.ParseWorkingHours();
+                return new WorkingHours(((JsonObject)new JsonParser(body).Parse()).GetObjectValue("workingHours"));
             }
             finally
             {

@@ -72,9 +72,9 @@ namespace GraphService
             return items.Where(i => i.Key.StartsWith(user + "/", StringComparison.Ordinal) && Last(Parent(i.Key)) == "messages").OrderBy(i => i.Value.Seq);
         }
 
-        private static string MailFolder(string user, string folder)
+        private string MailFolder(string user, string folder)
         {
-            return user + "/mailfolders/" + folder.ToLowerInvariant() + "/messages";
+            return FolderKey(user, folder) + "/messages";
         }
 
         private static string UserOf(string key)
@@ -87,7 +87,7 @@ namespace GraphService
         {
             string id = (string)message["id"] ?? Guid.NewGuid().ToString("N");
             message["id"] = id;
-            message["parentFolderId"] = folder.ToLowerInvariant();
+            message["parentFolderId"] = Last(Parent(MailFolder(user, folder)));
             items[MailFolder(user, folder) + "/" + id] = new Entry { Json = message, Seq = ++clock, Version = clock, Content = content };
             return message;
         }
@@ -236,6 +236,11 @@ namespace GraphService
 
         private HttpResponseMessage OnMove(string key, Dictionary<string, string> query, byte[] body, Grant grant)
         {
+            if (Last(Parent(key)) != "messages")
+            {
+                return MoveOrCopy(key, body, false);
+            }
+
             Entry entry = Get(key);
             JsonObject message = (JsonObject)entry.Json.DeepClone();
             string destination = Destination(body);
@@ -245,6 +250,11 @@ namespace GraphService
 
         private HttpResponseMessage OnCopy(string key, Dictionary<string, string> query, byte[] body, Grant grant)
         {
+            if (Last(Parent(key)) != "messages")
+            {
+                return MoveOrCopy(key, body, true);
+            }
+
             Entry entry = Get(key);
             JsonObject message = (JsonObject)entry.Json.DeepClone();
             message.Remove("id");

@@ -305,6 +305,7 @@ namespace GraphService
                 path = "/users/" + (UserIdOf(segments[2]) ?? segments[2]) + path.Substring(7 + segments[2].Length);
             }
 
+            path = MailboxPath(path);
             Dictionary<string, string> query = ParseForm(request.RequestUri.Query.TrimStart('?'));
             return Dispatch(request.Method.Method, Key(path), query, body, contentType, grant);
         }

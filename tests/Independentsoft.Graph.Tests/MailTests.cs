@@ -128,7 +128,7 @@ namespace Independentsoft.Graph.Tests
 
             Assert.Empty(await client.GetMessages(StandardMailboxFolder.Drafts));
             Message sent = await client.GetMessage(draft.Id);
-            Assert.Equal("sentitems", sent.ParentFolderId);
+            Assert.Equal((await client.GetMailFolder("sentitems")).Id, sent.ParentFolderId);
             Assert.False(sent.IsDraft);
         }
 
@@ -183,7 +183,7 @@ namespace Independentsoft.Graph.Tests
             Assert.Empty(await client.GetMessages(StandardMailboxFolder.Inbox));
             Assert.Equal(new[] { "Old news" }, await Subjects(client, StandardMailboxFolder.DeletedItems));
             Assert.Equal(new[] { "Old news" }, await Subjects(client, StandardMailboxFolder.Archive));
-            Assert.Equal("deleteditems", (await client.GetMessage(moved.Id)).ParentFolderId);
+            Assert.Equal((await client.GetMailFolder("deleteditems")).Id, (await client.GetMessage(moved.Id)).ParentFolderId);
         }
 
         [Fact]

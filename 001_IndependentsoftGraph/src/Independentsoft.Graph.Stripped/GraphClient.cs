@@ -15,7 +15,7 @@ namespace Independentsoft.Graph
                 throw new System.ArgumentNullException(atj.qum(17634));
             }
 
-            url = this.GetOnlineMeetingsBaseUrl(subscriptionKey, id);
+            url = _serviceRootUrl + id.Path + "/onlineMeetings/" + subscriptionKey;
             @object = null;
             request = new System.Net.Http.HttpRequestMessage(System.Net.Http.HttpMethod.Get, url);
             try
@@ -36,7 +36,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await GraphClient.ProcessFaultAsync(response, url, null).ConfigureAwait(false);
+                        await GraphClient.OnRequestError(response, url, null).ConfigureAwait(false);
                     }
                 }
                 finally
@@ -101,7 +101,7 @@ namespace Independentsoft.Graph
             System.Net.Http.HttpResponseMessage response = default;
             Independentsoft.Json.Parser.JsonObject parentObject = default;
 
-            url = this.GetOutlookCategoriesBaseUrl(id);
+            url = _serviceRootUrl + id.Path + "/outlook/masterCategories";
 
             if (query != null)
             {
@@ -133,7 +133,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await GraphClient.ProcessFaultAsync(response, url, null).ConfigureAwait(false);
+                        await GraphClient.OnRequestError(response, url, null).ConfigureAwait(false);
                     }
                 }
                 finally

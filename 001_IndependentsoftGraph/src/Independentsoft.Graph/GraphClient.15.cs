@@ -16,13 +16,13 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException(nameof(chat));
 			}
 
-			string url = GetUrl();
+			string url = _serviceRootUrl + "/chats";
 			string requestBody = chat.ToCreateJson();
 			using(HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Post, url))
 			{
 				requestMessage.Content = new StringContent(requestBody, RequestEncoding, "application/json");
 
-				using (HttpResponseMessage responseMessage = await Request(requestMessage).ConfigureAwait(continueOnCapturedContext:false))
+				using (HttpResponseMessage responseMessage = await SendAsync(requestMessage).ConfigureAwait(continueOnCapturedContext:false))
 				{
 					if (responseMessage.IsSuccessStatusCode)
 					{
@@ -37,7 +37,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await HandleResponseErrorAsync(responseMessage, url, requestBody).ConfigureAwait(continueOnCapturedContext:false);
+						await OnRequestError(responseMessage, url, requestBody).ConfigureAwait(continueOnCapturedContext:false);
 					}
 				}
 			}
@@ -67,13 +67,13 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException(nameof(parentId));
 			}
 
-			string url = GetChildMailFoldersUrl(userId, parentId);
+			string url = _serviceRootUrl + userId.Path + "/mailFolders/" + parentId + "/childFolders";
 			string requestBody = mailFolder.ToCreateJson();
 			using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Post, url))
 			{
 				requestMessage.Content = new StringContent(requestBody, RequestEncoding, "application/json");
 
-				using (HttpResponseMessage responseMessage = await Request(requestMessage).ConfigureAwait(continueOnCapturedContext:false))
+				using (HttpResponseMessage responseMessage = await SendAsync(requestMessage).ConfigureAwait(continueOnCapturedContext:false))
 				{
 					if(responseMessage.IsSuccessStatusCode)
 					{
@@ -88,7 +88,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await HandleResponseErrorAsync(responseMessage, url, requestBody).ConfigureAwait(continueOnCapturedContext:false);
+						await OnRequestError(responseMessage, url, requestBody).ConfigureAwait(continueOnCapturedContext:false);
 					}
 				}
 			}

@@ -22,45 +22,13 @@ namespace Independentsoft.Graph
 			{
 				throw new ArgumentNullException("serviceProvisioningErrorId");
 			}
-			string url = cmc(servicePrincipalId) + "/" + serviceProvisioningErrorId + "/servicePrincipalProvisioningErrors/serviceProvisioningError";
+			string url = _serviceRootUrl + "/servicePrincipals/" + servicePrincipalId + "/" + serviceProvisioningErrorId + "/servicePrincipalProvisioningErrors/serviceProvisioningError";
 			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Delete, url))
 			{
-				using HttpResponseMessage response = await bzl(request).ConfigureAwait(continueOnCapturedContext: false);
+				using HttpResponseMessage response = await SendAsync(request).ConfigureAwait(continueOnCapturedContext: false);
 				if (!response.IsSuccessStatusCode)
 				{
-					await cmn(response, url).ConfigureAwait(continueOnCapturedContext: false);
-				}
-			}
-		}
-
-		public async Task DeleteMailFolder(string folderId)
-		{
-			await DeleteMailFolder(folderId, new UserId()).ConfigureAwait(continueOnCapturedContext: false);
-		}
-
-		public async Task DeleteMailFolder(string folderId, string userId)
-		{
-			await DeleteMailFolder(folderId, new UserId(userId)).ConfigureAwait(continueOnCapturedContext: false);
-		}
-
-		private async Task DeleteMailFolder(string folderId, UserId userId)
-		{
-			await DeleteMailFolderImplementation(folderId, userId).ConfigureAwait(continueOnCapturedContext: false);
-		}
-
-		private async Task DeleteMailFolderImplementation(string folderId, UserId userId)
-		{
-			if (folderId == null)
-			{
-				throw new ArgumentNullException("folderId");
-			}
-			string url = ckz(userId, folderId);
-			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Delete, url))
-			{
-				using HttpResponseMessage response = await bzl(request).ConfigureAwait(continueOnCapturedContext: false);
-				if (!response.IsSuccessStatusCode)
-				{
-					await cmn(response, url).ConfigureAwait(continueOnCapturedContext: false);
+					await OnRequestError(response, url, null).ConfigureAwait(continueOnCapturedContext: false);
 				}
 			}
 		}
@@ -89,13 +57,13 @@ namespace Independentsoft.Graph
 			{
 				throw new ArgumentNullException("siteId");
 			}
-			string url = ckk(impersonationUser, siteId) + "/" + listId + "/items/" + itemId;
+			string url = _serviceRootUrl + (impersonationUser != null ? impersonationUser.Path : "") + "/sites/" + siteId + "/lists" + "/" + listId + "/items/" + itemId;
 			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Delete, url))
 			{
-				using HttpResponseMessage response = await bzl(request).ConfigureAwait(continueOnCapturedContext: false);
+				using HttpResponseMessage response = await SendAsync(request).ConfigureAwait(continueOnCapturedContext: false);
 				if (!response.IsSuccessStatusCode)
 				{
-					await cmn(response, url).ConfigureAwait(continueOnCapturedContext: false);
+					await OnRequestError(response, url, null).ConfigureAwait(continueOnCapturedContext: false);
 				}
 			}
 		}

@@ -57,6 +57,47 @@ namespace Independentsoft.Graph
             return mailboxSettings;
         }
 
+        public async Task<IList<MailFolder>> GetMailFolders(UserId userId, Query query)
+        {
+            string url = _serviceRootUrl + userId.Path + "/mailFolders";
+
+            if (query != null)
+            {
+                url += query.ToString();
+            }
+
+            IList<MailFolder> mailFolders = new List<MailFolder>();
+
+            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
+            {
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
+                {
+                    if (response.IsSuccessStatusCode)
+                    {
+                        using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
+                        {
+                            JsonObject jsonObject = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
+
+                            if (jsonObject != null)
+                            {
+                                foreach (JsonValue value in jsonObject.GetArrayValues(atj.qum(31983)))
+                                {
+                                    MailFolder mailFolder = new MailFolder((JsonObject)value);
+                                    mailFolders.Add(mailFolder);
+                                }
+                            }
+                        }
+                    }
+                    else
+                    {
+                        await OnRequestError(response, url, null).ConfigureAwait(false);
+                    }
+                }
+            }
+
+            return mailFolders;
+        }
+
         public async Task<Message> GetMessage(string messageId, Query query)
         {
             return await GetMessage(messageId, new UserId(), query).ConfigureAwait(false);
@@ -64,7 +105,7 @@ namespace Independentsoft.Graph
 
         public async Task<Message> GetMessage(string messageId)
         {
-            return await GetMessage(messageId, new UserId()).ConfigureAwait(false);
+            return await GetMessage(messageId, new UserId(), (Query)null).ConfigureAwait(false);
         }
     }
 }

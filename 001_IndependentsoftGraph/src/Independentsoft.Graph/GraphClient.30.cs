@@ -1,8 +1,11 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Net.Http;
 using System.Threading.Tasks;
 using Independentsoft.Graph.Mails;
 using Independentsoft.Graph.Users;
 using Independentsoft.Graph.QueryOptions;
+using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph
 {

@@ -4,18 +4,9 @@ using System.IO;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading.Tasks;
-using Independentsoft.Graph.Applications;
-using Independentsoft.Graph.Applications.Value;
 using Independentsoft.Graph.Calendars;
-using Independentsoft.Graph.Calendars.Value;
-using Independentsoft.Graph.Drives;
-using Independentsoft.Graph.Drives.Value;
 using Independentsoft.Graph.Files;
-using Independentsoft.Graph.Files.Security;
-using Independentsoft.Graph.Files.Thumbnails;
-using Independentsoft.Graph.Files.Versions;
 using Independentsoft.Graph.Users;
-using Independentsoft.Graph.Users.Value;
 using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph
@@ -39,7 +30,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException();
             }
 
-            string url = GetFolderUri(userId) + "/outlook/masterCategories/" + id;
+            string url = _serviceRootUrl + userId.Path + "/outlook/masterCategories/" + id;
             OutlookCategory result = null;
 
             using (HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Get, url))
@@ -60,7 +51,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await ThrowExceptionAsync(httpResponseMessage, url, null).ConfigureAwait(false);
+                        await OnRequestError(httpResponseMessage, url, null).ConfigureAwait(false);
                     }
                 }
             }
@@ -75,7 +66,7 @@ namespace Independentsoft.Graph
 
         public async Task<IList<DriveItem>> GetChildrenMyDrive()
         {
-            string url = GetMyDriveUri() + "/children";
+            string url = _serviceRootUrl + "/me/drive/root" + "/children";
 
             IList<DriveItem> result = new List<DriveItem>();
 
@@ -101,7 +92,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await ThrowExceptionAsync(httpResponseMessage, url, null).ConfigureAwait(false);
+                        await OnRequestError(httpResponseMessage, url, null).ConfigureAwait(false);
                     }
                 }
             }

@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Net.Http;
 using System.Threading.Tasks;
+using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph
 {
@@ -133,7 +137,86 @@ namespace Independentsoft.Graph
 
         public async Task<OutlookCategory> UpdateOutlookCategory(OutlookCategory category, string userId)
         {
-            return await UpdateOutlookCategory(category, null, userId).ConfigureAwait(false);
+            return await UpdateOutlookCategory(category, null, new Users.UserId(userId)).ConfigureAwait(false);
+        }
+
+        private static ResourceId GetResourceId(Users.UserId userId = null, Groups.GroupId groupId = null)
+        {
+            if (groupId != null)
+            {
+                return groupId;
+            }
+
+            return userId;
+        }
+
+        private async Task<Calendars.EventChanges> ExecuteGetEventChanges(string deltaLink, DateTime start, DateTime end, Calendars.CalendarId calendarId, Calendars.CalendarGroupId calendarGroupId, Users.UserId userId, QueryOptions.Query query)
+        {
+            string url = deltaLink;
+
+            if (url == null)
+            {
+                url = _serviceRootUrl + (userId ?? new Users.UserId()).Path + (calendarGroupId != null ? calendarGroupId.Path : "") + (calendarId != null ? calendarId.Path : "") + "/calendarView/delta?startDateTime=" + start.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "&endDateTime=" + end.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
+
+                if (query != null)
+                {
+                    url += "&" + query.ToString().TrimStart('?');
+                }
+            }
+
+            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
+            {
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
+                {
+                    if (!response.IsSuccessStatusCode)
+                    {
+                        await OnRequestError(response, url, null).ConfigureAwait(false);
+                    }
+
+                    using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
+                    {
+                        return new Calendars.EventChanges((JsonObject)new JsonParser(new StreamReader(stream)).Parse());
+                    }
+                }
+            }
+        }
+
+        private async Task<IList<Calendars.Event>> ExecuteGetOccurrences(string eventId, DateTime start, DateTime end, ResourceId id, QueryOptions.Query query)
+        {
+            if (eventId == null)
+            {
+                throw new ArgumentNullException(nameof(eventId));
+            }
+
+            string url = _serviceRootUrl + (id != null ? id.Path : "/me") + "/events/" + eventId + "/instances?startDateTime=" + start.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture) + "&endDateTime=" + end.ToString("yyyy-MM-ddTHH:mm:ss", CultureInfo.InvariantCulture);
+
+            if (query != null)
+            {
+                url += "&" + query.ToString().TrimStart('?');
+            }
+
+            IList<Calendars.Event> events = new List<Calendars.Event>();
+
+            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
+            {
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
+                {
+                    if (!response.IsSuccessStatusCode)
+                    {
+                        await OnRequestError(response, url, null).ConfigureAwait(false);
+                    }
+
+                    using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
+                    {
+                        foreach (JsonObject jsonObject in ((JsonObject)new JsonParser(new StreamReader(stream)).Parse()).GetArrayValues("value"))
+                        {
+                            events.Add(new Calendars.Event(jsonObject));
+                        }
+                    }
+                }
+            }
+
+            return events;
         }
     }
 }

@@ -19,6 +19,11 @@ namespace Independentsoft.Graph
         SearchFolders,
         SentItems,
         ServerFailures,
-        SyncIssues
+        SyncIssues,
+        RecoverableItemsPurges,
+        RecoverableItemsVersions,
+        ArchiveRecoverableItemsDeletions,
+        ArchiveRecoverableItemsPurges,
+        ArchiveRecoverableItemsVersions
     }
 }

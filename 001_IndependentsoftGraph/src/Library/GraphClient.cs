@@ -24,7 +24,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("siteId");
             }
 
-            string requestUrl = GetResourceUrl(resourceId, siteId) + "/" + listId + "/items";
+            string requestUrl = _serviceRootUrl + (resourceId != null ? resourceId.Path : "") + "/sites/" + siteId + "/lists" + "/" + listId + "/items";
 
             if (query != null)
             {
@@ -57,7 +57,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await CheckResult(responseMessage, requestUrl, null).ConfigureAwait(false);
+                        await OnRequestError(responseMessage, requestUrl, null).ConfigureAwait(false);
                     }
                 }
             }
@@ -87,7 +87,7 @@ namespace Independentsoft.Graph
 
         private async Task<IList<Sites.List>> RequestLists(string siteId, ResourceId resourceId, QueryOptions.Query query)
         {
-            string requestUrl = GetResourceUrl(resourceId, siteId);
+            string requestUrl = _serviceRootUrl + (resourceId != null ? resourceId.Path : "") + "/sites/" + siteId + "/lists";
 
             if (query != null)
             {
@@ -120,7 +120,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await CheckResult(responseMessage, requestUrl, null).ConfigureAwait(false);
+                        await OnRequestError(responseMessage, requestUrl, null).ConfigureAwait(false);
                     }
                 }
             }

@@ -28,7 +28,7 @@ namespace Independentsoft.Graph
         /// <returns>Return information about standard predefined mail folder for the user.</returns>
         public async Task<MailFolder> GetMailFolder(StandardMailboxFolder standardFolder, UserId userId)
         {
-            return await GetMailFolder(StandardFolderMapper.GetFolderName(standardFolder), userId).ConfigureAwait(false);
+            return await GetMailFolder(m.bwb(standardFolder), userId).ConfigureAwait(false);
         }
         /// <summary>
         /// Retrieves information about the mail folder.
@@ -48,16 +48,6 @@ namespace Independentsoft.Graph
         public async Task<MailFolder> GetMailFolder(string id, string userId)
         {
             return await GetMailFolder(id, new UserId(userId)).ConfigureAwait(false);
-        }
-        /// <summary>
-        /// Retrieves information about the mail folder by folder id and user id.
-        /// </summary>
-        /// <param name="id">Mail folder id.</param>
-        /// <param name="userId">User id.</param>
-        /// <returns>Return information about the mail folder for the user.</returns>
-        public async Task<MailFolder> GetMailFolder(string id, UserId userId)
-        {
-            return await GetMailFolderInternal(id, userId).ConfigureAwait(false);
         }
         /// <summary>
         /// Retrieves the mailFolder resources that have changed or have had changes to their subfolders since last time.
@@ -103,6 +93,11 @@ namespace Independentsoft.Graph
         public async Task<MailFolderChanges> GetMailFolderChanges(UserId userId, Query query)
         {
             return await GetMailFolderChangesInternal(null, userId, query).ConfigureAwait(false);
+        }
+
+        private async Task<MailFolderChanges> GetMailFolderChangesInternal(string deltaLink, UserId userId, Query query)
+        {
+            return await GetMailFolderChanges(userId, query, deltaLink).ConfigureAwait(false);
         }
     }
 }

@@ -35,7 +35,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException(nameof(sharingDriveItemPath));
             }
 
-            string link = GetResourceLink(userId, sharingDriveItemPath) + ":/microsoft.graph.invite";
+            string link = _serviceRootUrl + (userId != null ? userId.Path : "/me") + "/drive/root:/" + sharingDriveItemPath + ":/microsoft.graph.invite";
 
             string json = message.ToCreateJson();
 
@@ -61,7 +61,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await ValidateResponse(httpResponseMessage, link, json).ConfigureAwait(false);
+                        await OnRequestError(httpResponseMessage, link, json).ConfigureAwait(false);
                     }
                 }
             }

@@ -6,11 +6,11 @@ namespace Independentsoft.Graph.Contacts
 {
 	public class ContactChanges
 	{
-		private readonly string nextLink;
-		private readonly string deltaLink;
+		private string nextLink;
+		private string deltaLink;
 		private readonly IList < Contact > contacts = new List < Contact >();
-		public string NextLink => nextLink;
-		public string DeltaLink => deltaLink;
+		public string NextLink { get => nextLink; internal set => nextLink = value; }
+		public string DeltaLink { get => deltaLink; internal set => deltaLink = value; }
 		public IList < Contact > Contacts => contacts;
 		public ContactChanges()
 		{

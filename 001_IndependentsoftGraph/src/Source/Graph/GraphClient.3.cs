@@ -19,15 +19,15 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException(nameof(mailboxSettings));
 			}
 
-			string urlPath = GetUserUrlPath(userId);
+			string urlPath = _serviceRootUrl + userId.Path + "/mailboxSettings";
 
 			string content = mailboxSettings.ToCreateJson();
 
 			Users.MailboxSettings result = null;
 
-			using (HttpRequestMessage request = new HttpRequestMessage(new HttpMethod(HttpRequestMessageMethod.Patch), urlPath))
+			using (HttpRequestMessage request = new HttpRequestMessage(new HttpMethod("PATCH"), urlPath))
 			{
-				request.Content = new StringContent(content, RequestEncoding, ContentType.JsonNoCharset);
+				request.Content = new StringContent(content, RequestEncoding, "application/json");
 
 				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
 				{
@@ -45,7 +45,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await HandleServiceException(response, urlPath, null).ConfigureAwait(false);
+						await OnRequestError(response, urlPath, null).ConfigureAwait(false);
 					}
 				}
 			}
@@ -95,7 +95,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException(nameof(startCell));
 			}
 
-			string urlPath = GetDriveItemUrlPath(resourceId, workbookItemId) + "/workbook/worksheets/" + UrlEncoder.Encode(worksheetName) + "/charts/" + UrlEncoder.Encode(chartName) + "/setChartPosition";
+			string urlPath = _serviceRootUrl + (resourceId != null ? resourceId.Path : "/me") + "/drive/items/" + workbookItemId + "/workbook/worksheets/" + Uri.EscapeDataString(worksheetName) + "/charts/" + Uri.EscapeDataString(chartName) + "/setChartPosition";
 
 			string content = "{\"startCell\":\"" + startCell;
 
@@ -110,13 +110,13 @@ namespace Independentsoft.Graph
 
 			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, urlPath))
 			{
-				request.Content = new StringContent(content, RequestEncoding, ContentType.JsonNoCharset);
+				request.Content = new StringContent(content, RequestEncoding, "application/json");
 
 				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
 				{
 					if (!response.IsSuccessStatusCode)
 					{
-						await HandleServiceException(response, urlPath, content).ConfigureAwait(false);
+						await OnRequestError(response, urlPath, content).ConfigureAwait(false);
 					}
 				}
 			}
@@ -135,6 +135,36 @@ namespace Independentsoft.Graph
 		public async Task SnoozeReminder(string reminderId, DateTimeTimeZone newReminderTime, Users.UserId userId)
 		{
 			await SnoozeReminderInternal(reminderId, newReminderTime, userId).ConfigureAwait(false);
+		}
+
+		private async Task SnoozeReminderInternal(string reminderId, DateTimeTimeZone newReminderTime, Users.UserId userId)
+		{
+			if (reminderId == null)
+			{
+				throw new ArgumentNullException(nameof(reminderId));
+			}
+
+			if (newReminderTime == null)
+			{
+				throw new ArgumentNullException(nameof(newReminderTime));
+			}
+
+			string urlPath = _serviceRootUrl + userId.Path + "/events/" + reminderId + "/snoozeReminder";
+
+			string content = "{\"newReminderTime\":" + newReminderTime.ToCreateJson() + "}";
+
+			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, urlPath))
+			{
+				request.Content = new StringContent(content, RequestEncoding, "application/json");
+
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
+				{
+					if (!response.IsSuccessStatusCode)
+					{
+						await OnRequestError(response, urlPath, content).ConfigureAwait(false);
+					}
+				}
+			}
 		}
     }
 }

@@ -47,7 +47,7 @@ namespace Independentsoft.Graph
 			string startDateString = startDate.ToString("o", CultureInfo.InvariantCulture);
 			string endDateString = endDate.ToString("o", CultureInfo.InvariantCulture);
 
-			string requestUri = GetRequestUri(user) + "/reminderView(StartDateTime='" + startDateString + "',EndDateTime='" + endDateString + "')";
+			string requestUri = _serviceRootUrl + user.Path + "/reminderView(StartDateTime='" + startDateString + "',EndDateTime='" + endDateString + "')";
 			IList<Reminder> list = new List<Reminder>();
 
 			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUri))
@@ -71,7 +71,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await ParseErrorResponse(response, requestUri, null).ConfigureAwait(false);
+						await OnRequestError(response, requestUri, null).ConfigureAwait(false);
 					}
 				}
 			}
@@ -96,7 +96,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException(nameof(id));
 			}
 
-			string requestUri = GetPlaceRequestUri(id);
+			string requestUri = _serviceRootUrl + "/places/" + id;
 
 			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUri))
 			{
@@ -116,7 +116,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await ParseErrorResponse(response, requestUri, null).ConfigureAwait(false);
+						await OnRequestError(response, requestUri, null).ConfigureAwait(false);
 					}
 				}
 			}
@@ -132,6 +132,32 @@ namespace Independentsoft.Graph
 		public async Task<RoomList> GetRooms(string roomList)
 		{
 			return await GetRoomsInternal(roomList).ConfigureAwait(false);
+		}
+
+		private async Task<RoomList> GetRoomsInternal(string roomList)
+		{
+			if (roomList == null)
+			{
+				throw new ArgumentNullException(nameof(roomList));
+			}
+
+			string requestUri = _serviceRootUrl + "/places/" + roomList;
+
+			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUri))
+			{
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
+				{
+					if (!response.IsSuccessStatusCode)
+					{
+						await OnRequestError(response, requestUri, null).ConfigureAwait(false);
+					}
+
+					using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
+					{
+						return new RoomList((JsonObject)new JsonParser(new StreamReader(stream)).Parse());
+					}
+				}
+			}
 		}
 	}
 }

@@ -55,15 +55,6 @@ namespace Independentsoft.Graph
 		{
 			return await GetMailFolders(id, null).ConfigureAwait(false);
 		}
-
-		/// <summary>Gets collection of all mail folders for the specified user. Asynchronous method.</summary>
-		/// <param name="id">The unique identifier of the user</param>
-		/// <param name="query">The OData system query contains system query options</param>
-		/// <returns>The collection of mail folders for the specified user</returns>
-		public async Task<IList<MailFolder>> GetMailFolders(UserId id, Query query)
-		{
-			return await cfg(id, query).ConfigureAwait(false);
-		}
 		#endregion
 
 		#region GetMailFolder
@@ -79,13 +70,13 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException("id");
 			}
 
-			string serviceUrl = ckz(userId, id);
+			string serviceUrl = _serviceRootUrl + userId.Path + "/mailFolders/" + id;
 
 			MailFolder mailFolder = null;
 
 			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, serviceUrl))
 			{
-				using (HttpResponseMessage response = await bzl(request).ConfigureAwait(false))
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
 				{
 					if (response.IsSuccessStatusCode)
 					{
@@ -101,7 +92,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await cmn(response, serviceUrl, null).ConfigureAwait(false);
+						await OnRequestError(response, serviceUrl, null).ConfigureAwait(false);
 					}
 				}
 			}
@@ -123,7 +114,7 @@ namespace Independentsoft.Graph
 
 			if (nextPageLink == null)
 			{
-				serviceUrl = ckx(id);
+				serviceUrl = _serviceRootUrl + id.Path + "/mailFolders/delta";
 
 				if (query != null)
 				{
@@ -135,7 +126,7 @@ namespace Independentsoft.Graph
 
 			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, serviceUrl))
 			{
-				using (HttpResponseMessage response = await bzl(request).ConfigureAwait(false))
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
 				{
 					if (response.IsSuccessStatusCode)
 					{
@@ -151,7 +142,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await cmn(response, serviceUrl, null).ConfigureAwait(false);
+						await OnRequestError(response, serviceUrl, null).ConfigureAwait(false);
 					}
 				}
 			}

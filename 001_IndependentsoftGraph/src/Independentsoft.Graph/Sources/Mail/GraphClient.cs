@@ -39,5 +39,10 @@ namespace Independentsoft.Graph
         {
             return await GetChildMailFoldersInternal(id, userId, query).ConfigureAwait(false);
         }
+
+        private async System.Threading.Tasks.Task<IList<MailFolder>> GetChildMailFoldersInternal(string id, UserId userId, Query query)
+        {
+            return await GetChildMailFolders(userId, id, query).ConfigureAwait(false);
+        }
     }
 }

@@ -7,9 +7,6 @@ using Independentsoft.Json.Parser;
 using System.Threading.Tasks;
 using Independentsoft.Graph.Users;
 using Independentsoft.Graph.Calendars;
-using Independentsoft.Graph.Archivable;
-using Independentsoft.Graph.Calendars.Events;
-using Independentsoft.Graph.SharedObjects;
 using Independentsoft.Graph.QueryOptions;
 
 namespace Independentsoft.Graph
@@ -23,7 +20,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException("resourceId");
 			}
 
-			string uriString = GetUriString(itemId, resourceId);
+			string uriString = _serviceRootUrl + (itemId != null ? itemId.Path : "/me") + resourceId.Path + "/attachments";
 
 			if (query != null)
 			{
@@ -67,7 +64,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await OnError(httpResponse, uriString, null).ConfigureAwait(false);
+						await OnRequestError(httpResponse, uriString, null).ConfigureAwait(false);
 					}
 				}
 			}
@@ -76,26 +73,26 @@ namespace Independentsoft.Graph
 		}
 
 
-		public async Task<AutomaticRepliesSettings> GetAutomaticRepliesSettings()
+		public async Task<AutomaticRepliesSetting> GetAutomaticRepliesSettings()
 		{
 			return await GetAutomaticRepliesSettings(new UserId()).ConfigureAwait(false);
 		}
 
-		public async Task<AutomaticRepliesSettings> GetAutomaticRepliesSettings(string userId)
+		public async Task<AutomaticRepliesSetting> GetAutomaticRepliesSettings(string userId)
 		{
 			return await GetAutomaticRepliesSettings(new UserId(userId)).ConfigureAwait(false);
 		}
 
-		public async Task<AutomaticRepliesSettings> GetAutomaticRepliesSettings(UserId userId)
+		public async Task<AutomaticRepliesSetting> GetAutomaticRepliesSettings(UserId userId)
 		{
 			return await GetAutomaticRepliesSettingsInternal(userId).ConfigureAwait(false);
 		}
 
-		private async Task<AutomaticRepliesSettings> GetAutomaticRepliesSettingsInternal(UserId userId)
+		private async Task<AutomaticRepliesSetting> GetAutomaticRepliesSettingsInternal(UserId userId)
 		{
-			string uriString = GetUserUriString(userId) + "/mailboxSettings/automaticRepliesSetting";
+			string uriString = _serviceRootUrl + userId.Path + "/mailboxSettings/automaticRepliesSetting";
 
-			AutomaticRepliesSettings automaticRepliesSettings = null;
+			AutomaticRepliesSetting automaticRepliesSettings = null;
 
 			using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Get, uriString))
 			{
@@ -109,13 +106,13 @@ namespace Independentsoft.Graph
 
 							if (jsonObject != null)
 							{
-								automaticRepliesSettings = new AutomaticRepliesSettings(jsonObject);
+								automaticRepliesSettings = new AutomaticRepliesSetting(jsonObject);
 							}
 						}
 					}
 					else
 					{
-						await OnError(httpResponse, uriString, null).ConfigureAwait(false);
+						await OnRequestError(httpResponse, uriString, null).ConfigureAwait(false);
 					}
 				}
 			}
@@ -123,16 +120,5 @@ namespace Independentsoft.Graph
 			return automaticRepliesSettings;
 		}
 
-
-		public async Task<Calendar> GetCalendar(string calendarId)
-		{
-			return await GetCalendar(calendarId, new UserId()).ConfigureAwait(false);
-		}
-
-		public async Task<Calendar> GetCalendar(string calendarId, string userId)
-		{
-			return await GetCalendar(calendarId, new UserId(userId)).ConfigureAwait(false);
-
-		}
 	}
 }
