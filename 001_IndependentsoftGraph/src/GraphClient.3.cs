@@ -3,88 +3,16 @@ using Independentsoft.Graph.Sites;
 using Independentsoft.Graph.Users;
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Threading.Tasks;
 using System.Net.Http;
-using Newtonsoft.Json.Linq;
+using Independentsoft.Json.Parser;
 using Independentsoft.Graph.QueryOptions;
 
 namespace Independentsoft.Graph
 {
 	public partial class GraphClient
 	{
-		public async Task<IList<MessageRule>> GetMessageRules(string userId)
-		{
-			return await GetMessageRulesImplementation(new UserId(userId), null).ConfigureAwait(continueOnCapturedContext: false);
-		}
-
-		public async Task<IList<MessageRule>> GetMessageRules(UserId userId)
-		{
-			return await GetMessageRulesImplementation(userId, null).ConfigureAwait(continueOnCapturedContext: false);
-		}
-
-		public async Task<IList<MessageRule>> GetMessageRules(string userId, Query query)
-		{
-			return await GetMessageRulesImplementation(new UserId(userId), query).ConfigureAwait(continueOnCapturedContext: false);
-		}
-
-		public async Task<IList<MessageRule>> GetMessageRules(UserId userId, Query query)
-		{
-			return await GetMessageRulesImplementation(userId, query).ConfigureAwait(continueOnCapturedContext: false);
-		}
-
-		private async Task<IList<MessageRule>> GetMessageRulesImplementation(UserId id, Query options)
-		{
-			string text = "/";
-			if (id.Type == UserIdType.Id)
-			{
-				text += id.Id;
-			}
-			else
-			{
-				text += "users('" + id.Id + "')";
-			}
-			text += "/mailFolders/inbox/messageRules";
-			Query query = new Query();
-			if (options != null)
-			{
-				if (options.Expand != null)
-				{
-					query.Expand = options.Expand;
-				}
-				if (options.Filter != null)
-				{
-					query.Filter = options.Filter;
-				}
-				if (options.Select != null)
-				{
-					query.Select = options.Select;
-				}
-				if (options.OrderBy != null)
-				{
-					query.OrderBy = options.OrderBy;
-				}
-				if (options.Skip > 0)
-				{
-					query.Skip = options.Skip;
-				}
-				if (options.Top > 0)
-				{
-					query.Top = options.Top;
-				}
-			}
-			string uri = text + query.ToUriString();
-			JObject obj = (await GetResponseAsync(HttpMethod.Get, uri).ConfigureAwait(false)).Object;
-			IList<MessageRule> response = new List<MessageRule>();
-			if (obj != null && obj["value"] != null)
-			{
-				foreach (JObject item in obj["value"])
-				{
-					response.Add(new MessageRule(item));
-				}
-			}
-			return response;
-		}
-
 		public async Task<ListItem> UpdateListItem(string itemId, string listId, string siteId, IList<ListItemField> fields)
 		{
 			return await UpdateListItemImplementation(itemId, listId, siteId, fields, null).ConfigureAwait(continueOnCapturedContext: false);
@@ -102,7 +30,7 @@ namespace Independentsoft.Graph
 			{
 				resource = resourceId.GetName();
 			}
-			string uri = "sites";
+			string uri = _serviceRootUrl + "/sites";
 			if (!string.IsNullOrWhiteSpace(siteId))
 			{
 				uri = uri + "/" + siteId;
@@ -112,25 +40,31 @@ namespace Independentsoft.Graph
 				uri += "/root";
 			}
 			uri = uri + "/lists/" + listId + "/items/" + itemId;
+			string fieldsUri = uri + "/fields";
 			if (!string.IsNullOrWhiteSpace(resource))
 			{
 				uri = uri + "?$select=" + resource;
 			}
-			JObject fields2 = new JObject();
+			JsonObject fields2 = new JsonObject();
 			foreach (ListItemField field in fields)
 			{
 				if (field.GetJsonValue() != null)
 				{
-					fields2.Add(field.Name, field.GetJsonValue());
+					fields2.Members.Add(new Member(field.Name, field.GetJsonValue()));
 				}
 			}
-			HttpResponseMessage httpResponse = await RequestAsync(new HttpMethod("PATCH"), uri, fields2.ToString()).ConfigureAwait(continueOnCapturedContext: false);
+			HttpResponseMessage httpResponse = await SendAsync(new HttpRequestMessage(new HttpMethod("PATCH"), fieldsUri) { Content = new StringContent(fields2.ToString(), RequestEncoding, "application/json") }).ConfigureAwait(continueOnCapturedContext: false);
 			if (!httpResponse.IsSuccessStatusCode)
 			{
-				await CreateAndThrowExceptionAsync(httpResponse).ConfigureAwait(continueOnCapturedContext: false);
+				await OnRequestError(httpResponse, fieldsUri, fields2.ToString()).ConfigureAwait(continueOnCapturedContext: false);
 			}
-			var jObject = await GetResponseAsync(HttpMethod.Get, uri).ConfigureAwait(continueOnCapturedContext: false);
-			return new ListItem(jObject.Object);
+			httpResponse = await SendAsync(new HttpRequestMessage(HttpMethod.Get, uri)).ConfigureAwait(continueOnCapturedContext: false);
+			if (!httpResponse.IsSuccessStatusCode)
+			{
+				await OnRequestError(httpResponse, uri, null).ConfigureAwait(continueOnCapturedContext: false);
+			}
+			var jObject = (JsonObject)new JsonParser(new StreamReader(await httpResponse.Content.ReadAsStreamAsync().ConfigureAwait(continueOnCapturedContext: false))).Parse();
+			return new ListItem(jObject);
 		}
 
 		public async Task DeleteListItem(string itemId, string listId, string siteId)
@@ -150,7 +84,7 @@ namespace Independentsoft.Graph
 			{
 				resource = resourceId.GetName();
 			}
-			string uri = "sites";
+			string uri = _serviceRootUrl + "/sites";
 			if (!string.IsNullOrWhiteSpace(siteId))
 			{
 				uri = uri + "/" + siteId;
@@ -160,10 +94,10 @@ namespace Independentsoft.Graph
 				uri += "/root";
 			}
 			uri = uri + "/lists/" + listId + "/items/" + itemId;
-			HttpResponseMessage httpResponse = await RequestAsync(HttpMethod.Delete, uri, null).ConfigureAwait(continueOnCapturedContext: false);
+			HttpResponseMessage httpResponse = await SendAsync(new HttpRequestMessage(HttpMethod.Delete, uri)).ConfigureAwait(continueOnCapturedContext: false);
 			if (!httpResponse.IsSuccessStatusCode)
 			{
-				await CreateAndThrowExceptionAsync(httpResponse).ConfigureAwait(continueOnCapturedContext: false);
+				await OnRequestError(httpResponse, uri, null).ConfigureAwait(continueOnCapturedContext: false);
 			}
 		}
 
@@ -184,7 +118,7 @@ namespace Independentsoft.Graph
 			{
 				resource = resourceId.GetName();
 			}
-			string uri = "sites";
+			string uri = _serviceRootUrl + "/sites";
 			if (!string.IsNullOrWhiteSpace(siteId))
 			{
 				uri = uri + "/" + siteId;
@@ -198,8 +132,13 @@ namespace Independentsoft.Graph
 			{
 				uri = uri + "?$select=" + resource;
 			}
-			var obj = await GetResponseAsync(HttpMethod.Get, uri).ConfigureAwait(continueOnCapturedContext: false);
-			return new ListItem(obj.Object);
+			HttpResponseMessage httpResponse = await SendAsync(new HttpRequestMessage(HttpMethod.Get, uri)).ConfigureAwait(continueOnCapturedContext: false);
+			if (!httpResponse.IsSuccessStatusCode)
+			{
+				await OnRequestError(httpResponse, uri, null).ConfigureAwait(continueOnCapturedContext: false);
+			}
+			var obj = (JsonObject)new JsonParser(new StreamReader(await httpResponse.Content.ReadAsStreamAsync().ConfigureAwait(continueOnCapturedContext: false))).Parse();
+			return new ListItem(obj);
 		}
 
 		public async Task<ListItem> GetListItem(string itemId, string listId, string siteId, ResourceId resourceId, Query query)
@@ -209,7 +148,7 @@ namespace Independentsoft.Graph
 			{
 				resource = resourceId.GetName();
 			}
-			string uri = "sites";
+			string uri = _serviceRootUrl + "/sites";
 			if (!string.IsNullOrWhiteSpace(siteId))
 			{
 				uri = uri + "/" + siteId;
@@ -222,13 +161,13 @@ namespace Independentsoft.Graph
 			Query query2 = new Query();
 			if (!string.IsNullOrWhiteSpace(resource))
 			{
-				query2.Select = resource;
+				query2.Select.Add(resource);
 			}
 			if (query != null)
 			{
 				if (query.Expand != null)
 				{
-					query2.Expand = query.Expand;
+					foreach (string expand in query.Expand) query2.Expand.Add(expand);
 				}
 				if (query.Filter != null)
 				{
@@ -236,8 +175,13 @@ namespace Independentsoft.Graph
 				}
 			}
 			uri += query2.ToUriString();
-			var obj = await GetResponseAsync(HttpMethod.Get, uri).ConfigureAwait(continueOnCapturedContext: false);
-			return new ListItem(obj.Object);
+			HttpResponseMessage httpResponse = await SendAsync(new HttpRequestMessage(HttpMethod.Get, uri)).ConfigureAwait(continueOnCapturedContext: false);
+			if (!httpResponse.IsSuccessStatusCode)
+			{
+				await OnRequestError(httpResponse, uri, null).ConfigureAwait(continueOnCapturedContext: false);
+			}
+			var obj = (JsonObject)new JsonParser(new StreamReader(await httpResponse.Content.ReadAsStreamAsync().ConfigureAwait(continueOnCapturedContext: false))).Parse();
+			return new ListItem(obj);
 		}
 
 		private async Task<ListItem> GetListItemImplementation(string itemId, string listId, string siteId, ResourceId resourceId, Query query)
@@ -247,7 +191,7 @@ namespace Independentsoft.Graph
 			{
 				resource = resourceId.GetName();
 			}
-			string uri = "sites";
+			string uri = _serviceRootUrl + "/sites";
 			if (!string.IsNullOrWhiteSpace(siteId))
 			{
 				uri = uri + "/" + siteId;
@@ -260,13 +204,13 @@ namespace Independentsoft.Graph
 			Query query2 = new Query();
 			if (!string.IsNullOrWhiteSpace(resource))
 			{
-				query2.Select = resource;
+				query2.Select.Add(resource);
 			}
 			if (query != null)
 			{
 				if (query.Expand != null)
 				{
-					query2.Expand = query.Expand;
+					foreach (string expand in query.Expand) query2.Expand.Add(expand);
 				}
 				if (query.Filter != null)
 				{
@@ -274,8 +218,13 @@ namespace Independentsoft.Graph
 				}
 			}
 			uri += query2.ToUriString();
-			var obj = await GetResponseAsync(HttpMethod.Get, uri).ConfigureAwait(continueOnCapturedContext: false);
-			return new ListItem(obj.Object);
+			HttpResponseMessage httpResponse = await SendAsync(new HttpRequestMessage(HttpMethod.Get, uri)).ConfigureAwait(continueOnCapturedContext: false);
+			if (!httpResponse.IsSuccessStatusCode)
+			{
+				await OnRequestError(httpResponse, uri, null).ConfigureAwait(continueOnCapturedContext: false);
+			}
+			var obj = (JsonObject)new JsonParser(new StreamReader(await httpResponse.Content.ReadAsStreamAsync().ConfigureAwait(continueOnCapturedContext: false))).Parse();
+			return new ListItem(obj);
 		}
 
 		public async Task<IList<ListItem>> GetListItems(string listId, string siteId)
@@ -305,7 +254,7 @@ namespace Independentsoft.Graph
 			{
 				resource = resourceId.GetName();
 			}
-			string uri = "sites";
+			string uri = _serviceRootUrl + "/sites";
 			if (!string.IsNullOrWhiteSpace(siteId))
 			{
 				uri = uri + "/" + siteId;
@@ -318,13 +267,13 @@ namespace Independentsoft.Graph
 			Query query2 = new Query();
 			if (!string.IsNullOrWhiteSpace(resource))
 			{
-				query2.Select = resource;
+				query2.Select.Add(resource);
 			}
 			if (query != null)
 			{
 				if (query.Expand != null)
 				{
-					query2.Expand = query.Expand;
+					foreach (string expand in query.Expand) query2.Expand.Add(expand);
 				}
 				if (query.Filter != null)
 				{
@@ -332,11 +281,16 @@ namespace Independentsoft.Graph
 				}
 			}
 			uri += query2.ToUriString();
-			JObject obj = (await GetResponseAsync(HttpMethod.Get, uri).ConfigureAwait(continueOnCapturedContext: false)).Object;
-			IList<ListItem> response = new List<ListItem>();
-			if (obj != null && obj["value"] != null)
+			HttpResponseMessage httpResponse = await SendAsync(new HttpRequestMessage(HttpMethod.Get, uri)).ConfigureAwait(continueOnCapturedContext: false);
+			if (!httpResponse.IsSuccessStatusCode)
 			{
-				foreach (JObject item in obj["value"])
+				await OnRequestError(httpResponse, uri, null).ConfigureAwait(continueOnCapturedContext: false);
+			}
+			JsonObject obj = (JsonObject)new JsonParser(new StreamReader(await httpResponse.Content.ReadAsStreamAsync().ConfigureAwait(continueOnCapturedContext: false))).Parse();
+			IList<ListItem> response = new List<ListItem>();
+			if (obj != null && obj.GetValue("value") != null)
+			{
+				foreach (JsonObject item in obj.GetArrayValues("value"))
 				{
 					response.Add(new ListItem(item));
 				}
@@ -346,9 +300,14 @@ namespace Independentsoft.Graph
 
 		public async Task<List> GetList(string siteId, string listId)
 		{
-			string uri = "sites/" + siteId + "/lists/" + listId;
-			var jObject = await GetResponseAsync(HttpMethod.Get, uri).ConfigureAwait(continueOnCapturedContext: false);
-			return new List(jObject.Object);
+			string uri = _serviceRootUrl + "/sites/" + siteId + "/lists/" + listId;
+			HttpResponseMessage httpResponse = await SendAsync(new HttpRequestMessage(HttpMethod.Get, uri)).ConfigureAwait(continueOnCapturedContext: false);
+			if (!httpResponse.IsSuccessStatusCode)
+			{
+				await OnRequestError(httpResponse, uri, null).ConfigureAwait(continueOnCapturedContext: false);
+			}
+			var jObject = (JsonObject)new JsonParser(new StreamReader(await httpResponse.Content.ReadAsStreamAsync().ConfigureAwait(continueOnCapturedContext: false))).Parse();
+			return new List(jObject);
 		}
 
 		public async Task<List> GetList(string siteId, string listId, Query query)
@@ -373,17 +332,17 @@ namespace Independentsoft.Graph
 			{
 				resource = resourceId.GetName();
 			}
-			string uri = "sites/" + siteId + "/lists/" + listId;
+			string uri = _serviceRootUrl + "/sites/" + siteId + "/lists/" + listId;
 			Query query2 = new Query();
 			if (!string.IsNullOrWhiteSpace(resource))
 			{
-				query2.Select = resource;
+				query2.Select.Add(resource);
 			}
 			if (query != null)
 			{
 				if (query.Expand != null)
 				{
-					query2.Expand = query.Expand;
+					foreach (string expand in query.Expand) query2.Expand.Add(expand);
 				}
 				if (query.Filter != null)
 				{
@@ -391,8 +350,13 @@ namespace Independentsoft.Graph
 				}
 			}
 			uri += query2.ToUriString();
-			var jObject = await GetResponseAsync(HttpMethod.Get, uri).ConfigureAwait(continueOnCapturedContext: false);
-			return new List(jObject.Object);
+			HttpResponseMessage httpResponse = await SendAsync(new HttpRequestMessage(HttpMethod.Get, uri)).ConfigureAwait(continueOnCapturedContext: false);
+			if (!httpResponse.IsSuccessStatusCode)
+			{
+				await OnRequestError(httpResponse, uri, null).ConfigureAwait(continueOnCapturedContext: false);
+			}
+			var jObject = (JsonObject)new JsonParser(new StreamReader(await httpResponse.Content.ReadAsStreamAsync().ConfigureAwait(continueOnCapturedContext: false))).Parse();
+			return new List(jObject);
 		}
 	}
 }

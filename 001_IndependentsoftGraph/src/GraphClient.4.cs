@@ -36,7 +36,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await ReadResponseContentAsync(httpResponseMessage, GetSubscriptionUrl(), subscription.ToCreateJson()).ConfigureAwait(false);
+						await OnRequestError(httpResponseMessage, GetSubscriptionUrl(), subscription.ToCreateJson()).ConfigureAwait(false);
 					}
 				}
 			}
@@ -95,7 +95,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await ReadResponseContentAsync(httpResponseMessage, url, content).ConfigureAwait(false);
+						await OnRequestError(httpResponseMessage, url, content).ConfigureAwait(false);
 					}
 				}
 			}
@@ -149,7 +149,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await ReadResponseContentAsync(httpResponseMessage, url, content).ConfigureAwait(false);
+						await OnRequestError(httpResponseMessage, url, content).ConfigureAwait(false);
 					}
 				}
 			}

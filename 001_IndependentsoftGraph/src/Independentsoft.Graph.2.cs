@@ -198,6 +198,11 @@ namespace Independentsoft.Graph
 		protected ResourceId()
 		{
 		}
+
+		public string GetName()
+		{
+			return Id;
+		}
 	}
 
 	public class SharePointIds

@@ -409,6 +409,11 @@ namespace GraphService
                 return Json(HttpStatusCode.OK, owner.Json);
             }
 
+            if (method == "PATCH" && entry == null && Find(Parent(key)) != null)
+            {
+                return PatchPart(key, body);
+            }
+
             if (method == "GET" && entry == null && Last(key) == "delta")
             {
                 return Delta(Parent(key), query);
@@ -472,7 +477,7 @@ namespace GraphService
         /// <summary>One page of a collection: $top items from $skiptoken on, with a next link while more remain.</summary>
         private static HttpResponseMessage Page(string key, IEnumerable<JsonObject> values, Dictionary<string, string> query)
         {
-            List<JsonObject> all = values.Where(v => Matches(v, query.GetValueOrDefault("$filter"))).ToList();
+            List<JsonObject> all = values.Where(v => Matches(v, query.GetValueOrDefault("$filter")) && Searched(v, query.GetValueOrDefault("search"))).ToList();
             int skip = int.Parse(query.GetValueOrDefault("$skiptoken") ?? "0");
             int top = int.Parse(query.GetValueOrDefault("$top") ?? int.MaxValue.ToString());
             JsonObject page = new JsonObject { ["value"] = new JsonArray(all.Skip(skip).Take(top).Select(v => v.DeepClone()).ToArray()) };

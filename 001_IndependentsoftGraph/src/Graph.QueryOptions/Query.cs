@@ -113,6 +113,15 @@ namespace Independentsoft.Graph.QueryOptions
         }
 
         /// <summary>
+        /// Returns the query options as the query part of a request URI
+        /// </summary>
+        /// <returns>The query part of a request URI, or an empty string when no option is set</returns>
+        public string ToUriString()
+        {
+            return ToString();
+        }
+
+        /// <summary>
         /// Returns a string that represents the current Query object
         /// </summary>
         /// <returns>A string that represents the current Query object</returns>

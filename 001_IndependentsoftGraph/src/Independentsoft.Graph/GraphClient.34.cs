@@ -1,5 +1,4 @@
 using Independentsoft.Graph.Files;
-using Independentsoft.Graph.Identity;
 using Independentsoft.Graph.Mails;
 using Independentsoft.Graph.QueryOptions;
 using Independentsoft.Graph.Sites;
@@ -47,7 +46,7 @@ namespace Independentsoft.Graph
 
             using HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Get, uri);
 
-            using HttpResponseMessage httpResponseMessage = await Send(httpRequestMessage).ConfigureAwait(false);
+            using HttpResponseMessage httpResponseMessage = await SendAsync(httpRequestMessage).ConfigureAwait(false);
 
             if (httpResponseMessage.IsSuccessStatusCode)
             {
@@ -65,7 +64,7 @@ namespace Independentsoft.Graph
             }
             else
             {
-                await ProcessErrorMessage(httpResponseMessage, uri, null).ConfigureAwait(false);
+                await OnRequestError(httpResponseMessage, uri, null).ConfigureAwait(false);
             }
 
             return items;
@@ -89,7 +88,7 @@ namespace Independentsoft.Graph
 
             using HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Get, uri);
 
-            using HttpResponseMessage httpResponseMessage = await Send(httpRequestMessage).ConfigureAwait(false);
+            using HttpResponseMessage httpResponseMessage = await SendAsync(httpRequestMessage).ConfigureAwait(false);
 
             if (httpResponseMessage.IsSuccessStatusCode)
             {
@@ -107,7 +106,7 @@ namespace Independentsoft.Graph
             }
             else
             {
-                await ProcessErrorMessage(httpResponseMessage, uri, null).ConfigureAwait(false);
+                await OnRequestError(httpResponseMessage, uri, null).ConfigureAwait(false);
             }
 
             return items;

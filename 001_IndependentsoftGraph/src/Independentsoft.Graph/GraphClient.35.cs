@@ -18,7 +18,7 @@ namespace Independentsoft.Graph
 
             using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, uri))
             {
-                using (HttpResponseMessage response = await SendRequestAsync(request).ConfigureAwait(false))
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -38,7 +38,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await CheckExceptionAsync(response, uri, null).ConfigureAwait(false);
+                        await OnRequestError(response, uri, null).ConfigureAwait(false);
                     }
                 }
             }
@@ -72,14 +72,14 @@ namespace Independentsoft.Graph
 
             if (query != null)
             {
-                uri += query.ToString();
+                uri += "&" + query.ToString().TrimStart('?');
             }
 
             List<Sites.Site> sites = new List<Sites.Site>();
 
             using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, uri))
             {
-                using (HttpResponseMessage response = await SendRequestAsync(request).ConfigureAwait(false))
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -99,7 +99,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await CheckExceptionAsync(response, uri, null).ConfigureAwait(false);
+                        await OnRequestError(response, uri, null).ConfigureAwait(false);
                     }
                 }
             }
@@ -120,7 +120,7 @@ namespace Independentsoft.Graph
             {
                 message.Content = new StringContent(standardFolder.ToString(), Encoding.UTF8, "application/json");
 
-                using (HttpResponseMessage response = await SendRequestAsync(message).ConfigureAwait(false))
+                using (HttpResponseMessage response = await SendAsync(message).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -137,7 +137,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await CheckExceptionAsync(response, uri, null).ConfigureAwait(false);
+                        await OnRequestError(response, uri, null).ConfigureAwait(false);
                     }
                 }
             }

@@ -12,59 +12,6 @@ namespace Independentsoft.Graph
 {
     public partial class GraphClient
     {
-        public async Task<IList<Sites.ListItem>> GetListItems(string siteId, string listId, ResourceId resourceId, QueryOptions.Query query)
-        {
-            if (listId == null)
-            {
-                throw new ArgumentNullException("listId");
-            }
-
-            if (siteId == null)
-            {
-                throw new ArgumentNullException("siteId");
-            }
-
-            string requestUrl = _serviceRootUrl + (resourceId != null ? resourceId.Path : "") + "/sites/" + siteId + "/lists" + "/" + listId + "/items";
-
-            if (query != null)
-            {
-                requestUrl += query.ToString();
-            }
-
-            IList<Sites.ListItem> listItems = new List<Sites.ListItem>();
-
-            using (var requestMessage = new HttpRequestMessage(HttpMethod.Get, requestUrl))
-            {
-                using (HttpResponseMessage responseMessage = await SendAsync(requestMessage).ConfigureAwait(false))
-                {
-                    if (responseMessage.IsSuccessStatusCode)
-                    {
-                        using (Stream stream = await responseMessage.Content.ReadAsStreamAsync().ConfigureAwait(false))
-                        {
-                            JsonObject rootLevelJsonObject = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
-
-                            if (rootLevelJsonObject != null)
-                            {
-                                foreach (JsonObject jsonObject in rootLevelJsonObject.GetArrayValues("value"))
-                                {
-                                    Sites.ListItem listItem = new Sites.ListItem(jsonObject);
-                                    listItems.Add(listItem);
-                                }
-                            }
-
-                            return listItems;
-                        }
-                    }
-                    else
-                    {
-                        await OnRequestError(responseMessage, requestUrl, null).ConfigureAwait(false);
-                    }
-                }
-            }
-
-            return listItems;
-        }
-
         public Task<IList<Sites.List>> GetLists(string siteId)
         {
             return GetLists(siteId, null, null);
@@ -87,7 +34,7 @@ namespace Independentsoft.Graph
 
         private async Task<IList<Sites.List>> RequestLists(string siteId, ResourceId resourceId, QueryOptions.Query query)
         {
-            string requestUrl = _serviceRootUrl + (resourceId != null ? resourceId.Path : "") + "/sites/" + siteId + "/lists";
+            string requestUrl = GetSiteUrl(resourceId, siteId) + "/lists";
 
             if (query != null)
             {

@@ -1,10 +1,11 @@
-using Independentsoft.Graph.Json;
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;
 using System.Threading.Tasks;
+using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph
 {
@@ -43,32 +44,35 @@ namespace Independentsoft.Graph
 
             HttpResponseMessage response = null;
 
-            string stringContent = list.ToString();
+            string stringContent = list.ToCreateJson();
 
             HttpContent httpContent = new StringContent(stringContent, Encoding.UTF8);
             MediaTypeHeaderValue mediaType = new MediaTypeHeaderValue("application/json");
-            mediaType.CharSet = "UTF8";
+            mediaType.CharSet = "utf-8";
             httpContent.Headers.ContentType = mediaType;
 
             if (resourceId == null)
             {
-                response = await client.PostAsync(baseUri + "sites/" + siteId + "/lists", httpContent).ConfigureAwait(false);
+                response = await SendAsync(new HttpRequestMessage(HttpMethod.Post, _serviceRootUrl + "/sites/" + siteId + "/lists") { Content = httpContent }).ConfigureAwait(false);
             }
             else
             {
-                if (resourceId.GetType() == typeof(Drive))
+                if (resourceId.GetType() == typeof(Files.Drive))
                 {
-                    response = await client.PostAsync(baseUri + "sites/" + siteId + "/drives/" + resourceId.Id + "/lists", httpContent).ConfigureAwait(false);
+                    response = await SendAsync(new HttpRequestMessage(HttpMethod.Post, _serviceRootUrl + "/sites/" + siteId + "/drives/" + resourceId.Id + "/lists") { Content = httpContent }).ConfigureAwait(false);
                 }
                 else
                 {
-                    response = await client.PostAsync(baseUri + "sites/" + siteId + "/" + resourceId.GetType().Name.ToLower() + "/" + resourceId.Id + "/lists", httpContent).ConfigureAwait(false);
+                    response = await SendAsync(new HttpRequestMessage(HttpMethod.Post, _serviceRootUrl + "/sites/" + siteId + "/" + resourceId.GetType().Name.ToLower() + "/" + resourceId.Id + "/lists") { Content = httpContent }).ConfigureAwait(false);
                 }
             }
 
-            CheckErrors(response);
+            if (!response.IsSuccessStatusCode)
+            {
+                await OnRequestError(response, response.RequestMessage.RequestUri.ToString(), stringContent).ConfigureAwait(false);
+            }
 
-            return JsonSerializer<Sites.List>.DeserializeFromJson(await response.Content.ReadAsStreamAsync().ConfigureAwait(false));
+            return new Sites.List((JsonObject)new JsonParser(new StreamReader(await response.Content.ReadAsStreamAsync().ConfigureAwait(false))).Parse());
         }
 
         /// <summary>Creates list item</summary>
@@ -111,93 +115,35 @@ namespace Independentsoft.Graph
 
             HttpResponseMessage response = null;
 
-            string stringContent = listItem.ToString();
+            string stringContent = listItem.ToCreateJson();
 
             HttpContent httpContent = new StringContent(stringContent, Encoding.UTF8);
             MediaTypeHeaderValue mediaType = new MediaTypeHeaderValue("application/json");
-            mediaType.CharSet = "UTF8";
+            mediaType.CharSet = "utf-8";
             httpContent.Headers.ContentType = mediaType;
 
             if (resourceId == null)
             {
-                response = await client.PostAsync(baseUri + "sites/" + siteId + "/lists/" + listId + "/items", httpContent).ConfigureAwait(false);
+                response = await SendAsync(new HttpRequestMessage(HttpMethod.Post, _serviceRootUrl + "/sites/" + siteId + "/lists/" + listId + "/items") { Content = httpContent }).ConfigureAwait(false);
             }
             else
             {
-                if (resourceId.GetType() == typeof(Drive))
+                if (resourceId.GetType() == typeof(Files.Drive))
                 {
-                    response = await client.PostAsync(baseUri + "sites/" + siteId + "/drives/" + resourceId.Id + "/lists/" + listId + "/items", httpContent).ConfigureAwait(false);
+                    response = await SendAsync(new HttpRequestMessage(HttpMethod.Post, _serviceRootUrl + "/sites/" + siteId + "/drives/" + resourceId.Id + "/lists/" + listId + "/items") { Content = httpContent }).ConfigureAwait(false);
                 }
                 else
                 {
-                    response = await client.PostAsync(baseUri + "sites/" + siteId + "/" + resourceId.GetType().Name.ToLower() + "/" + resourceId.Id + "/lists/" + listId + "/items", httpContent).ConfigureAwait(false);
+                    response = await SendAsync(new HttpRequestMessage(HttpMethod.Post, _serviceRootUrl + "/sites/" + siteId + "/" + resourceId.GetType().Name.ToLower() + "/" + resourceId.Id + "/lists/" + listId + "/items") { Content = httpContent }).ConfigureAwait(false);
                 }
             }
 
-            CheckErrors(response);
-
-            return JsonSerializer<Sites.ListItem>.DeserializeFromJson(await response.Content.ReadAsStreamAsync().ConfigureAwait(false));
-        }
-
-        /// <summary>Creates a site page</summary>
-        /// <param name="page">A Independentsoft.Graph.Sites.SitePage object that represents a new site page to create.</param>
-        /// <param name="siteId">The identifier of a Sharepoint site.</param>
-        /// <returns>The created site page.</returns>
-        public async Task<Sites.SitePage> CreateSitePage(Sites.SitePage page, string siteId)
-        {
-            return await CreateSitePage(page, siteId, null).ConfigureAwait(false);
-        }
-
-        /// <summary>Creates a site page</summary>
-        /// <param name="page">A Independentsoft.Graph.Sites.SitePage object that represents a new site page to create.</param>
-        /// <param name="siteId">The identifier of a Sharepoint site.</param>
-        /// <param name="resourceId">The identifier of a Sharepoint resource.</param> 
-        /// <returns>The created site page.</returns>
-        public async Task<Sites.SitePage> CreateSitePage(Sites.SitePage page, string siteId, ResourceId resourceId)
-        {
-            return await Create(page, siteId, resourceId).ConfigureAwait(false);
-        }
-
-        private async Task<Sites.SitePage> Create(Sites.SitePage page, string siteId, ResourceId resourceId)
-        {
-            if (page == null)
+            if (!response.IsSuccessStatusCode)
             {
-                throw new ArgumentNullException("page");
+                await OnRequestError(response, response.RequestMessage.RequestUri.ToString(), stringContent).ConfigureAwait(false);
             }
 
-            if (siteId == null)
-            {
-                throw new ArgumentNullException("siteId");
-            }
-
-            HttpResponseMessage response = null;
-
-            string stringContent = page.ToString();
-
-            HttpContent httpContent = new StringContent(stringContent, Encoding.UTF8);
-            MediaTypeHeaderValue mediaType = new MediaTypeHeaderValue("application/json");
-            mediaType.CharSet = "UTF8";
-            httpContent.Headers.ContentType = mediaType;
-
-            if (resourceId == null)
-            {
-                response = await client.PostAsync(baseUri + "sites/" + siteId + "/pages", httpContent).ConfigureAwait(false);
-            }
-            else
-            {
-                if (resourceId.GetType() == typeof(Drive))
-                {
-                    response = await client.PostAsync(baseUri + "sites/" + siteId + "/drives/" + resourceId.Id + "/pages", httpContent).ConfigureAwait(false);
-                }
-                else
-                {
-                    response = await client.PostAsync(baseUri + "sites/" + siteId + "/" + resourceId.GetType().Name.ToLower() + "/" + resourceId.Id + "/pages", httpContent).ConfigureAwait(false);
-                }
-            }
-
-            CheckErrors(response);
-
-            return JsonSerializer<Sites.SitePage>.DeserializeFromJson(await response.Content.ReadAsStreamAsync().ConfigureAwait(false));
+            return new Sites.ListItem((JsonObject)new JsonParser(new StreamReader(await response.Content.ReadAsStreamAsync().ConfigureAwait(false))).Parse());
         }
     }
 }

@@ -6,9 +6,6 @@ using Independentsoft.Graph.Sites;
 using Independentsoft.Json;
 using Independentsoft.Json.Parser;
 using Independentsoft.Graph.Users;
-using Independentsoft.Graph.GraphOData;
-using Independentsoft.Graph.Fields;
-using Independentsoft.Graph.Drives;
 
 namespace Independentsoft.Graph
 {
@@ -50,7 +47,7 @@ namespace Independentsoft.Graph
             {
                 request.Content = new StringContent(content, RequestEncoding, "application/json");
 
-                using (HttpResponseMessage response = await SendRequestAsync(request).ConfigureAwait(false))
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -66,7 +63,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await HandleErrorResponseAsync(response, url, content).ConfigureAwait(false);
+                        await OnRequestError(response, url, content).ConfigureAwait(false);
                     }
                 }
             }

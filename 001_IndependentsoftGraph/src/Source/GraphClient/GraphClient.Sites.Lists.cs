@@ -7,9 +7,6 @@ using Independentsoft.Graph.Sites;
 using Independentsoft.Json;
 using Independentsoft.Json.Parser;
 using Independentsoft.Graph.Users;
-using Independentsoft.Graph.GraphOData;
-using Independentsoft.Graph.Fields;
-using Independentsoft.Graph.Drives;
 
 namespace Independentsoft.Graph
 {
@@ -32,7 +29,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException(nameof(list));
             }
 
-            string url = GetSiteUrl(resourceId, webUrl);
+            string url = GetSiteUrl(resourceId, webUrl) + "/lists";
             string content = list.ToCreateJson();
 
             List createdList = null;
@@ -41,7 +38,7 @@ namespace Independentsoft.Graph
             {
                 request.Content = new StringContent(content, RequestEncoding, "application/json");
 
-                using (HttpResponseMessage response = await SendRequestAsync(request).ConfigureAwait(false))
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -57,7 +54,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await HandleErrorResponseAsync(response, url, content).ConfigureAwait(false);
+                        await OnRequestError(response, url, content).ConfigureAwait(false);
                     }
                 }
             }

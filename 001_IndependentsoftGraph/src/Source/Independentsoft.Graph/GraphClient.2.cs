@@ -25,7 +25,7 @@ namespace Independentsoft.Graph
                 query = new Query();
             }
 
-            return await GetListsCollection(String.Format(Constants.Lists, siteId, resourceId) + "?" + query.ToString());
+            return await GetListsCollection(String.Format(Constants.Lists, siteId, resourceId) + query.ToString());
         }
 
         /// <summary>
@@ -53,7 +53,7 @@ namespace Independentsoft.Graph
 
             if (query != null)
             {
-                url = Constants.Sites + "?" + query.ToString();
+                url = Constants.Sites + query.ToString();
             }
 
             return await GetSiteCollection(url);
@@ -110,7 +110,7 @@ namespace Independentsoft.Graph
 
             if (query != null)
             {
-                url = url + "?" + query.ToString();
+                url = url + query.ToString();
             }
 
             return await GetSiteCollection(url);
@@ -171,7 +171,7 @@ namespace Independentsoft.Graph
             }
             else if (resourceId != null)
             {
-                url = String.Format(Constants.SiteByResourceId, resourceId);
+                url = String.Format(Constants.SiteByResourceId, resourceId.Path);
             }
 
             return await GetSiteObject(url);
@@ -216,7 +216,7 @@ namespace Independentsoft.Graph
 
             if (query != null)
             {
-                url = url + "?" + query.ToString();
+                url = url + query.ToString();
             }
 
             return await GetWebPartCollection(url);
@@ -262,55 +262,10 @@ namespace Independentsoft.Graph
 
             if (query != null)
             {
-                url = Constants.Subscriptions + "?" + query.ToString();
+                url = Constants.Subscriptions + query.ToString();
             }
 
             return await GetSubscriptionCollection(url);
-        }
-
-        /// <summary>
-        /// Gets a subscription (Get subscription 110).
-        /// </summary>
-        /// <param name="subscriptionId">ID of the subscription to return.</param>
-        /// <returns>Returned subscription object.</returns>
-        public async System.Threading.Tasks.Task<Subscription> GetSubscription(string subscriptionId)
-        {
-            if (subscriptionId == null)
-            {
-                throw new ArgumentNullException("subscriptionId");
-            }
-
-            return await GetSubscriptionRequest(subscriptionId);
-        }
-
-        private async System.Threading.Tasks.Task<Subscription> GetSubscriptionRequest(string subscriptionId)
-        {
-            return await GetSubscriptionObject(String.Format(Constants.SubscriptionById, subscriptionId));
-        }
-
-        /// <summary>
-        /// Updates a subscription (Update subscription 110).
-        /// </summary>
-        /// <param name="subscription">Subscription which update.</param>
-        /// <returns>Returned subscription object.</returns>
-        public async System.Threading.Tasks.Task<Subscription> UpdateSubscription(Subscription subscription)
-        {
-            return await UpdateSubscriptionObject(subscription);
-        }
-
-        private async System.Threading.Tasks.Task<Subscription> UpdateSubscriptionObject(Subscription entry)
-        {
-            XmlNamespaceManager namespaces = new XmlNamespaceManager(new NameTable());
-            namespaces.AddNamespace("atom", "http://www.w3.org/2005/Atom");
-
-            XmlElement element = await UpdateObject(entry.Url, entry.ToXmlElement("content", null), namespaces);
-
-            if (element != null)
-            {
-                return new Subscription(element, namespaces);
-            }
-
-            return null;
         }
 
         /// <summary>
@@ -324,7 +279,15 @@ namespace Independentsoft.Graph
 
         private async System.Threading.Tasks.Task DeleteSubscriptionRequest(string subscriptionId)
         {
-            await Delete(String.Format(Constants.SubscriptionById, subscriptionId));
+            string url = String.Format(Constants.SubscriptionById, subscriptionId);
+
+            using (HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Delete, url)))
+            {
+                if (!response.IsSuccessStatusCode)
+                {
+                    await OnRequestError(response, url, null);
+                }
+            }
         }
 
         /// <summary>
@@ -340,10 +303,9 @@ namespace Independentsoft.Graph
         private async System.Threading.Tasks.Task<string> CreateTeamRequest(Team entry)
         {
             string responseString = null;
-            using (HttpClient client = new HttpClient())
+            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, Constants.Teams) { Content = new StringContent(entry.ToCreateJson(), Encoding.UTF8, "application/json") })
             {
-                client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue(AccessToken.AuthenticationScheme, accessToken.ToString());
-                HttpResponseMessage response = await client.PostAsync(Constants.Teams, new StringContent(GetContentXml(entry, "entry"), Encoding.UTF8, "application/json"));
+                HttpResponseMessage response = await SendAsync(request);
 
                 if (response.IsSuccessStatusCode)
                 {
@@ -362,8 +324,7 @@ namespace Independentsoft.Graph
                 }
                 else
                 {
-                    responseString = await response.Content.ReadAsStringAsync();
-                    ErrorParser.ValidateJson(responseString, response.StatusCode);
+                    await OnRequestError(response, Constants.Teams, entry.ToCreateJson());
                 }
             }
 

@@ -9,181 +9,181 @@ internal partial class m
         switch (listTemplateType)
         {                
             case ListTemplateType.AccessRequest:
-                return "AccessRequest";
+                return "accessRequest";
 
             case ListTemplateType.AdminTasks:
-                return "AdminTasks";
+                return "adminTasks";
 
             case ListTemplateType.Agenda:
-                return "Agenda";
+                return "agenda";
 
             case ListTemplateType.Announcements:
-                return "Announcements";
+                return "announcements";
 
             case ListTemplateType.AppDataCatalog:
-                return "AppDataCatalog";
+                return "appDataCatalog";
 
             case ListTemplateType.CallTrack:
-                return "CallTrack";
+                return "callTrack";
 
             case ListTemplateType.Categories:
-                return "Categories";
+                return "categories";
 
             case ListTemplateType.Circulation:
-                return "Circulation";
+                return "circulation";
 
             case ListTemplateType.Comments:
-                return "Comments";
+                return "comments";
 
             case ListTemplateType.Contacts:
-                return "Contacts";
+                return "contacts";
 
             case ListTemplateType.CustomGrid:
-                return "CustomGrid";
+                return "customGrid";
 
             case ListTemplateType.DataConnectionLibrary:
-                return "DataConnectionLibrary";
+                return "dataConnectionLibrary";
 
             case ListTemplateType.DataSources:
-                return "DataSources";
+                return "dataSources";
 
             case ListTemplateType.Decision:
-                return "Decision";
+                return "decision";
 
             case ListTemplateType.DesignCatalog:
-                return "DesignCatalog";
+                return "designCatalog";
 
             case ListTemplateType.DeveloperSiteDraftApps:
-                return "DeveloperSiteDraftApps";
+                return "developerSiteDraftApps";
 
             case ListTemplateType.DiscussionBoard:
-                return "DiscussionBoard";
+                return "discussionBoard";
 
             case ListTemplateType.DocumentLibrary:
-                return "DocumentLibrary";
+                return "documentLibrary";
 
             case ListTemplateType.Events:
-                return "Events";
+                return "events";
 
             case ListTemplateType.ExternalList:
-                return "ExternalList";
+                return "externalList";
 
             case ListTemplateType.Facility:
-                return "Facility";
+                return "facility";
 
             case ListTemplateType.GanttTasks:
-                return "GanttTasks";
+                return "ganttTasks";
 
             case ListTemplateType.GenericList:
-                return "GenericList";
+                return "genericList";
 
             case ListTemplateType.HealthReports:
-                return "HealthReports";
+                return "healthReports";
 
             case ListTemplateType.HealthRules:
-                return "HealthRules";
+                return "healthRules";
 
             case ListTemplateType.HelpLibrary:
-                return "HelpLibrary";
+                return "helpLibrary";
 
             case ListTemplateType.Holidays:
-                return "Holidays";
+                return "holidays";
 
             case ListTemplateType.HomePageLibrary:
-                return "HomePageLibrary";
+                return "homePageLibrary";
 
             case ListTemplateType.Imedic:
-                return "Imedic";
+                return "imedic";
 
             case ListTemplateType.IssueTracking:
-                return "IssueTracking";               
+                return "issueTracking";               
 
             case ListTemplateType.Links:
-                return "Links";
+                return "links";
 
             case ListTemplateType.ListTemplateCatalog:
-                return "ListTemplateCatalog";
+                return "listTemplateCatalog";
 
             case ListTemplateType.MaintenanceLogs:
-                return "MaintenanceLogs";
+                return "maintenanceLogs";
 
             case ListTemplateType.MasterPageCatalog:
-                return "MasterPageCatalog";
+                return "masterPageCatalog";
 
             case ListTemplateType.MeetingObjective:
-                return "MeetingObjective";
+                return "meetingObjective";
 
             case ListTemplateType.Meetings:
-                return "Meetings";
+                return "meetings";
 
             case ListTemplateType.MeetingUser:
-                return "MeetingUser";
+                return "meetingUser";
 
             case ListTemplateType.MySiteDocumentLibrary:
-                return "MySiteDocumentLibrary";
+                return "mySiteDocumentLibrary";
 
             case ListTemplateType.NoCodePublic:
-                return "NoCodePublic";
+                return "noCodePublic";
 
             case ListTemplateType.NoCodeWorkflows:
-                return "NoCodeWorkflows";
+                return "noCodeWorkflows";
 
             case ListTemplateType.NoListTemplate:
-                return "NoListTemplate";
+                return "noListTemplate";
 
             case ListTemplateType.PictureLibrary:
-                return "PictureLibrary";
+                return "pictureLibrary";
 
             case ListTemplateType.Posts:
-                return "Posts";
+                return "posts";
 
             case ListTemplateType.SolutionCatalog:
-                return "SolutionCatalog";
+                return "solutionCatalog";
 
             case ListTemplateType.Survey:
-                return "Survey";
+                return "survey";
 
             case ListTemplateType.Tasks:
-                return "Tasks";
+                return "tasks";
 
             case ListTemplateType.TasksWithTimelineAndHierarchy:
-                return "TasksWithTimelineAndHierarchy";
+                return "tasksWithTimelineAndHierarchy";
 
             case ListTemplateType.TextBox:
-                return "TextBox";
+                return "textBox";
 
             case ListTemplateType.ThemeCatalog:
-                return "ThemeCatalog";
+                return "themeCatalog";
 
             case ListTemplateType.ThingsToBring:
-                return "ThingsToBring";
+                return "thingsToBring";
 
             case ListTemplateType.Timecard:
-                return "Timecard";
+                return "timecard";
 
             case ListTemplateType.UserInformation:
-                return "UserInformation";
+                return "userInformation";
 
             case ListTemplateType.WebPageLibrary:
-                return "WebPageLibrary";
+                return "webPageLibrary";
 
             case ListTemplateType.WebPartCatalog:
-                return "WebPartCatalog";
+                return "webPartCatalog";
 
             case ListTemplateType.WebTemplateCatalog:
-                return "WebTemplateCatalog";
+                return "webTemplateCatalog";
 
             case ListTemplateType.Whereabouts:
-                return "Whereabouts";
+                return "whereabouts";
 
             case ListTemplateType.WorkflowHistory:
-                return "WorkflowHistory";
+                return "workflowHistory";
 
             case ListTemplateType.WorkflowProcess:
-                return "WorkflowProcess";
+                return "workflowProcess";
 
             case ListTemplateType.XmlForm:
-                return "XmlForm";
+                return "xmlForm";
 
             default:
                 return "Unknown";

@@ -212,7 +212,7 @@ namespace Independentsoft.Graph.Sites
 				{
 					ListItemField field = new ListItemField();
 					field.Name = member.Name;
-					field.Value = member.Value.ToString();
+					field.Value = member.Value is JsonString ? ((JsonString)member.Value).Value : member.Value.ToString();
 					Fields.Add(field);
 				}
 			}

@@ -1,4 +1,5 @@
 using System.Text;
+using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph.Sites
 {
@@ -21,6 +22,20 @@ namespace Independentsoft.Graph.Sites
 		/// </summary>
 		public ListItemField()
 		{
+		}
+
+		/// <summary>
+		/// Returns the json value of the field.
+		/// </summary>
+		/// <returns>Returns the json value of the field, or null when the field has no value.</returns>
+		public JsonValue GetJsonValue()
+		{
+			if (Value == null)
+			{
+				return null;
+			}
+
+			return new JsonString(Value);
 		}
 
 		/// <summary>
