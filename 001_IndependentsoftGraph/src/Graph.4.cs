@@ -18,7 +18,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException(nameof(resourceId));
             }
 
-            string url = GetCalendarsUrl(userId, resourceId) + "/" + id;
+            string url = CreateCalendarsUriPath(userId) + "/" + resourceId.Path + "/" + id;
 
             using (HttpRequestMessage httpRequest = new HttpRequestMessage(HttpMethod.Delete, url))
             {
@@ -26,7 +26,7 @@ namespace Independentsoft.Graph
                 {
                     if (!httpResponse.IsSuccessStatusCode)
                     {
-                        await ProcessResponseContent(httpResponse, url, null).ConfigureAwait(false);
+                        await OnRequestError(httpResponse, url, null).ConfigureAwait(false);
                     }
                 }
             }
@@ -69,7 +69,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException(nameof(id));
             }
 
-            string url = GetCalendarGroupsUrl(userId) + "/" + id;
+            string url = CreateCalendarGroupUriPath(userId) + "/" + id;
 
             using (HttpRequestMessage httpRequest = new HttpRequestMessage(HttpMethod.Delete, url))
             {
@@ -77,7 +77,7 @@ namespace Independentsoft.Graph
                 {
                     if (!httpResponse.IsSuccessStatusCode)
                     {
-                        await ProcessResponseContent(httpResponse, url, null).ConfigureAwait(false);
+                        await OnRequestError(httpResponse, url, null).ConfigureAwait(false);
                     }
                 }
             }
@@ -90,7 +90,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException(nameof(id));
             }
 
-            string url = GetCalendarsUrl(userId) + "/" + id;
+            string url = CreateCalendarsUriPath(userId) + "/" + id;
 
             using (HttpRequestMessage httpRequest = new HttpRequestMessage(HttpMethod.Delete, url))
             {
@@ -98,7 +98,7 @@ namespace Independentsoft.Graph
                 {
                     if (!httpResponse.IsSuccessStatusCode)
                     {
-                        await ProcessResponseContent(httpResponse, url, null).ConfigureAwait(false);
+                        await OnRequestError(httpResponse, url, null).ConfigureAwait(false);
                     }
                 }
             }

@@ -75,23 +75,5 @@ namespace Independentsoft.Graph
 
         private string workbookSessionId;
 
-        public string WorkbookSessionId
-        {
-            get
-            {
-                return workbookSessionId;
-            }
-            set
-            {
-                workbookSessionId = value;
-
-                httpClient.DefaultRequestHeaders.Remove("workbook-session-id");
-
-                if (value != null)
-                {
-                    httpClient.DefaultRequestHeaders.Add("workbook-session-id", value);
-                }
-            }
-        }
     }
 }

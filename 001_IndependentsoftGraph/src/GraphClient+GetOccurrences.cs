@@ -14,60 +14,6 @@ namespace Independentsoft.Graph
 {
     public partial class GraphClient
     {
-		/// <summary>
-		/// Returns a collection of occurrences, exceptions, and single instances of the specified seriesMaster event in a user calendar view.
-		/// </summary>
-		/// <param name="eventSeriesMasterId">The ID of the event seriesMaster object.</param>
-		/// <param name="startDateTime">The start date and time of the time range, represented in ISO 8601 format. For example, 2019-11-08T19:00:00Z.</param>
-		/// <param name="endDateTime">The end date and time of the time range, represented in ISO 8601 format. For example, 2019-11-08T20:00:00Z.</param>
-		/// <param name="userId">Specifies the target user.</param>
-		/// <returns>A collection of occurrences, exceptions, and single instances of the specified seriesMaster event in a user calendar view.</returns>
-		public async Task<System.Collections.Generic.IList<Event>> GetOccurrences(string eventSeriesMasterId, DateTime startDateTime, DateTime endDateTime, UserId userId)
-        {
-            return await GetOccurrences(eventSeriesMasterId, startDateTime, endDateTime, userId, null).ConfigureAwait(false);
-        }
-
-        /// <summary>
-        /// Returns a collection of occurrences, exceptions, and single instances of the specified seriesMaster event in a user calendar view.
-        /// </summary>
-        /// <param name="eventSeriesMasterId">The ID of the event seriesMaster object.</param>
-        /// <param name="startDateTime">The start date and time of the time range, represented in ISO 8601 format. For example, 2019-11-08T19:00:00Z.</param>
-        /// <param name="endDateTime">The end date and time of the time range, represented in ISO 8601 format. For example, 2019-11-08T20:00:00Z.</param>
-        /// <param name="userId">Specifies the target user.</param>
-        /// <param name="query">The query to filter the content of the returned data.</param>
-        /// <returns>A collection of occurrences, exceptions, and single instances of the specified seriesMaster event in a user calendar view.</returns>
-        public async Task<System.Collections.Generic.IList<Event>> GetOccurrences(string eventSeriesMasterId, DateTime startDateTime, DateTime endDateTime, UserId userId, Query query)
-        {
-            return await cdg(eventSeriesMasterId, startDateTime, endDateTime, userId, query).ConfigureAwait(false);
-        }
-
-		/// <summary>
-		/// Returns a collection of occurrences, exceptions, and single instances of the specified seriesMaster event in a user calendar view.
-		/// </summary>
-		/// <param name="eventSeriesMasterId">The ID of the event seriesMaster object.</param>
-		/// <param name="startDateTime">The start date and time of the time range, represented in ISO 8601 format. For example, 2019-11-08T19:00:00Z.</param>
-		/// <param name="endDateTime">The end date and time of the time range, represented in ISO 8601 format. For example, 2019-11-08T20:00:00Z.</param>
-		/// <param name="groupId">Specifies the target group.</param>
-		/// <returns>A collection of occurrences, exceptions, and single instances of the specified seriesMaster event in a user calendar view.</returns>
-		public async Task<System.Collections.Generic.IList<Event>> GetOccurrences(string eventSeriesMasterId, DateTime startDateTime, DateTime endDateTime, GroupId groupId)
-        {
-            return await GetOccurrences(eventSeriesMasterId, startDateTime, endDateTime, groupId, null).ConfigureAwait(false);
-        }
-
-        /// <summary>
-        /// Returns a collection of occurrences, exceptions, and single instances of the specified seriesMaster event in a user calendar view.
-        /// </summary>
-        /// <param name="eventSeriesMasterId">The ID of the event seriesMaster object.</param>
-        /// <param name="startDateTime">The start date and time of the time range, represented in ISO 8601 format. For example, 2019-11-08T19:00:00Z.</param>
-        /// <param name="endDateTime">The end date and time of the time range, represented in ISO 8601 format. For example, 2019-11-08T20:00:00Z.</param>
-        /// <param name="groupId">Specifies the target group.</param>
-        /// <param name="query">The query to filter the content of the returned data.</param>
-        /// <returns>A collection of occurrences, exceptions, and single instances of the specified seriesMaster event in a user calendar view.</returns>
-        public async Task<System.Collections.Generic.IList<Event>> GetOccurrences(string eventSeriesMasterId, DateTime startDateTime, DateTime endDateTime, GroupId groupId, Query query)
-        {
-            return await cdg(eventSeriesMasterId, startDateTime, endDateTime, groupId, query).ConfigureAwait(false);
-        }
-
         /// <summary>
         /// Returns a collection of occurrences, exceptions, and single instances of the specified seriesMaster event in a resource calendar view.
         /// </summary>
@@ -84,7 +30,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("eventSeriesMasterId");
             }
 
-            string url = clf(resourceId) + "/events/" + eventSeriesMasterId + "/" + "instances" +"?startDateTime=" + startDateTime.ToUniversalTime().ToString("yyyy-MM-ddTHH':'mm':'ss.fffffffK", CultureInfo.InvariantCulture) + "&endDateTime=" + endDateTime.ToUniversalTime().ToString("yyyy-MM-ddTHH':'mm':'ss.fffffffK", CultureInfo.InvariantCulture);
+            string url = _serviceRootUrl + (resourceId ?? new UserId()).Path + "/events/" + eventSeriesMasterId + "/" + "instances" +"?startDateTime=" + startDateTime.ToUniversalTime().ToString("yyyy-MM-ddTHH':'mm':'ss.fffffffK", CultureInfo.InvariantCulture) + "&endDateTime=" + endDateTime.ToUniversalTime().ToString("yyyy-MM-ddTHH':'mm':'ss.fffffffK", CultureInfo.InvariantCulture);
 
             if (query != null)
             {
@@ -95,7 +41,7 @@ namespace Independentsoft.Graph
 
             using HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Get, url);
 
-            using HttpResponseMessage responseMessage = await bzl(requestMessage).ConfigureAwait(false);
+            using HttpResponseMessage responseMessage = await SendAsync(requestMessage).ConfigureAwait(false);
 
             if (responseMessage.IsSuccessStatusCode)
             {
@@ -113,7 +59,7 @@ namespace Independentsoft.Graph
             }
             else
             {
-                await cmn(responseMessage, url, null).ConfigureAwait(false);
+                await OnRequestError(responseMessage, url, null).ConfigureAwait(false);
             }
             return occurrences;
         }

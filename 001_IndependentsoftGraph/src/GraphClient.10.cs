@@ -12,30 +12,9 @@ namespace Independentsoft.Graph
 {
 	public partial class GraphClient
 	{
-			public async Task<EventChanges> GetEventChanges(DateTime startDateTime, DateTime endDateTime, CalendarId calendarId, CalendarGroupId calendarGroupId)
-			{
-				return await GetEventChanges(startDateTime, endDateTime, calendarId, calendarGroupId, new UserId()).ConfigureAwait(false);
-			}
-			public async Task<EventChanges> GetEventChanges(DateTime startDateTime, DateTime endDateTime, CalendarId calendarId, CalendarGroupId calendarGroupId, UserId userId)
-			{
-				return await GetEventChanges(startDateTime, endDateTime, calendarId, calendarGroupId, userId, (Query)null).ConfigureAwait(false);
-			}
-			public async Task<EventChanges> GetEventChanges(DateTime startDateTime, DateTime endDateTime, string calendarId, string calendarGroupId, string userId)
-			{
-				return await GetEventChanges(startDateTime, endDateTime, new CalendarId(calendarId), new CalendarGroupId(calendarGroupId), new UserId(userId), (Query)null).ConfigureAwait(false);
-			}
-			public async Task<EventChanges> GetEventChanges(DateTime startDateTime, DateTime endDateTime, string calendarId, string calendarGroupId, string userId, Query query)
-			{
-				return await GetEventChanges(startDateTime, endDateTime, new CalendarId(calendarId), new CalendarGroupId(calendarGroupId), new UserId(userId), query).ConfigureAwait(false);
-			}
-			public async Task<EventChanges> GetEventChanges(DateTime startDateTime, DateTime endDateTime, CalendarId calendarId, CalendarGroupId calendarGroupId, UserId userId, Query query)
-			{
-				return await GetEventChangesByUrl(null, startDateTime, endDateTime, calendarId, calendarGroupId, userId, query).ConfigureAwait(false);
-			}
-
 			private async Task<EventChanges> GetEventChangesByUrl(string url, DateTime startDateTime, DateTime endDateTime, CalendarId calendarId, CalendarGroupId calendarGroupId, UserId userId, Query query)
 			{
-				string uri = url ?? GetUserPath(userId, calendarGroupId, calendarId) + "/CalendarView/delta?startDateTime=" + startDateTime.ToUniversalTime().ToString("yyyy-MM-ddTHH\\:mm\\:ss.fffZ", CultureInfo.InvariantCulture) + "&endDateTime=" + endDateTime.ToUniversalTime().ToString("yyyy-MM-ddTHH\\:mm\\:ss.fffZ", CultureInfo.InvariantCulture);
+				string uri = url ?? _serviceRootUrl + (userId ?? new UserId()).Path + (calendarGroupId != null ? calendarGroupId.Path : "") + (calendarId != null ? calendarId.Path : "") + "/CalendarView/delta?startDateTime=" + startDateTime.ToUniversalTime().ToString("yyyy-MM-ddTHH\\:mm\\:ss.fffZ", CultureInfo.InvariantCulture) + "&endDateTime=" + endDateTime.ToUniversalTime().ToString("yyyy-MM-ddTHH\\:mm\\:ss.fffZ", CultureInfo.InvariantCulture);
 
 				if (query != null && query.ToString().Length > 1)
 				{
@@ -46,7 +25,7 @@ namespace Independentsoft.Graph
 
 				using (HttpRequestMessage message = new HttpRequestMessage(HttpMethod.Get, uri))
 				{
-					using (HttpResponseMessage response = await SendMessage(message).ConfigureAwait(false))
+					using (HttpResponseMessage response = await SendAsync(message).ConfigureAwait(false))
 					{
 						if (response.IsSuccessStatusCode)
 						{
@@ -62,7 +41,7 @@ namespace Independentsoft.Graph
 						}
 						else
 						{
-							await ThrowExceptionAsync(response, uri, null).ConfigureAwait(false);
+							await OnRequestError(response, uri, null).ConfigureAwait(false);
 						}
 					}
 				}
@@ -76,13 +55,13 @@ namespace Independentsoft.Graph
 					throw new ArgumentNullException("id");
 				}
 
-				string uri = GetUserPath(userId) + "/Events/" + id;
+				string uri = _serviceRootUrl + userId.Path + "/Events/" + id;
 
 				Event item = null;
 
 				using (HttpRequestMessage message = new HttpRequestMessage(HttpMethod.Get, uri))
 				{
-					using (HttpResponseMessage response = await SendMessage(message).ConfigureAwait(false))
+					using (HttpResponseMessage response = await SendAsync(message).ConfigureAwait(false))
 					{
 						if (response.IsSuccessStatusCode)
 						{
@@ -98,7 +77,7 @@ namespace Independentsoft.Graph
 						}
 						else
 						{
-							await ThrowExceptionAsync(response, uri, null).ConfigureAwait(false);
+							await OnRequestError(response, uri, null).ConfigureAwait(false);
 						}
 					}
 				}

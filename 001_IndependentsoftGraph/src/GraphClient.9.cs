@@ -30,15 +30,6 @@ namespace Independentsoft.Graph
         }
 
         /// <summary>The event.</summary>
-        /// <param name="messageId">[Required] The eventMessage.</param>
-        /// <param name="userId">[Required] The user.</param>
-        /// <returns>An Event.</returns>
-        public async Task<Event> GetEvent(EventMessageId messageId, UserId userId)
-        {
-            return await cdd(messageId, userId).ConfigureAwait(false);
-        }
-
-        /// <summary>The event.</summary>
         /// <param name="id">[Required] Event identifier.</param>
         /// <returns>An Event.</returns>
         public async Task<Event> GetEvent(string id)
@@ -53,15 +44,6 @@ namespace Independentsoft.Graph
         public async Task<Event> GetEvent(string id, string userId)
         {
             return await GetEvent(id, new UserId(userId)).ConfigureAwait(false);
-        }
-
-        /// <summary>The event.</summary>
-        /// <param name="id">[Required] Event identifier.</param>
-        /// <param name="userId">[Required] The user.</param>
-        /// <returns>An Event.</returns>
-        public async Task<Event> GetEvent(string id, UserId userId)
-        {
-            return await cdc(id, userId).ConfigureAwait(false);
         }
 
 
@@ -97,7 +79,7 @@ namespace Independentsoft.Graph
         /// <returns>A GetDrivesResponse.</returns>
         private async Task<GetDrivesResponse> GetDrivesCore(string resource, ResourceId id, Query query)
         {
-            string url = resource ?? cly(id);
+            string url = resource ?? _serviceRootUrl + (id ?? new UserId()).Path + "/drives";
 
             if (query != null)
             {
@@ -108,7 +90,7 @@ namespace Independentsoft.Graph
 
             using (HttpRequestMessage request = new HttpRequestMessage(System.Net.Http.HttpMethod.Get, url))
             {
-                using (HttpResponseMessage message = await bzl(request).ConfigureAwait(false))
+                using (HttpResponseMessage message = await SendAsync(request).ConfigureAwait(false))
                 {
                     if (message.IsSuccessStatusCode)
                     {
@@ -124,7 +106,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await cmn(message, url, null).ConfigureAwait(false);
+                        await OnRequestError(message, url, null).ConfigureAwait(false);
                     }
                 }
             }

@@ -1,10 +1,6 @@
 using System;
-using System.Xml;
+using System.Net.Http;
 using System.Threading.Tasks;
-using Independentsoft.Graph.Mail;
-using Independentsoft.Graph.Mail.Properties;
-using Independentsoft.Graph.Drawing;
-using Independentsoft.Graph.Serialization;
 using Independentsoft.Graph.Users;
 using System.Runtime.CompilerServices;
 
@@ -141,24 +137,14 @@ namespace Independentsoft.Graph
 
         private async Task AcceptEvent(string accesToken, string scope, string eventId, bool sendResponse, string newBody, UserId userId)
         {
-            if (accesToken == null)
-            {
-                accesToken = await getAccessToken().ConfigureAwait(false);
-            }
-
             string url = GetAcceptEventUrl(eventId, userId);
             string json = GetAcceptEventPostFormat(sendResponse, newBody);
 
-            using (IDocument document = await ((IHttpClient)httpClient).Post(accesToken, url, json).ConfigureAwait(false))
+            using (HttpResponseMessage document = await SendAsync(new HttpRequestMessage(HttpMethod.Post, url) { Content = new StringContent(json, RequestEncoding, "application/json") }).ConfigureAwait(false))
             {
-                if (document.StatusCode != 202)
+                if ((int)document.StatusCode != 202)
                 {
-                    XmlNode error = document.XmlDocument.SelectSingleNode("error");
-                    
-                    if (error != null)
-                    {
-                        throw new GraphException(string.Concat("(", document.GetValue(error, "code"), ") ", document.GetValue(error, "message")));
-                    }
+                    await OnRequestError(document, url, json).ConfigureAwait(false);
                 }
             }
         }
@@ -384,24 +370,14 @@ namespace Independentsoft.Graph
 
         private async Task TentativelyAcceptEvent(string accesToken, string scope, string eventId, bool sendResponse, string newBody, TimeSlot proposedNewTime, UserId userId)
         {
-            if (accesToken == null)
-            {
-                accesToken = await getAccessToken().ConfigureAwait(false);
-            }
-
             string url = GetTentativelyAcceptEventUrl(eventId, userId);
             string json = GetTentativelyAcceptEventPostFormat(sendResponse, newBody, proposedNewTime);
 
-            using (IDocument document = await ((IHttpClient)httpClient).Post(accesToken, url, json).ConfigureAwait(false))
+            using (HttpResponseMessage document = await SendAsync(new HttpRequestMessage(HttpMethod.Post, url) { Content = new StringContent(json, RequestEncoding, "application/json") }).ConfigureAwait(false))
             {
-                if (document.StatusCode != 202)
+                if ((int)document.StatusCode != 202)
                 {
-                    XmlNode error = document.XmlDocument.SelectSingleNode("error");
-
-                    if (error != null)
-                    {
-                        throw new GraphException(string.Concat("(", document.GetValue(error, "code"), ") ", document.GetValue(error, "message")));
-                    }
+                    await OnRequestError(document, url, json).ConfigureAwait(false);
                 }
             }
         }
@@ -569,24 +545,14 @@ namespace Independentsoft.Graph
 
         private async Task DeclineEvent(string accesToken, string scope, string eventId, bool sendResponse, string newBody, TimeSlot proposedNewTime, UserId userId)
         {
-            if (accesToken == null)
-            {
-                accesToken = await getAccessToken().ConfigureAwait(false);
-            }
-
             string url = GetDeclineEventUrl(eventId, userId);
             string json = GetDeclineEventPostFormat(sendResponse, newBody, proposedNewTime);
 
-            using (IDocument document = await ((IHttpClient)httpClient).Post(accesToken, url, json).ConfigureAwait(false))
+            using (HttpResponseMessage document = await SendAsync(new HttpRequestMessage(HttpMethod.Post, url) { Content = new StringContent(json, RequestEncoding, "application/json") }).ConfigureAwait(false))
             {
-                if (document.StatusCode != 202)
+                if ((int)document.StatusCode != 202)
                 {
-                    XmlNode error = document.XmlDocument.SelectSingleNode("error");
-
-                    if (error != null)
-                    {
-                        throw new GraphException(string.Concat("(", document.GetValue(error, "code"), ") ", document.GetValue(error, "message")));
-                    }
+                    await OnRequestError(document, url, json).ConfigureAwait(false);
                 }
             }
         }

@@ -161,6 +161,11 @@ namespace GraphService
 
         private HttpResponseMessage OnForward(string key, Dictionary<string, string> query, byte[] body, Grant grant)
         {
+            if (Last(Parent(key)) == "events")
+            {
+                return ForwardEvent(key, body);
+            }
+
             Respond(key, body, "FW: ", false, false);
             return Accepted();
         }

@@ -414,6 +414,25 @@ namespace GraphService
                 return PatchPart(key, body);
             }
 
+            // A GET of a function (calendarView, instances, reminderView(…), …) that the tree does not hold is answered by the
+            // method named "Get" + the last two segments' names, or else "Get" + the last one's, taking (key, query, grant).
+            foreach (string name in new[] { Last(Parent(key)) + Last(key), Last(key) })
+            {
+                System.Reflection.MethodInfo function = method == "GET" && entry == null ? GetType().GetMethod("Get" + name.Split('(')[0], System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase) : null;
+
+                if (function != null && function.GetParameters().Length == 3)
+                {
+                    try
+                    {
+                        return (HttpResponseMessage)function.Invoke(this, new object[] { key, query, grant });
+                    }
+                    catch (System.Reflection.TargetInvocationException e) when (e.InnerException is ServiceError)
+                    {
+                        throw e.InnerException;
+                    }
+                }
+            }
+
             if (method == "GET" && entry == null && Last(key) == "delta")
             {
                 return Delta(Parent(key), query);

@@ -111,6 +111,10 @@ namespace Independentsoft.Graph
 			{
 			}
 
+			internal Calendar(string json) : this((JsonObject)new JsonParser(json).Parse())
+			{
+			}
+
 			internal Calendar(JsonObject source)
 			{
 				this.Id = source.GetStringValue("id");

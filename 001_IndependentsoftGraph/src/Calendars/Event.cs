@@ -371,6 +371,10 @@ namespace Independentsoft.Graph.Calendars
 		{
 		}
 
+        internal Event(string json) : this((JsonObject)new JsonParser(json).Parse())
+        {
+        }
+
         internal Event(JsonObject jsonObject)
         {
             Id = jsonObject.GetStringValue("id");

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Independentsoft.Http;
 using Independentsoft.Json;
 using Independentsoft.Json.Parser;
 
@@ -102,43 +101,43 @@ namespace Independentsoft.Graph
         /// <returns>A Task object representing the asynchronous operation. The result of Task object contains MeetingTimeSuggestionsResult object</returns>
         private async Task<Calendars.MeetingTimeSuggestionsResult> FindMeetingTimesInternal(IList<Calendars.Attendee> attendees, Calendars.TimeConstraint location, Duration meetingDuration, bool returnSuggestionReasons, Calendars.LocationConstraint locationConstraint, int minimumAttendeePercentage, double maximumConfidence, bool allowSuggestionsOutsideOfWorkingHours, Users.UserId user)
 		{
-			string address = GetBaseAddress(user);
+			string address = _serviceRootUrl + user.Path + "/findMeetingTimes";
 
 			string jsonContent = "{";
 
 			if (attendees != null && attendees.Count > 0)
 			{
-				jsonContent += JsonHelper.ValueToJson("attendees", attendees);
+				jsonContent += JsonWriter.CreatableObjectProperty("attendees", attendees);
 			}
 
 			if (location != null)
 			{
-				jsonContent += JsonHelper.JsonObjectToJson("locationConstraint", location);
+				jsonContent += JsonWriter.CreatableObjectProperty("timeConstraint", location);
 			}
 
 			if (meetingDuration != null)
 			{
-				jsonContent += JsonHelper.StringValueToJson("meetingDuration", meetingDuration.ToString());
+				jsonContent += JsonWriter.StringProperty("meetingDuration", meetingDuration.ToString());
 			}
 
 			if (returnSuggestionReasons)
 			{
-				jsonContent += JsonHelper.BoolValueToJson("returnSuggestionReasons", returnSuggestionReasons);
+				jsonContent += JsonWriter.BoolProperty("returnSuggestionReasons", returnSuggestionReasons);
 			}
 
 			if (minimumAttendeePercentage > 0)
 			{
-				jsonContent += JsonHelper.IntValueToJson("minimumAttendeePercentage", minimumAttendeePercentage);
+				jsonContent += JsonWriter.IntProperty("minimumAttendeePercentage", minimumAttendeePercentage);
 			}
 
 			if (maximumConfidence > 0)
 			{
-				jsonContent += JsonHelper.NumberToJson("maximumConfidence", maximumConfidence);
+				jsonContent += JsonWriter.DoubleProperty("maximumConfidence", maximumConfidence);
 			}
 
 			if (allowSuggestionsOutsideOfWorkingHours)
 			{
-				jsonContent += JsonHelper.BoolValueToJson("allowOutsideWorkingHourSuggestions", allowSuggestionsOutsideOfWorkingHours);
+				jsonContent += JsonWriter.BoolProperty("allowOutsideWorkingHourSuggestions", allowSuggestionsOutsideOfWorkingHours);
 			}
 
 			jsonContent = jsonContent.TrimEnd(','); //removes last comma
@@ -150,7 +149,7 @@ namespace Independentsoft.Graph
 			{
 				request.Content = new StringContent(jsonContent, RequestEncoding, "application/json");
 
-				using (HttpResponseMessage response = await AuthorizeMessage(request).ConfigureAwait(false))
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
 				{
 					if (response.IsSuccessStatusCode)
 					{
@@ -166,7 +165,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await HandleErrorMessage(response, address, jsonContent).ConfigureAwait(false);
+						await OnRequestError(response, address, jsonContent).ConfigureAwait(false);
 					}
 				}
 			}

@@ -122,6 +122,22 @@ namespace Independentsoft.Graph.QueryOptions
         }
 
         /// <summary>
+        /// The filter conditions of this query
+        /// </summary>
+        /// <returns>A list with the filter condition, empty when there is none</returns>
+        public IList<ICondition> GetFilterCriteriaCollection()
+        {
+            IList<ICondition> conditions = new List<ICondition>();
+
+            if (Filter != null)
+            {
+                conditions.Add(Filter);
+            }
+
+            return conditions;
+        }
+
+        /// <summary>
         /// Returns a string that represents the current Query object
         /// </summary>
         /// <returns>A string that represents the current Query object</returns>

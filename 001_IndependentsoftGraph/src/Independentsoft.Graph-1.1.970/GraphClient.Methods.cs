@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net.Http;
 using System.Threading.Tasks;
 using Independentsoft.Graph.Calendars;
 using Independentsoft.Graph.Contacts;
@@ -28,34 +29,23 @@ namespace Independentsoft.Graph
             return await UpdateCalendarCore(calendar, null, new UserId(userId)).ConfigureAwait(false);
         }
 
-        public async Task<Calendar> UpdateCalendar(Calendar calendar, UserId userId)
-        {
-            return await UpdateCalendarCore(calendar, null, userId).ConfigureAwait(false);
-        }
-
-        public async Task<Calendar> UpdateCalendar(Calendar calendar, IList<string> propertyNames, UserId userId)
-        {
-            return await UpdateCalendarCore(calendar, propertyNames, userId).ConfigureAwait(false);
-        }
-
         private async Task<Calendar> UpdateCalendarCore(Calendar calendar, IList<string> propertyNames, UserId userId)
         {
             try
             {
-                await ValidateTokenAsync().ConfigureAwait(false);
-
-                string updateRequestPath = (userId != null ? "users/" + userId : "me") + "/calendars/" + calendar.Id;
+                string updateRequestPath = (userId != null ? userId.Path.TrimStart('/') : "me") + "/calendars/" + calendar.Id;
+                string json = calendar.ToUpdateJson(propertyNames);
 
                 Stream responseStream;
 
-                if (includeHeaders)
+                HttpResponseMessage response = await SendAsync(new HttpRequestMessage(new HttpMethod("PATCH"), _serviceRootUrl + "/" + updateRequestPath) { Content = new StringContent(json, RequestEncoding, "application/json") }).ConfigureAwait(false);
+
+                if (!response.IsSuccessStatusCode)
                 {
-                    responseStream = await SendRequestAsync(requestUrl + updateRequestPath, "PATCH", GetToken(), httpVersion, requestTimeout, contentType, acceptType, calendar, propertyNames, addIdToJson: false, includeJsonNullProperties: includeJsonNullProperties, addOdataType: true, removeOdataType: false).ConfigureAwait(false);
+                    await OnRequestError(response, _serviceRootUrl + "/" + updateRequestPath, json).ConfigureAwait(false);
                 }
-                else
-                {
-                    responseStream = await SendRequestAsync(requestUrl + updateRequestPath, "PATCH", GetToken(), httpVersion, requestTimeout, calendar, propertyNames, addIdToJson: false, includeJsonNullProperties: includeJsonNullProperties, addOdataType: true, removeOdataType: false).ConfigureAwait(false);
-                }
+
+                responseStream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false);
 
                 string result = responseStream != null ? await new StreamReader(responseStream).ReadToEndAsync().ConfigureAwait(false) : null;
 
@@ -94,7 +84,7 @@ namespace Independentsoft.Graph
         {
             string requestPath = "me/" + (contactFolderId != null ? "contactFolders/" + contactFolderId + "/" : "") + "contacts";
 
-            return await GetContactsFromUrl(requestUrl + requestPath + (query != null ? query.ToString() : "")).ConfigureAwait(false);
+            return await GetContactsFromUrl(_serviceRootUrl + "/" + requestPath + (query != null ? query.ToString() : "")).ConfigureAwait(false);
         }
 
         public async Task<IList<Contact>> GetContacts(UserId userId)
@@ -104,27 +94,25 @@ namespace Independentsoft.Graph
 
         public async Task<IList<Contact>> GetContacts(UserId userId, Query query)
         {
-            string requestPath = (userId != null ? "users/" + userId : "me") + "/contacts";
+            string requestPath = (userId != null ? userId.Path.TrimStart('/') : "me") + "/contacts";
 
-            return await GetContactsFromUrl(requestUrl + requestPath + (query != null ? query.ToString() : "")).ConfigureAwait(false);
+            return await GetContactsFromUrl(_serviceRootUrl + "/" + requestPath + (query != null ? query.ToString() : "")).ConfigureAwait(false);
         }
 
         private async Task<IList<Contact>> GetContactsFromUrl(string requestUrl)
         {
             try
             {
-                await ValidateTokenAsync().ConfigureAwait(false);
-
                 Stream responseStream;
 
-                if (includeHeaders)
+                HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Get, requestUrl)).ConfigureAwait(false);
+
+                if (!response.IsSuccessStatusCode)
                 {
-                    responseStream = await SendRequestAsync(requestUrl, "GET", GetToken(), httpVersion, requestTimeout, contentType, acceptType, null, addIdToJson: false, includeJsonNullProperties, addOdataType: false, removeOdataType: false).ConfigureAwait(false);
+                    await OnRequestError(response, requestUrl, null).ConfigureAwait(false);
                 }
-                else
-                {
-                    responseStream = await SendRequestAsync(requestUrl, "GET", GetToken(), httpVersion, requestTimeout).ConfigureAwait(false);
-                }
+
+                responseStream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false);
 
                 string result = new StreamReader(responseStream).ReadToEnd();
 
@@ -172,20 +160,19 @@ namespace Independentsoft.Graph
         {
             try
             {
-                await ValidateTokenAsync().ConfigureAwait(false);
-
-                string requestPath = (userId != null ? "users/" + userId : "me") + "/events/" + eventItem.Id;
+                string requestPath = (userId != null ? userId.Path.TrimStart('/') : "me") + "/events/" + eventItem.Id;
+                string json = eventItem.ToUpdateJson(propertyNames);
 
                 Stream responseStream;
 
-                if (includeHeaders)
+                HttpResponseMessage response = await SendAsync(new HttpRequestMessage(new HttpMethod("PATCH"), _serviceRootUrl + "/" + requestPath) { Content = new StringContent(json, RequestEncoding, "application/json") }).ConfigureAwait(false);
+
+                if (!response.IsSuccessStatusCode)
                 {
-                    responseStream = await SendRequestAsync(requestUrl + requestPath, "PATCH", GetToken(), httpVersion, requestTimeout, contentType, acceptType, eventItem, propertyNames, addIdToJson: false, includeJsonNullProperties: includeJsonNullProperties, addOdataType: false, removeOdataType: true).ConfigureAwait(false);
+                    await OnRequestError(response, _serviceRootUrl + "/" + requestPath, json).ConfigureAwait(false);
                 }
-                else
-                {
-                    responseStream = await SendRequestAsync(requestUrl + requestPath, "PATCH", GetToken(), httpVersion, requestTimeout, eventItem, propertyNames, addIdToJson: false, includeJsonNullProperties: includeJsonNullProperties, addOdataType: false, removeOdataType: true).ConfigureAwait(false);
-                }
+
+                responseStream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false);
 
                 string result = responseStream != null ? new StreamReader(responseStream).ReadToEnd() : null;
 
@@ -235,20 +222,19 @@ namespace Independentsoft.Graph
         {
             try
             {
-                await ValidateTokenAsync().ConfigureAwait(false);
-
-                string requestPath = (userId != null ? "users/" + userId : "me") + (calendarId != null ? "/calendars/" + calendarId : "") + "/events";
+                string requestPath = (userId != null ? userId.Path.TrimStart('/') : "me") + (calendarId != null ? "/calendars/" + calendarId.Id : "") + "/events";
+                string json = eventItem.ToCreateJson();
 
                 Stream responseStream;
 
-                if (includeHeaders)
+                HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Post, _serviceRootUrl + "/" + requestPath) { Content = new StringContent(json, RequestEncoding, "application/json") }).ConfigureAwait(false);
+
+                if (!response.IsSuccessStatusCode)
                 {
-                    responseStream = await SendRequestAsync(requestUrl + requestPath, "POST", GetToken(), httpVersion, requestTimeout, contentType, acceptType, eventItem, addOdataType: false, removeOdataType: true).ConfigureAwait(false);
+                    await OnRequestError(response, _serviceRootUrl + "/" + requestPath, json).ConfigureAwait(false);
                 }
-                else
-                {
-                    responseStream = await SendRequestAsync(requestUrl + requestPath, "POST", GetToken(), httpVersion, requestTimeout, eventItem, addOdataType: false, removeOdataType: true).ConfigureAwait(false);
-                }
+
+                responseStream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false);
 
                 string result = new StreamReader(responseStream).ReadToEnd();
 

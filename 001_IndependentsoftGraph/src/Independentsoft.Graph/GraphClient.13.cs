@@ -189,33 +189,5 @@ namespace Independentsoft.Graph
             return await CreateCalendar(value, null, null, userId).ConfigureAwait(false);
         }
 
-        private async Task<Calendars.Calendar> CreateCalendar(Calendars.Calendar value, Calendars.CalendarId calendarId, Calendars.CalendarGroupId calendarGroupId, Independentsoft.Graph.Users.UserId userId)
-        {
-            if (value == null)
-            {
-                throw new ArgumentNullException("value");
-            }
-
-            string url = _serviceRootUrl + userId.Path + (calendarGroupId != null ? calendarGroupId.Path : "") + "/calendars";
-            string jsonBody = value.ToCreateJson();
-
-            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, url))
-            {
-                request.Content = new StringContent(jsonBody, RequestEncoding, "application/json");
-
-                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
-                {
-                    if (!response.IsSuccessStatusCode)
-                    {
-                        await OnRequestError(response, url, jsonBody).ConfigureAwait(false);
-                    }
-
-                    using (System.IO.Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
-                    {
-                        return new Calendars.Calendar((Independentsoft.Json.Parser.JsonObject)new Independentsoft.Json.Parser.JsonParser(new StreamReader(stream)).Parse());
-                    }
-                }
-            }
-        }
     }
 }

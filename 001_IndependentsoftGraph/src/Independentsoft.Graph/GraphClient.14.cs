@@ -2,12 +2,10 @@ using System;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading.Tasks;
-using Independentsoft.Graph.Attachments;
 using Independentsoft.Graph.Calendars;
 using Independentsoft.Graph.Contacts;
 using Independentsoft.Graph.Users;
 using static Independentsoft.Graph.Calendars.Calendar;
-using Attachment = Independentsoft.Graph.Attachments.Attachment;
 
 namespace Independentsoft.Graph
 {
@@ -20,7 +18,7 @@ namespace Independentsoft.Graph
 
         public async Task<Calendar> CreateCalendar(Calendar calendar, CalendarId calendarId, CalendarGroupId calendarGroupId, UserId userId)
         {
-            return await cdu(calendar, calendarId, calendarGroupId, userId).ConfigureAwait(false);
+            return await CreateCalendar(userId, calendarGroupId, calendarId, calendar).ConfigureAwait(false);
         }
 
         public async Task<Calendar> CreateCalendar(Calendar calendar, string calendarId)
@@ -35,7 +33,7 @@ namespace Independentsoft.Graph
 
         public async Task<Calendar> CreateCalendar(Calendar calendar, string calendarId, string calendarGroupId, string userId)
         {
-            return await cdu(calendar, new CalendarId(calendarId), new CalendarGroupId(calendarGroupId), new UserId(userId)).ConfigureAwait(false);
+            return await CreateCalendar(new UserId(userId), new CalendarGroupId(calendarGroupId), new CalendarId(calendarId), calendar).ConfigureAwait(false);
         }
 
         public async Task<CalendarGroup> CreateCalendarGroup(string name)
@@ -65,7 +63,7 @@ namespace Independentsoft.Graph
 
         public async Task<CalendarGroup> CreateCalendarGroup(CalendarGroup group, UserId userId)
         {
-            return await ccl(group, userId).ConfigureAwait(false);
+            return await CreateCalendarGroup(userId, group).ConfigureAwait(false);
         }
     }
 }

@@ -13,7 +13,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException(nameof(itemId));
 			}
 
-			string url = GetDriveItemUrl(resourceId, itemId);
+			string url = _serviceRootUrl + (resourceId ?? new Users.UserId()).Path + "/drive/items/" + itemId;
 
 			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Delete, url))
 			{
@@ -21,7 +21,7 @@ namespace Independentsoft.Graph
 				{
 					if (!response.IsSuccessStatusCode)
 					{
-						await ThrowGraphException(response, url, null).ConfigureAwait(false);
+						await OnRequestError(response, url, null).ConfigureAwait(false);
 					}
 				}
 			}
@@ -39,7 +39,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException(nameof(groupId));
 			}
 
-			string url = GetGroupUrl(groupId);
+			string url = _serviceRootUrl + "/groups/" + groupId;
 
 			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Delete, url))
 			{
@@ -47,7 +47,7 @@ namespace Independentsoft.Graph
 				{
 					if (!response.IsSuccessStatusCode)
 					{
-						await ThrowGraphException(response, url, null).ConfigureAwait(false);
+						await OnRequestError(response, url, null).ConfigureAwait(false);
 					}
 				}
 			}
@@ -70,7 +70,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException(nameof(directoryObjectId));
 			}
 
-			string url = string.Concat(GetGroupUrl(groupId), "/members/", directoryObjectId, "/$ref");
+			string url = string.Concat(_serviceRootUrl + "/groups/" + groupId, "/members/", directoryObjectId, "/$ref");
 
 			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Delete, url))
 			{
@@ -78,7 +78,7 @@ namespace Independentsoft.Graph
 				{
 					if (!response.IsSuccessStatusCode)
 					{
-						await ThrowGraphException(response, url, null).ConfigureAwait(false);
+						await OnRequestError(response, url, null).ConfigureAwait(false);
 					}
 				}
 			}
@@ -106,7 +106,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException(nameof(eventId));
 			}
 
-			string url = string.Concat(GetEventsUrl(userId), "/", eventId);
+			string url = string.Concat(CreateEventsUriPath(userId), "/", eventId);
 
 			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Delete, url))
 			{
@@ -114,7 +114,7 @@ namespace Independentsoft.Graph
 				{
 					if (!response.IsSuccessStatusCode)
 					{
-						await ThrowGraphException(response, url, null).ConfigureAwait(false);
+						await OnRequestError(response, url, null).ConfigureAwait(false);
 					}
 				}
 			}

@@ -22,13 +22,13 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("filename");
             }
 
-            string url = GetPathUrl(resource, filename) + ":/createUploadSession";
+            string url = _serviceRootUrl + (resource ?? new UserId()).Path + "/drive/root:/" + filename + ":/createUploadSession";
 
             DriveItem result = null;
 
             using (HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Post, url))
             {
-                using (HttpResponseMessage httpResponseMessage = await SendRequestAsync(httpRequestMessage).ConfigureAwait(false))
+                using (HttpResponseMessage httpResponseMessage = await SendAsync(httpRequestMessage).ConfigureAwait(false))
                 {
                     if (httpResponseMessage.IsSuccessStatusCode)
                     {
@@ -44,7 +44,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await ThrowExceptionAsync(httpResponseMessage, url, null).ConfigureAwait(false);
+                        await OnRequestError(httpResponseMessage, url, null).ConfigureAwait(false);
                     }
                 }
             }
@@ -89,18 +89,18 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("toRecipients");
             }
 
-            string url = GetBaseUrl(user) + "/calendars/" + eventId + "/forward";
+            string url = _serviceRootUrl + user.Path + "/events/" + eventId + "/forward";
 
             string requestBody = "{";
 
             if (toRecipients.Count > 0)
             {
-                requestBody += Utility.ToJsonArrayValue("toRecipients", "emailAddress", toRecipients);
+                requestBody += JsonWriter.CreatableObjectProperty("toRecipients", "emailAddress", toRecipients);
             }
 
             if (comment != null)
             {
-                requestBody += Utility.ToJsonStringValue("comment", comment);
+                requestBody += JsonWriter.StringProperty("comment", comment);
             }
 
             requestBody = requestBody.TrimEnd(',');
@@ -111,11 +111,11 @@ namespace Independentsoft.Graph
             {
                 httpRequestMessage.Content = new StringContent(requestBody, this.RequestEncoding, "application/json");
 
-                using (HttpResponseMessage httpResponseMessage = await SendRequestAsync(httpRequestMessage).ConfigureAwait(false))
+                using (HttpResponseMessage httpResponseMessage = await SendAsync(httpRequestMessage).ConfigureAwait(false))
                 {
                     if (!httpResponseMessage.IsSuccessStatusCode)
                     {
-                        await ThrowExceptionAsync(httpResponseMessage, url, requestBody).ConfigureAwait(false);
+                        await OnRequestError(httpResponseMessage, url, requestBody).ConfigureAwait(false);
                     }
                 }
             }

@@ -88,12 +88,12 @@ namespace Independentsoft.Graph
 
         public async Task<Calendars.EventChanges> GetEventChanges(string nextLinkOrDeltaLink)
         {
-            return await GetEventChanges(nextLinkOrDeltaLink, null, null).ConfigureAwait(false);
+            return await GetEventChanges(nextLinkOrDeltaLink, DateTime.MinValue, DateTime.MinValue, null, null, null, null).ConfigureAwait(false);
         }
 
         public async Task<Calendars.EventChanges> GetEventChanges(DateTime start, DateTime end)
         {
-            return await GetEventChanges(start, end, (Calendars.CalendarId)null, null).ConfigureAwait(false);
+            return await GetEventChanges(start, end, (Calendars.CalendarId)null, (QueryOptions.Query)null).ConfigureAwait(false);
         }
 
         public async Task<Calendars.EventChanges> GetEventChanges(DateTime start, DateTime end, QueryOptions.Query query)
@@ -103,7 +103,7 @@ namespace Independentsoft.Graph
 
         public async Task<Calendars.EventChanges> GetEventChanges(DateTime start, DateTime end, string calendarId)
         {
-            return await GetEventChanges(start, end, calendarId, null).ConfigureAwait(false);
+            return await GetEventChanges(start, end, calendarId, (QueryOptions.Query)null).ConfigureAwait(false);
         }
 
         public async Task<Calendars.EventChanges> GetEventChanges(DateTime start, DateTime end, string calendarId, QueryOptions.Query query)
@@ -113,7 +113,7 @@ namespace Independentsoft.Graph
 
         public async Task<Calendars.EventChanges> GetEventChanges(DateTime start, DateTime end, Calendars.CalendarId calendarId)
         {
-            return await GetEventChanges(start, end, calendarId, null).ConfigureAwait(false);
+            return await GetEventChanges(start, end, calendarId, (QueryOptions.Query)null).ConfigureAwait(false);
         }
     }
 }

@@ -67,7 +67,7 @@ namespace Independentsoft.Graph
 
         private async Task<Calendars.EventChanges> GetEventChanges(string deltaLink, DateTime start, DateTime end, Calendars.CalendarId calendarId, Calendars.CalendarGroupId calendarGroupId, Users.UserId userId, QueryOptions.Query query)
         {
-            return await ExecuteGetEventChanges(deltaLink, start, end, calendarId, calendarGroupId, userId, query).ConfigureAwait(false);
+            return await GetEventChangesByUrl(deltaLink, start, end, calendarId, calendarGroupId, userId, query).ConfigureAwait(false);
         }
 
         public async Task<IList<Calendars.Event>> GetOccurrences(string eventId, DateTime start, DateTime end)
@@ -87,7 +87,7 @@ namespace Independentsoft.Graph
 
         public async Task<IList<Calendars.Event>> GetOccurrences(string eventId, DateTime start, DateTime end, Users.UserId userId, QueryOptions.Query query)
         {
-            return await GetOccurrences(eventId, start, end, GetResourceId(userId: userId), query).ConfigureAwait(false);
+            return await GetOccurrences(eventId, start, end, (ResourceId)userId, query).ConfigureAwait(false);
         }
 
         public async Task<IList<Calendars.Event>> GetOccurrences(string eventId, DateTime start, DateTime end, Groups.GroupId groupId)
@@ -97,12 +97,7 @@ namespace Independentsoft.Graph
 
         public async Task<IList<Calendars.Event>> GetOccurrences(string eventId, DateTime start, DateTime end, Groups.GroupId groupId, QueryOptions.Query query)
         {
-            return await GetOccurrences(eventId, start, end, GetResourceId(groupId: groupId), query).ConfigureAwait(false);
-        }
-
-        private async Task<IList<Calendars.Event>> GetOccurrences(string eventId, DateTime start, DateTime end, ResourceId id, QueryOptions.Query query)
-        {
-            return await ExecuteGetOccurrences(eventId, start, end, id, query).ConfigureAwait(false);
+            return await GetOccurrences(eventId, start, end, (ResourceId)groupId, query).ConfigureAwait(false);
         }
 
         public async Task<OutlookCategory> CreateOutlookCategory(OutlookCategory category)

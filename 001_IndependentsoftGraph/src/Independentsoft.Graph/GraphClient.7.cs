@@ -42,7 +42,7 @@ namespace Independentsoft.Graph
 
             try
             {
-                responseText = await GetResponseStringAsync(HttpMethod.Post, url, JsonUtility.Serialize(team), "application/json", "application/json", Timeout.InfiniteTimeSpan).ConfigureAwait(false);
+                responseText = await GetResponseStringAsync(HttpMethod.Post, url, JsonUtility.Serialize(team), "application/json", "application/json", System.Threading.Timeout.InfiniteTimeSpan).ConfigureAwait(false);
 
                 if (String.IsNullOrEmpty(responseText))
                 {
@@ -92,7 +92,7 @@ namespace Independentsoft.Graph
 
             try
             {
-                await GetResponseStringAsync(HttpMethod.Delete, url, Timeout.InfiniteTimeSpan).ConfigureAwait(false);
+                await GetResponseStringAsync(HttpMethod.Delete, url, System.Threading.Timeout.InfiniteTimeSpan).ConfigureAwait(false);
             }
             catch (GraphException gex)
             {
@@ -198,7 +198,7 @@ namespace Independentsoft.Graph
 
             try
             {
-                string responseText = await GetResponseStringAsync(HttpMethod.Post, url, json, "application/json", "application/json", Timeout.InfiniteTimeSpan).ConfigureAwait(false);
+                string responseText = await GetResponseStringAsync(HttpMethod.Post, url, json, "application/json", "application/json", System.Threading.Timeout.InfiniteTimeSpan).ConfigureAwait(false);
 
                 if (String.IsNullOrEmpty(responseText))
                 {
@@ -272,7 +272,7 @@ namespace Independentsoft.Graph
 
             try
             {
-                string responseText = await GetResponseStringAsync(new HttpMethod("PATCH"), url, json, "application/json", Timeout.InfiniteTimeSpan).ConfigureAwait(false);
+                string responseText = await GetResponseStringAsync(new HttpMethod("PATCH"), url, json, "application/json", System.Threading.Timeout.InfiniteTimeSpan).ConfigureAwait(false);
 
                 if (String.IsNullOrEmpty(responseText))
                 {
@@ -394,7 +394,7 @@ namespace Independentsoft.Graph
 
             try
             {
-                await GetResponseStringAsync(HttpMethod.Delete, url, Timeout.InfiniteTimeSpan).ConfigureAwait(false);
+                await GetResponseStringAsync(HttpMethod.Delete, url, System.Threading.Timeout.InfiniteTimeSpan).ConfigureAwait(false);
             }
             catch (GraphException gex)
             {
@@ -647,7 +647,7 @@ namespace Independentsoft.Graph
 
         private async Task<string> GetResponseStringAsync(HttpMethod method, string url)
         {
-            return await GetResponseStringAsync(method, url, null, null, null, Timeout.InfiniteTimeSpan).ConfigureAwait(false);
+            return await GetResponseStringAsync(method, url, null, null, null, System.Threading.Timeout.InfiniteTimeSpan).ConfigureAwait(false);
         }
 
         private async Task<string> GetResponseStringAsync(HttpMethod method, string url, TimeSpan timeout)

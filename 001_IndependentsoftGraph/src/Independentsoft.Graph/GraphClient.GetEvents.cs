@@ -1,8 +1,6 @@
 using Independentsoft.Graph.Calendars;
-using Independentsoft.Graph.Calendars.Functions;
 using Independentsoft.Graph.QueryOptions;
 using Independentsoft.Graph.Users;
-using Independentsoft.Graph.Webhooks;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;

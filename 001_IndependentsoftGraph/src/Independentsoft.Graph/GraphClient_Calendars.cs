@@ -4,12 +4,9 @@ using System.Threading.Tasks;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using Independentsoft.Graph.Mails;
-using Independentsoft.Graph.Identity;
 using Independentsoft.Graph.Users;
 using Independentsoft.Graph.Calendars;
 using Independentsoft.Graph.QueryOptions;
-using Independentsoft.Graph.DirectoryObjects;
-using Independentsoft.Graph.Chats;
 
 namespace Independentsoft.Graph;
 
@@ -55,13 +52,16 @@ public partial class GraphClient
             url = _serviceRootUrl + "/me/calendars/" + UrlUtility.UrlPathEncode(calendarId);
         }
 
-        await RefreshTokenIfExpired().ConfigureAwait(false);
+        HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Get, new Uri(url))).ConfigureAwait(false);
 
-        using HttpClient httpClient = CreateHttpClient();
-        HttpResponseMessage response = await httpClient.GetAsync(new Uri(url)).ConfigureAwait(false);
-        string? result = await ResponseHandler.GetResponse(response).ConfigureAwait(false);
+        if (!response.IsSuccessStatusCode)
+        {
+            await OnRequestError(response, url, null).ConfigureAwait(false);
+        }
 
-        return Serializer.Deserialize<Calendar>(result);
+        string? result = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+
+        return new Calendar((Json.Parser.JsonObject)new Json.Parser.JsonParser(result).Parse());
     }
 
     /// <summary>
@@ -76,7 +76,7 @@ public partial class GraphClient
     /// <returns>A <see cref="Calendar"/>.</returns>
     public async Task<Calendar?> GetCalendar(string calendarId, UserId userId)
     {
-        return await GetCalendar(calendarId, userId?.ToString()).ConfigureAwait(false);
+        return await GetCalendar(calendarId, userId?.Id).ConfigureAwait(false);
     }
 
     /// <summary>
@@ -95,13 +95,16 @@ public partial class GraphClient
 
         string url = _serviceRootUrl + "/groups/" + UrlUtility.UrlPathEncode(groupId) + "/calendar";
 
-        await RefreshTokenIfExpired().ConfigureAwait(false);
+        HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Get, new Uri(url))).ConfigureAwait(false);
 
-        using HttpClient httpClient = CreateHttpClient();
-        HttpResponseMessage response = await httpClient.GetAsync(new Uri(url)).ConfigureAwait(false);
-        string? result = await ResponseHandler.GetResponse(response).ConfigureAwait(false);
+        if (!response.IsSuccessStatusCode)
+        {
+            await OnRequestError(response, url, null).ConfigureAwait(false);
+        }
 
-        return Serializer.Deserialize<Calendar>(result);
+        string? result = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+
+        return new Calendar((Json.Parser.JsonObject)new Json.Parser.JsonParser(result).Parse());
     }
 
     /// <summary>
@@ -164,14 +167,23 @@ public partial class GraphClient
             url += query.ToString();
         }
 
-        await RefreshTokenIfExpired().ConfigureAwait(false);
+        HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Get, new Uri(url))).ConfigureAwait(false);
 
-        using HttpClient httpClient = CreateHttpClient();
-        HttpResponseMessage response = await httpClient.GetAsync(new Uri(url)).ConfigureAwait(false);
-        string? result = await ResponseHandler.GetResponse(response).ConfigureAwait(false);
+        if (!response.IsSuccessStatusCode)
+        {
+            await OnRequestError(response, url, null).ConfigureAwait(false);
+        }
 
-        ResponseWrapper<CalendarGroup> valueResponse = Serializer.Deserialize<ResponseWrapper<CalendarGroup>>(result) ?? new();
-        return valueResponse.Value;
+        string? result = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+
+        IList<CalendarGroup> valueResponse = new List<CalendarGroup>();
+
+        foreach (Json.Parser.JsonObject item in ((Json.Parser.JsonObject)new Json.Parser.JsonParser(result).Parse()).GetArrayValues("value"))
+        {
+            valueResponse.Add(new CalendarGroup(item));
+        }
+
+        return valueResponse;
     }
 
     /// <summary>
@@ -198,28 +210,6 @@ public partial class GraphClient
     /// <returns>A <see cref="IList{CalendarGroup}"/>.</returns>
     public async Task<IList<CalendarGroup>> GetCalendarGroups(UserId userId, Query query)
     {
-        return await GetCalendarGroups(userId.ToString(),query).ConfigureAwait(false);
-    }
-
-    /// <summary>
-    /// Delete a calendar group.
-    /// </summary>
-    /// <param name="calendarGroupId">
-    /// Required. The id of the calendar group to delete.
-    /// </param>
-    public async Task DeleteCalendarGroup(string calendarGroupId)
-    {
-        if (string.IsNullOrEmpty(calendarGroupId))
-        {
-            throw new ArgumentNullException(nameof(calendarGroupId));
-        }
-
-        string url = _serviceRootUrl + "/me/calendarGroups/" + UrlUtility.UrlPathEncode(calendarGroupId) + "";
-
-        await RefreshTokenIfExpired().ConfigureAwait(false);
-
-        using HttpClient httpClient = CreateHttpClient();
-        HttpResponseMessage response = await httpClient.DeleteAsync(new Uri(url)).ConfigureAwait(false);
-        _ = await ResponseHandler.GetResponse(response).ConfigureAwait(false);
+        return await GetCalendarGroups(userId.Id,query).ConfigureAwait(false);
     }
 }

@@ -12,54 +12,6 @@ namespace Independentsoft.Graph;
 
 public partial class GraphClient
 {
-    public async Task<IList<Site>> GetFollowedSites(string userId)
-    {
-        return await GetFollowedSites(userId, null).ConfigureAwait(false);
-    }
-
-    public async Task<IList<Site>> GetFollowedSites(string userId, Query query)
-    {
-        return await RequestFollowedSites(userId, query).ConfigureAwait(false);
-    }
-
-    private async Task<IList<Site>> RequestFollowedSites(string userId, Query query)
-    {
-        string urlString = GetFollowedSitesUrl(userId);
-
-        if (query != null)
-        {
-            urlString += query.ToString();
-        }
-
-        IList<Site> sites = new List<Site>();
-        using HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, urlString);
-
-        using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
-        {
-            if (response.IsSuccessStatusCode)
-            {
-                using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
-                {
-                    JsonObject obj = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
-
-                    if (obj != null)
-                    {
-                        foreach (JsonValue valueHolder in obj.GetArrayValues("@value"))
-                        {
-                            Site site = new Site((JsonObject)valueHolder);
-                            sites.Add(site);
-                        }
-                    }
-                }
-            }
-            else
-            {
-                await ThrowError(response, urlString, null).ConfigureAwait(false);
-            }
-        }
-
-        return sites;
-    }
 
     public async Task<IList<Event>> GetGroupCalendarEvents(string groupId)
     {
@@ -73,9 +25,9 @@ public partial class GraphClient
 
     private async Task<IList<Event>> RequestGroupCalendarEvents(string groupId, Query query)
     {
-        string urlString = GetUrl(GroupsUrl, groupId);
-        urlString += "/" + CollectionId.Calendar.Value;
-        urlString += "/" + CollectionId.Events.Value;
+        string urlString = _serviceRootUrl + "/groups/" + groupId;
+        urlString += "/" + "calendar";
+        urlString += "/" + "events";
 
         if (query != null)
         {
@@ -96,7 +48,7 @@ public partial class GraphClient
 
                     if (obj != null)
                     {
-                        foreach (JsonValue valueHolder in obj.GetArrayValues("@value"))
+                        foreach (JsonValue valueHolder in obj.GetArrayValues("value"))
                         {
                             Event calendarEvent = new Event((JsonObject)valueHolder);
                             events.Add(calendarEvent);
@@ -106,7 +58,7 @@ public partial class GraphClient
             }
             else
             {
-                await ThrowError(response, urlString, null).ConfigureAwait(false);
+                await OnRequestError(response, urlString, null).ConfigureAwait(false);
             }
         }
 
@@ -116,10 +68,5 @@ public partial class GraphClient
     public async Task<Group> GetGroup(string id)
     {
         return await RequestGroup(id).ConfigureAwait(false);
-    }
-
-    public async Task<Calendar> GetCalendar(string id)
-    {
-        return await RequestCalendar(id).ConfigureAwait(false);
     }
 }

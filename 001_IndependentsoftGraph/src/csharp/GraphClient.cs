@@ -205,7 +205,7 @@ namespace Independentsoft.Graph
 
         private string CreateBaseUriPath()
         {
-            return "" + bzh;
+            return "" + _serviceRootUrl;
         }
 
         private string CreateCalendarsUriPath(ResourceId userId)
@@ -643,11 +643,11 @@ namespace Independentsoft.Graph
             {
                 bzk = value;
 
-                bzj.DefaultRequestHeaders.Remove("workbook-session-id");
+                httpClient.DefaultRequestHeaders.Remove("workbook-session-id");
 
                 if(value != null)
                 {
-                    bzj.DefaultRequestHeaders.Add("workbook-session-id", bzk);
+                    httpClient.DefaultRequestHeaders.Add("workbook-session-id", bzk);
                 }
             }
         }
@@ -671,23 +671,18 @@ namespace Independentsoft.Graph
         {
             get
             {
-                return bzj.Timeout;
+                return httpClient.Timeout;
             }
 
             set
             {
-                bzj.Timeout = value;
+                httpClient.Timeout = value;
             }
         }
 
         public async Task AcceptEvent(string identifier)
         {
             await AcceptEvent(identifier, true).ConfigureAwait(false);
-        }
-
-        public async Task AcceptEvent(string identifier, bool sendResponse)
-        {
-            await AcceptEvent(identifier, sendResponse, null, new Users.UserId()).ConfigureAwait(false);
         }
     }
 }

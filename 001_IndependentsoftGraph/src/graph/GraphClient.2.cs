@@ -13,74 +13,7 @@ namespace Independentsoft.Graph
 {
 	public partial class GraphClient
 	{
-		public async Task<Teams.Channel> GetChannel(string teamId, string channelId)
-		{
-			return await GetChannelAsync(teamId, channelId).ConfigureAwait(false);
-		}
 		
-		private async Task<Teams.Channel> GetChannelAsync(string teamId, string channelId)
-		{
-			RequestUrl requestUrl = new RequestUrl(_serviceRootUrl + "/teams/{0}/channels/{1}");
-			requestUrl.AddParameter("id", teamId, ParameterType.Url);
-			requestUrl.AddParameter("channelId", channelId, ParameterType.Url);
-
-
-
-			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl.ToString()))
-			{					
-				request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
-
-				HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false);
-
-				if (response.IsSuccessStatusCode)
-				{
-					return Teams.Channel.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
-				}
-
-				await OnRequestError(response, requestUrl.ToString(), null).ConfigureAwait(false);
-				return new Teams.Channel();
-			}
-		}
-
-		public async Task<Teams.Channel> CreateChannel(string teamId, Teams.Channel channel)
-		{
-			return await CreateChannelAsync(teamId, channel).ConfigureAwait(false);
-		}
-		
-		private async Task<Teams.Channel> CreateChannelAsync(string teamId, Teams.Channel channel)
-		{
-			RequestUrl requestUrl = new RequestUrl(_serviceRootUrl + "/teams/{0}/channels");
-			requestUrl.AddParameter("id", teamId, ParameterType.Url);
-
-
-
-			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, requestUrl.ToString()))
-			{					
-				request.Headers.UserAgent.Add(new ProductInfoHeaderValue("Independentsoft", "GraphClient.NET"));
-
-				if (Regex.IsMatch(channel.ToJsonString(), "(:\\s*null)"))
-				{
-					string json = Regex.Replace(channel.ToJsonString(), "(,\\s*\".*\"\\s*:\\s*null)|((\".*\"\\s*:\\s*null,\\s*))", "");
-
-                        request.Content = new StringContent(json, Encoding.UTF8, "application/json");
-				}
-                    else
-				{
-                        request.Content = new StringContent(channel.ToJsonString(), Encoding.UTF8, "application/json");
-				}
-
-				HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false);
-
-				if (response.IsSuccessStatusCode)
-				{
-					return Teams.Channel.readValue(await response.Content.ReadAsStringAsync().ConfigureAwait(false));
-				}
-
-				await OnRequestError(response, requestUrl.ToString(), null).ConfigureAwait(false);
-				return new Teams.Channel();
-			}
-		}
-
 		public async Task<Teams.Channel> UpdateChannel(string teamId, Teams.Channel channel)
 		{
 			return await UpdateChannelAsync(teamId, channel).ConfigureAwait(false);

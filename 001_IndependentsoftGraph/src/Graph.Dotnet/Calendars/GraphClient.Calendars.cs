@@ -6,7 +6,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Threading.Tasks;
 using Independentsoft.Graph.Calendars;
-using Independentsoft.Graph.Calendars.CalendarGroups;
 using Independentsoft.Graph.Users;
 using Independentsoft.Json.Parser;
 
@@ -61,7 +60,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException(nameof(eventMessageId));
             }
 
-            string fileUrl = GetBaseUri(userId) + "events/" + eventMessageId.Id + "/event";
+            string fileUrl = _serviceRootUrl + userId.Path + "/events/" + eventMessageId.Id + "/event";
 
             Event calendarEvent = null;
 
@@ -88,7 +87,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await GetError(response, fileUrl, null).ConfigureAwait(false);
+                        await OnRequestError(response, fileUrl, null).ConfigureAwait(false);
                     }
                 }
             }

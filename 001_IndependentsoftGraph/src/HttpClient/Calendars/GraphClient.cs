@@ -19,7 +19,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("roomListAddress");
             }
 
-            string uri = GetRoomListUri(roomListAddress);
+            string uri = _serviceRootUrl + "/directory/roomLists/" + roomListAddress;
 
             RoomList roomList = null;
 
@@ -41,7 +41,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await ThrowGraphExceptionAsync(response, uri, null).ConfigureAwait(false);
+                        await OnRequestError(response, uri, null).ConfigureAwait(false);
                     }
                 }
             }
@@ -56,7 +56,7 @@ namespace Independentsoft.Graph
 
         private async Task<IList<RoomList>> GetRoomListsInternal()
         {
-            string uri = GetServerBaseUriAsString() + "/directory/roomLists";
+            string uri = _serviceRootUrl + "/directory/roomLists";
 
             IList<RoomList> roomLists = new List<RoomList>();
 
@@ -82,7 +82,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await ThrowGraphExceptionAsync(response, uri, null).ConfigureAwait(false);
+                        await OnRequestError(response, uri, null).ConfigureAwait(false);
                     }
                 }
             }
@@ -112,7 +112,7 @@ namespace Independentsoft.Graph
 
         private async Task<IList<Room>> GetRoomsInternal(string roomListAddress, Query query)
         {
-            string uri = GetServerBaseUriAsString();
+            string uri = _serviceRootUrl;
 
             if (!String.IsNullOrEmpty(roomListAddress))
             {
@@ -125,7 +125,7 @@ namespace Independentsoft.Graph
 
             if (query != null && query.GetFilterCriteriaCollection().Count > 0)
             {
-                uri = uri + "&" + query.ToString();
+                uri = uri + query.ToString();
             }
 
             IList<Room> rooms = new List<Room>();
@@ -152,7 +152,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await ThrowGraphExceptionAsync(response, uri, null).ConfigureAwait(false);
+                        await OnRequestError(response, uri, null).ConfigureAwait(false);
                     }
                 }
             }

@@ -12,30 +12,6 @@ namespace Independentsoft.Graph
 {
 	public partial class GraphClient
 	{
-		public Task<Calendar> UpdateCalendar(Calendar calendar, UserId userId)
-		{
-			return UpdateCalendar(calendar, null, userId);
-		}
-
-
-		public Task<Calendar> UpdateCalendar(Calendar calendar, string userId)
-		{
-			return UpdateCalendar(calendar, new UserId(userId));
-		}
-
-
-		public Task<Calendar> UpdateCalendar(Calendar calendar, IList<string> selectedProperties)
-		{
-			return UpdateCalendar(calendar, selectedProperties, new UserId());
-		}
-
-
-		public Task<Calendar> UpdateCalendar(Calendar calendar)
-		{
-			return UpdateCalendar(calendar, null, new UserId());
-		}
-
-
 		public Task FollowDriveItem(string id, bool isHidden, string name, TimeSlot activeTimeSlot, UserId userId)
 		{
 			return SendFollowDriveItemRequest(id, isHidden, name, activeTimeSlot, userId);
@@ -49,7 +25,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException(nameof(id));
 			}
 
-			string requestUri = GetDrivesUrl(userId) + "items/" + id + "/follow";
+			string requestUri = _serviceRootUrl + (userId ?? new UserId()).Path + "/drive/" + "items/" + id + "/follow";
 			StringBuilder requestContent = new StringBuilder();
 
 			if (name != null)
@@ -61,7 +37,7 @@ namespace Independentsoft.Graph
 
 			if (activeTimeSlot != null)
 			{
-				requestContent.Append("\"activeTimeSlot\" : " + activeTimeSlot.GetRequestContent() + ",");
+				requestContent.Append("\"activeTimeSlot\" : " + activeTimeSlot.ToCreateJson() + ",");
 			}
 
 			string requestContentString = requestContent.ToString();
@@ -73,7 +49,7 @@ namespace Independentsoft.Graph
 			{
 				request.Content = new StringContent(requestContentString, RequestEncoding, "application/json");
 
-				using (HttpResponseMessage response = await httpClient.SendAsync(request).ConfigureAwait(false))
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
 				{
 
 					if (!response.IsSuccessStatusCode)
@@ -104,11 +80,11 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException(nameof(id));
 			}
 
-			string requestUri = GetSitesUrl(resourceId) + "drive/items/" + id + "/unfollow";
+			string requestUri = _serviceRootUrl + (resourceId ?? new UserId()).Path + "/" + "drive/items/" + id + "/unfollow";
 
 			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, requestUri))
 			{
-				using (HttpResponseMessage response = await httpClient.SendAsync(request).ConfigureAwait(false))
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
 				{
 
 					if (!response.IsSuccessStatusCode)

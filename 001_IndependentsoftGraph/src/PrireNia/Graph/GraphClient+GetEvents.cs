@@ -8,11 +8,6 @@ namespace Independentsoft.Graph
 {
     public partial class GraphClient
     {
-        public async Task<IList<Event>> GetEvents(string calendarId, string calendarGroupId, string userId, QueryOptions.Query queryOptions)
-        {
-            return await GetEvents(new CalendarId(calendarId), new CalendarGroupId(calendarGroupId), new Users.UserId(userId), queryOptions).ConfigureAwait(false);
-        }
-
         public async Task<IList<Event>> GetEvents(CalendarId parentId, CalendarGroupId parentId1, Users.UserId parentId2, QueryOptions.Query queryOptions)
         {
             return await GetEventsInternal(parentId, parentId1, parentId2, queryOptions).ConfigureAwait(false);
@@ -20,7 +15,7 @@ namespace Independentsoft.Graph
 
         private async Task<IList<Event>> GetEventsInternal(CalendarId parentId, CalendarGroupId parentId1, Users.UserId parentId2, QueryOptions.Query queryOptions)
         {
-            string url = GetCalendarResourcesUrl(parentId2, parentId1, parentId);
+            string url = CreateUriPath(parentId2, parentId1, parentId);
 
             if (queryOptions != null)
             {
@@ -40,7 +35,7 @@ namespace Independentsoft.Graph
                             Json.Parser.JsonObject responseObject = (Json.Parser.JsonObject)new Json.Parser.JsonParser(new System.IO.StreamReader(responseStream)).Parse();
                             if (responseObject != null)
                             {
-                                foreach (Json.Parser.JsonObject item in responseObject.GetArrayValues(Constant.ValueTag))
+                                foreach (Json.Parser.JsonObject item in responseObject.GetArrayValues("value"))
                                 {
                                     Event resource = new Event(item);
                                     resources.Add(resource);
@@ -50,7 +45,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await GraphClient.CreateAndThrowException(response, url, null).ConfigureAwait(false);
+                        await OnRequestError(response, url, null).ConfigureAwait(false);
                     }
                 }
             }

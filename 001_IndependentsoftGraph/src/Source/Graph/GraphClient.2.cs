@@ -45,16 +45,16 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("endTime");
             }
 
-            string url = GetUserUrl(userId);
+            string url = _serviceRootUrl + userId.Path + "/calendar/getSchedule";
 
             string parameters = "{";
-            parameters += Utilities.GetJson("schedules", schedules);
-            parameters += Utilities.GetJson("startTime", startTime);
-            parameters += Utilities.GetJson("endTime", endTime);
+            parameters += JsonWriter.StringListProperty("schedules", schedules);
+            parameters += JsonWriter.CreatableObjectProperty("startTime", startTime);
+            parameters += JsonWriter.CreatableObjectProperty("endTime", endTime);
 
             if (availabilityViewInterval > 0)
             {
-                parameters += Utilities.GetJson("availabilityViewInterval", availabilityViewInterval);
+                parameters += JsonWriter.IntProperty("availabilityViewInterval", availabilityViewInterval);
             }
 
             parameters = parameters.TrimEnd(new char[] { ',' });
@@ -85,7 +85,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await GetExceptionAsync(httpResponse,url,parameters).ConfigureAwait(false);
+                        await OnRequestError(httpResponse,url,parameters).ConfigureAwait(false);
                     }
                 }
             }
@@ -102,7 +102,7 @@ namespace Independentsoft.Graph
         {
             List<DriveItem> drives = new List<DriveItem>();
 
-            string url = GetBaseUrl() + "/drives";
+            string url = _serviceRootUrl + "/drives";
 
             using (HttpRequestMessage httpRequest = new HttpRequestMessage(HttpMethod.Get, url))
             {
@@ -126,7 +126,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await GetExceptionAsync(httpResponse, url, null).ConfigureAwait(false);
+                        await OnRequestError(httpResponse, url, null).ConfigureAwait(false);
                     }
                 }
             }

@@ -7,7 +7,6 @@ using System.Threading.Tasks;
 using Independentsoft.Json.Parser;
 using Independentsoft.Graph.Users;
 using Independentsoft.Graph.Calendars;
-using Independentsoft.Graph.Identity;
 using Independentsoft.Graph.Teams;
 
 namespace Independentsoft.Graph
@@ -51,7 +50,7 @@ namespace Independentsoft.Graph
 
 		public async Task<IList<Calendar>> GetCalendars(CalendarGroupId calendarGroupId, UserId userId, QueryOptions.Query query)
 		{
-			string resource = GetUserCalendarResource(userId, calendarGroupId, null);
+			string resource = CreateCalendarsUriPath(userId, calendarGroupId, null);
 
 			if (query != null)
 			{
@@ -61,7 +60,7 @@ namespace Independentsoft.Graph
 			IList<Calendar> calendars = new List<Calendar>();
 
 			using (HttpRequestMessage httpRequest = new HttpRequestMessage(HttpMethod.Get, resource)) 
-			using (HttpResponseMessage httpResponse = await Send(httpRequest).ConfigureAwait(false))
+			using (HttpResponseMessage httpResponse = await SendAsync(httpRequest).ConfigureAwait(false))
             {
                 if (httpResponse.IsSuccessStatusCode)
                 {
@@ -70,7 +69,7 @@ namespace Independentsoft.Graph
                         var jsonObject = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
                         if (jsonObject != null)
                         {
-                            foreach (JsonValue item in jsonObject.GetArrayValues(Json.Value))
+                            foreach (JsonValue item in jsonObject.GetArrayValues("value"))
                             {
                                 Calendar calendar = new Calendar((JsonObject)item);
                                 calendars.Add(calendar);
@@ -80,7 +79,7 @@ namespace Independentsoft.Graph
                 }
                 else
                 {
-                    await CheckResponseAndRaiseException(httpResponse, resource, null).ConfigureAwait(false);
+                    await OnRequestError(httpResponse, resource, null).ConfigureAwait(false);
                 }
 
                 return calendars;

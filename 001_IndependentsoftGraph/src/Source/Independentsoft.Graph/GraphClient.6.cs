@@ -123,41 +123,5 @@ namespace Independentsoft.Graph
 
 			return null;
 		}
-
-		/// <summary>
-		/// Gets rooms.
-		/// </summary>
-		/// <param name="roomList">Room list.</param>
-		/// <returns>A list of rooms</returns>
-		public async Task<RoomList> GetRooms(string roomList)
-		{
-			return await GetRoomsInternal(roomList).ConfigureAwait(false);
-		}
-
-		private async Task<RoomList> GetRoomsInternal(string roomList)
-		{
-			if (roomList == null)
-			{
-				throw new ArgumentNullException(nameof(roomList));
-			}
-
-			string requestUri = _serviceRootUrl + "/places/" + roomList;
-
-			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUri))
-			{
-				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
-				{
-					if (!response.IsSuccessStatusCode)
-					{
-						await OnRequestError(response, requestUri, null).ConfigureAwait(false);
-					}
-
-					using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
-					{
-						return new RoomList((JsonObject)new JsonParser(new StreamReader(stream)).Parse());
-					}
-				}
-			}
-		}
 	}
 }

@@ -22,67 +22,6 @@ namespace Independentsoft.Graph
 		}
 
 		/// <summary>
-		/// Deletes the specified calendar of the specified user.
-		/// </summary>
-		/// <param name="id">Calendar identifier.</param>
-		/// <param name="userId">User identifier.</param>
-		public async Task DeleteCalendar(string id, UserId userId)
-		{
-			await DeleteCalendarInternal(id, userId).ConfigureAwait(false);
-		}
-
-		private async Task DeleteCalendarInternal(string id, UserId userId)
-		{
-			if (id == null)
-			{
-				throw new ArgumentNullException("id");
-			}
-
-			string uri = GetCalendarsUrl(userId) + "(\'" + id;
-
-			using (HttpRequestMessage httpRequest = new HttpRequestMessage(HttpMethod.Delete, uri))
-			{
-				using (HttpResponseMessage httpResponse = await SendAsync(httpRequest).ConfigureAwait(false))
-				{
-					if (!httpResponse.IsSuccessStatusCode)
-					{					
-						await CheckResponseAndThrowException(httpResponse, uri, null).ConfigureAwait(false);
-					}
-				}
-			}
-		}
-
-		/// <summary>
-		/// Deletes the specified user.
-		/// </summary>
-		/// <param name="userId">User identifier.</param>
-		public async Task DeleteUser(string userId)
-		{
-			await DeleteUserInternal(new UserId(userId)).ConfigureAwait(false);
-		}
-
-		private async Task DeleteUserInternal(UserId userId)
-		{
-			if (userId == null)
-			{
-				throw new ArgumentNullException("userId");
-			}
-
-			string uri = GetUserUrl(userId);
-
-			using (HttpRequestMessage httpRequest = new HttpRequestMessage(HttpMethod.Delete, uri))
-			{
-				using (HttpResponseMessage httpResponse = await SendAsync(httpRequest).ConfigureAwait(false))
-				{
-					if (!httpResponse.IsSuccessStatusCode)
-					{					
-						await CheckResponseAndThrowException(httpResponse, uri, null).ConfigureAwait(false);
-					}
-				}
-			}
-		}
-
-		/// <summary>
 		/// Dismisses the reminder of the specified event of the current user.
 		/// </summary>
 		/// <param name="id">Event identifier.</param>
@@ -118,7 +57,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException("id");
 			}
 
-			string uri = GetEventsUrl(userId) + "(\'" + id + "\')/dismissReminder";
+			string uri = CreateEventsUriPath(userId) + "(\'" + id + "\')/dismissReminder";
 			
 			using (HttpRequestMessage httpRequest = new HttpRequestMessage(HttpMethod.Post, uri))
 			{
@@ -126,7 +65,7 @@ namespace Independentsoft.Graph
 				{
 					if (!httpResponse.IsSuccessStatusCode)
 					{					
-						await CheckResponseAndThrowException(httpResponse, uri, null).ConfigureAwait(false);
+						await OnRequestError(httpResponse, uri, null).ConfigureAwait(false);
 					}
 				}
 			}

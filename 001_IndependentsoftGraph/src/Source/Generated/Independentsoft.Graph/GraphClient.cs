@@ -32,7 +32,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("calendar.Id");
             }
         
-            string resultUri = GetUserUri(userId) + "/calendars/" + calendar.Id;  
+            string resultUri = _serviceRootUrl + userId.Path + "/calendars/" + calendar.Id;  
             string json = calendar.ToUpdateJson(selects);
         
             Calendar result = null;
@@ -57,7 +57,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await HandleErrorResponse(response, resultUri, json).ConfigureAwait(false);
+                        await OnRequestError(response, resultUri, json).ConfigureAwait(false);
                     }
                 }
             }
@@ -102,7 +102,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("calendarGroup.Id");
             }
         
-            string resultUri = GetUserUri(userId) + "/calendarGroups/" + calendarGroup.Id;  
+            string resultUri = _serviceRootUrl + userId.Path + "/calendarGroups/" + calendarGroup.Id;  
             string json = calendarGroup.ToUpdateJson(selects);
         
             CalendarGroup result = null;
@@ -127,7 +127,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await HandleErrorResponse(response, resultUri, json).ConfigureAwait(false);
+                        await OnRequestError(response, resultUri, json).ConfigureAwait(false);
                     }
                 }
             }

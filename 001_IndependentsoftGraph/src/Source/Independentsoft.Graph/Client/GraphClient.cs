@@ -19,7 +19,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException("calendarGroup");
 			}
 
-			string url = GetCreateCalendarGroupUrl(user);
+			string url = CreateCalendarGroupUriPath(user);
 			string json = calendarGroup.ToCreateJson();
 			CalendarGroup newCalendarGroup = null;
 
@@ -27,13 +27,13 @@ namespace Independentsoft.Graph
 			{
 				request.Content = new StringContent(json, RequestEncoding, "application/json");
 
-				using (HttpResponseMessage response = await SendRequestAsync(request).ConfigureAwait(false))
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
 				{
 					if (response.IsSuccessStatusCode)
 					{
 						using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
 						{
-							Json.Parser.JsonObject responseJsonObject = new JsonParser(new StreamReader(stream)).Parse();
+							Json.Parser.JsonObject responseJsonObject = (Json.Parser.JsonObject)new JsonParser(new StreamReader(stream)).Parse();
 
 							if (responseJsonObject is object)
 							{
@@ -43,7 +43,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await RaiseGraphExceptionWithDetails(response, url, null).ConfigureAwait(false);
+						await OnRequestError(response, url, null).ConfigureAwait(false);
 					}
 				}
 			}
@@ -58,7 +58,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException("calendar");
 			}
 
-			string url = GetCreateCalendarUrl(user, calendarGroupId, calendarId);
+			string url = CreateCalendarsUriPath(user, calendarGroupId, calendarId);
 			string json = calendar.ToCreateJson();
 			Calendar newCalendar = null;
 
@@ -66,13 +66,13 @@ namespace Independentsoft.Graph
 			{
 				request.Content = new StringContent(json, RequestEncoding, "application/json");
 
-				using (HttpResponseMessage response = await SendRequestAsync(request).ConfigureAwait(false))
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
 				{
 					if (response.IsSuccessStatusCode)
 					{
 						using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
 						{
-							Json.Parser.JsonObject responseJsonObject = new JsonParser(new StreamReader(stream)).Parse();
+							Json.Parser.JsonObject responseJsonObject = (Json.Parser.JsonObject)new JsonParser(new StreamReader(stream)).Parse();
 
 							if (responseJsonObject is object)
 							{
@@ -82,7 +82,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await RaiseGraphExceptionWithDetails(response, url, json).ConfigureAwait(false);
+						await OnRequestError(response, url, json).ConfigureAwait(false);
 					}
 				}
 			}
@@ -107,7 +107,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException("channel");
 			}
 
-			string url = GetCreateChannelUrl(teamId);
+			string url = _serviceRootUrl + "/teams/" + teamId + "/channels";
 			string json = channel.ToCreateJson();
 			Channel newChannel = null;
 
@@ -115,13 +115,13 @@ namespace Independentsoft.Graph
 			{
 				request.Content = new StringContent(json, RequestEncoding, "application/json");
 
-				using (HttpResponseMessage response = await SendRequestAsync(request).ConfigureAwait(false))
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
 				{
 					if (response.IsSuccessStatusCode)
 					{
 						using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
 						{
-							Json.Parser.JsonObject responseJsonObject = new JsonParser(new StreamReader(stream)).Parse();
+							Json.Parser.JsonObject responseJsonObject = (Json.Parser.JsonObject)new JsonParser(new StreamReader(stream)).Parse();
 
 							if (responseJsonObject is object)
 							{
@@ -131,7 +131,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await RaiseGraphExceptionWithDetails(response, url, json).ConfigureAwait(false);
+						await OnRequestError(response, url, json).ConfigureAwait(false);
 					}
 				}
 			}
@@ -146,7 +146,7 @@ namespace Independentsoft.Graph
 
 		private async Task<Chat> CreateChatCore(Chat chat)
 		{
-			string url = GetCreateChatUrl();
+			string url = _serviceRootUrl + "/chats";
 			string json = chat.ToCreateJson();
 			Chat newChat = null;
 
@@ -154,13 +154,13 @@ namespace Independentsoft.Graph
 			{
 				request.Content = new StringContent(json, RequestEncoding, "application/json");
 
-				using (HttpResponseMessage response = await SendRequestAsync(request).ConfigureAwait(false))
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
 				{
 					if (response.IsSuccessStatusCode)
 					{
 						using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
 						{
-							Json.Parser.JsonObject responseJsonObject = new JsonParser(new StreamReader(stream)).Parse();
+							Json.Parser.JsonObject responseJsonObject = (Json.Parser.JsonObject)new JsonParser(new StreamReader(stream)).Parse();
 
 							if (responseJsonObject is object)
 							{
@@ -170,7 +170,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await RaiseGraphExceptionWithDetails(response, url, json).ConfigureAwait(false);
+						await OnRequestError(response, url, json).ConfigureAwait(false);
 					}
 				}
 			}

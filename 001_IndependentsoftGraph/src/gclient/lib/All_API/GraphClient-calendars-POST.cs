@@ -14,10 +14,10 @@ namespace Independentsoft.Graph
         {
             if (id == null)
             {
-                throw new ArgumentNullException(Localization.GetString(20025));
+                throw new ArgumentNullException(atj.qum(20025));
             }
 
-            string requestUri = MakeOneDriveId(id) + "/calendar/events";
+            string requestUri = _serviceRootUrl + new Users.UserId(id).Path + "/calendar/events";
 
             if (query != null)
             {
@@ -38,7 +38,7 @@ namespace Independentsoft.Graph
 
                             if (result != null)
                             {
-                                foreach (JsonValue value in result.GetArrayValues(Localization.GetString(31983)))
+                                foreach (JsonValue value in result.GetArrayValues(atj.qum(31983)))
                                 {
                                     Event event1 = new Event((JsonObject)value);
                                     events.Add(event1);
@@ -48,7 +48,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await HandleExceptionAsync(httpResponse, requestUri).ConfigureAwait(false);
+                        await OnRequestError(httpResponse, requestUri, null).ConfigureAwait(false);
                     }
                 }
             }
@@ -60,10 +60,10 @@ namespace Independentsoft.Graph
         {
             if (id == null)
             {
-                throw new ArgumentNullException(Localization.GetString(20025));
+                throw new ArgumentNullException(atj.qum(20025));
             }
 
-            string requestUri = MakeOneDriveId(id) + "/calendar";
+            string requestUri = _serviceRootUrl + new Users.UserId(id).Path + "/calendar";
             Calendar calendar = null;
             using (HttpRequestMessage httpRequest = new HttpRequestMessage(HttpMethod.Get, requestUri))
             {
@@ -83,7 +83,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await HandleExceptionAsync(httpResponse, requestUri).ConfigureAwait(false);
+                        await OnRequestError(httpResponse, requestUri, null).ConfigureAwait(false);
                     }
                 }
             }
