@@ -32,7 +32,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException(nameof(contactId));
 			}
 
-			string requestPath = GetUserRequestPath(userId) + "/contacts/" + contactId;
+			string requestPath = _serviceRootUrl + userId.Path + "/contacts/" + contactId;
 
 			using (var request = new HttpRequestMessage(HttpMethod.Delete, requestPath))
 			{
@@ -40,7 +40,7 @@ namespace Independentsoft.Graph
 				{
 					if (!response.IsSuccessStatusCode)
 					{
-						await ProcessResponseErrors(response, requestPath, null).ConfigureAwait(false);
+						await OnRequestError(response, requestPath, null).ConfigureAwait(false);
 					}
 				}
 			}
@@ -56,6 +56,28 @@ namespace Independentsoft.Graph
 		public async Task DeleteDriveItem(string itemId, ResourceId eTag)
 		{
 			await DeleteDriveItemCore(itemId, eTag).ConfigureAwait(false);
+		}
+
+		//DELETE /drive/items/{id}
+		private async Task DeleteDriveItemCore(string itemId, ResourceId eTag)
+		{
+			if (itemId == null)
+			{
+				throw new ArgumentNullException(nameof(itemId));
+			}
+
+			string requestPath = _serviceRootUrl + (eTag != null ? eTag.Path : "/me") + "/drive/items/" + itemId;
+
+			using (var request = new HttpRequestMessage(HttpMethod.Delete, requestPath))
+			{
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
+				{
+					if (!response.IsSuccessStatusCode)
+					{
+						await OnRequestError(response, requestPath, null).ConfigureAwait(false);
+					}
+				}
+			}
 		}
 	}
 }

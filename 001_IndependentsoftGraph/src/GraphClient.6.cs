@@ -17,7 +17,7 @@ namespace Independentsoft.Graph
 		{
 			if (parentId == null)
 			{
-				throw new ArgumentNullException(atj.qum(17625));
+				throw new ArgumentNullException(nameof(parentId));
 			}
 			string uri = _serviceRootUrl + userId.Path + "/mailFolders/" + parentId + "/childFolders";
 
@@ -40,7 +40,7 @@ namespace Independentsoft.Graph
 
 							if (responseJson != null)
 							{
-								foreach (JsonObject jsonObject in responseJson.GetArrayValues(atj.qum(31983)))
+								foreach (JsonObject jsonObject in responseJson.GetArrayValues("value"))
 								{
 									MailFolder mailFolder = new MailFolder(jsonObject);
 									result.Add(mailFolder);
@@ -56,21 +56,6 @@ namespace Independentsoft.Graph
 			} 
 
 			return result;
-		}
-		
-		public async Task<Contact> GetContact(string id)
-		{
-			return await GetContact(id, new UserId()).ConfigureAwait(false);
-		}
-		
-		public async Task<Contact> GetContact(string id, string fileAs)
-		{
-			return await GetContact(id, new UserId(fileAs)).ConfigureAwait(false);
-		}
-		
-		public async Task<Contact> GetContact(string id, UserId userId)
-		{
-			return await GetContactCore(id, userId).ConfigureAwait(false);
 		}
 		
 		public async Task<ContactChanges> GetContactChanges()
@@ -92,7 +77,7 @@ namespace Independentsoft.Graph
 		{
 			if (deltaToken == null)
 			{
-				throw new ArgumentNullException(atj.qum(17276));
+				throw new ArgumentNullException(nameof(deltaToken));
 			}
 
 			string uri = _serviceRootUrl + "/me/contacts/delta?$deltatoken=" + deltaToken; 
@@ -114,13 +99,13 @@ namespace Independentsoft.Graph
 							JsonObject responseJson = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
 							if (responseJson != null)
 							{
-								foreach (JsonObject jsonObject in responseJson.GetArrayValues(atj.qum(31983)))
+								foreach (JsonObject jsonObject in responseJson.GetArrayValues("value"))
 								{
 									Contact item = new Contact(jsonObject);
 									contactChanges.Contacts.Add(item);
 								}
 
-								contactChanges.NextLink = responseJson.GetStringValue(atj.qum(8989));
+								contactChanges.NextLink = responseJson.GetStringValue("@odata.nextLink");
 
 								contactChanges.DeltaLink = responseJson.GetStringValue("@odata.deltaLink");
 							}
@@ -136,32 +121,6 @@ namespace Independentsoft.Graph
 			return contactChanges;
 		}
 
-		private async Task<Contact> GetContactCore(string id, UserId userId)
-		{
-			if (id == null)
-			{
-				throw new ArgumentNullException(nameof(id));
-			}
-
-			string uri = _serviceRootUrl + userId.Path + "/contacts/" + id;
-
-			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, uri))
-			{
-				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
-				{
-					if (!response.IsSuccessStatusCode)
-					{
-						await OnRequestError(response, uri, null).ConfigureAwait(false);
-					}
-
-					using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
-					{
-						return new Contact((JsonObject)new JsonParser(new StreamReader(stream)).Parse());
-					}
-				}
-			}
-		}
-
 		private async Task<ContactChanges> GetContactChangesCore(string deltaToken, Independentsoft.Graph.QueryOptions.Query query)
 		{
 			if (deltaToken != null)
@@ -169,7 +128,7 @@ namespace Independentsoft.Graph
 				return await GetContactChanges(deltaToken, query).ConfigureAwait(false);
 			}
 
-			string uri = _serviceRootUrl + new UserId().Path + "/contacts/delta";
+			string uri = _serviceRootUrl + "/me/contacts/delta";
 
 			if (query != null)
 			{

@@ -1,7 +1,11 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Net.Http;
 using System.Threading.Tasks;
 using Independentsoft.Graph.Groups;
 using Independentsoft.Graph.QueryOptions;
+using Independentsoft.Graph.Users;
+using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph
 {
@@ -45,65 +49,6 @@ namespace Independentsoft.Graph
             return await GetGroupChangesInternal(null, query);
         }
 
-        /// <summary>Get group</summary>
-        /// <param name="groupId">Group ID</param>
-        /// <returns>Group</returns>
-        public async Task<Group> GetGroup(string groupId)
-        {
-            return await GetGroupInternal(groupId);
-        }
-
-        /// <summary>Get group direct owners</summary>
-        /// <param name="groupId">Group ID</param>
-        /// <returns>Directory object list</returns>
-        public async Task<IList<DirectoryObject>> GetGroupOwners(string groupId)
-        {
-            return await GetGroupOwners(groupId, null);
-        }
-
-        /// <summary>Get group direct owners</summary>
-        /// <param name="groupId">Group ID</param>
-        /// <param name="query">Query options</param>
-        /// <returns>Directory object list</returns>
-        public async Task<IList<DirectoryObject>> GetGroupOwners(string groupId, Query query)
-        {
-            return await GetGroupOwnersInternal(groupId, query);
-        }
-
-        /// <summary>Get group direct members</summary>
-        /// <param name="groupId">Group ID</param>
-        /// <returns>Group member list</returns>
-        public async Task<IList<DirectoryObject>> GetGroupMembers(string groupId)
-        {
-            return await GetGroupMembers(groupId, null);
-        }
-
-        /// <summary>Get group direct members</summary>
-        /// <param name="groupId">Group ID</param>
-        /// <param name="query">Query options</param>
-        /// <returns>Group member list</returns>
-        public async Task<IList<DirectoryObject>> GetGroupMembers(string groupId, Query query)
-        {
-            return await GetGroupMembersInternal(groupId, query);
-        }
-
-        /// <summary>Get groups the group is a member of</summary>
-        /// <param name="groupId">Group ID</param>
-        /// <returns>Group list</returns>
-        public async Task<IList<DirectoryObject>> GetGroupMemberOf(string groupId)
-        {
-            return await GetGroupMemberOf(groupId, null);
-        }
-
-        /// <summary>Get groups the group is a member of</summary>
-        /// <param name="groupId">Group ID</param>
-        /// <param name="query">Query options</param>
-        /// <returns>Group list</returns>
-        public async Task<IList<DirectoryObject>> GetGroupMemberOf(string groupId, Query query)
-        {
-            return await GetGroupMemberOfInternal(groupId, query);
-        }
-
         /// <summary>Get all group transitive members</summary>
         /// <param name="groupId">Group ID</param>
         /// <returns>Directory object list</returns>
@@ -121,23 +66,6 @@ namespace Independentsoft.Graph
             return await GetGroupTransitiveMembersInternal(groupId, query);
         }
 
-        /// <summary>Get groups the group is a transitive member of</summary>
-        /// <param name="groupId">Group ID</param>
-        /// <returns>Group list</returns>
-        public async Task<IList<DirectoryObject>> GetGroupTransitiveMemberOf(string groupId)
-        {
-            return await GetGroupTransitiveMemberOf(groupId, null);
-        }
-
-        /// <summary>Get groups the group is a transitive member of</summary>
-        /// <param name="groupId">Group ID</param>
-        /// <param name="query">Query options</param>
-        /// <returns>Group list</returns>
-        public async Task<IList<DirectoryObject>> GetGroupTransitiveMemberOf(string groupId, Query query)
-        {
-            return await GetGroupTransitiveMemberOfInternal(groupId, query);
-        }
-
         /// <summary>Get list of deleted groups</summary>
         /// <returns>Groups list</returns>
         public async Task<IList<Group>> GetDeletedGroups()
@@ -153,12 +81,94 @@ namespace Independentsoft.Graph
             return await GetDeletedGroupsInternal(query);
         }
 
-        /// <summary>Create group</summary>
-        /// <param name="group">Group to create</param>
-        /// <returns>Group</returns>
-        public async Task<Group> CreateGroup(Group group)
+        private async Task<IList<Group>> GetDeletedGroupsInternal(Query query)
         {
-            return await CreateGroupInternal(group);
+            return await GetGroupList(_serviceRootUrl + "/directory/deletedItems/microsoft.graph.group", query);
         }
+
+        private async Task<IList<Group>> GetGroupList(string url, Query query)
+        {
+            if (query != null)
+            {
+                url += query.ToString();
+            }
+
+            IList<Group> groups = new List<Group>();
+
+            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
+            {
+                using (HttpResponseMessage response = await SendAsync(request))
+                {
+                    if (!response.IsSuccessStatusCode)
+                    {
+                        await OnRequestError(response, url, null);
+                    }
+
+                    using (Stream stream = await response.Content.ReadAsStreamAsync())
+                    {
+                        foreach (JsonValue value in ((JsonObject)new JsonParser(new StreamReader(stream)).Parse()).GetArrayValues("value"))
+                        {
+                            groups.Add(new Group((JsonObject)value));
+                        }
+                    }
+                }
+            }
+
+            return groups;
+        }
+
+        private async Task<GroupChanges> GetGroupChangesInternal(string nextLinkOrDeltaLink, Query query)
+        {
+            return await GetGroupsDeltaAsync(nextLinkOrDeltaLink, query);
+        }
+
+        private async Task<Group> GetGroupInternal(string groupId)
+        {
+            return await GetGroupAsync(groupId);
+        }
+
+        private async Task<IList<DirectoryObject>> GetGroupTransitiveMembersInternal(string groupId, Query query)
+        {
+            string url = _serviceRootUrl + "/groups/" + groupId + "/transitiveMembers";
+
+            if (query != null)
+            {
+                url += query.ToString();
+            }
+
+            IList<DirectoryObject> directoryObjects = new List<DirectoryObject>();
+
+            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
+            {
+                using (HttpResponseMessage response = await SendAsync(request))
+                {
+                    if (!response.IsSuccessStatusCode)
+                    {
+                        await OnRequestError(response, url, null);
+                    }
+
+                    using (Stream stream = await response.Content.ReadAsStreamAsync())
+                    {
+                        foreach (JsonValue value in ((JsonObject)new JsonParser(new StreamReader(stream)).Parse()).GetArrayValues("value"))
+                        {
+                            JsonObject o = (JsonObject)value;
+                            string type = o.GetStringValue("@odata.type");
+
+                            if (type == "#microsoft.graph.user")
+                            {
+                                directoryObjects.Add(new User(o));
+                            }
+                            else if (type == "#microsoft.graph.group")
+                            {
+                                directoryObjects.Add(new Group(o));
+                            }
+                        }
+                    }
+                }
+            }
+
+            return directoryObjects;
+        }
+
     }
 }

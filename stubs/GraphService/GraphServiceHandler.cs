@@ -365,6 +365,9 @@ namespace GraphService
             }
         }
 
+        /// <summary>Called before an item is deleted (with its subtree); an area's partial file may keep what the service keeps.</summary>
+        partial void Deleting(string key, Entry entry);
+
         private static bool LooksLikeId(string segment)
         {
             return segment.Length == 32 && segment.All(Uri.IsHexDigit);
@@ -378,8 +381,9 @@ namespace GraphService
 
         // A POST to an action segment (send, move, copy, …) is answered by the method named "On" + the segment, in any
         // case, taking (key of the item or collection the action is on, query, body, caller's grant). Each area's
-        // actions live in their own partial file. A GET of a function segment (getAllMessages, …) is answered the same way by
-        // the method named "OnGet" + the segment.
+        // actions live in their own partial file. A GET of a segment that is no stored item (getAllMessages, memberOf, …) is
+        // answered the same way by the method named "OnGet" + the segment; "$ref" reaches "OnRef", and DELETE of …/{id}/$ref
+        // removes the reference.
         private HttpResponseMessage Dispatch(string method, string key, Dictionary<string, string> query, byte[] body, string contentType, Grant grant)
         {
             HttpResponseMessage routed = null;
@@ -438,7 +442,7 @@ namespace GraphService
                 return Delta(Parent(key), query);
             }
 
-            System.Reflection.MethodInfo action = GetType().GetMethod((method == "GET" ? "OnGet" : "On") + Last(key), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase);
+            System.Reflection.MethodInfo action = GetType().GetMethod((method == "GET" ? "OnGet" : "On") + Last(key).TrimStart('$'), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase);
 
             if ((method == "POST" || method == "GET") && entry == null && action != null)
             {
@@ -479,7 +483,8 @@ namespace GraphService
                     entry.Version = ++clock;
                     return Json(HttpStatusCode.OK, entry.Json);
                 case "DELETE":
-                    Get(key);
+                    key = Last(key) == "$ref" ? Parent(key) : key;
+                    Deleting(key, Get(key));
                     Remove(key);
 
                     if (Parent(key) == "/groups")

@@ -72,7 +72,7 @@ namespace Independentsoft.Graph
 
         public async Task<IList<Contact>> GetContacts(string contactFolderId)
         {
-            return await GetContacts(contactFolderId, null).ConfigureAwait(false);
+            return await GetContacts(contactFolderId, (Query)null).ConfigureAwait(false);
         }
 
         public async Task<IList<Contact>> GetContacts(Query query)

@@ -678,6 +678,24 @@ namespace Independentsoft.Graph.Groups
         }
 
         ///<exclude/>
+        public string ToJson(IList<string> propertyNames)
+        {
+            return ToUpdateJson(propertyNames);
+        }
+
+        ///<exclude/>
+        public string GetPath()
+        {
+            return "/groups/" + Id;
+        }
+
+        ///<exclude/>
+        public static IList<string> GetPropertyNames()
+        {
+            return new List<string>();
+        }
+
+        ///<exclude/>
         public override string ToString()
         {
             return DisplayName;

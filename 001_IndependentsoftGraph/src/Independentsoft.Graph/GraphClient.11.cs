@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
+using Independentsoft.Json.Parser;
 using Independentsoft.Graph.Teams;
 using Independentsoft.Graph.Users;
 
@@ -26,18 +27,18 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException(nameof(userId));
             }
 
-            string path = GetGroupsPath(groupId) + "/members/$ref";
-            string requestBody = "{ \"@odata.id\":\"" + odataBaseUrl + "/users/" + userId + "\"}";
+            string path = _serviceRootUrl + "/groups/" + groupId + "/members/$ref";
+            string requestBody = "{ \"@odata.id\":\"" + _serviceRootUrl + "/users/" + userId + "\"}";
 
             using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Post, path))
             {
-                requestMessage.Content = new StringContent(requestBody, RequestEncoding, ContentTypes.ApplicationJson);
+                requestMessage.Content = new StringContent(requestBody, RequestEncoding, "application/json");
 
-                using (HttpResponseMessage responseMessage = await SendRequest(requestMessage).ConfigureAwait(false))
+                using (HttpResponseMessage responseMessage = await SendAsync(requestMessage).ConfigureAwait(false))
                 {
                     if (!responseMessage.IsSuccessStatusCode)
                     {
-                        await ProcessErrorMessage(responseMessage, path, requestBody).ConfigureAwait(false);
+                        await OnRequestError(responseMessage, path, requestBody).ConfigureAwait(false);
                     }
                 }
             }
@@ -70,18 +71,18 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException(nameof(userId));
             }
 
-            string path = GetGroupsPath(groupId) + "/owners/$ref";
-            string requestBody = "{ \"@odata.id\":\"" + GetUserODataId(userId) + "\"}";
+            string path = _serviceRootUrl + "/groups/" + groupId + "/owners/$ref";
+            string requestBody = "{ \"@odata.id\":\"" + _serviceRootUrl + userId.Path + "\"}";
 
             using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Post, path))
             {
-                requestMessage.Content = new StringContent(requestBody, RequestEncoding, ContentTypes.ApplicationJson);
+                requestMessage.Content = new StringContent(requestBody, RequestEncoding, "application/json");
 
-                using (HttpResponseMessage responseMessage = await SendRequest(requestMessage).ConfigureAwait(false))
+                using (HttpResponseMessage responseMessage = await SendAsync(requestMessage).ConfigureAwait(false))
                 {
                     if (!responseMessage.IsSuccessStatusCode)
                     {
-                        await ProcessErrorMessage(responseMessage, path, requestBody).ConfigureAwait(false);
+                        await OnRequestError(responseMessage, path, requestBody).ConfigureAwait(false);
                     }
                 }
             }
@@ -99,15 +100,15 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException(nameof(groupId));
             }
 
-            string path = GetGroupsPath(groupId) + "/addFavorite";
+            string path = _serviceRootUrl + "/groups/" + groupId + "/addFavorite";
 
             using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Post, path))
             {
-                using (HttpResponseMessage responseMessage = await SendRequest(requestMessage).ConfigureAwait(false))
+                using (HttpResponseMessage responseMessage = await SendAsync(requestMessage).ConfigureAwait(false))
                 {
                     if (!responseMessage.IsSuccessStatusCode)
                     {
-                        await ProcessErrorMessage(responseMessage, path, null).ConfigureAwait(false);
+                        await OnRequestError(responseMessage, path, null).ConfigureAwait(false);
                     }
                 }
             }
@@ -130,23 +131,23 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException(nameof(member));
             }
 
-            string path = GetTeamsPath(teamId) + "/members";
-            string requestBody = member.ToJson();
+            string path = _serviceRootUrl + "/teams/" + teamId + "/members";
+            string requestBody = member.ToCreateJson();
 
             using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Post, path))
             {
-                requestMessage.Content = new StringContent(requestBody, RequestEncoding, ContentTypes.ApplicationJson);
+                requestMessage.Content = new StringContent(requestBody, RequestEncoding, "application/json");
 
-                using (HttpResponseMessage responseMessage = await httpClient.SendAsync(requestMessage).ConfigureAwait(false))
+                using (HttpResponseMessage responseMessage = await SendAsync(requestMessage).ConfigureAwait(false))
                 {
                     if (!responseMessage.IsSuccessStatusCode)
                     {
-                        await ProcessErrorMessage(responseMessage, path, requestBody).ConfigureAwait(false);
+                        await OnRequestError(responseMessage, path, requestBody).ConfigureAwait(false);
                     }
 
                     using (Stream stream = await responseMessage.Content.ReadAsStreamAsync().ConfigureAwait(false))
                     {
-                        return new ConversationMember(stream);
+                        return new ConversationMember((JsonObject)new JsonParser(new StreamReader(stream)).Parse());
                     }
                 }
             }

@@ -6,26 +6,6 @@ namespace Independentsoft.Graph
 {
 	public partial class GraphClient
 	{
-		public async Task DeleteDriveItem(string itemId, ResourceId resourceId)
-		{
-			if (itemId == null)
-			{
-				throw new ArgumentNullException(nameof(itemId));
-			}
-
-			string url = _serviceRootUrl + (resourceId ?? new Users.UserId()).Path + "/drive/items/" + itemId;
-
-			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Delete, url))
-			{
-				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
-				{
-					if (!response.IsSuccessStatusCode)
-					{
-						await OnRequestError(response, url, null).ConfigureAwait(false);
-					}
-				}
-			}
-		}
 
 		public async Task DeleteGroup(string groupId)
 		{

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.IO;
+using System.Net.Http;
 using System.Threading.Tasks;
 using Independentsoft.Graph.Contacts;
 using Independentsoft.Graph.QueryOptions;
@@ -8,38 +10,6 @@ namespace Independentsoft.Graph;
 
 public partial class GraphClient
 {
-    private async Task<Contact> CreateContactCoreAsync(Contact contact, string folderId, UserId userId)
-    {
-        string json = GetJson(contact);
-
-        if (folderId == null || folderId.Length == 0)
-        {
-            if (userId is not null)
-            {
-                json = await PostResponseDataAsync("users/" + GetUri(userId) + "/contacts", json).ConfigureAwait(false);
-            }
-            else
-            {
-                json = await PostResponseDataAsync("me/contacts", json).ConfigureAwait(false);
-            }
-        }
-        else
-        {
-            if (userId is not null)
-            {
-                json = await PostResponseDataAsync("users/" + GetUri(userId) + "/contactFolders/" + folderId + "/contacts", json).ConfigureAwait(false);
-            }
-            else
-            {
-                json = await PostResponseDataAsync("me/contactFolders/" + folderId + "/contacts", json).ConfigureAwait(false);
-            }
-        }
-
-        Json.JsonParser parser = new(json);
-
-        return new Contact(parser.GetObject());
-    }
-    
     /// <summary>
     /// Gets the user's contact folders.
     /// </summary>
@@ -107,7 +77,7 @@ public partial class GraphClient
     /// <returns>Task object containing a collection of contact folder objects.</returns>
     public async Task<IList<ContactFolder>> GetContactFolders(string parentFolderId, string userId)
     {
-        return await GetContactFoldersCoreAsync(parentFolderId, userId, null).ConfigureAwait(false);
+        return await GetContactFoldersCoreAsync(parentFolderId, new UserId(userId), null).ConfigureAwait(false);
     }
 
     /// <summary>
@@ -118,7 +88,7 @@ public partial class GraphClient
     /// <returns>Task object containing a collection of contact folder objects.</returns>
     public async Task<IList<ContactFolder>> GetContactFolders(string parentFolderId, string userId, Query query)
     {
-        return await GetContactFoldersCoreAsync(parentFolderId, userId, query).ConfigureAwait(false);
+        return await GetContactFoldersCoreAsync(parentFolderId, new UserId(userId), query).ConfigureAwait(false);
     }
     
     /// <summary>
@@ -183,7 +153,7 @@ public partial class GraphClient
     /// <returns>Task object containing a contact folder object.</returns>
     public async Task<ContactFolder> CreateContactFolder(string displayName, string parentFolderId, string userId)
     {
-        return await CreateContactFolderCoreAsync(displayName, parentFolderId, userId).ConfigureAwait(false);
+        return await CreateContactFolderCoreAsync(displayName, parentFolderId, new UserId(userId)).ConfigureAwait(false);
     }
 
     /// <summary>
@@ -201,31 +171,74 @@ public partial class GraphClient
     private async Task<ContactFolder> CreateContactFolderCoreAsync(string displayName, string parentFolderId, UserId userId)
     {
         string json = "{\"displayName\":\"" + displayName?.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"}";
+        string url;
 
         if (parentFolderId == null || parentFolderId.Length == 0)
         {
             if (userId is not null)
             {
-                json = await PostResponseDataAsync("users/" + GetUri(userId) + "/contactFolders/", json).ConfigureAwait(false);
+                url = _serviceRootUrl + userId.Path + "/contactFolders/";
             }
             else
             {
-                json = await PostResponseDataAsync("me/contactFolders/", json).ConfigureAwait(false);
+                url = _serviceRootUrl + "/me/contactFolders/";
             }
         }
         else
         {
             if (userId is not null)
             {
-                json = await PostResponseDataAsync("users/" + GetUri(userId) + "/contactFolders/" + parentFolderId + "/childFolders/", json).ConfigureAwait(false);
+                url = _serviceRootUrl + userId.Path + "/contactFolders/" + parentFolderId + "/childFolders/";
             }
             else
             {
-                json = await PostResponseDataAsync("me/contactFolders/" + parentFolderId + "/childFolders/", json).ConfigureAwait(false);
+                url = _serviceRootUrl + "/me/contactFolders/" + parentFolderId + "/childFolders/";
             }
         }
 
-        Json.JsonParser parser = new(json);
-        return new ContactFolder(parser.GetObject());
+        using HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Post, url) { Content = new StringContent(json, RequestEncoding, "application/json") }).ConfigureAwait(false);
+
+        if (!response.IsSuccessStatusCode)
+        {
+            await OnRequestError(response, url, json).ConfigureAwait(false);
+        }
+
+        json = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+
+        Json.Parser.JsonParser parser = new(json);
+        return new ContactFolder((Json.Parser.JsonObject)parser.Parse());
+    }
+
+    private async Task<IList<ContactFolder>> GetContactFoldersCoreAsync(string parentFolderId, UserId userId, Query query)
+    {
+        string url = _serviceRootUrl + (userId ?? new UserId()).Path + "/contactFolders";
+
+        if (parentFolderId != null && parentFolderId.Length > 0)
+        {
+            url += "/" + parentFolderId + "/childFolders";
+        }
+
+        if (query != null)
+        {
+            url += query.ToString();
+        }
+
+        using HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Get, url)).ConfigureAwait(false);
+
+        if (!response.IsSuccessStatusCode)
+        {
+            await OnRequestError(response, url, null).ConfigureAwait(false);
+        }
+
+        IList<ContactFolder> folders = new List<ContactFolder>();
+
+        using Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false);
+
+        foreach (Json.Parser.JsonValue value in ((Json.Parser.JsonObject)new Json.Parser.JsonParser(new StreamReader(stream)).Parse()).GetArrayValues("value"))
+        {
+            folders.Add(new ContactFolder((Json.Parser.JsonObject)value));
+        }
+
+        return folders;
     }
 }

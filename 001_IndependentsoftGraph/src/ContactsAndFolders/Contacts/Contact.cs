@@ -91,7 +91,7 @@ namespace Independentsoft.Graph.Contacts
 
 		internal Contact(JsonObject r)
 		{
-			Id = r.GetStringValue("@odata.id");
+			Id = r.GetStringValue("id");
 			changeKey = r.GetStringValue("@odata.etag");
 			AssistantName = r.GetStringValue("assistantName");
 			Birthday = r.GetDateTimeValue("birthday");

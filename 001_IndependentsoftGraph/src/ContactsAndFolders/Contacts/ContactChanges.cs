@@ -12,6 +12,7 @@ namespace Independentsoft.Graph.Contacts
 		public string NextLink { get => nextLink; internal set => nextLink = value; }
 		public string DeltaLink { get => deltaLink; internal set => deltaLink = value; }
 		public IList < Contact > Contacts => contacts;
+		public IList < Contact > Items => contacts;
 		public ContactChanges()
 		{
 		}

@@ -1,24 +1,29 @@
 using System.Collections.Generic;
-using System.Xml;
+using System.Net.Http;
 using System.Threading.Tasks;
 
 using Independentsoft.Graph.Users;
 using Independentsoft.Graph.Groups;
 using Independentsoft.Graph.Files;
+using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph
 {
     public partial class GraphClient
     {
         #region Groups
-        public async Task DeleteGroup(string groupId)
-        {
-            await Delete("/groups/" + groupId);
-        }
 
         private async Task Delete(string uri)
         {
-            await SendHttpDeleteWebRequest("https://graph.microsoft.com/v1.0" + uri, null);
+            string url = _serviceRootUrl + uri;
+
+            using (HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Delete, url)))
+            {
+                if (!response.IsSuccessStatusCode)
+                {
+                    await OnRequestError(response, url, null);
+                }
+            }
         }
 
         public async Task UpdateGroup(Group group)
@@ -33,29 +38,16 @@ namespace Independentsoft.Graph
 
         private async Task Update(Group item, IList<string> propertyNames)
         {
-            await SendHttpPatchWebRequest("https://graph.microsoft.com/v1.0" + item.GetPath(), item.ToJson(propertyNames));
-        }
+            string url = _serviceRootUrl + item.GetPath();
+            string content = item.ToJson(propertyNames);
 
-        public async Task AddGroupOwner(string groupId)
-        {
-            await AddOwner("/groups/" + groupId, null);
-        }
-
-        public async Task AddGroupOwner(string groupId, string userId)
-        {
-            await AddOwner("/groups/" + groupId, new UserId(userId));
-        }
-
-        public async Task AddGroupOwner(string groupId, UserId userId)
-        {
-            await AddOwner("/groups/" + groupId, userId);
-        }
-
-        private async Task AddOwner(string uri, UserId userId)
-        {
-            OwnerRequest request = userId != null ? new OwnerRequest(userId) : new OwnerRequest();
-
-            await SendHttpPostWebRequest("https://graph.microsoft.com/v1.0" + uri + "/owners/$ref", request.ToString());
+            using (HttpResponseMessage response = await SendAsync(new HttpRequestMessage(new HttpMethod("PATCH"), url) { Content = new StringContent(content, RequestEncoding, "application/json") }))
+            {
+                if (!response.IsSuccessStatusCode)
+                {
+                    await OnRequestError(response, url, content);
+                }
+            }
         }
 
         public async Task AddGroupMember(string groupId, string memberId)
@@ -65,9 +57,16 @@ namespace Independentsoft.Graph
 
         private async Task AddMember(string uri, string memberId)
         {
-            MemberRequest request = new MemberRequest("https://graph.microsoft.com/v1.0/directoryObjects/" + memberId);
+            MemberRequest request = new MemberRequest(_serviceRootUrl + "/directoryObjects/" + memberId);
+            string url = _serviceRootUrl + uri + "/members/$ref";
 
-            await SendHttpPostWebRequest("https://graph.microsoft.com/v1.0" + uri + "/members/$ref", request.ToString());
+            using (HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Post, url) { Content = new StringContent(request.ToString(), RequestEncoding, "application/json") }))
+            {
+                if (!response.IsSuccessStatusCode)
+                {
+                    await OnRequestError(response, url, request.ToString());
+                }
+            }
         }
 
         public async Task DeleteGroupMember(string groupId, string memberId)
@@ -77,7 +76,7 @@ namespace Independentsoft.Graph
 
         private async Task DeleteMember(string uri, string memberId)
         {
-            await SendHttpDeleteWebRequest("https://graph.microsoft.com/v1.0" + uri + "/members/" + memberId + "/$ref", null);
+            await Delete(uri + "/members/" + memberId + "/$ref");
         }
 
         public async Task DeleteGroupOwner(string groupId, string ownerId)
@@ -87,7 +86,7 @@ namespace Independentsoft.Graph
 
         private async Task DeleteOwner(string uri, string ownerId)
         {
-            await SendHttpDeleteWebRequest("https://graph.microsoft.com/v1.0" + uri + "/owners/" + ownerId + "/$ref", null);
+            await Delete(uri + "/owners/" + ownerId + "/$ref");
         }
 
         public async Task AddGroupToFavorite(string groupId)
@@ -97,7 +96,15 @@ namespace Independentsoft.Graph
 
         private async Task AddFavorite(string uri)
         {
-            await SendHttpPostWebRequest("https://graph.microsoft.com/v1.0" + uri + "/addFavorite", null);
+            string url = _serviceRootUrl + uri + "/addFavorite";
+
+            using (HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Post, url)))
+            {
+                if (!response.IsSuccessStatusCode)
+                {
+                    await OnRequestError(response, url, null);
+                }
+            }
         }
         #endregion
 
@@ -109,71 +116,23 @@ namespace Independentsoft.Graph
 
         private async Task<AsyncJobStatus> GetStatusReportAsync(string uri)
         {
-            XmlDocument responseDocument = await SendHttpGetWebRequest(uri);
-
-            if (responseDocument == null)
+            using (HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Get, uri)))
             {
-                return null;
+                if (!response.IsSuccessStatusCode)
+                {
+                    await OnRequestError(response, uri, null);
+                }
+
+                JsonObject responseDocument = (JsonObject)new JsonParser(await response.Content.ReadAsStringAsync()).Parse();
+
+                if (responseDocument == null)
+                {
+                    return null;
+                }
+
+                return new AsyncJobStatus(responseDocument);
             }
-
-            var reader = new AsyncJobStatusReader(responseDocument);
-
-            return reader.Read();
         }
-
-        public async Task<IList<ThumbnailSet>> GetDriveItemThumbnails(string itemId)
-        {
-            return await GetThumbnails(itemId, null);
-        }
-
-        public async Task<IList<ThumbnailSet>> GetDriveItemThumbnails(string itemId, ResourceId resourceId)
-        {
-            return await GetThumbnails(itemId, resourceId);
-        }
-
-        private async Task<IList<ThumbnailSet>> GetThumbnails(string itemId, ResourceId resourceId)
-        {
-            string resourcePath = resourceId != null ? resourceId.ToString() : "/me";
-
-            XmlDocument responseDocument = await SendHttpGetWebRequest("https://graph.microsoft.com/v1.0" + resourcePath + "/drive/items/" + itemId + "/thumbnails");
-
-            if (responseDocument == null)
-            {
-                return null;
-            }
-
-            var reader = new ThumbnailSetReader(responseDocument);
-
-            return reader.Read();
-        }
-
-        #region Actions
-        public async Task<DriveItem> SendSharingInvitation(SharingInvitationMessage message, string itemId)
-        {
-            return await SendSharingInvitation(message, itemId, null);
-        }
-
-        public async Task<DriveItem> SendSharingInvitation(SharingInvitationMessage message, string itemId, ResourceId resourceId)
-        {
-            return await SendSharingInvitationAsync(message, itemId, resourceId);
-        }
-
-        private async Task<DriveItem> SendSharingInvitationAsync(SharingInvitationMessage message, string itemId, ResourceId resourceId)
-        {
-            string resourcePath = resourceId != null ? resourceId.ToString() : "/me";
-
-            XmlDocument responseDocument = await SendHttpPostWebRequest("https://graph.microsoft.com/v1.0" + resourcePath + "/drive/items/" + itemId + "/invite", message.ToString());
-
-            if (responseDocument == null)
-            {
-                return null;
-            }
-
-            var reader = new DriveItemReader(responseDocument);
-
-            return reader.Read();
-        }
-        #endregion
 
         #region Follow
         public async Task<DriveItem> FollowDriveItem(string itemId)
@@ -188,37 +147,25 @@ namespace Independentsoft.Graph
 
         private async Task<DriveItem> Follow(string itemId, ResourceId resourceId)
         {
-            string resourcePath = resourceId != null ? resourceId.ToString() : "/me";
+            string resourcePath = resourceId != null ? resourceId.Path : "/me";
+            string url = _serviceRootUrl + resourcePath + "/drive/items/" + itemId + "/follow";
 
-            XmlDocument responseDocument = await SendHttpPostWebRequest("https://graph.microsoft.com/v1.0" + resourcePath + "/drive/items/" + itemId + "/follow", null);
-
-            if (responseDocument == null)
+            using (HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Post, url)))
             {
-                return null;
+                if (!response.IsSuccessStatusCode)
+                {
+                    await OnRequestError(response, url, null);
+                }
+
+                JsonObject responseDocument = (JsonObject)new JsonParser(await response.Content.ReadAsStringAsync()).Parse();
+
+                if (responseDocument == null)
+                {
+                    return null;
+                }
+
+                return new DriveItem(responseDocument);
             }
-
-            var reader = new DriveItemReader(responseDocument);
-
-            return reader.Read();
-        }
-        #endregion
-
-        #region Unfollow
-        public async Task UnfollowDriveItem(string itemId)
-        {
-            await Unfollow(itemId, null);
-        }
-
-        public async Task UnfollowDriveItem(string itemId, ResourceId resourceId)
-        {
-            await Unfollow(itemId, resourceId);
-        }
-
-        private async Task Unfollow(string itemId, ResourceId resourceId)
-        {
-            string resourcePath = resourceId != null ? resourceId.ToString() : "/me";
-
-            await SendHttpPostWebRequest("https://graph.microsoft.com/v1.0" + resourcePath + "/drive/items/" + itemId + "/unfollow", null);
         }
         #endregion
 
@@ -226,6 +173,20 @@ namespace Independentsoft.Graph
         public async Task CheckInDriveItem(string itemId)
         {
             await CheckIn(itemId, null);
+        }
+
+        private async Task CheckIn(string itemId, ResourceId resourceId)
+        {
+            string resourcePath = resourceId != null ? resourceId.Path : "/me";
+            string url = _serviceRootUrl + resourcePath + "/drive/items/" + itemId + "/checkin";
+
+            using (HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Post, url)))
+            {
+                if (!response.IsSuccessStatusCode)
+                {
+                    await OnRequestError(response, url, null);
+                }
+            }
         }
         #endregion
         #endregion

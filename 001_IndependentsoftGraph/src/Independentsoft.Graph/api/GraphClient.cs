@@ -4,13 +4,10 @@ using System.Net.Http.Headers;
 using System.Threading.Tasks;
 using System.IO;
 
-using Independentsoft.Graph.Identity;
 using Independentsoft.Graph.Users;
 using Independentsoft.Graph.Groups;
 using Independentsoft.Graph.QueryOptions;
 using Independentsoft.Json.Parser;
-using Independentsoft.Graph.Security;
-using Independentsoft.Web;
 using System.Collections.Generic;
 
 namespace Independentsoft.Graph
@@ -41,7 +38,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException(nameof(groupId));
             }
 
-            string url = CreateUrl(groupId);
+            string url = _serviceRootUrl + "/groups/" + groupId;
             Group group = null;
 
             using (var request = new HttpRequestMessage(HttpMethod.Get, url))
@@ -63,7 +60,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await ThrowClientExceptionAsync(responseMessage, url, null).ConfigureAwait(false);
+                        await OnRequestError(responseMessage, url, null).ConfigureAwait(false);
                     }
                 }
             }
@@ -117,7 +114,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException(nameof(groupId));
             }
 
-            string url = CreateUrl(groupId) + Constants.PATH_MEMBEROF;
+            string url = _serviceRootUrl + "/groups/" + groupId + "/memberOf";
 
             if (query != null)
             {
@@ -139,19 +136,19 @@ namespace Independentsoft.Graph
 
                             if (responseJsonObject != null)
                             {
-                                using (IEnumerator<JsonValue> enumerator = responseJsonObject.GetArrayValues(Constants.VALUE).GetEnumerator())
+                                using (IEnumerator<JsonValue> enumerator = responseJsonObject.GetArrayValues("value").GetEnumerator())
                                 {
                                     while (enumerator.MoveNext())
                                     {
                                         JsonObject jsonObject = (JsonObject)enumerator.Current;
-                                        string type = jsonObject.GetStringValue(Constants.ODATA_TYPE);
+                                        string type = jsonObject.GetStringValue("@odata.type");
 
-                                        if (type == Constants.ODATA_TYPE_USER)
+                                        if (type == "#microsoft.graph.user")
                                         {
                                             var user = new Users.User(jsonObject);
                                             directories.Add(user);
                                         }
-                                        else if (type == Constants.ODATA_TYPE_GROUP)
+                                        else if (type == "#microsoft.graph.group")
                                         {
                                             var group = new Group(jsonObject);
                                             directories.Add(group);
@@ -163,7 +160,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await ThrowClientExceptionAsync(responseMessage, url, null).ConfigureAwait(false);
+                        await OnRequestError(responseMessage, url, null).ConfigureAwait(false);
                     }
                 }
             }
@@ -217,7 +214,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException(nameof(groupId));
             }
 
-            string url = CreateUrl(groupId) + Constants.PATH_MEMBERS;
+            string url = _serviceRootUrl + "/groups/" + groupId + "/members";
 
             if (query != null)
             {
@@ -239,19 +236,19 @@ namespace Independentsoft.Graph
 
                             if (responseJsonObject != null)
                             {
-                                using (IEnumerator<JsonValue> enumerator = responseJsonObject.GetArrayValues(Constants.VALUE).GetEnumerator())
+                                using (IEnumerator<JsonValue> enumerator = responseJsonObject.GetArrayValues("value").GetEnumerator())
                                 {
                                     while (enumerator.MoveNext())
                                     {
                                         JsonObject jsonObject = (JsonObject)enumerator.Current;
-                                        string type = jsonObject.GetStringValue(Constants.ODATA_TYPE);
+                                        string type = jsonObject.GetStringValue("@odata.type");
 
-                                        if (type == Constants.ODATA_TYPE_USER)
+                                        if (type == "#microsoft.graph.user")
                                         {
                                             var user = new Users.User(jsonObject);
                                             directories.Add(user);
                                         }
-                                        else if (type == Constants.ODATA_TYPE_GROUP)
+                                        else if (type == "#microsoft.graph.group")
                                         {
                                             var group = new Group(jsonObject);
                                             directories.Add(group);
@@ -263,7 +260,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await ThrowClientExceptionAsync(responseMessage, url, null).ConfigureAwait(false);
+                        await OnRequestError(responseMessage, url, null).ConfigureAwait(false);
                     }
                 }
             }

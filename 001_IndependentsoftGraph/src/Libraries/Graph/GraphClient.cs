@@ -18,7 +18,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("groupId");
             }
 
-            string baseUrl = BaseURL(groupId) + "/owners";
+            string baseUrl = _serviceRootUrl + "/groups/" + groupId + "/owners";
 
             if (query != null)
             {
@@ -29,7 +29,7 @@ namespace Independentsoft.Graph
 
             using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, baseUrl))
             {
-                using (HttpResponseMessage response = await SendRequest(request).ConfigureAwait(false))
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -59,7 +59,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await OnError(response, baseUrl, null).ConfigureAwait(false);
+                        await OnRequestError(response, baseUrl, null).ConfigureAwait(false);
                     }
                 }
             }
@@ -84,7 +84,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("groupId");
             }
 
-            string baseUrl = BaseURL(groupId) + "/transitiveMemberOf";
+            string baseUrl = _serviceRootUrl + "/groups/" + groupId + "/transitiveMemberOf";
 
             if (query != null)
             {
@@ -95,7 +95,7 @@ namespace Independentsoft.Graph
 
             using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, baseUrl))
             {
-                using (HttpResponseMessage response = await SendRequest(request).ConfigureAwait(false))
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -125,7 +125,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await OnError(response, baseUrl, null).ConfigureAwait(false);
+                        await OnRequestError(response, baseUrl, null).ConfigureAwait(false);
                     }
                 }
             }

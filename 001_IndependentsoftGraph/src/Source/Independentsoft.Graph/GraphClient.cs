@@ -1,35 +1,11 @@
-using Independentsoft.Graph.Activities;
-using Independentsoft.Graph.Carriers;
-using Independentsoft.Graph.Chats;
 using Independentsoft.Graph.Contacts;
-using Independentsoft.Graph.DeviceManagementApps;
-using Independentsoft.Graph.DeviceManagementDevices;
-using Independentsoft.Graph.Directories;
-using Independentsoft.Graph.Education;
-using Independentsoft.Graph.Events;
-using Independentsoft.Graph.Identities;
-using Independentsoft.Graph.Insights;
-using Independentsoft.Graph.Invitations;
-using Independentsoft.Graph.Mail;
-using Independentsoft.Graph.Misc;
-using Independentsoft.Graph.Notes;
-using Independentsoft.Graph.OnlineMeetings;
-using Independentsoft.Graph.Orgs;
-using Independentsoft.Graph.Outlook;
-using Independentsoft.Graph.Payloads;
-using Independentsoft.Graph.Photos;
 using Independentsoft.Graph.QueryOptions;
-using Independentsoft.Graph.Security;
-using Independentsoft.Graph.SharePoint;
-using Independentsoft.Graph.StudentAssignments;
-using Independentsoft.Graph.Subscriptions;
-using Independentsoft.Graph.TeamsApps;
-using Independentsoft.Graph.TeamsTabs;
-using Independentsoft.Graph.TermStore;
 using Independentsoft.Graph.Users;
 using System;
 using System.Collections.Generic;
+using System.Net.Http;
 using System.Threading.Tasks;
+using Independentsoft.Json.Parser;
 using Group = Independentsoft.Graph.Groups.Group;
 using Mail = System.Net.Mail;
 using User = Independentsoft.Graph.Users.User;
@@ -84,77 +60,33 @@ namespace Independentsoft.Graph
 
 		private async Task<IList<Contact>> GetContactsInternal(string contactFolderId, UserId userId, Query query)
 		{
-			string uri = GetContactFolderUri(userId, contactFolderId) + "/contacts";
+			string uri = _serviceRootUrl + (userId ?? new UserId()).Path + "/contactFolders/" + contactFolderId + "/contacts";
 
 			if (query != null)
 			{
 				uri += query;
 			}
 
-			using (HttpRequest request = CreateRequest(uri, MethodType.GET))
+			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, uri))
 			{
-				CommonData data = await Send<CommonData>(request).ConfigureAwait(continueOnCapturedContext: false);
-				return data.Contacts;
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(continueOnCapturedContext: false))
+				{
+					if (!response.IsSuccessStatusCode)
+					{
+						await OnRequestError(response, uri, null).ConfigureAwait(continueOnCapturedContext: false);
+					}
+
+					IList<Contact> contacts = new List<Contact>();
+
+					foreach (JsonValue value in ((JsonObject)new JsonParser(await response.Content.ReadAsStringAsync().ConfigureAwait(continueOnCapturedContext: false)).Parse()).GetArrayValues("value"))
+					{
+						contacts.Add(new Contact((JsonObject)value));
+					}
+
+					return contacts;
+				}
 			}
 		}
-		#endregion
-
-		#region GetContactChanges
-
-		/// <summary>
-		/// Get a collection of contacts that have been added, deleted, or updated.
-		/// </summary>
-		/// <returns>A collection of contacts</returns>
-		public async Task<ContactChanges> GetContactChanges()
-		{
-			return await GetContactChanges((Query)null).ConfigureAwait(continueOnCapturedContext: false);
-		}
-
-		/// <summary>
-		/// Get a collection of contacts that have been added, deleted, or updated from a previous call. 
-		/// </summary>
-		/// <param name="nextLinkOrDeltaLink">Previous nextLink or deltaLink value</param>
-		/// <returns>A collection of contacts</returns>
-		public async Task<ContactChanges> GetContactChanges(string nextLinkOrDeltaLink)
-		{
-			string uri = AddTenantIdToRequestUri(nextLinkOrDeltaLink);
-
-			using (HttpRequest request = CreateRequest(uri, MethodType.GET))
-			{
-				return await Send<ContactChanges>(request).ConfigureAwait(continueOnCapturedContext: false);
-			}
-		}
-
-		/// <summary>
-		/// Get a collection of contacts that have been added, deleted, or updated.
-		/// </summary>
-		/// <param name="query">OData query</param>
-		/// <returns>A collection of contacts</returns>
-		public async Task<ContactChanges> GetContactChanges(Query query)
-		{
-			return await GetContactChanges((string)null, query).ConfigureAwait(continueOnCapturedContext: false);
-		}
-
-		/// <summary>
-		/// Get a collection of contacts that have been added, deleted, or updated.
-		/// </summary>
-		/// <param name="query">OData query</param>
-		/// <returns>A collection of contacts</returns>
-		private async Task<ContactChanges> GetContactChanges(string userId, Query query)
-		{
-			if (query == null)
-			{
-				query = new Query();
-			}
-
-			string uri = "me/contacts/delta" + query;
-
-			using (HttpRequest request = CreateRequest(uri, MethodType.GET))
-			{
-				return await Send<ContactChanges>(request).ConfigureAwait(continueOnCapturedContext: false);
-			}
-		}
-
 		#endregion
 
 		#region GetContact
@@ -192,43 +124,22 @@ namespace Independentsoft.Graph
 
 		private async Task<Contact> GetContactInternal(string contactId, UserId userId)
 		{
-			string uri = GetContactsUri(userId) + "/" + contactId;
+			string uri = _serviceRootUrl + (userId ?? new UserId()).Path + "/contacts/" + contactId;
 
-			using (HttpRequest request = CreateRequest(uri, MethodType.GET))
+			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, uri))
 			{
-				return await Send<Contact>(request).ConfigureAwait(continueOnCapturedContext: false);
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(continueOnCapturedContext: false))
+				{
+					if (!response.IsSuccessStatusCode)
+					{
+						await OnRequestError(response, uri, null).ConfigureAwait(continueOnCapturedContext: false);
+					}
+
+					return new Contact((JsonObject)new JsonParser(await response.Content.ReadAsStringAsync().ConfigureAwait(continueOnCapturedContext: false)).Parse());
+				}
 			}
 		}
 	
-		#endregion
-
-		#region DeleteContact
-
-		public async Task DeleteContact(string contactId)
-		{
-			await DeleteContactInternal(contactId, null).ConfigureAwait(continueOnCapturedContext: false);
-		}
-
-		public async Task DeleteContact(string contactId, string userId)
-		{
-			await DeleteContactInternal(contactId, new UserId(userId)).ConfigureAwait(continueOnCapturedContext: false);
-		}
-
-		public async Task DeleteContact(string contactId, UserId userId)
-		{
-			await DeleteContactInternal(contactId, userId).ConfigureAwait(continueOnCapturedContext: false);
-		}
-
-		private async Task DeleteContactInternal(string contactId, UserId userId)
-		{
-			string uri = GetContactsUri(userId) + "/" + contactId;
-
-			using (HttpRequest request = CreateRequest(uri, MethodType.DELETE))
-			{
-				await Send(request).ConfigureAwait(continueOnCapturedContext: false);
-			}
-		}
-
 		#endregion
 
 		#region UpdateContact
@@ -287,12 +198,20 @@ namespace Independentsoft.Graph
 
 		private async Task<Contact> UpdateContactInternal(Contact contact, IList<string> propertyNames, UserId userId)
 		{
-			string uri = GetContactsUri(userId) + "/" + contact.Id;
+			string uri = _serviceRootUrl + (userId ?? new UserId()).Path + "/contacts/" + contact.Id;
 
-			using (HttpRequest request = CreateRequest(uri, MethodType.PATCH))
+			using (HttpRequestMessage request = new HttpRequestMessage(new HttpMethod("PATCH"), uri))
 			{
-				AddContent(request, contact, false, propertyNames);
-				return await Send<Contact>(request).ConfigureAwait(continueOnCapturedContext: false);
+				request.Content = new StringContent(contact.ToUpdateJson(propertyNames), RequestEncoding, "application/json");
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(continueOnCapturedContext: false))
+				{
+					if (!response.IsSuccessStatusCode)
+					{
+						await OnRequestError(response, uri, null).ConfigureAwait(continueOnCapturedContext: false);
+					}
+
+					return new Contact((JsonObject)new JsonParser(await response.Content.ReadAsStringAsync().ConfigureAwait(continueOnCapturedContext: false)).Parse());
+				}
 			}
 		}
 
@@ -350,17 +269,25 @@ namespace Independentsoft.Graph
 		/// <returns>A contact</returns>
 		public async Task<Contact> CreateContact(Contact contact, string contactFolderId, UserId userId)
 		{
-			string uri = GetContactsUri(userId);
+			string uri = _serviceRootUrl + (userId ?? new UserId()).Path + "/contacts";
 
 			if (!string.IsNullOrEmpty(contactFolderId))
 			{
-				uri = GetContactFolderUri(userId, contactFolderId) + "/contacts";
+				uri = _serviceRootUrl + (userId ?? new UserId()).Path + "/contactFolders/" + contactFolderId + "/contacts";
 			}
 
-			using (HttpRequest request = CreateRequest(uri, MethodType.POST))
+			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, uri))
 			{
-				AddContent(request, contact);
-				return await Send<Contact>(request).ConfigureAwait(continueOnCapturedContext: false);
+				request.Content = new StringContent(contact.ToCreateJson(), RequestEncoding, "application/json");
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(continueOnCapturedContext: false))
+				{
+					if (!response.IsSuccessStatusCode)
+					{
+						await OnRequestError(response, uri, null).ConfigureAwait(continueOnCapturedContext: false);
+					}
+
+					return new Contact((JsonObject)new JsonParser(await response.Content.ReadAsStringAsync().ConfigureAwait(continueOnCapturedContext: false)).Parse());
+				}
 			}
 		}
 		#endregion

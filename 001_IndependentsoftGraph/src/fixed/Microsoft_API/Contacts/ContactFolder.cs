@@ -63,7 +63,7 @@ namespace Independentsoft.Graph.Contacts
 		 /// <exclude />
 		public string ToCreateJson()
 		{
-			string content = "";
+			string content = "{";
 
 			if (!string.IsNullOrEmpty(DisplayName))
 			{
@@ -96,7 +96,7 @@ namespace Independentsoft.Graph.Contacts
 				propertyNames = new List<string>();
 			}
 
-			string content = "";
+			string content = "{";
 
 			if (propertyNames.Contains(ContactFolderPropertyName.DisplayName) || (propertyNames.Count == 0 && DisplayName != null))
 			{

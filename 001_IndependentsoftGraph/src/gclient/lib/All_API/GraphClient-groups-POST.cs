@@ -25,7 +25,7 @@ namespace Independentsoft.Graph
         
         public async Task<GroupChanges> GetGroupsDeltaAsync(string deltaToken, QueryOptions.Query query)
         {
-            string requestUri = deltaToken ?? MakeOneDriveId();
+            string requestUri = deltaToken ?? _serviceRootUrl + "/groups/delta";
                         
             if (deltaToken == null)
             {
@@ -55,7 +55,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await HandleExceptionAsync(httpResponse, requestUri).ConfigureAwait(false);
+                        await OnRequestError(httpResponse, requestUri, null).ConfigureAwait(false);
                     }
                 }
             }
