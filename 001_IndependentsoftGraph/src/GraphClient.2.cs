@@ -6,7 +6,6 @@ using System.Net.Http;
 using System.Threading.Tasks;
 using System.Net.Http.Headers;
 using Independentsoft.Graph.Files;
-using Independentsoft.Graph.Serialization;
 
 
 
@@ -15,20 +14,6 @@ namespace Independentsoft.Graph
 	public partial class GraphClient
 	{
 		#region DriveItems
-
-		#region CopyDriveItem
-
-		public async Task<string> CopyDriveItem(string itemId, string destinationName, ResourceId resourceId)
-		{
-			return await ExecuteCopyDriveItem(itemId, destinationName, default(ItemReference), resourceId);
-		}
-
-		public async Task<string> CopyDriveItem(string itemId, string destinationName, ItemReference destinationFolder, ResourceId resourceId)
-		{
-			return await ExecuteCopyDriveItem(itemId, destinationName, destinationFolder, resourceId);
-		}
-
-		#endregion //CopyDriveItem
 
 		#region ConvertDriveItem
 
@@ -57,35 +42,6 @@ namespace Independentsoft.Graph
 		}
 
 		#endregion //ConvertDriveItemAsStream
-
-		#region GetDriveItemChanges
-
-		public async Task<DriveItemChanges> GetDriveItemChanges()
-		{
-			return await ExecuteGetDriveItemChanges(null, null, null);
-		}
-
-		public async Task<DriveItemChanges> GetDriveItemChanges(string nextLinkOrDeltaLink)
-		{
-			return await ExecuteGetDriveItemChanges(nextLinkOrDeltaLink, null, null);
-		}
-
-		public async Task<DriveItemChanges> GetDriveItemChanges(ResourceId resourceId)
-		{
-			return await ExecuteGetDriveItemChanges(null, resourceId, null);
-		}
-
-		public async Task<DriveItemChanges> GetDriveItemChanges(Query query)
-		{
-			return await ExecuteGetDriveItemChanges(null, null, query);
-		}
-
-		public async Task<DriveItemChanges> GetDriveItemChanges(ResourceId resourceId, Query query)
-		{
-			return await ExecuteGetDriveItemChanges(null, resourceId, query);
-		}
-
-		#endregion //GetDriveItemChanges
 
 		#endregion DriveItems
 
@@ -149,22 +105,95 @@ namespace Independentsoft.Graph
 
 		#endregion Sharing
 
-		#region Drives
-
-		#region CreateDriveItem
-
-		public async Task<DriveItem> CreateDriveItem(string parentId, string fileName)
+		private async Task<byte[]> ExecuteConvertDriveItem(string itemId, string format, ResourceId resourceId)
 		{
-			return await ExecuteCreateDriveItem(parentId, fileName, null);
+			using (Stream stream = await ExecuteConvertDriveItemAsStream(itemId, format, resourceId))
+			{
+				MemoryStream memoryStream = new MemoryStream();
+				await stream.CopyToAsync(memoryStream);
+				return memoryStream.ToArray();
+			}
 		}
 
-		public async Task<DriveItem> CreateDriveItem(string parentId, string fileName, byte[] content)
+		private async Task<Stream> ExecuteConvertDriveItemAsStream(string itemId, string format, ResourceId resourceId)
 		{
-			return await ExecuteCreateDriveItem(parentId, fileName, content, null);
+			string url = GetDriveItemUrl(resourceId, itemId) + "/content?format=" + format;
+
+			HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Get, url));
+
+			if (!response.IsSuccessStatusCode)
+			{
+				await OnRequestError(response, url, null);
+			}
+
+			return await response.Content.ReadAsStreamAsync();
 		}
 
-		#endregion #CreateDriveItem
+		private async Task<SharingPermission> ExecuteGetSharingPermission(string itemId, string permissionId, ResourceId resourceId)
+		{
+			string url = GetDriveItemUrl(resourceId, itemId) + "/permissions/" + permissionId;
 
-		#endregion Drives
+			using (HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Get, url)))
+			{
+				if (!response.IsSuccessStatusCode)
+				{
+					await OnRequestError(response, url, null);
+				}
+
+				return new SharingPermission((Json.Parser.JsonObject)new Json.Parser.JsonParser(await response.Content.ReadAsStringAsync()).Parse());
+			}
+		}
+
+		private async Task ExecuteDeleteSharingPermission(string itemId, string permissionId, ResourceId resourceId)
+		{
+			string url = GetDriveItemUrl(resourceId, itemId) + "/permissions/" + permissionId;
+
+			using (HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Delete, url)))
+			{
+				if (!response.IsSuccessStatusCode)
+				{
+					await OnRequestError(response, url, null);
+				}
+			}
+		}
+
+		private async Task<SharingPermission> ExecuteCreateSharingLink(SharingLink link, string itemId, ResourceId resourceId)
+		{
+			string url = GetDriveItemUrl(resourceId, itemId) + "/createLink";
+			string body = link.ToCreateJson();
+
+			using (HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Post, url) { Content = new StringContent(body, RequestEncoding, "application/json") }))
+			{
+				if (!response.IsSuccessStatusCode)
+				{
+					await OnRequestError(response, url, body);
+				}
+
+				return new SharingPermission((Json.Parser.JsonObject)new Json.Parser.JsonParser(await response.Content.ReadAsStringAsync()).Parse());
+			}
+		}
+
+		private async Task<IList<SharingPermission>> ExecuteGetSharingPermissions(string itemId, ResourceId resourceId)
+		{
+			string url = GetDriveItemUrl(resourceId, itemId) + "/permissions";
+			IList<SharingPermission> permissions = new List<SharingPermission>();
+
+			using (HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Get, url)))
+			{
+				if (!response.IsSuccessStatusCode)
+				{
+					await OnRequestError(response, url, null);
+				}
+
+				Json.Parser.JsonObject jsonObject = (Json.Parser.JsonObject)new Json.Parser.JsonParser(await response.Content.ReadAsStringAsync()).Parse();
+
+				foreach (Json.Parser.JsonObject permission in jsonObject.GetArrayValues("value"))
+				{
+					permissions.Add(new SharingPermission(permission));
+				}
+			}
+
+			return permissions;
+		}
 	}
 }

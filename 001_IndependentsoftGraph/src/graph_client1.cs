@@ -58,7 +58,7 @@ namespace Independentsoft.Graph
 						OAuthToken = null;
 						httpClient.DefaultRequestHeaders.Authorization = null;
 
-						using (HttpResponseMessage response = await Run(request, true).ConfigureAwait(false))
+						using (HttpResponseMessage response = await SendAsync(request, true).ConfigureAwait(false))
 						{
 							if (response.StatusCode == System.Net.HttpStatusCode.Accepted)
 							{

@@ -110,6 +110,11 @@ namespace GraphService
                         return SignInEndpoint(request, Encoding.UTF8.GetString(body));
                     }
 
+                    if (request.RequestUri.Host == DriveUploadHost)
+                    {
+                        return Upload(request, body);
+                    }
+
                     if (request.RequestUri.Host == "graph.microsoft.com" && request.RequestUri.AbsolutePath.StartsWith("/v1.0/", StringComparison.Ordinal))
                     {
                         return Graph(request, body, contentType);
@@ -307,7 +312,8 @@ namespace GraphService
 
             path = MailboxPath(path);
             Dictionary<string, string> query = ParseForm(request.RequestUri.Query.TrimStart('?'));
-            return Dispatch(request.Method.Method, Key(path), query, body, contentType, grant);
+            string key = Key(path);
+            return Drive(request, ref key, query, body, contentType, grant) ?? Dispatch(request.Method.Method, key, query, body, contentType, grant);
         }
 
         /// <summary>The resource-tree key of a path: lower case, no trailing slash.</summary>

@@ -328,7 +328,7 @@ namespace Independentsoft.Graph.Files
 
 			size = jsonObject.GetLongValue("size");
 
-			string standardFolderText = jsonObject.GetStringValue("specialFolder");
+			string standardFolderText = jsonObject.GetObjectValue("specialFolder") != null ? jsonObject.GetObjectValue("specialFolder").GetStringValue("name") : null;
 
 			if (standardFolderText != null)
 			{

@@ -21,7 +21,7 @@ namespace Independentsoft.Graph
 
 		    fileName = fileName.Replace("!", "");
 
-            string uri = GetUri(resourceId, siteId) + "/teams/appCatalogs/teamsApps/" + fileName;
+            string uri = _serviceRootUrl + "/sites/" + siteId + "/teams/appCatalogs/teamsApps/" + fileName;
 
             byte[] binary = null;
 
@@ -35,7 +35,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await CreateAndThrowExceptionAsync(response, uri, null).ConfigureAwait(false);
+                        await OnRequestError(response, uri, null).ConfigureAwait(false);
                     }
                 }
             }
@@ -45,7 +45,7 @@ namespace Independentsoft.Graph
 
 	    public async Task<string> CopyDriveItem(string driveId, string driveItemId, Graph.Files.ItemReference parentReference, ResourceId resourceId = null)
 	    {
-		    return await CopyDriveItemInternal(driveId, driveItemId, parentReference, resourceId).ConfigureAwait(false);
+		    return await CopyDriveItemCore(driveId, driveItemId, parentReference, resourceId, null).ConfigureAwait(false);
 	    }
 
 	    internal async Task<string> CopyDriveItemCore(string driveId, string driveItemId, Graph.Files.ItemReference parentReference, ResourceId resourceId, string name)
@@ -55,12 +55,12 @@ namespace Independentsoft.Graph
 			    throw new ArgumentNullException(nameof(driveItemId));
 		    }
 
-		    string uri = GetUri(resourceId, driveItemId) + "/copy";
+		    string uri = GetDriveItemUrl(resourceId, driveItemId) + "/copy";
 		    string body = "{";
 
 		    if (parentReference != null)
 		    {
-			    body += $"\"parentReference\":{parentReference.ToJson()},";
+			    body += $"\"parentReference\":{parentReference.ToUpdateJson()},";
 		    }
 
 		    if (name != null)
@@ -96,7 +96,7 @@ namespace Independentsoft.Graph
 				    }
 				    else
 				    {
-					    await CreateAndThrowExceptionAsync(response, uri, body).ConfigureAwait(false);
+					    await OnRequestError(response, uri, body).ConfigureAwait(false);
 				    }
 			    }
 		    }
@@ -117,21 +117,6 @@ namespace Independentsoft.Graph
 		public async Task<string> CopyDriveItem(string driveId, string driveItemId, Graph.Files.ItemReference parentReference)
 	    {
 		    return await CopyDriveItem(driveId, driveItemId, parentReference, null).ConfigureAwait(false);
-	    }
-		
-		public async Task<MailFolder> CopyMailFolder(string mailFolderId, StandardMailboxFolder standardMailboxFolder)
-	    {
-		    return await CopyMailFolder(mailFolderId, standardMailboxFolder.ToSpecializedString(), new Users.UserId()).ConfigureAwait(false);
-	    }
-		
-		public async Task<MailFolder> CopyMailFolder(string mailFolderId, StandardMailboxFolder standardMailboxFolder, string destinationUserId)
-	    {
-		    return await CopyMailFolder(mailFolderId, standardMailboxFolder.ToSpecializedString(), new Users.UserId(destinationUserId)).ConfigureAwait(false);
-	    }
-		
-		public async Task<MailFolder> CopyMailFolder(string mailFolderId, StandardMailboxFolder standardMailboxFolder, Independentsoft.Graph.Users.UserId destinationUserId)
-	    {
-		    return await CopyMailFolder(mailFolderId, standardMailboxFolder.ToSpecializedString(), destinationUserId).ConfigureAwait(false);
 	    }
     }
 }

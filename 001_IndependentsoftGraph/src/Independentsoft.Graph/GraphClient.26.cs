@@ -3,26 +3,12 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.IO;
 using System.Threading.Tasks;
-using Independentsoft.Graph.Activities;
-using Independentsoft.Graph.Applications;
-using Independentsoft.Graph.CloudCommunications;
-using Independentsoft.Graph.Compliance;
-using Independentsoft.Graph.Directory;
 using Independentsoft.Graph.Files;
 using Independentsoft.Graph.Groups;
-using Independentsoft.Graph.Identity;
-using Independentsoft.Graph.IdentityGovernance;
-using Independentsoft.Graph.Mail;
-using Independentsoft.Graph.Management;
-using Independentsoft.Graph.Search;
 using Independentsoft.Graph.Sites;
 using Independentsoft.Graph.Teams;
 using Independentsoft.Graph.Users;
 using Independentsoft.Graph.QueryOptions;
-using Independentsoft.Http;
-using Independentsoft.Http.Headers;
-using Independentsoft.Oidc;
-using Independentsoft.Json.Generator;
 using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph
@@ -33,7 +19,7 @@ namespace Independentsoft.Graph
         {
             IList<Group> groups = new List<Group>();
 
-            string uri = UserUri + "/memberOf/microsoft.graph.group";
+            string uri = _serviceRootUrl + "/me/memberOf/microsoft.graph.group";
 
             if (query != null)
             {
@@ -42,7 +28,7 @@ namespace Independentsoft.Graph
 
             using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, uri))
             {
-                using (HttpResponseMessage response = await SendRequestAsync(request).ConfigureAwait(false))
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -52,7 +38,7 @@ namespace Independentsoft.Graph
 
                             if (jsonObject != null)
                             {
-                                foreach (JsonValue group in jsonObject.GetArrayValues(ResourceConstant.Value))
+                                foreach (JsonValue group in jsonObject.GetArrayValues("value"))
                                 {
                                     Group newGroup = new Group((JsonObject)group);
                                     groups.Add(newGroup);
@@ -62,7 +48,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await ThrowException(response, uri).ConfigureAwait(false);
+                        await OnRequestError(response, uri, null).ConfigureAwait(false);
                     }
 
                 }
@@ -76,6 +62,11 @@ namespace Independentsoft.Graph
             return GetDrive(null, null);
         }
 
+        public async Task<Drive> GetDrive()
+        {
+            return await GetDrive(null, null);
+        }
+
         public Task<Drive> GetDrive(string driveId)
         {
             return GetDrive(driveId, null);
@@ -85,11 +76,5 @@ namespace Independentsoft.Graph
         {
             return GetDrive(null, resourceId);
         }
-
-        public async Task<Drive> GetDrive(string driveId, ResourceId resourceId)
-        {
-            return await GetDriveInternal(driveId, resourceId).ConfigureAwait(false);
-        }
-
     }
 }

@@ -44,7 +44,7 @@ namespace Independentsoft.Graph
                 contentStream = new MemoryStream();
             }
 
-            string url = GetUrlPrefix(parentId, path) + ":/content";
+            string url = GetDriveItemPath(parentId, path) + ":/content";
 
             DriveItem driveItem = null;
 
@@ -53,7 +53,7 @@ namespace Independentsoft.Graph
                 request.Content = new StreamContent(contentStream);
                 request.Content.Headers.Add("Content-Type", "application/octet-stream");
 
-                using (HttpResponseMessage response = await this.SendRequest(request).ConfigureAwait(false))
+                using (HttpResponseMessage response = await this.SendAsync(request).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -69,7 +69,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await ProcessHttpResponseMessage(response, url, null).ConfigureAwait(false);
+                        await OnRequestError(response, url, null).ConfigureAwait(false);
                     }
                 }
             }
@@ -134,5 +134,44 @@ namespace Independentsoft.Graph
         {
             return await UploadSessionRange(uploadSession, contentStream, index).ConfigureAwait(false);
         }        
+
+        private async Task<DriveItem> UploadSessionRange(UploadSession uploadSession, Stream contentStream, int index)
+        {
+            long length = contentStream.Length;
+            byte[] buffer = new byte[length - index];
+
+            contentStream.Position = index;
+            await contentStream.ReadExactlyAsync(buffer, 0, buffer.Length).ConfigureAwait(false);
+
+            DriveItem driveItem = null;
+
+            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Put, uploadSession.UploadUrl))
+            {
+                request.Content = new ByteArrayContent(buffer);
+                request.Content.Headers.Add("Content-Range", "bytes " + index + "-" + (length - 1) + "/" + length);
+
+                using (HttpResponseMessage response = await this.SendAsync(request, true).ConfigureAwait(false))
+                {
+                    if (response.IsSuccessStatusCode)
+                    {
+                        using (Stream responseStream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
+                        {
+                            Json.Parser.JsonObject result = (Json.Parser.JsonObject)new Json.Parser.JsonParser(new StreamReader(responseStream)).Parse();
+
+                            if (result != null && response.StatusCode != System.Net.HttpStatusCode.Accepted)
+                            {
+                                driveItem = new DriveItem(result);
+                            }
+                        }
+                    }
+                    else
+                    {
+                        await OnRequestError(response, uploadSession.UploadUrl, null).ConfigureAwait(false);
+                    }
+                }
+            }
+
+            return driveItem;
+        }
     }
 }

@@ -6,8 +6,6 @@ using System.Threading.Tasks;
 using Independentsoft.Graph.Calendars;
 using Independentsoft.Graph.Contacts;
 using Independentsoft.Graph.Files;
-using Independentsoft.Graph.MailFolders;
-using Independentsoft.Graph.General;
 using Independentsoft.Graph.Users;
 using Independentsoft.Json;
 using Independentsoft.Json.Parser;
@@ -54,7 +52,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException("driveItem");
 			}
 
-			string url = string.Concat(GetCreateDrivesUrl(RESOURCEID, driveId), "/children");
+			string url = string.Concat(GetDriveUrl(RESOURCEID, driveId) + "/root", "/children");
 
 			string content = driveItem.ToCreateJson();
 
@@ -64,7 +62,7 @@ namespace Independentsoft.Graph
 			{
 				requestMessage.Content = new StringContent(content, RequestEncoding, "application/json");
 
-				using (HttpResponseMessage responseMessage = await Send(requestMessage).ConfigureAwait(false))
+				using (HttpResponseMessage responseMessage = await SendAsync(requestMessage).ConfigureAwait(false))
 				{
 					if (responseMessage.IsSuccessStatusCode)
 					{
@@ -80,7 +78,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await ManageStatusError(responseMessage, url, null).ConfigureAwait(false);
+						await OnRequestError(responseMessage, url, null).ConfigureAwait(false);
 					}
 				}
 			}
@@ -108,16 +106,16 @@ namespace Independentsoft.Graph
 				stream = new MemoryStream();
 			}
 
-			string url = GetUploadDrivesUrl(RESOURCEID, driveId, serverFileName);
+			string url = GetDriveUrl(RESOURCEID, driveId) + "/root:/" + serverFileName + ":/content";
 
 			DriveItem returnValue = null;
 
 			using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Put, url))
 			{
 				requestMessage.Content = new StreamContent(stream);
-				requestMessage.Content.Headers.Add("Content-Disposition", "application/octet-stream");
+				requestMessage.Content.Headers.Add("Content-Type", "application/octet-stream");
 
-				using (HttpResponseMessage responseMessage = await Send(requestMessage).ConfigureAwait(false))
+				using (HttpResponseMessage responseMessage = await SendAsync(requestMessage).ConfigureAwait(false))
 				{
 					if (responseMessage.IsSuccessStatusCode)
 					{
@@ -133,44 +131,12 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await ManageStatusError(responseMessage, url, null).ConfigureAwait(false);
+						await OnRequestError(responseMessage, url, null).ConfigureAwait(false);
 					}
 				}
 			}
 
 			return returnValue;
-		}
-
-		/// <summary>
-		/// Sends create event request to Microsoft Graph.
-		/// </summary>
-		/// <param name="entity">Instance of the event.</param>
-		/// <returns></returns>
-		public async Task<Event> CreateEvent(Event entity)
-		{
-			return await CreateEvent(entity, new UserId()).ConfigureAwait(false);
-		}
-
-		/// <summary>
-		/// Sends create event request to Microsoft Graph.
-		/// </summary>
-		/// <param name="entity">Instance of the event.</param>
-		/// <param name="calendarId">Calendar identifier.</param>
-		/// <returns></returns>
-		public async Task<Event> CreateEvent(Event entity, string calendarId)
-		{
-			return await CreateEvent(entity, new CalendarId(calendarId)).ConfigureAwait(false);
-		}
-
-		/// <summary>
-		/// Sends create event request to Microsoft Graph.
-		/// </summary>
-		/// <param name="entity">Instance of the event.</param>
-		/// <param name="CALENDARID">Instance of the CALENDARID.</param>
-		/// <returns></returns>
-		public async Task<Event> CreateEvent(Event entity, CalendarId CALENDARID)
-		{
-			return await CreateEvent(entity, CALENDARID, new UserId()).ConfigureAwait(false);
 		}
 	}
 }

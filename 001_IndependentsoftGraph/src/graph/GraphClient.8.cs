@@ -23,13 +23,13 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("itemPath");
 			}
 
-            string id = GetResourceUrl(resourceId, itemPath);
+            string id = GetDriveItemUrl(resourceId, itemPath);
 
             DriveItem driveItem = null;
 
             using (var requestMessage = new HttpRequestMessage(HttpMethod.Get, id))
             {
-                using (var responseMessage = await HttpClient.SendAsync(requestMessage).ConfigureAwait(false))
+                using (var responseMessage = await SendAsync(requestMessage).ConfigureAwait(false))
                 {
                     if (responseMessage.IsSuccessStatusCode)
                     {
@@ -44,7 +44,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await HandleErrorAsync(responseMessage, id, null).ConfigureAwait(false);
+                        await OnRequestError(responseMessage, id, null).ConfigureAwait(false);
                     }
                 }
             }
@@ -79,13 +79,13 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("itemPath");
             }
 
-            string id = GetResourceUrl(resourceId, itemPath) + $"/thumbnails";
+            string id = GetDriveItemUrl(resourceId, itemPath) + $"/thumbnails";
 
             IList<ThumbnailSet> thumbnailSets = new List<ThumbnailSet>();
 
             using (var requestMessage = new HttpRequestMessage(HttpMethod.Get, id))
             {
-                using (var responseMessage = await HttpClient.SendAsync(requestMessage).ConfigureAwait(false))
+                using (var responseMessage = await SendAsync(requestMessage).ConfigureAwait(false))
                 {
                     if (responseMessage.IsSuccessStatusCode)
                     {
@@ -103,7 +103,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await HandleErrorAsync(responseMessage, id, null).ConfigureAwait(false);
+                        await OnRequestError(responseMessage, id, null).ConfigureAwait(false);
                     }
                 }
             }
@@ -145,13 +145,13 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("versionId");
             }
 
-            string url = GetResourceUrl(resourceId, id) + $"/versions/{versionId}";
+            string url = GetDriveItemUrl(resourceId, id) + $"/versions/{versionId}";
 
             DriveItemVersion driveItemVersion = null;
 
             using (var requestMessage = new HttpRequestMessage(HttpMethod.Get, url))
             {
-                using (var responseMessage = await HttpClient.SendAsync(requestMessage).ConfigureAwait(false))
+                using (var responseMessage = await SendAsync(requestMessage).ConfigureAwait(false))
                 {
                     if (responseMessage.IsSuccessStatusCode)
                     {
@@ -166,7 +166,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await HandleErrorAsync(responseMessage, url, null).ConfigureAwait(false);
+                        await OnRequestError(responseMessage, url, null).ConfigureAwait(false);
                     }
                 }
             }

@@ -2,40 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
-using Independentsoft.Graph.AccessReviews;
-using Independentsoft.Graph.Applications;
-using Independentsoft.Graph.Authentication;
 using Independentsoft.Graph.Calendars;
-using Independentsoft.Graph.Chats;
 using Independentsoft.Graph.ChangeNotifications;
-using Independentsoft.Graph.ChangeTracking;
-using Independentsoft.Graph.Compliance;
 using Independentsoft.Graph.Contacts;
-using Independentsoft.Graph.Content;
-using Independentsoft.Graph.Directory;
 using Independentsoft.Graph.Files;
-using Independentsoft.Graph.Identity;
-using Independentsoft.Graph.Mail;
-using Independentsoft.Graph.Messages;
-using Independentsoft.Graph.Notes;
-using Independentsoft.Graph.People;
-using Independentsoft.Graph.PersonalContacts;
-using Independentsoft.Graph.Presence;
-using Independentsoft.Graph.Reports;
-using Independentsoft.Graph.Search;
 using Independentsoft.Graph.Sites;
-using Independentsoft.Graph.Solutions;
-using Independentsoft.Graph.Subscriptions;
-using Independentsoft.Graph.Tasks;
-using Independentsoft.Graph.TeamSchedule;
-using Independentsoft.Graph.Teamwork;
 using Independentsoft.Graph.Teams;
 using Independentsoft.Graph.Users;
-using Independentsoft.Graph.ExtensionsDefinition;
 using Independentsoft.Json.Parser;
-using Independentsoft.Graph.Security;
 using Independentsoft.Graph.QueryOptions;
-using Independentsoft.Graph.OnlineMeetingsPolicy;
 
 namespace Independentsoft.Graph
 {
@@ -53,13 +28,13 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("standardDriveFolder");
             }
 
-            string url = BaseUrl + "root/" + Helper.ToEnumString(standardDriveFolder);
+            string url = _serviceRootUrl + "/me/drive/special/" + m.bwp(standardDriveFolder);
 
             DriveItem driveItem = null;
 		
             using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Get, url))
             {
-                using (HttpResponseMessage response = await httpClient.SendAsync(requestMessage).ConfigureAwait(false))
+                using (HttpResponseMessage response = await SendAsync(requestMessage).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -75,7 +50,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await GetResponseException(response, url, null).ConfigureAwait(false);
+                        await OnRequestError(response, url, null).ConfigureAwait(false);
                     }
                 } 
             }    
@@ -106,7 +81,7 @@ namespace Independentsoft.Graph
 
             using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Get, url))
             {
-                using (HttpResponseMessage response = await httpClient.SendAsync(requestMessage).ConfigureAwait(false))
+                using (HttpResponseMessage response = await SendAsync(requestMessage).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -122,7 +97,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await GetResponseException(response, monitorUrl, null).ConfigureAwait(false);
+                        await OnRequestError(response, monitorUrl, null).ConfigureAwait(false);
                     }
                 }
             }
@@ -147,12 +122,12 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("id");
             }
 
-            string url = this.BaseUrl + "subscriptions/" + id;
+            string url = _serviceRootUrl + "/subscriptions/" + id;
 
             Subscription subscription = null;
             using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Get, url))
             {
-                using (HttpResponseMessage response = await this.httpClient.SendAsync(requestMessage).ConfigureAwait(false))
+                using (HttpResponseMessage response = await SendAsync(requestMessage).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -168,21 +143,12 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await this.GetResponseException(response, url, null).ConfigureAwait(false);
+                        await OnRequestError(response, url, null).ConfigureAwait(false);
                     }
                 }
 
                 return subscription;
             }
-        }
-
-        /// <summary> 
-        /// Get the list of subscriptions for the current user.
-        /// </summary>
-        /// <returns>An enumerable collection of subscription.</returns>        
-        public async System.Threading.Tasks.Task<IList<Subscription>> GetSubscriptions()
-        {
-            return await GetSubscriptions((Query)null).ConfigureAwait(false);
         }
     }
 }

@@ -123,5 +123,10 @@ namespace Independentsoft.Graph
 
             return uploadSession;
         }
+
+        private string GetDriveItemPath(ResourceId resourceId, string driveItemPath)
+        {
+            return GetDriveUrl(resourceId, null) + "/root:/" + driveItemPath;
+        }
     }
 }

@@ -29,7 +29,7 @@ namespace Independentsoft.Graph
 
             using (HttpRequestMessage requestmessage = new HttpRequestMessage(HttpMethod.Get, url))
             {
-                using (HttpResponseMessage responseMessage = await SendRequestAsync(requestmessage).ConfigureAwait(false))
+                using (HttpResponseMessage responseMessage = await SendAsync(requestmessage).ConfigureAwait(false))
                 {
                     if (responseMessage.IsSuccessStatusCode)
                     {
@@ -45,23 +45,12 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await GetODataExceptionAsync(responseMessage, url, null).ConfigureAwait(false);
+                        await OnRequestError(responseMessage, url, null).ConfigureAwait(false);
                     }
                 }
             }
 
             return drive;
-        }
-
-
-        /// <summary>
-        /// Downloads metadata about a drive item asynchronously
-        /// </summary>
-        /// <param name="path">The path of the drive item</param>
-        /// <returns>Drive item</returns>
-        public async Task<DriveItem> GetDriveItem(string path)
-        {
-            return await GetDriveItem(path, null).ConfigureAwait(false);
         }
 
 
@@ -126,18 +115,18 @@ namespace Independentsoft.Graph
 
             string url;
 
-            if (graphUrl.ToLower().EndsWith("/"))
+            if (_serviceRootUrl.ToLower().EndsWith("/"))
             {
-                url = graphUrl + uri;
+                url = _serviceRootUrl + uri;
             }
             else
             {
-                url = graphUrl + "/" + uri;
+                url = _serviceRootUrl + "/" + uri;
             }
 
             using (HttpRequestMessage requestmessage = new HttpRequestMessage(HttpMethod.Get, url))
             {
-                using (HttpResponseMessage responseMessage = await client.SendAsync(requestmessage).ConfigureAwait(false))
+                using (HttpResponseMessage responseMessage = await SendAsync(requestmessage).ConfigureAwait(false))
                 {
                     if (responseMessage.IsSuccessStatusCode)
                     {
@@ -147,13 +136,13 @@ namespace Independentsoft.Graph
 
                             if (json != null)
                             {
-                                JsonArray activitiesArray = (JsonArray)json["value"];
+                                JsonArray activitiesArray = (JsonArray)json.GetValue("value");
 
                                 if (activitiesArray != null)
                                 {
-                                    for (int j = 0; j < activitiesArray.Count; j++)
+                                    for (int j = 0; j < activitiesArray.Values.Count; j++)
                                     {
-                                        JsonObject activityObject = (JsonObject)activitiesArray[j];
+                                        JsonObject activityObject = (JsonObject)activitiesArray.Values[j];
 
                                         if (activityObject != null)
                                         {
@@ -166,24 +155,28 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await GetODataExceptionAsync(responseMessage, url, null).ConfigureAwait(false);
+                        await OnRequestError(responseMessage, url, null).ConfigureAwait(false);
                     }
                 }
             }
 
             return activities;
         }
-        
 
-        /// <summary>
-        /// Downloads metadata about a drive item asynchronously
-        /// </summary>
-        /// <param name="path">The path of the drive item</param>
-        /// <param name="resourceId">Logical id of resource</param>
-        /// <returns>Drive item</returns>
-        public async Task<DriveItem> GetDriveItem(string path, ResourceId resourceId)
+
+        private string GetDriveUrl(ResourceId resourceId, string driveId)
         {
-            return await GetDriveItemInternal(path, resourceId).ConfigureAwait(false);
+            if (driveId != null)
+            {
+                return _serviceRootUrl + "/drives/" + driveId;
+            }
+
+            return _serviceRootUrl + (resourceId != null ? resourceId.Path : "/me") + "/drive";
+        }
+
+        private string GetResource(ResourceId resourceId)
+        {
+            return (resourceId != null ? resourceId.Path : "/me").TrimStart('/') + "/drive/root";
         }
     }
 }

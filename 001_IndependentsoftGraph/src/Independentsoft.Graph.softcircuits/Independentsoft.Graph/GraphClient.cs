@@ -31,18 +31,18 @@ namespace Independentsoft.Graph
 			{
 				throw new ArgumentNullException("taskList.Id");
 			}
-			string requestUri = GetUserBaseUri(userId) + UsersEntityName + "/" + taskList.Id;
+			string requestUri = _serviceRootUrl + userId.Path + "/todo/lists/" + taskList.Id;
 			string content = taskList.ToUpdateJson(changedPropertyNames);
 			TodoTaskList result = null;
 			HttpRequestMessage request = new HttpRequestMessage(new HttpMethod("PATCH"), requestUri);
 			try
 			{
 				request.Content = new StringContent(content, RequestEncoding, "application/json");
-				using (HttpResponseMessage response = await SendRequestAsync(request).ConfigureAwait(continueOnCapturedContext: false))
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(continueOnCapturedContext: false))
 				{
 					if (!response.IsSuccessStatusCode)
 					{
-						await CreateAndThrowGraphException(response, requestUri, content).ConfigureAwait(continueOnCapturedContext: false);
+						await OnRequestError(response, requestUri, content).ConfigureAwait(continueOnCapturedContext: false);
 					}
 					else
 					{
@@ -67,49 +67,6 @@ namespace Independentsoft.Graph
 			return result;
 		}
 
-		public async Task UpdateUser(User user)
-		{
-			await UpdateUser(user, null).ConfigureAwait(continueOnCapturedContext: false);
-		}
-
-		public async Task UpdateUser(User user, IList<string> changedPropertyNames)
-		{
-			await UpdateUserCore(user, changedPropertyNames).ConfigureAwait(continueOnCapturedContext: false);
-		}
-
-		private async Task UpdateUserCore(User user, IList<string> changedPropertyNames)
-		{
-			if (user == null)
-			{
-				throw new ArgumentNullException("user");
-			}
-			if (user.Id == null)
-			{
-				throw new ArgumentNullException("user.Id");
-			}
-			string requestUri = GetUserUri(new UserId(user.Id));
-			string content = user.ToUpdateJson(changedPropertyNames);
-			HttpRequestMessage request = new HttpRequestMessage(new HttpMethod("PATCH"), requestUri);
-			try
-			{
-				request.Content = new StringContent(content, RequestEncoding, "application/json");
-				using (HttpResponseMessage httpResponseMessage = await SendRequestAsync(request).ConfigureAwait(continueOnCapturedContext: false))
-				{
-					if (!httpResponseMessage.IsSuccessStatusCode)
-					{
-						await CreateAndThrowGraphException(httpResponseMessage, requestUri, content).ConfigureAwait(continueOnCapturedContext: false);
-					}
-				}
-			}
-			finally
-			{
-				if (request != null)
-				{
-					request.Dispose();
-				}
-			}
-		}
-
 		public async Task<DriveItem> UploadDriveItem(string path, byte[] content)
 		{
 			return await UploadDriveItem(path, null, content).ConfigureAwait(continueOnCapturedContext: false);
@@ -118,14 +75,6 @@ namespace Independentsoft.Graph
 		public async Task<DriveItem> UploadDriveItem(string path, Stream content)
 		{
 			return await UploadDriveItem(path, null, content).ConfigureAwait(continueOnCapturedContext: false);
-		}
-
-		public async Task<DriveItem> UploadDriveItem(string path, ResourceId resourceId, byte[] content)
-		{
-			using (MemoryStream streamToUpload = new MemoryStream(content))
-			{
-				return await UploadDriveItem(path, resourceId, streamToUpload).ConfigureAwait(continueOnCapturedContext: false);
-			}
 		}
 	}
 }

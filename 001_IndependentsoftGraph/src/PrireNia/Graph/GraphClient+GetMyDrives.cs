@@ -16,7 +16,7 @@ namespace Independentsoft.Graph
 
         private async Task<IList<DriveItem>> GetMyDrivesInternal()
         {
-            string url = GetMyDrivesUrl();
+            string url = _serviceRootUrl + "/me/drives";
 
             IList<DriveItem> resources = new List<DriveItem>();
 
@@ -31,7 +31,7 @@ namespace Independentsoft.Graph
                             Json.Parser.JsonObject responseObject = (Json.Parser.JsonObject)new Json.Parser.JsonParser(new System.IO.StreamReader(responseStream)).Parse();
                             if (responseObject != null)
                             {
-                                foreach (Json.Parser.JsonObject item in responseObject.GetArrayValues(Constant.ValueTag))
+                                foreach (Json.Parser.JsonObject item in responseObject.GetArrayValues("value"))
                                 {
                                     DriveItem resource = new DriveItem(item);
                                     resources.Add(resource);
@@ -41,7 +41,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await GraphClient.CreateAndThrowException(response, url, null).ConfigureAwait(false);
+                        await OnRequestError(response, url, null).ConfigureAwait(false);
                     }
                 }
             }

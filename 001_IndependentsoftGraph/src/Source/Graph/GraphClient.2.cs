@@ -93,47 +93,6 @@ namespace Independentsoft.Graph
             return scheduleInformations;
         }
 
-        public async Task<IList<DriveItem>> GetDrives()
-        {
-            return await GetDrivesInternal().ConfigureAwait(false);
-        }
-
-        private async Task<IList<DriveItem>> GetDrivesInternal()
-        {
-            List<DriveItem> drives = new List<DriveItem>();
-
-            string url = _serviceRootUrl + "/drives";
-
-            using (HttpRequestMessage httpRequest = new HttpRequestMessage(HttpMethod.Get, url))
-            {
-                using (HttpResponseMessage httpResponse = await SendAsync(httpRequest).ConfigureAwait(false))
-                {
-                    if (httpResponse.IsSuccessStatusCode)
-                    {
-                        using (Stream stream = await httpResponse.Content.ReadAsStreamAsync().ConfigureAwait(false))
-                        {
-                            JsonObject value = (JsonObject)new Json.Parser.JsonParser(new StreamReader(stream)).Parse();
-
-                            if (value != null)
-                            {
-                                foreach (JsonObject item in value.GetArrayValues("value"))
-                                {
-                                    DriveItem item2 = new DriveItem(item);
-                                    drives.Add(item2);
-                                }
-                            }
-                        }
-                    }
-                    else
-                    {
-                        await OnRequestError(httpResponse, url, null).ConfigureAwait(false);
-                    }
-                }
-            }
-
-            return drives;
-        }
-
         public async Task<SharingPermission> CreateSharingLink(string itemId, string type)
         {
             return await CreateSharingLink(itemId, type, null).ConfigureAwait(false);

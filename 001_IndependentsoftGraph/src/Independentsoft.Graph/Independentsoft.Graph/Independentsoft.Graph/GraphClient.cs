@@ -17,7 +17,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException("folder");
 			}
 
-			string url = BaseUrl + "me/drive/" + FormatHelper.ToString(folder) + "/children";
+			string url = _serviceRootUrl + "/me/drive/special/" + m.bwp(folder) + "/children";
 
 			if (query != null)
 			{
@@ -47,7 +47,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await GraphClient.ThrowExceptionAsync(response, url).ConfigureAwait(false);
+						await OnRequestError(response, url, null).ConfigureAwait(false);
 					}
 				}
 			}
@@ -97,7 +97,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await GraphClient.ThrowExceptionAsync(response, url).ConfigureAwait(false);
+						await OnRequestError(response, url, null).ConfigureAwait(false);
 					}
 				}
 			}
@@ -107,12 +107,43 @@ namespace Independentsoft.Graph
 
 		public async Task<GetDrivesResponse> GetDrives()
 		{
-			return await GetDrives((ResourceId)null, (QueryOptions.Query)null).ConfigureAwait(false);
+			return await GetDrivesInternal(null, null, null).ConfigureAwait(false);
 		}
 
 		public async Task<GetDrivesResponse> GetDrives(string siteId)
 		{
 			return await GetDrivesInternal(siteId, null, null).ConfigureAwait(false);
+		}
+
+		private async Task<GetDrivesResponse> GetDrivesInternal(string siteId, ResourceId resourceId, QueryOptions.Query query)
+		{
+			string url = _serviceRootUrl + (siteId != null ? "/sites/" + siteId : (resourceId != null ? resourceId.Path : "/me")) + "/drives";
+
+			if (query != null)
+			{
+				url += query.ToString();
+			}
+
+			GetDrivesResponse drives = null;
+			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
+			{
+				using (HttpResponseMessage response = await this.SendAsync(request).ConfigureAwait(false))
+				{
+					if (response.IsSuccessStatusCode)
+					{
+						using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
+						{
+							drives = new GetDrivesResponse((JsonObject)new JsonParser(new StreamReader(stream)).Parse());
+						}
+					}
+					else
+					{
+						await OnRequestError(response, url, null).ConfigureAwait(false);
+					}
+				}
+			}
+
+			return drives;
 		}
 	}
 }

@@ -28,7 +28,7 @@ namespace Independentsoft.Graph
 
             using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Get, url))
             {
-                HttpResponseMessage responseMessage = await SendRequest(requestMessage).ConfigureAwait(false);
+                HttpResponseMessage responseMessage = await SendAsync(requestMessage).ConfigureAwait(false);
 
                 if (responseMessage.IsSuccessStatusCode)
                 {
@@ -36,7 +36,7 @@ namespace Independentsoft.Graph
                 }
                 else
                 {
-                    await CheckForError(responseMessage, url).ConfigureAwait(false);
+                    await OnRequestError(responseMessage, url, null).ConfigureAwait(false);
                 }
             }
 
@@ -71,7 +71,7 @@ namespace Independentsoft.Graph
         /// <returns>DriveItemChanges</returns>
         private async System.Threading.Tasks.Task<DriveItemChanges> GetDriveItemChanges(string nextLink, ResourceId resourceId, Query query)
         {
-            string url = nextLink ?? (GetServiceResourceUrl(resourceId) + "/drive/root/delta");
+            string url = nextLink ?? (_serviceRootUrl + resourceId.Path + "/drive/root/delta");
             if (query != null && nextLink == null)
             {
                 url = url + query.ToString();
@@ -80,7 +80,7 @@ namespace Independentsoft.Graph
             DriveItemChanges driveItemChanges = null;
             using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Get, url))
             {
-                using (HttpResponseMessage responseMessage = await SendRequest(requestMessage).ConfigureAwait(false))
+                using (HttpResponseMessage responseMessage = await SendAsync(requestMessage).ConfigureAwait(false))
                 {
                     if (responseMessage.IsSuccessStatusCode)
                     {
@@ -96,7 +96,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await CheckForError(responseMessage, url).ConfigureAwait(false);
+                        await OnRequestError(responseMessage, url, null).ConfigureAwait(false);
                     }
                 }
             }
@@ -133,6 +133,11 @@ namespace Independentsoft.Graph
         public async System.Threading.Tasks.Task<DriveItemChanges> GetDriveItemChanges(ResourceId resourceId, Query query)
         {
             return await GetDriveItemChanges(null, resourceId, query).ConfigureAwait(false);
+        }
+
+        private string GetDriveItemUrl(ResourceId resourceId, string id)
+        {
+            return GetDriveUrl(resourceId, null) + "/items/" + id;
         }
 
     }

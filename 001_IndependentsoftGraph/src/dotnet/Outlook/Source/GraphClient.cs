@@ -52,7 +52,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await CreateExceptionAsync(responseMessage, queryCreateUri, json).ConfigureAwait(false);
+                        await OnRequestError(responseMessage, queryCreateUri, json).ConfigureAwait(false);
                     }
                 }
             }
@@ -100,7 +100,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await CreateExceptionAsync(responseMessage, queryCreateUri, json).ConfigureAwait(false);
+                        await OnRequestError(responseMessage, queryCreateUri, json).ConfigureAwait(false);
                     }
                 }
             }
@@ -181,7 +181,17 @@ namespace Independentsoft.Graph
         /// <returns>The DriveItem object</returns>
         public async Task<DriveItem> CreateDriveItem(string driveId, ResourceId parentId, string name, Stream stream)
         {
-            return await UploadDriveItem(driveId, parentId, name, stream).ConfigureAwait(false);
+            return await UploadDriveItem(driveId, name, stream, parentId).ConfigureAwait(false);
+        }
+
+        private string CreateContactFolderUri(UserId userId, string parentFolderId)
+        {
+            return _serviceRootUrl + userId.Path + "/contactFolders" + (parentFolderId != null ? "/" + parentFolderId + "/childFolders" : "");
+        }
+
+        private string CreateContactUri(UserId userId, string folderId)
+        {
+            return _serviceRootUrl + userId.Path + (folderId != null ? "/contactFolders/" + folderId : "") + "/contacts";
         }
     }
 }

@@ -4,22 +4,15 @@ using System.Collections;
 using System.Threading.Tasks;
 using System.Net.Http.Headers;
 using System.Collections.Generic;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
-using Independentsoft.Graph.Base;
 using Independentsoft.Graph.Files;
 using Independentsoft.Graph.QueryOptions;
+using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph
 {
     public partial class GraphClient
     {        
 		
-		
-        public async Task DeleteDriveItem(string itemId, ResourceId resourceId)
-        {
-			await DeleteDriveItemAsync(itemId, resourceId);
-		}
 		
         #region Drive Items
 
@@ -29,10 +22,15 @@ namespace Independentsoft.Graph
 
             if (resourceId != null)
             {
-                path = resourceId.ToPath() + "/drive/items/" + itemId;
+                path = resourceId.Path.TrimStart('/') + "/drive/items/" + itemId;
             }
 
-            await proxy.SendDeleteRestRequestAsync(path);
+            string url = _serviceRootUrl + "/" + path;
+            HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Delete, url));
+            if (!response.IsSuccessStatusCode)
+            {
+                await OnRequestError(response, url, null);
+            }
         }
 		
         public async Task<DriveItem> GetDriveItem(string itemId)
@@ -51,12 +49,18 @@ namespace Independentsoft.Graph
 
             if (resourceId != null)
             {
-                path = resourceId.ToPath() + "/drive/items/" + itemId;
+                path = resourceId.Path.TrimStart('/') + "/drive/items/" + itemId;
             }
 
-            string content = await proxy.SendGetRestRequestAsync(path);
+            string url = _serviceRootUrl + "/" + path;
+            HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Get, url));
+            if (!response.IsSuccessStatusCode)
+            {
+                await OnRequestError(response, url, null);
+            }
+            string content = await response.Content.ReadAsStringAsync();
 
-            return (DriveItem)JsonConvert.DeserializeObject(content, typeof(DriveItem));
+            return new DriveItem((JsonObject)new JsonParser(content).Parse());
         }
 
         public async Task<GetDriveItemsResponse> GetDriveItems()
@@ -105,12 +109,18 @@ namespace Independentsoft.Graph
 
             if (resourceId != null)
             {
-                path = resourceId.ToPath() + "/" + path;
+                path = resourceId.Path.TrimStart('/') + "/" + path;
             }
 
-            string content = await proxy.SendGetRestRequestAsync(path, query);
+            string url = _serviceRootUrl + "/" + path + (query != null ? query.ToString() : "");
+            HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Get, url));
+            if (!response.IsSuccessStatusCode)
+            {
+                await OnRequestError(response, url, null);
+            }
+            string content = await response.Content.ReadAsStringAsync();
 
-            return (GetDriveItemsResponse)JsonConvert.DeserializeObject(content, typeof(GetDriveItemsResponse));
+            return new GetDriveItemsResponse((JsonObject)new JsonParser(content).Parse());
         }
 		
         public async Task<SearchDriveItemsResponse> SearchDriveItems(string searchText)
@@ -140,18 +150,24 @@ namespace Independentsoft.Graph
                 query = new Query();
             }
 
-            query.Add(new QueryParameter("search", "'" + searchText.ToEscapedODataString() + "'"));
+            query.Search = new Search(searchText);
 
             string path = "drive/search";
 
             if (resourceId != null)
             {
-                path = resourceId.ToPath() + "/drive/search";
+                path = resourceId.Path.TrimStart('/') + "/drive/search";
             }
 
-            string content = await proxy.SendGetRestRequestAsync(path, query);
+            string url = _serviceRootUrl + "/" + path + (query != null ? query.ToString() : "");
+            HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Get, url));
+            if (!response.IsSuccessStatusCode)
+            {
+                await OnRequestError(response, url, null);
+            }
+            string content = await response.Content.ReadAsStringAsync();
 
-            return (SearchDriveItemsResponse)JsonConvert.DeserializeObject(content, typeof(SearchDriveItemsResponse));
+            return new SearchDriveItemsResponse((JsonObject)new JsonParser(content).Parse());
         }
 
         public async Task<DriveItem> GetStandardDriveFolder(StandardDriveFolder standardDriveFolder)
@@ -161,9 +177,15 @@ namespace Independentsoft.Graph
 
         private async Task<DriveItem> GetStandardDriveFolderAsync(StandardDriveFolder standardDriveFolder)
         {
-            string content = await proxy.SendGetRestRequestAsync("drive/special/" + standardDriveFolder.ToString().ToLower());
+            string url = _serviceRootUrl + "/drive/special/" + standardDriveFolder.ToString().ToLower();
+            HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Get, url));
+            if (!response.IsSuccessStatusCode)
+            {
+                await OnRequestError(response, url, null);
+            }
+            string content = await response.Content.ReadAsStringAsync();
 
-            return (DriveItem)JsonConvert.DeserializeObject(content, typeof(DriveItem));
+            return new DriveItem((JsonObject)new JsonParser(content).Parse());
         }
 
         public async Task<IList<DriveItem>> GetDriveItems(StandardDriveFolder standardDriveFolder)
@@ -180,18 +202,24 @@ namespace Independentsoft.Graph
         {
             string path = "drive/special/" + standardDriveFolder.ToString().ToLower() + "/children";
 
-            string content = await proxy.SendGetRestRequestAsync(path, query);
+            string url = _serviceRootUrl + "/" + path + (query != null ? query.ToString() : "");
+            HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Get, url));
+            if (!response.IsSuccessStatusCode)
+            {
+                await OnRequestError(response, url, null);
+            }
+            string content = await response.Content.ReadAsStringAsync();
 
             List<DriveItem> followedItems = new List<DriveItem>();
 
-            JObject jsonObject = JObject.Parse(content);
-            JArray jsonArray = (JArray)jsonObject["value"];
+            JsonObject jsonObject = (JsonObject)new JsonParser(content).Parse();
+            IList<JsonValue> jsonArray = jsonObject.GetArrayValues("value");
 
             if (jsonArray != null)
             {
-                foreach (JObject item in jsonArray)
+                foreach (JsonObject item in jsonArray)
                 {
-                    followedItems.Add((DriveItem)JsonConvert.DeserializeObject(item.ToString(), typeof(DriveItem)));
+                    followedItems.Add(new DriveItem(item));
                 }
             }
 
@@ -205,22 +233,59 @@ namespace Independentsoft.Graph
 
         private async Task<IList<DriveItem>> GetFollowedDriveItemsAsync()
         {
-            string content = await proxy.SendGetRestRequestAsync("me/drive/following");
+            string url = _serviceRootUrl + "/me/drive/following";
+            HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Get, url));
+            if (!response.IsSuccessStatusCode)
+            {
+                await OnRequestError(response, url, null);
+            }
+            string content = await response.Content.ReadAsStringAsync();
 
             List<DriveItem> followedItems = new List<DriveItem>();
 
-            JObject jsonObject = JObject.Parse(content);
-            JArray jsonArray = (JArray)jsonObject["value"];
+            JsonObject jsonObject = (JsonObject)new JsonParser(content).Parse();
+            IList<JsonValue> jsonArray = jsonObject.GetArrayValues("value");
 
             if (jsonArray != null)
             {
-                foreach (JObject item in jsonArray)
+                foreach (JsonObject item in jsonArray)
                 {
-                    followedItems.Add((DriveItem)JsonConvert.DeserializeObject(item.ToString(), typeof(DriveItem)));
+                    followedItems.Add(new DriveItem(item));
                 }
             }
 
             return followedItems;
+        }
+
+        public async Task<IList<DriveItem>> GetRecentDriveItems()
+        {
+            return await GetRecentDriveItemsAsync();
+        }
+
+        private async Task<IList<DriveItem>> GetRecentDriveItemsAsync()
+        {
+            string url = _serviceRootUrl + "/me/drive/recent";
+            HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Get, url));
+            if (!response.IsSuccessStatusCode)
+            {
+                await OnRequestError(response, url, null);
+            }
+            string content = await response.Content.ReadAsStringAsync();
+
+            List<DriveItem> recentItems = new List<DriveItem>();
+
+            JsonObject jsonObject = (JsonObject)new JsonParser(content).Parse();
+            IList<JsonValue> jsonArray = jsonObject.GetArrayValues("value");
+
+            if (jsonArray != null)
+            {
+                foreach (JsonObject item in jsonArray)
+                {
+                    recentItems.Add(new DriveItem(item));
+                }
+            }
+
+            return recentItems;
         }
 
         public async Task<IList<DriveItem>> GetSharedDriveItems()
@@ -230,18 +295,24 @@ namespace Independentsoft.Graph
 
         private async Task<IList<DriveItem>> GetSharedDriveItemsAsync()
         {
-            string content = await proxy.SendGetRestRequestAsync("me/drive/sharedWithMe");
+            string url = _serviceRootUrl + "/me/drive/sharedWithMe";
+            HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Get, url));
+            if (!response.IsSuccessStatusCode)
+            {
+                await OnRequestError(response, url, null);
+            }
+            string content = await response.Content.ReadAsStringAsync();
 
             List<DriveItem> sharedItems = new List<DriveItem>();
 
-            JObject jsonObject = JObject.Parse(content);
-            JArray jsonArray = (JArray)jsonObject["value"];
+            JsonObject jsonObject = (JsonObject)new JsonParser(content).Parse();
+            IList<JsonValue> jsonArray = jsonObject.GetArrayValues("value");
 
             if (jsonArray != null)
             {
-                foreach (JObject item in jsonArray)
+                foreach (JsonObject item in jsonArray)
                 {
-                    sharedItems.Add((DriveItem)JsonConvert.DeserializeObject(item.ToString(), typeof(DriveItem)));
+                    sharedItems.Add(new DriveItem(item));
                 }
             }
 
