@@ -16,7 +16,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException("subscription");
 			}
 			
-			using (HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Post, GetSubscriptionUrl()))
+			using (HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Post, _serviceRootUrl + "/subscriptions"))
 			{
 				httpRequestMessage.Content = new StringContent(subscription.ToCreateJson(), RequestEncoding, "application/json");
 				
@@ -71,7 +71,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException("page");
 			}
 			
-			string url = GetSitePagesUrl(idType, siteId);
+			string url = _serviceRootUrl + (idType != null ? idType.Path : "") + "/sites/" + siteId + "/pages";
 			string content = page.ToCreateJson();
 			SitePage sitePage = null;
 			
@@ -125,7 +125,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException("link");
 			}
 			
-			string url = GetFileCreateLinkUrl(idType, id);
+			string url = _serviceRootUrl + (idType != null ? idType.Path : "/me") + "/drive/items/" + id + "/createLink";
 			string content = link.ToCreateJson();
 			SharingPermission sharingPermission = null;
 			

@@ -3,13 +3,8 @@ using System.Web;
 using System.IO;
 using Independentsoft.Json.Parser;
 using System.Net.Http.Headers;
-using Independentsoft.Graph.Drives;
-using Independentsoft.Graph.Security;
 using System.Threading.Tasks;
 using Independentsoft.Graph.Users;
-using Independentsoft.Graph.Categories;
-using Independentsoft.Graph.MailFolders;
-using Independentsoft.Graph.Messages;
 using Independentsoft.Graph.Calendars;
 using System.Net.Http;
 using Independentsoft.Graph.Todo;
@@ -36,7 +31,7 @@ public async Task<TodoTask> CreateTodoTask(string listId, TodoTask task, UserId 
 				throw new ArgumentNullException("task");
 			}
 			
-			string uri = GetTodoTasksUri(listId, user);
+			string uri = _serviceRootUrl + user.Path + "/todo/lists/" + listId + "/tasks";
 			string json = task.ToCreateJson();
 
 			TodoTask result = null;
@@ -49,7 +44,7 @@ HttpRequestMessage httpRequestMessage = null;
 				httpRequestMessage = new HttpRequestMessage(HttpMethod.Post, uri);
 				httpRequestMessage.Content = new StringContent(json, RequestEncoding, "application/json");
 
-				httpResponseMessage = await SendRequest(httpRequestMessage).ConfigureAwait(false);
+				httpResponseMessage = await SendAsync(httpRequestMessage).ConfigureAwait(false);
 
 				if(httpResponseMessage.IsSuccessStatusCode)
 				{
@@ -65,7 +60,7 @@ using(Stream stream = await httpResponseMessage.Content.ReadAsStreamAsync().Conf
 				}
 				else
 				{
-					await ProcessError(httpResponseMessage, uri, json).ConfigureAwait(false);
+					await OnRequestError(httpResponseMessage, uri, json).ConfigureAwait(false);
 				}
 			}			
 			finally
@@ -94,7 +89,7 @@ httpResponseMessage?.Dispose();
 				throw new ArgumentNullException("list");
 			}
 			
-			string uri = GetTodoListsUri(user);
+			string uri = _serviceRootUrl + user.Path + "/todo/lists";
 			string json = list.ToCreateJson();
 
 			TodoTaskList result = null;
@@ -107,7 +102,7 @@ HttpRequestMessage httpRequestMessage = null;
 				httpRequestMessage = new HttpRequestMessage(HttpMethod.Post, uri);
 				httpRequestMessage.Content = new StringContent(json, RequestEncoding, "application/json");
 
-				httpResponseMessage = await SendRequest(httpRequestMessage).ConfigureAwait(false);
+				httpResponseMessage = await SendAsync(httpRequestMessage).ConfigureAwait(false);
 
 				if(httpResponseMessage.IsSuccessStatusCode)
 				{
@@ -123,7 +118,7 @@ using(Stream stream = await httpResponseMessage.Content.ReadAsStreamAsync().Conf
 				}
 				else
 				{
-					await ProcessError(httpResponseMessage, uri, json).ConfigureAwait(false);
+					await OnRequestError(httpResponseMessage, uri, json).ConfigureAwait(false);
 				}
 			}			
 			finally

@@ -21,7 +21,7 @@ namespace Independentsoft.Graph
 
         private async Task<IList<Subscription>> GetChangeNotificationsSubscriptionsInternalAsync(Query query)
         {
-            string url = GetSubscriptionsQueryUrl();
+            string url = _serviceRootUrl + "/subscriptions";
 
             if (query != null)
             {
@@ -32,7 +32,7 @@ namespace Independentsoft.Graph
 
             using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
             {
-                using (HttpResponseMessage response = await SendRequestAsync(request).ConfigureAwait(false))
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -52,7 +52,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await HandleResponseErrorAsync(response, url, null).ConfigureAwait(false);
+                        await OnRequestError(response, url, null).ConfigureAwait(false);
                     }
                 }
             }

@@ -11,14 +11,14 @@ namespace Independentsoft.Graph
 {
 	public partial class GraphClient 
 	{
-				public async Task<IList<TodoTaskList>> GetTodoTaskLists(UserId userId)
+				private async Task<IList<TodoTaskList>> GetTodoTaskListsInternal(UserId userId)
 		{
-			string url = MakeGetUserTasksListRequestUri(userId);
+			string url = _serviceRootUrl + userId.Path + "/todo/lists";
 			IList<TodoTaskList> items = new List<TodoTaskList>();
 
 			using (var request = new HttpRequestMessage(HttpMethod.Get, url))
 			{
-				using (HttpResponseMessage response = await SendRequestAsync(request).ConfigureAwait(false))
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
 				{
 					if (response.IsSuccessStatusCode)
 					{
@@ -37,7 +37,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await MakeErrorAsync(response, url, null).ConfigureAwait(false);
+						await OnRequestError(response, url, null).ConfigureAwait(false);
 					}
 				}
 			}
@@ -62,12 +62,12 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException("userId");
 			}
 
-			string url = MakeGetTodoTasksRequestUri(taskListId, userId);
+			string url = _serviceRootUrl + userId.Path + "/todo/lists/" + taskListId + "/tasks";
 			IList<TodoTask> items = new List<TodoTask>();
 
 			using (var request = new HttpRequestMessage(HttpMethod.Get, url))
 			{
-				using (HttpResponseMessage response = await SendRequestAsync(request).ConfigureAwait(false))
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
 				{
 					if (response.IsSuccessStatusCode)
 					{
@@ -86,7 +86,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await MakeErrorAsync(response, url, null).ConfigureAwait(false);
+						await OnRequestError(response, url, null).ConfigureAwait(false);
 					}
 				}
 			}
@@ -102,47 +102,6 @@ namespace Independentsoft.Graph
 				public async Task<IList<TodoTask>> GetTodoTasks(string taskListId)
 		{
 			return await GetTodoTasks(taskListId, new UserId()).ConfigureAwait(false);
-		}
-
-				public async Task<User> GetUser(UserId userId)
-		{
-			string url = MakeGetUserRequestUri(userId);
-			User item = null;
-
-			using (var request = new HttpRequestMessage(HttpMethod.Get, url))
-			{
-				using (HttpResponseMessage response = await SendRequestAsync(request).ConfigureAwait(false))
-				{
-					if (response.IsSuccessStatusCode)
-					{
-						using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
-						{
-							JsonObject jsonObject = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
-							if (jsonObject != null)
-							{
-								item = new User(jsonObject);    
-							}
-						}
-					}
-					else
-					{
-						await MakeErrorAsync(response, url, null).ConfigureAwait(false);
-						return null;
-					}
-				}
-			}
-
-			return item;
-		}
-
-				public async Task<User> GetUser(string userPrincipalName)
-		{
-			return await GetUser(new UserId(userPrincipalName)).ConfigureAwait(false);
-		}
-
-				public async Task<User> GetUser()
-		{
-			return await GetUser(new UserId()).ConfigureAwait(false);
 		}
 	}
 }

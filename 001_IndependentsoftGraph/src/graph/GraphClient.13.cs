@@ -54,7 +54,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("Id");
             }
 
-            string requestUri = GetResourcePath(userId, superiorUserId) + "/todo/lists/" + todoTask.Id;
+            string requestUri = _serviceRootUrl + superiorUserId.Path + "/todo/lists/" + userId + "/tasks/" + todoTask.Id;
             string json = todoTask.ToUpdateJson(fieldList);
 
             TodoTask response = null;
@@ -78,7 +78,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await ThrowExceptionAsync(httpResponse, requestUri, json).ConfigureAwait(false);
+                        await OnRequestError(httpResponse, requestUri, json).ConfigureAwait(false);
                     }
                 }
             }
@@ -99,11 +99,6 @@ namespace Independentsoft.Graph
         public async Task<TodoTaskList> UpdateTodoTaskList(TodoTaskList todoTaskList, string superiorUserId)
         {
             return await UpdateTodoTaskList(todoTaskList, new UserId(superiorUserId)).ConfigureAwait(false);
-        }
-
-        public async Task<TodoTaskList> UpdateTodoTaskList(TodoTaskList todoTaskList, UserId superiorUserId)
-        {
-            return await UpdateTodoTaskList(todoTaskList, null, superiorUserId).ConfigureAwait(false);
         }
     }
 }

@@ -21,7 +21,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("teamId");
             }
 
-            string requestUrl = GetRequestUrl("teams/" + teamId + "/members");
+            string requestUrl = _serviceRootUrl + "/teams/" + teamId + "/members";
 
             if (queryOptions != null)
             {
@@ -32,7 +32,7 @@ namespace Independentsoft.Graph
 
             using (HttpRequestMessage httpRequest = new HttpRequestMessage(HttpMethod.Get, requestUrl))
             {
-                using (HttpResponseMessage httpResponse = await httpClient.SendAsync(httpRequest).ConfigureAwait(false))
+                using (HttpResponseMessage httpResponse = await SendAsync(httpRequest).ConfigureAwait(false))
                 {
                     if (httpResponse.IsSuccessStatusCode)
                     {
@@ -64,59 +64,12 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await ThrowExceptionAsync(httpResponse, requestUrl, null).ConfigureAwait(false);
+                        await OnRequestError(httpResponse, requestUrl, null).ConfigureAwait(false);
                     }
                 }
             }
 
             return conversationMembers;
-        }
-
-        public async Task<GetTeamsResponse> GetTeams()
-        {
-            return await GetTeams((string)null).ConfigureAwait(false);
-        }
-
-        public async Task<GetTeamsResponse> GetTeams(string nextRequestUrl)
-        {
-            return await GetTeamsInternal(nextRequestUrl).ConfigureAwait(false);
-        }
-
-        private async Task<GetTeamsResponse> GetTeamsInternal(string nextRequestUrl)
-        {
-            string requestUrl = nextRequestUrl;
-
-            if (requestUrl == null)
-            {
-                requestUrl = GetRequestUrl("me/joinedTeams");
-            }
-
-            GetTeamsResponse response = null;
-
-            using (HttpRequestMessage httpRequest = new HttpRequestMessage(HttpMethod.Get, requestUrl))
-            {
-                using (HttpResponseMessage httpResponse = await httpClient.SendAsync(httpRequest).ConfigureAwait(false))
-                {
-                    if (httpResponse.IsSuccessStatusCode)
-                    {
-                        using (Stream stream = await httpResponse.Content.ReadAsStreamAsync().ConfigureAwait(false))
-                        {
-                            JsonObject json = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
-
-                            if (json != null)
-                            {
-                                response = new GetTeamsResponse(json);
-                            }
-                        }
-                    }
-                    else
-                    {
-                        await ThrowExceptionAsync(httpResponse, requestUrl, null).ConfigureAwait(false);
-                    }
-                }
-            }
-
-            return response;
         }
 
         public async Task<TodoTask> GetTodoTask(string listId, string taskId)

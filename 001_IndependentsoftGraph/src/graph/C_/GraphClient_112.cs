@@ -4,9 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net.Http;
 using System.Threading.Tasks;
-using Independentsoft.Graph.Calls;
-using Independentsoft.Graph.Notifications;
-using Independentsoft.Graph.OneNote;
 using Independentsoft.Graph.Users;
 using Independentsoft.Graph.Groups;
 using Independentsoft.Graph.Todo;
@@ -17,7 +14,7 @@ namespace Independentsoft.Graph
 {	
 	public partial class GraphClient
 	{
-		public async Task<TodoTask> GetTodoTask(string taskListId, string taskId, UserId userId)
+		private async Task<TodoTask> GetTodoTaskInternal(string taskListId, string taskId, UserId userId)
 		{
 			if (taskListId == null)
 			{
@@ -29,12 +26,12 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException(Properties.Resources.Exception_Argument_null + " (taskId)");
 			}	
 				
-			string uri = GetTodoTasksUri(taskListId, userId) + "/" + taskId;
+			string uri = _serviceRootUrl + userId.Path + "/todo/lists/" + taskListId + "/tasks" + "/" + taskId;
 			TodoTask response = null;
 				
 			using (HttpRequestMessage httpWebRequest = new HttpRequestMessage(HttpMethod.Get, uri))
 			{
-				using (HttpResponseMessage httpWebResponse = await SendRequest(httpWebRequest).ConfigureAwait(false))
+				using (HttpResponseMessage httpWebResponse = await SendAsync(httpWebRequest).ConfigureAwait(false))
 				{
 					if (httpWebResponse.IsSuccessStatusCode)
 					{
@@ -50,7 +47,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await ProcessStatusCode(httpWebResponse, uri, null).ConfigureAwait(false);
+						await OnRequestError(httpWebResponse, uri, null).ConfigureAwait(false);
 					}
 				}
 			}
@@ -80,12 +77,12 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException(Properties.Resources.Exception_Argument_null + " (taskListId)");
 			}	
 				
-			string uri = GetTodoTaskListsUri(userId) + "/" + taskListId;
+			string uri = _serviceRootUrl + userId.Path + "/todo/lists" + "/" + taskListId;
 			TodoTaskList response = null;
 				
 			using (HttpRequestMessage httpWebRequest = new HttpRequestMessage(HttpMethod.Get, uri))
 			{
-				using (HttpResponseMessage httpWebResponse = await SendRequest(httpWebRequest).ConfigureAwait(false))
+				using (HttpResponseMessage httpWebResponse = await SendAsync(httpWebRequest).ConfigureAwait(false))
 				{
 					if (httpWebResponse.IsSuccessStatusCode)
 					{
@@ -101,7 +98,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await ProcessStatusCode(httpWebResponse, uri, null).ConfigureAwait(false);
+						await OnRequestError(httpWebResponse, uri, null).ConfigureAwait(false);
 					}
 				}
 			}
