@@ -313,7 +313,7 @@ namespace GraphService
             path = MailboxPath(path);
             Dictionary<string, string> query = ParseForm(request.RequestUri.Query.TrimStart('?'));
             string key = Key(path);
-            return Drive(request, ref key, query, body, contentType, grant) ?? Dispatch(request.Method.Method, key, query, body, contentType, grant);
+            return Drive(request, ref key, query, body, contentType, grant) ?? Dispatch(request.Method.Method, Key(Workbook(request, key, query)), query, body, contentType, grant);
         }
 
         /// <summary>The resource-tree key of a path: lower case, no trailing slash.</summary>

@@ -36,7 +36,7 @@ namespace Independentsoft.Graph
             using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, requestUrl))
             {
                 request.Content = new StringContent(requestBody, RequestEncoding, "application/json");
-                using (HttpResponseMessage response = await SendRequestAsync(request).ConfigureAwait(false))
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -52,7 +52,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await HandleExceptionAsync(response, requestUrl, requestBody).ConfigureAwait(false);
+                        await OnRequestError(response, requestUrl, requestBody).ConfigureAwait(false);
                     }
                 }
 
@@ -98,7 +98,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException(nameof(driveReferencePath));
             }
 
-            string requestUrl = GetDriveItemRequestUrl(itemId, driveReferencePath) + "/createSession";
+            string requestUrl = GetDriveItemRequestUrl(itemId, driveReferencePath) + "/workbook/createSession";
             string requestBody = persistChanges ? "{\"persistChanges\":true}" : "{\"persistChanges\":false}";
 
             WorkbookSessionInfo returnValue = null;
@@ -106,7 +106,7 @@ namespace Independentsoft.Graph
             using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, requestUrl))
             {
                 request.Content = new StringContent(requestBody, RequestEncoding, "application/json");
-                using (HttpResponseMessage response = await SendRequestAsync(request).ConfigureAwait(false))
+                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
                 {
                     if (response.IsSuccessStatusCode)
                     {
@@ -122,7 +122,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await HandleExceptionAsync(response, requestUrl, requestBody).ConfigureAwait(false);
+                        await OnRequestError(response, requestUrl, requestBody).ConfigureAwait(false);
                     }
                 }
 
@@ -133,18 +133,6 @@ namespace Independentsoft.Graph
             }
 
             return returnValue;
-        }
-
-        /// <include file='GraphClient.xml' path='//Method[@name="CreateWorksheet(string)"]/*' />
-        public async Task<Worksheet> CreateWorksheet(string driveReferencePath)
-        {
-            return await CreateWorksheet(driveReferencePath, null, null).ConfigureAwait(false);
-        }
-
-        /// <include file='GraphClient.xml' path='//Method[@name="CreateWorksheet(string,string)"]/*' />
-        public async Task<Worksheet> CreateWorksheet(string driveReferencePath, string driveItemReference)
-        {
-            return await CreateWorksheet(driveReferencePath, driveItemReference, null);
         }
     }
 }

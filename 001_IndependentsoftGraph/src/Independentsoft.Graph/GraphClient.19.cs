@@ -1,6 +1,5 @@
 using Independentsoft.Graph.Users;
 using Independentsoft.Json.Parser;
-using Independentsoft.Json.Writer;
 using Independentsoft.Graph.Workbooks;
 
 using System;
@@ -12,41 +11,25 @@ namespace Independentsoft.Graph
 {   
     public partial class GraphClient
     {
-        public async Task<Worksheet> CreateWorksheet(string workbookId, string name)
-        {
-            return await CreateWorksheet(workbookId, name, null).ConfigureAwait(false);
-        }
-
-        public async Task<Worksheet> CreateWorksheet(string workbookId, ResourceId groupId)
-        {
-            return await CreateWorksheet(workbookId, null, groupId).ConfigureAwait(false);
-        }
-
-        public async Task<Worksheet> CreateWorksheet(string workbookId, string name, ResourceId groupId)
-        {
-            return await CreateWorksheetInternal(workbookId, name, groupId).ConfigureAwait(false);
-        }
-
         private async Task<Worksheet> CreateWorksheetInternal(string workbookId, string name, ResourceId groupId)
         {
             if (workbookId == null)
             {
-                throw new ArgumentNullException(ExceptionMessage.WorkbookIdNullOrEmpty);
+                throw new ArgumentNullException(nameof(workbookId));
             }
 
-            string url = GetWorkbookUrl(groupId, workbookId) + "/" + UrlConstant.Worksheets;
+            string url = GetWorkbookUrl(groupId, workbookId) + "/" + "worksheets";
 
             StringWriter stringWriter = new StringWriter();
 
-            JsonObjectWriter json = new JsonObjectWriter(stringWriter);
-            json.WriteStartObject();
+            stringWriter.Write("{");
 
             if (name != null)
             {
-                json.WriteProperty("name", name);
+                stringWriter.Write(JsonWriter.StringProperty("name", name).TrimEnd(','));
             }
 
-            json.WriteEndObject();
+            stringWriter.Write("}");
 
             string jsonString = stringWriter.ToString();
 
@@ -54,7 +37,7 @@ namespace Independentsoft.Graph
 
             using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, url))
             {
-                request.Content = new StringContent(jsonString, RequestEncoding, MimeContentType.Json);
+                request.Content = new StringContent(jsonString, RequestEncoding, "application/json");
 
                 using (HttpResponseMessage httpResponse = await SendAsync(request).ConfigureAwait(false))
                 {
@@ -72,7 +55,7 @@ namespace Independentsoft.Graph
                     }
                     else
                     {
-                        await ThrowExceptionAsync(httpResponse, url, jsonString).ConfigureAwait(false);
+                        await OnRequestError(httpResponse, url, jsonString).ConfigureAwait(false);
                     }
                 }
             }
@@ -80,34 +63,5 @@ namespace Independentsoft.Graph
             return worksheet;
         }
 
-        public async Task DeclineEvent(string id)
-        {
-            await DeclineEvent(id, true).ConfigureAwait(false);
-        }
-
-        public async Task DeclineEvent(string id, bool sendResponse)
-        {
-            await DeclineEvent(id, sendResponse, new UserId()).ConfigureAwait(false);
-        }
-
-        public async Task DeclineEvent(string id, bool sendResponse, TimeSlot newProposedTime)
-        {
-            await DeclineEvent(id, sendResponse, null, newProposedTime).ConfigureAwait(false);
-        }
-
-        public async Task DeclineEvent(string id, bool sendResponse, string comment)
-        {
-            await DeclineEvent(id, sendResponse, comment, null, new UserId()).ConfigureAwait(false);
-        }
-
-        public async Task DeclineEvent(string id, UserId delegateUserId)
-        {
-            await DeclineEvent(id, true, delegateUserId).ConfigureAwait(false);
-        }
-
-        public async Task DeclineEvent(string id, TimeSlot newProposedTime)
-        {
-            await DeclineEvent(id, true, null, newProposedTime).ConfigureAwait(false);
-        }
     }
 }

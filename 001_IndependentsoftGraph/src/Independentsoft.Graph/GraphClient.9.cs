@@ -1,10 +1,6 @@
-using Independentsoft.Graph.Drives;
-using Independentsoft.Graph.Drives.Serialization;
-using Independentsoft.Graph.Edrm;
-using Independentsoft.Graph.Edrm.Serialization;
 using Independentsoft.Graph.QueryOptions;
 using Independentsoft.Graph.Workbooks;
-using Independentsoft.Graph.Workbooks.Serialization;
+using Independentsoft.Json.Parser;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -73,47 +69,30 @@ namespace Independentsoft.Graph
         {
             IList<Workbooks.NamedItem> namedItemList = new List<Workbooks.NamedItem>();
 
-            using (HttpClient client = getHttpClient())
             {
-                query = await getValidQuery(query);
-                if (!Uri.TryCreate(endPointUrl + "/workbook/workbooks/" + Uri.EscapeDataString(workbookId) + "/names" + query.ToString() + (resourceId != null ? "&$id=" + resourceId : ""), UriKind.Absolute, out Uri url))
+                query = query ?? new Query();
+                if (!Uri.TryCreate(GetWorkbookUrl(resourceId, Uri.EscapeDataString(workbookId)) + "/names" + query.ToString(), UriKind.Absolute, out Uri url))
                 {
                     throw new GraphException(GraphException.badRequest);
                 }
 
-                HttpResponseMessage httpResponse = await client.GetAsync(url).ConfigureAwait(false);
+                HttpResponseMessage httpResponse = await SendAsync(new HttpRequestMessage(HttpMethod.Get, url)).ConfigureAwait(false);
 
                 if (httpResponse.StatusCode == HttpStatusCode.OK)
                 {
                     using (Stream responseStream = await httpResponse.Content.ReadAsStreamAsync().ConfigureAwait(false))
                     {
-                        XmlNamedItemDeserializer deserializer = new XmlNamedItemDeserializer();
-                        namedItemList = await deserializer.ToNamedItemListAsync(responseStream).ConfigureAwait(false);
+                        JsonObject jsonObject = (JsonObject)new JsonParser(new StreamReader(responseStream)).Parse();
+
+                        foreach (JsonValue jsonValue in jsonObject.GetArrayValues("value"))
+                        {
+                            namedItemList.Add(new Workbooks.NamedItem((JsonObject)jsonValue));
+                        }
                     }
                 }
-                else if (httpResponse.StatusCode == HttpStatusCode.Unauthorized)
+                else
                 {
-                    throw new GraphException(GraphException.unauthorized);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.Forbidden)
-                {
-                    throw new GraphException(GraphException.forbidden);
-                }
-                else if (httpResponse.StatusCode == (HttpStatusCode)429)
-                {
-                    throw new GraphException(GraphException.tooManyRequest);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.BadRequest)
-                {
-                    throw new GraphException(GraphException.badRequest);
-                }
-                else if (httpResponse.StatusCode == (HttpStatusCode)422)
-                {
-                    throw new GraphException(GraphException.unprocessable);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.InternalServerError)
-                {
-                    throw new GraphException(GraphException.internalServerError);
+                    await OnRequestError(httpResponse, url.ToString(), null).ConfigureAwait(false);
                 }
             }
 
@@ -177,47 +156,30 @@ namespace Independentsoft.Graph
         {
             IList<Workbooks.Chart> changeList = new List<Workbooks.Chart>();
 
-            using (HttpClient client = getHttpClient())
             {
-                query = await getValidQuery(query);
-                if (!Uri.TryCreate(endPointUrl + "/workbook/workbooks/" + Uri.EscapeDataString(workbookId) + "/worksheets/" + Uri.EscapeDataString(worksheetId) + "/charts" + query.ToString() + (resourceId != null ? "&$id=" + resourceId : ""), UriKind.Absolute, out Uri url))
+                query = query ?? new Query();
+                if (!Uri.TryCreate(GetWorkbookUrl(resourceId, Uri.EscapeDataString(workbookId)) + "/worksheets/" + Uri.EscapeDataString(worksheetId) + "/charts" + query.ToString(), UriKind.Absolute, out Uri url))
                 {
                     throw new GraphException(GraphException.badRequest);
                 }
 
-                HttpResponseMessage httpResponse = await client.GetAsync(url).ConfigureAwait(false);
+                HttpResponseMessage httpResponse = await SendAsync(new HttpRequestMessage(HttpMethod.Get, url)).ConfigureAwait(false);
 
                 if (httpResponse.StatusCode == HttpStatusCode.OK)
                 {
                     using (Stream responseStream = await httpResponse.Content.ReadAsStreamAsync().ConfigureAwait(false))
                     {
-                        XmlChartDeserializer deserializer = new XmlChartDeserializer();
-                        changeList = await deserializer.ToChartListAsync(responseStream).ConfigureAwait(false);
+                        JsonObject jsonObject = (JsonObject)new JsonParser(new StreamReader(responseStream)).Parse();
+
+                        foreach (JsonValue jsonValue in jsonObject.GetArrayValues("value"))
+                        {
+                            changeList.Add(new Workbooks.Chart((JsonObject)jsonValue));
+                        }
                     }
                 }
-                else if (httpResponse.StatusCode == HttpStatusCode.Unauthorized)
+                else
                 {
-                    throw new GraphException(GraphException.unauthorized);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.Forbidden)
-                {
-                    throw new GraphException(GraphException.forbidden);
-                }
-                else if (httpResponse.StatusCode == (HttpStatusCode)429)
-                {
-                    throw new GraphException(GraphException.tooManyRequest);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.BadRequest)
-                {
-                    throw new GraphException(GraphException.badRequest);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.NotFound)
-                {
-                    throw new GraphException(GraphException.notFound);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.InternalServerError)
-                {
-                    throw new GraphException(GraphException.internalServerError);
+                    await OnRequestError(httpResponse, url.ToString(), null).ConfigureAwait(false);
                 }
             }
 
@@ -255,84 +217,30 @@ namespace Independentsoft.Graph
         {
             Workbooks.Chart returnedChart = null;
 
-            using (HttpClient client = getHttpClient())
             {
-                if (!Uri.TryCreate(endPointUrl + "/workbook/workbooks/" + Uri.EscapeDataString(workbookId) + "/worksheets/" + Uri.EscapeDataString(worksheetId) + "/charts" + (resourceId != null ? "?$id=" + resourceId : ""), UriKind.Absolute, out Uri url))
+                if (!Uri.TryCreate(GetWorkbookUrl(resourceId, Uri.EscapeDataString(workbookId)) + "/worksheets/" + Uri.EscapeDataString(worksheetId) + "/charts", UriKind.Absolute, out Uri url))
                 {
                     throw new GraphException(GraphException.badRequest);
                 }
 
-                XmlChartSerializer serializer = new XmlChartSerializer(chart);
-                byte[] buffer = System.Text.Encoding.UTF8.GetBytes(serializer.Serialize().InnerXml);
+                string requestBody = chart.ToCreateJson();
+                byte[] buffer = System.Text.Encoding.UTF8.GetBytes(requestBody);
 
                 ByteArrayContent content = new ByteArrayContent(buffer);
-                content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/atom+xml");
+                content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/json");
 
-                HttpResponseMessage httpResponse = await client.PostAsync(url, content).ConfigureAwait(false);
+                HttpResponseMessage httpResponse = await SendAsync(new HttpRequestMessage(HttpMethod.Post, url) { Content = content }).ConfigureAwait(false);
 
                 if (httpResponse.StatusCode == HttpStatusCode.Created)
                 {
                     using (Stream responseStream = await httpResponse.Content.ReadAsStreamAsync().ConfigureAwait(false))
                     {
-                        XmlChartDeserializer deserializer = new XmlChartDeserializer();
-                        returnedChart = await deserializer.ToChartAsync(responseStream).ConfigureAwait(false);
+                        returnedChart = new Workbooks.Chart((JsonObject)new JsonParser(new StreamReader(responseStream)).Parse());
                     }
                 }
-                else if (httpResponse.StatusCode == HttpStatusCode.Unauthorized)
+                else
                 {
-                    throw new GraphException(GraphException.unauthorized);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.Forbidden)
-                {
-                    throw new GraphException(GraphException.forbidden);
-                }
-                else if (httpResponse.StatusCode == (HttpStatusCode)429)
-                {
-                    throw new GraphException(GraphException.tooManyRequest);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.BadRequest)
-                {
-                    throw new GraphException(GraphException.badRequest);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.NotFound)
-                {
-                    throw new GraphException(GraphException.notFound);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.MethodNotAllowed)
-                {
-                    throw new GraphException(GraphException.methodNotAllowed);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.Conflict)
-                {
-                    throw new GraphException(GraphException.conflict);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.Gone)
-                {
-                    throw new GraphException(GraphException.gone);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.UnsupportedMediaType)
-                {
-                    throw new GraphException(GraphException.unsupportedMediaType);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.NotAcceptable)
-                {
-                    throw new GraphException(GraphException.notAcceptable);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.InternalServerError)
-                {
-                    throw new GraphException(GraphException.internalServerError);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.NotImplemented)
-                {
-                    throw new GraphException(GraphException.notImplemented);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.ServiceUnavailable)
-                {
-                    throw new GraphException(GraphException.serviceUnavailable);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.GatewayTimeout)
-                {
-                    throw new GraphException(GraphException.gatewayTimeout);
+                    await OnRequestError(httpResponse, url.ToString(), null).ConfigureAwait(false);
                 }
             }
 
@@ -370,46 +278,24 @@ namespace Independentsoft.Graph
         {
             Workbooks.Chart chart = null;
 
-            using (HttpClient client = getHttpClient())
             {
-                if (!Uri.TryCreate(endPointUrl + "/workbook/workbooks/" + Uri.EscapeDataString(workbookId) + "/worksheets/" + Uri.EscapeDataString(worksheetId) + "/charts/" + Uri.EscapeDataString(chartId) + (resourceId != null ? "?$id=" + resourceId : ""), UriKind.Absolute, out Uri url))
+                if (!Uri.TryCreate(GetWorkbookUrl(resourceId, Uri.EscapeDataString(workbookId)) + "/worksheets/" + Uri.EscapeDataString(worksheetId) + "/charts/" + Uri.EscapeDataString(chartId), UriKind.Absolute, out Uri url))
                 {
                     throw new GraphException(GraphException.badRequest);
                 }
 
-                HttpResponseMessage httpResponse = await client.GetAsync(url).ConfigureAwait(false);
+                HttpResponseMessage httpResponse = await SendAsync(new HttpRequestMessage(HttpMethod.Get, url)).ConfigureAwait(false);
 
                 if (httpResponse.StatusCode == HttpStatusCode.OK)
                 {
                     using (Stream responseStream = await httpResponse.Content.ReadAsStreamAsync().ConfigureAwait(false))
                     {
-                        XmlChartDeserializer deserializer = new XmlChartDeserializer();
-                        chart = await deserializer.ToChartAsync(responseStream).ConfigureAwait(false);
+                        chart = new Workbooks.Chart((JsonObject)new JsonParser(new StreamReader(responseStream)).Parse());
                     }
                 }
-                else if (httpResponse.StatusCode == HttpStatusCode.Unauthorized)
+                else
                 {
-                    throw new GraphException(GraphException.unauthorized);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.Forbidden)
-                {
-                    throw new GraphException(GraphException.forbidden);
-                }
-                else if (httpResponse.StatusCode == (HttpStatusCode)429)
-                {
-                    throw new GraphException(GraphException.tooManyRequest);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.BadRequest)
-                {
-                    throw new GraphException(GraphException.badRequest);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.NotFound)
-                {
-                    throw new GraphException(GraphException.notFound);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.InternalServerError)
-                {
-                    throw new GraphException(GraphException.internalServerError);
+                    await OnRequestError(httpResponse, url.ToString(), null).ConfigureAwait(false);
                 }
             }
 
@@ -465,190 +351,29 @@ namespace Independentsoft.Graph
         {
             byte[] bytes = null;
 
-            using (HttpClient client = getHttpClient())
             {
-                if (!Uri.TryCreate(endPointUrl + "/workbook/workbooks/" + Uri.EscapeDataString(workbookId) + "/worksheets/" + Uri.EscapeDataString(worksheetId) + "/charts/" + Uri.EscapeDataString(chartId) + "/image(width=" + width + ",height=" + height + getFittingMode(fittingMode) + ")" + (resourceId != null ? "/?$id=" + resourceId : ""), UriKind.Absolute, out Uri url))
+                if (!Uri.TryCreate(GetWorkbookUrl(resourceId, Uri.EscapeDataString(workbookId)) + "/worksheets/" + Uri.EscapeDataString(worksheetId) + "/charts/" + Uri.EscapeDataString(chartId) + "/image(width=" + width + ",height=" + height + getFittingMode(fittingMode) + ")", UriKind.Absolute, out Uri url))
                 {
                     throw new GraphException(GraphException.badRequest);
                 }
 
-                HttpResponseMessage httpResponse = await client.GetAsync(url).ConfigureAwait(false);
+                HttpResponseMessage httpResponse = await SendAsync(new HttpRequestMessage(HttpMethod.Get, url)).ConfigureAwait(false);
 
                 if (httpResponse.StatusCode == HttpStatusCode.OK)
                 {
                     using (Stream responseStream = await httpResponse.Content.ReadAsStreamAsync().ConfigureAwait(false))
                     {
-                        using (MemoryStream memoryStream = new MemoryStream())
-                        {
-                            await responseStream.CopyToAsync(memoryStream).ConfigureAwait(false);
-                            bytes = memoryStream.ToArray();
-                        }
+                        JsonObject jsonObject = (JsonObject)new JsonParser(new StreamReader(responseStream)).Parse();
+                        bytes = Convert.FromBase64String(jsonObject.GetStringValue("value"));
                     }
                 }
-                else if (httpResponse.StatusCode == HttpStatusCode.Unauthorized)
+                else
                 {
-                    throw new GraphException(GraphException.unauthorized);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.Forbidden)
-                {
-                    throw new GraphException(GraphException.forbidden);
-                }
-                else if (httpResponse.StatusCode == (HttpStatusCode)429)
-                {
-                    throw new GraphException(GraphException.tooManyRequest);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.NotFound)
-                {
-                    throw new GraphException(GraphException.notFound);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.InternalServerError)
-                {
-                    throw new GraphException(GraphException.internalServerError);
+                    await OnRequestError(httpResponse, url.ToString(), null).ConfigureAwait(false);
                 }
             }
 
             return bytes;
-        }
-
-        /// <summary>
-        /// Sets the specified workbook's chart position within a worksheet.
-        /// </summary>
-        /// <param name="workbookId">The identifier of the workbook.</param>
-        /// <param name="worksheetId">The identifier of the worksheet.</param>
-        /// <param name="chartId">The identifier of the chart</param>
-        /// <param name="startCell">The identifier of the start cell.</param>
-        /// <exception cref="TaskCanceledException">The asynchronous request is canceled.</exception>
-        /// <exception cref="HttpRequestException">A statement about why that method failed.</exception>
-        public async Task SetWorkbookChartPosition(string workbookId, string worksheetId, string chartId, string startCell)
-        {
-            await SetWorkbookChartPositionInternal(workbookId, worksheetId, chartId, startCell, "", null);
-        }
-
-        /// <summary>
-        /// Sets the specified workbook's chart position within a worksheet.
-        /// </summary>
-        /// <param name="workbookId">The identifier of the workbook.</param>
-        /// <param name="worksheetId">The identifier of the worksheet.</param>
-        /// <param name="chartId">The identifier of the chart</param>
-        /// <param name="startCell">The identifier of the start cell.</param>
-        /// <param name="endCell">The identifier of the end cell.</param>
-        /// <exception cref="TaskCanceledException">The asynchronous request is canceled.</exception>
-        /// <exception cref="HttpRequestException">A statement about why that method failed.</exception>
-        public async Task SetWorkbookChartPosition(string workbookId, string worksheetId, string chartId, string startCell, string endCell)
-        {
-            await SetWorkbookChartPositionInternal(workbookId, worksheetId, chartId, startCell, endCell, null);
-        }
-
-        /// <summary>
-        /// Sets the specified workbook's chart position within a worksheet.
-        /// </summary>
-        /// <param name="workbookId">The identifier of the workbook.</param>
-        /// <param name="worksheetId">The identifier of the worksheet.</param>
-        /// <param name="chartId">The identifier of the chart</param>
-        /// <param name="startCell">The identifier of the start cell.</param>
-        /// <param name="resourceId">The resource identifier for the reference to the chart.</param>
-        /// <exception cref="TaskCanceledException">The asynchronous request is canceled.</exception>
-        /// <exception cref="HttpRequestException">A statement about why that method failed.</exception>
-        public async Task SetWorkbookChartPosition(string workbookId, string worksheetId, string chartId, string startCell, ResourceId resourceId)
-        {
-            await SetWorkbookChartPositionInternal(workbookId, worksheetId, chartId, startCell, "", resourceId);
-        }
-
-        /// <summary>
-        /// Sets the specified workbook's chart position within a worksheet.
-        /// </summary>
-        /// <param name="workbookId">The identifier of the workbook.</param>
-        /// <param name="worksheetId">The identifier of the worksheet.</param>
-        /// <param name="chartId">The identifier of the chart</param>
-        /// <param name="startCell">The identifier of the start cell.</param>
-        /// <param name="endCell">The identifier of the end cell.</param>
-        /// <param name="resourceId">The resource identifier for the reference to the chart.</param>
-        /// <exception cref="TaskCanceledException">The asynchronous request is canceled.</exception>
-        /// <exception cref="HttpRequestException">A statement about why that method failed.</exception>
-        public async Task SetWorkbookChartPosition(string workbookId, string worksheetId, string chartId, string startCell, string endCell, ResourceId resourceId)
-        {
-            await SetWorkbookChartPositionInternal(workbookId, worksheetId, chartId, startCell, endCell, resourceId);
-        }
-
-        async Task SetWorkbookChartPositionInternal(string workbookId, string worksheetId, string chartId, string startCell, string endCell, ResourceId resourceId)
-        {
-            using (HttpClient client = getHttpClient())
-            {
-                if (!Uri.TryCreate(endPointUrl + "/workbook/workbooks/" + Uri.EscapeDataString(workbookId) + "/worksheets/" + Uri.EscapeDataString(worksheetId) + "/charts/" + Uri.EscapeDataString(chartId) + (resourceId != null ? "/?$id=" + resourceId : ""), UriKind.Absolute, out Uri url))
-                {
-                    throw new GraphException(GraphException.badRequest);
-                }
-
-                Workbooks.Chart chart = new Workbooks.Chart() { Position = new ChartPosition(startCell, endCell) };
-
-                XmlChartSerializer serializer = new XmlChartSerializer(chart);
-                byte[] buffer = System.Text.Encoding.UTF8.GetBytes(serializer.Serialize().InnerXml);
-
-                ByteArrayContent content = new ByteArrayContent(buffer);
-                content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/atom+xml");
-
-                HttpResponseMessage httpResponse = await client.PatchAsync(url, content).ConfigureAwait(false);
-
-                if (httpResponse.StatusCode != HttpStatusCode.OK)
-                {
-                    if (httpResponse.StatusCode == HttpStatusCode.Unauthorized)
-                    {
-                        throw new GraphException(GraphException.unauthorized);
-                    }
-                    else if (httpResponse.StatusCode == HttpStatusCode.Forbidden)
-                    {
-                        throw new GraphException(GraphException.forbidden);
-                    }
-                    else if (httpResponse.StatusCode == (HttpStatusCode)429)
-                    {
-                        throw new GraphException(GraphException.tooManyRequest);
-                    }
-                    else if (httpResponse.StatusCode == HttpStatusCode.BadRequest)
-                    {
-                        throw new GraphException(GraphException.badRequest);
-                    }
-                    else if (httpResponse.StatusCode == HttpStatusCode.NotFound)
-                    {
-                        throw new GraphException(GraphException.notFound);
-                    }
-                    else if (httpResponse.StatusCode == HttpStatusCode.MethodNotAllowed)
-                    {
-                        throw new GraphException(GraphException.methodNotAllowed);
-                    }
-                    else if (httpResponse.StatusCode == HttpStatusCode.Conflict)
-                    {
-                        throw new GraphException(GraphException.conflict);
-                    }
-                    else if (httpResponse.StatusCode == HttpStatusCode.Gone)
-                    {
-                        throw new GraphException(GraphException.gone);
-                    }
-                    else if (httpResponse.StatusCode == HttpStatusCode.UnsupportedMediaType)
-                    {
-                        throw new GraphException(GraphException.unsupportedMediaType);
-                    }
-                    else if (httpResponse.StatusCode == HttpStatusCode.NotAcceptable)
-                    {
-                        throw new GraphException(GraphException.notAcceptable);
-                    }
-                    else if (httpResponse.StatusCode == HttpStatusCode.InternalServerError)
-                    {
-                        throw new GraphException(GraphException.internalServerError);
-                    }
-                    else if (httpResponse.StatusCode == HttpStatusCode.NotImplemented)
-                    {
-                        throw new GraphException(GraphException.notImplemented);
-                    }
-                    else if (httpResponse.StatusCode == HttpStatusCode.ServiceUnavailable)
-                    {
-                        throw new GraphException(GraphException.serviceUnavailable);
-                    }
-                    else if (httpResponse.StatusCode == HttpStatusCode.GatewayTimeout)
-                    {
-                        throw new GraphException(GraphException.gatewayTimeout);
-                    }
-                }
-            }
         }
         #endregion
 
@@ -663,42 +388,29 @@ namespace Independentsoft.Graph
         {
             IList<Workbooks.Table> tableList = new List<Workbooks.Table>();
 
-            using (HttpClient client = getHttpClient())
             {
-                if (!Uri.TryCreate(endPointUrl + "/workbook/workbooks/" + Uri.EscapeDataString(workbookId) + "/tables", UriKind.Absolute, out Uri url))
+                if (!Uri.TryCreate(GetWorkbookUrl(null, Uri.EscapeDataString(workbookId)) + "/tables", UriKind.Absolute, out Uri url))
                 {
                     throw new GraphException(GraphException.badRequest);
                 }
 
-                HttpResponseMessage httpResponse = await client.GetAsync(url).ConfigureAwait(false);
+                HttpResponseMessage httpResponse = await SendAsync(new HttpRequestMessage(HttpMethod.Get, url)).ConfigureAwait(false);
 
                 if (httpResponse.StatusCode == HttpStatusCode.OK)
                 {
                     using (Stream responseStream = await httpResponse.Content.ReadAsStreamAsync().ConfigureAwait(false))
                     {
-                        XmlWorkbookTableDeserializer deserializer = new XmlWorkbookTableDeserializer();
-                        tableList = await deserializer.ToWorkbookTableListAsync(responseStream).ConfigureAwait(false);
+                        JsonObject jsonObject = (JsonObject)new JsonParser(new StreamReader(responseStream)).Parse();
+
+                        foreach (JsonValue jsonValue in jsonObject.GetArrayValues("value"))
+                        {
+                            tableList.Add(new Workbooks.Table((JsonObject)jsonValue));
+                        }
                     }
                 }
-                else if (httpResponse.StatusCode == HttpStatusCode.Unauthorized)
+                else
                 {
-                    throw new GraphException(GraphException.unauthorized);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.Forbidden)
-                {
-                    throw new GraphException(GraphException.forbidden);
-                }
-                else if (httpResponse.StatusCode == (HttpStatusCode)429)
-                {
-                    throw new GraphException(GraphException.tooManyRequest);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.BadRequest)
-                {
-                    throw new GraphException(GraphException.badRequest);
-                }
-                else if (httpResponse.StatusCode == HttpStatusCode.InternalServerError)
-                {
-                    throw new GraphException(GraphException.internalServerError);
+                    await OnRequestError(httpResponse, url.ToString(), null).ConfigureAwait(false);
                 }
             }
 

@@ -7,28 +7,6 @@ namespace Independentsoft.Graph
 {
 	public partial class GraphClient
 	{
-		#region CreateWorkbookSession
-
-		/// <param name="workbookId" >key: id of workbook</param>
-		public Task<WorkbookSessionInfo> CreateWorkbookSession(string workbookId, bool persistChanges)
-		{
-			return cjd(workbookId, persistChanges, null);
-		}
-
-		/// <param name="workbookId" >key: id of workbook</param>
-		public Task<WorkbookSessionInfo> CreateWorkbookSession(string workbookId, ResourceId resourceId)
-		{
-			return cjd(workbookId, true, resourceId);
-		}
-
-		/// <param name="workbookId" >key: id of workbook</param>
-		public Task<WorkbookSessionInfo> CreateWorkbookSession(string workbookId, bool persistChanges, ResourceId resourceId)
-		{
-			return cjd(workbookId, persistChanges, resourceId);
-		}
-
-		#endregion
-
 		#region RefreshWorkbookSession
 
 		/// <param name="workbookId" >key: id of workbook</param>
@@ -94,7 +72,7 @@ namespace Independentsoft.Graph
 		#region Paths
 		private string cjg(string workbookId, UserId userId)
 		{
-			String path = cle();
+			String path = _serviceRootUrl;
 
 			if (userId != null)
 			{
@@ -108,7 +86,7 @@ namespace Independentsoft.Graph
 
 		private string cjh(UserId userId)
 		{
-			String path = cle();
+			String path = _serviceRootUrl;
 
 			if (userId != null)
 			{
@@ -122,67 +100,67 @@ namespace Independentsoft.Graph
 
 		private string cji()
 		{
-			return cle() + "/workbooks";
+			return _serviceRootUrl + "/workbooks";
 		}
 
 		private string cjj(string workbookId)
 		{
-			return cle() + "/workbooks/" + workbookId + "/createSession";
+			return _serviceRootUrl + "/workbooks/" + workbookId + "/createSession";
 		}
 
 		private string cjk(string workbookId, string sessionId)
 		{
-			return cle() + "/workbooks/" + workbookId + "/" + sessionId + "/refreshSession";
+			return _serviceRootUrl + "/workbooks/" + workbookId + "/" + sessionId + "/refreshSession";
 		}
 
 		private string cjl(string workbookId, string sessionId, string columnId)
 		{
-			return cle() + "/workbooks/" + workbookId + "/" + sessionId + "/columns/" + columnId;
+			return _serviceRootUrl + "/workbooks/" + workbookId + "/" + sessionId + "/columns/" + columnId;
 		}
 
 		private string cjm(string workbookId, string sessionId, string columnId, string cellAddress)
 		{
-			return cle() + "/workbooks/" + workbookId + "/" + sessionId + "/columns/" + columnId + "/cellAddress(address='" + cellAddress;
+			return _serviceRootUrl + "/workbooks/" + workbookId + "/" + sessionId + "/columns/" + columnId + "/cellAddress(address='" + cellAddress;
 		}
 
 		private string cjn(string workbookId, string sessionId, string columnId)
 		{
-			return cle() + "/workbooks/" + workbookId + "/" + sessionId + "/columns/" + columnId + "/delete";
+			return _serviceRootUrl + "/workbooks/" + workbookId + "/" + sessionId + "/columns/" + columnId + "/delete";
 		}
 
 		private string cjo(string workbookId, string sessionId, string columnId)
 		{
-			return cle() + "/workbooks/" + workbookId + "/" + sessionId + "/columns/" + columnId;
+			return _serviceRootUrl + "/workbooks/" + workbookId + "/" + sessionId + "/columns/" + columnId;
 		}
 
 		private string cjp(string workbookId, string sessionId)
 		{
-			return cle() + "/workbooks/" + workbookId + "/" + sessionId + "/close";
+			return _serviceRootUrl + "/workbooks/" + workbookId + "/" + sessionId + "/close";
 		}
 
 		private string cjq(string workbookId, string sessionId)
 		{
-			return cle() + "/workbooks/" + workbookId + "/" + sessionId;
+			return _serviceRootUrl + "/workbooks/" + workbookId + "/" + sessionId;
 		}
 
 		private string cjr(string workbookId)
 		{
-			return cle() + "/workbooks/" + workbookId + "/refreshSession";
+			return _serviceRootUrl + "/workbooks/" + workbookId + "/refreshSession";
 		}
 
 		private string cjs(string workbookId)
 		{
-			return cle() + "/workbooks/" + workbookId + "/close";
+			return _serviceRootUrl + "/workbooks/" + workbookId + "/close";
 		}
 
 		private string cjt(string workbookId)
 		{
-			return cle() + "/workbooks/" + workbookId + "/delete";
+			return _serviceRootUrl + "/workbooks/" + workbookId + "/delete";
 		}
 
 		private string cju(string workbookId, string sessionId, string rangeAddress, UserId userId)
 		{
-			String path = cle();
+			String path = _serviceRootUrl;
 
 			if (userId != null)
 			{
@@ -196,7 +174,7 @@ namespace Independentsoft.Graph
 
 		private string cjv(string workbookId, string sessionId, UserId userId)
 		{
-			String path = cle();
+			String path = _serviceRootUrl;
 
 			if (userId != null)
 			{
@@ -210,7 +188,7 @@ namespace Independentsoft.Graph
 
 		private string cjw(string workbookId, string sessionId, UserId userId)
 		{
-			String path = cle();
+			String path = _serviceRootUrl;
 
 			if (userId != null)
 			{
@@ -224,7 +202,7 @@ namespace Independentsoft.Graph
 
 		private string cjx(UserId userId)
 		{
-			String path = cle();
+			String path = _serviceRootUrl;
 
 			if (userId != null)
 			{
@@ -238,7 +216,7 @@ namespace Independentsoft.Graph
 
 		private string cjy(string workbookId, UserId userId)
 		{
-			String path = cle();
+			String path = _serviceRootUrl;
 
 			if (userId != null)
 			{
@@ -252,7 +230,7 @@ namespace Independentsoft.Graph
 
 		private string cjz(UserId userId)
 		{
-			String path = cle();
+			String path = _serviceRootUrl;
 
 			if (userId != null)
 			{
@@ -266,7 +244,7 @@ namespace Independentsoft.Graph
 
 		private string cka(UserId userId)
 		{
-			String path = cle();
+			String path = _serviceRootUrl;
 
 			if (userId != null)
 			{
@@ -278,7 +256,7 @@ namespace Independentsoft.Graph
 
 		private string ckb(string itemId, UserId userId)
 		{
-			String path = cle();
+			String path = _serviceRootUrl;
 
 			if (userId != null)
 			{
@@ -292,7 +270,7 @@ namespace Independentsoft.Graph
 
 		private string ckc(UserId userId)
 		{
-			String path = cle();
+			String path = _serviceRootUrl;
 			
 			if (userId != null)
 			{
@@ -309,7 +287,7 @@ namespace Independentsoft.Graph
 
 		private string ckd(string sessionId)
 		{
-			String path = cle();
+			String path = _serviceRootUrl;
 			
 			if (sessionId != null)
 			{
@@ -325,27 +303,27 @@ namespace Independentsoft.Graph
 
 		private string cke(string sheetName)
 		{
-			return cle() + "/workbooks/worksheets/" + sheetName;
+			return _serviceRootUrl + "/workbooks/worksheets/" + sheetName;
 		}
 
 		private string ckf(string sheetName)
 		{
-			return cle() + "/workbooks/worksheets/" + sheetName + "/delete";
+			return _serviceRootUrl + "/workbooks/worksheets/" + sheetName + "/delete";
 		}
 
 		private string ckg(string sheetName)
 		{
-			return cle() + "/workbooks/worksheets/" + sheetName + "/add";
+			return _serviceRootUrl + "/workbooks/worksheets/" + sheetName + "/add";
 		}
 
 		private string ckh()
 		{
-			return cle() + "/workbooks/worksheets";
+			return _serviceRootUrl + "/workbooks/worksheets";
 		}
 
 		private string cki(UserId userId)
 		{
-			String path = cle();
+			String path = _serviceRootUrl;
 
 			if (userId != null)
 			{
@@ -363,7 +341,7 @@ namespace Independentsoft.Graph
 
 		private string ckj(ResourceId resourceId, string sessionId)
 		{
-			String path = cle();
+			String path = _serviceRootUrl;
 
 			if (resourceId != null)
 			{
@@ -382,7 +360,7 @@ namespace Independentsoft.Graph
 
 		private string ckk(ResourceId resourceId, string sessionId)
 		{
-			String path = cle();
+			String path = _serviceRootUrl;
 
 			if (resourceId != null)
 			{
@@ -401,7 +379,7 @@ namespace Independentsoft.Graph
 
 		private string ckl(ResourceId resourceId, string sessionId)
 		{
-			String path = cle();
+			String path = _serviceRootUrl;
 
 			if (resourceId != null)
 			{
@@ -420,7 +398,7 @@ namespace Independentsoft.Graph
 
 		private string ckm(ResourceId resourceId, string sessionId)
 		{
-			String path = cle();
+			String path = _serviceRootUrl;
 
 			if (resourceId != null)
 			{
@@ -441,7 +419,7 @@ namespace Independentsoft.Graph
 
 		private string ckn(ResourceId resourceId, string sessionId)
 		{
-			String path = cle();
+			String path = _serviceRootUrl;
 
 			if (resourceId != null)
 			{
@@ -462,7 +440,7 @@ namespace Independentsoft.Graph
 
 		private string cko(string sessionId)
 		{
-			String path = cle();
+			String path = _serviceRootUrl;
 			
 			if (sessionId != null && sessionId.Length > 0)
 			{
@@ -478,7 +456,7 @@ namespace Independentsoft.Graph
 
 		private string ckp(UserId userId)
 		{
-			return cle() + userId.Path + "/drive";
+			return _serviceRootUrl + userId.Path + "/drive";
 		}
 
 		private string ckq(UserId userId)

@@ -10,6 +10,8 @@ namespace Independentsoft.Graph
     /// </summary>
 	public class GraphException : Exception
     {
+		internal const string badRequest = "The request URL is not valid.";
+
 		private readonly string code;
 		private readonly string message;
 		private readonly string requestId;

@@ -11,56 +11,6 @@ namespace Independentsoft.Graph
 {
 	public partial class GraphClient
 	{
-		public async Task<WorkingHours> GetMailboxSettings(UserId userId = null)
-		{
-			string requestUrl = GetUri(userId) + "/mailboxSettings";
-			WorkingHours result = null;
-			using (HttpRequestMessage message = new HttpRequestMessage(HttpMethod.Get, requestUrl))
-			{
-				using (HttpResponseMessage response = await GetResponse(message).ConfigureAwait(false))
-				{
-					if (response.IsSuccessStatusCode)
-					{
-						using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
-						{
-							Independentsoft.Json.Parser.JsonObject jsonObject = (Independentsoft.Json.Parser.JsonObject)new Json.Parser.JsonParser(new StreamReader(stream)).Parse();
-
-							if (jsonObject != null)
-							{
-								result = new WorkingHours(jsonObject);
-							}
-						}
-					}
-					else
-					{
-						await HandleException(response, requestUrl).ConfigureAwait(false);
-					}
-				}
-			}
-
-			return result;
-		}
-
-		public async Task<Workbooks.Worksheet> GetWorksheet(string workbookPath, string worksheetId)
-		{
-			return await GetWorksheet(workbookPath, worksheetId, null).ConfigureAwait(false);
-		}
-
-		public async Task<Workbooks.Worksheet> GetWorksheet(string workbookPath, string worksheetId, ResourceId driveId)
-		{
-			return await GetWorksheetInternal(workbookPath, worksheetId, driveId).ConfigureAwait(false);
-		}
-
-		public async Task<Cell> GetWorksheetCell(string workbookPath, string worksheetId, int row, int column)
-		{
-			return await GetWorksheetCell(workbookPath, worksheetId, row, column, null).ConfigureAwait(false);
-		}
-
-		public async Task<Cell> GetWorksheetCell(string workbookPath, string worksheetId, int row, int column, ResourceId driveId)
-		{
-			return await GetWorksheetCellInternal(workbookPath, worksheetId, row, column, driveId).ConfigureAwait(false);
-		}
-
 		private async Task<Cell> GetWorksheetCellInternal(string workbookPath, string worksheetId, int row, int column, ResourceId driveId)
 		{
 			if (workbookPath == null)
@@ -73,11 +23,11 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException(nameof(worksheetId));
 			}
 
-			string requestUrl = GetDriveItemUri(driveId, workbookPath) + ":/workbook/worksheets/" + worksheetId + "/cell(row=" + row.ToString() + ", column=" + column.ToString() + ")";
+			string requestUrl = GetDriveUri(driveId) + "/root:" + workbookPath + ":/workbook/worksheets/" + worksheetId + "/cell(row=" + row.ToString() + ", column=" + column.ToString() + ")";
 			Cell result = null;
 			using (HttpRequestMessage message = new HttpRequestMessage(HttpMethod.Get, requestUrl))
 			{
-				using (HttpResponseMessage response = await GetResponse(message).ConfigureAwait(false))
+				using (HttpResponseMessage response = await SendAsync(message).ConfigureAwait(false))
 				{
 					if (response.IsSuccessStatusCode)
 					{
@@ -93,7 +43,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await HandleException(response, requestUrl).ConfigureAwait(false);
+						await OnRequestError(response, requestUrl, null).ConfigureAwait(false);
 					}
 				}
 			}
@@ -117,7 +67,7 @@ namespace Independentsoft.Graph
 			Worksheet result = null;
 			using (HttpRequestMessage message = new HttpRequestMessage(HttpMethod.Get, requestUrl))
 			{
-				using (HttpResponseMessage response = await GetResponse(message).ConfigureAwait(false))
+				using (HttpResponseMessage response = await SendAsync(message).ConfigureAwait(false))
 				{
 					if (response.IsSuccessStatusCode)
 					{
@@ -133,7 +83,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await HandleException(response, requestUrl).ConfigureAwait(false);
+						await OnRequestError(response, requestUrl, null).ConfigureAwait(false);
 					}
 				}
 			}

@@ -14,6 +14,11 @@ namespace Independentsoft.Graph.Users
             this.Id = id;
         }
 
+        public static explicit operator UserId(string id)
+        {
+            return id != null ? new UserId(id) : null;
+        }
+
         public bool IsMe
         {
             get

@@ -24,7 +24,7 @@ public enum CellValueType
 
 public enum ChartFittingMode
 {
-    Fit, Fill, FitAndCenter
+    Fit, Fill, FitAndCenter, None
 }
 
 public enum ReferenceType

@@ -95,7 +95,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException(nameof(startCell));
 			}
 
-			string urlPath = _serviceRootUrl + (resourceId != null ? resourceId.Path : "/me") + "/drive/items/" + workbookItemId + "/workbook/worksheets/" + Uri.EscapeDataString(worksheetName) + "/charts/" + Uri.EscapeDataString(chartName) + "/setChartPosition";
+			string urlPath = GetDriveItemRequestUrl(resourceId, workbookItemId) + "/workbook/worksheets/" + Uri.EscapeDataString(worksheetName) + "/charts/" + Uri.EscapeDataString(chartName) + "/setPosition";
 
 			string content = "{\"startCell\":\"" + startCell;
 

@@ -40,6 +40,19 @@ namespace Independentsoft.Json.Parser
             return value;
         }
 
+        /// <summary>
+        /// 	Parses the whole text as one JSON object; null when the text is empty or not an object.
+        /// </summary>
+        public JsonObject GetObject()
+        {
+            if (text == null || text.Trim().Length == 0)
+            {
+                return null;
+            }
+
+            return Parse() as JsonObject;
+        }
+
         JsonValue ParseValue()
         {
             SkipWhiteSpace();

@@ -72,15 +72,15 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("chart");
             }
 
-            string url = _serviceRootUrl + "/me/drive/items/" + workbookId + "/workbook" +"/workSheets/" + workSheetId + "/Charts/add";
+            string url = GetWorkbookUrl(null, workbookId)+"/workSheets/" + workSheetId + "/Charts/add";
 
-            string jsonBuilder = "{";
+            string jsonBuilder = "";
 
-            jsonBuilder += JsonWriter.CreateStringProperty("type", chart.Type.ToString());
-            jsonBuilder += JsonWriter.CreateStringProperty("sourceData", chart.SourceData);
-            jsonBuilder += JsonWriter.CreateStringProperty("seriesBy", chart.SeriesBy.ToString());
+            jsonBuilder += JsonWriter.StringProperty("type", chart.Type.ToString());
+            jsonBuilder += JsonWriter.StringProperty("sourceData", chart.SourceData);
+            jsonBuilder += JsonWriter.StringProperty("seriesBy", chart.SeriesBy.ToString());
 
-            string requestBody = jsonBuilder.TrimEnd(',') + "}";
+            string requestBody = "{" + jsonBuilder.TrimEnd(',') + "}";
 
             Chart newChart = null;
 

@@ -35,7 +35,7 @@ namespace Independentsoft.Graph.Workbooks
             {
                 foreach (JsonValue jsonValue in jsonArray.Values)
                 {
-                    Formula = jsonValue.ToString();
+                    Formula = jsonValue is JsonString ? ((JsonString)jsonValue).Value : jsonValue.ToString();
                 }
             }
 
@@ -43,7 +43,7 @@ namespace Independentsoft.Graph.Workbooks
             {
                 foreach (JsonValue jsonValue in jsonArray.Values)
                 {
-                    FormulaLocal = jsonValue.ToString();
+                    FormulaLocal = jsonValue is JsonString ? ((JsonString)jsonValue).Value : jsonValue.ToString();
                 }
             }
 
@@ -51,7 +51,7 @@ namespace Independentsoft.Graph.Workbooks
             {
                 foreach (JsonValue jsonValue in jsonArray.Values)
                 {
-                    FormulaR1C1 = jsonValue.ToString();
+                    FormulaR1C1 = jsonValue is JsonString ? ((JsonString)jsonValue).Value : jsonValue.ToString();
                 }
             }
 
@@ -61,7 +61,7 @@ namespace Independentsoft.Graph.Workbooks
             {
                 foreach (JsonValue jsonValue in jsonArray.Values)
                 {
-                    Format = jsonValue.ToString();
+                    Format = jsonValue is JsonString ? ((JsonString)jsonValue).Value : jsonValue.ToString();
                 }
             }
 
@@ -72,7 +72,7 @@ namespace Independentsoft.Graph.Workbooks
             {
                 foreach (JsonValue jsonValue in jsonArray.Values)
                 {
-                    Text = jsonValue.ToString();
+                    Text = jsonValue is JsonString ? ((JsonString)jsonValue).Value : jsonValue.ToString();
                 }
             }
 
@@ -80,7 +80,7 @@ namespace Independentsoft.Graph.Workbooks
             {
                 foreach (JsonValue jsonValue in jsonArray.Values)
                 {
-                    ValueType = EnumConverter.ParseCellValueType(jsonValue.ToString());
+                    ValueType = EnumConverter.ParseCellValueType(jsonValue is JsonString ? ((JsonString)jsonValue).Value : jsonValue.ToString());
                 }
             }
 
@@ -88,7 +88,7 @@ namespace Independentsoft.Graph.Workbooks
             {
                 foreach (JsonValue jsonValue in jsonArray.Values)
                 {
-                    Value = jsonValue.ToString();
+                    Value = jsonValue is JsonString ? ((JsonString)jsonValue).Value : jsonValue.ToString();
                 }
             }
         }

@@ -40,7 +40,7 @@ namespace Independentsoft.Graph.Workbooks
             {
                 foreach (JsonValue jsonValue in jsonArray.Values)
                 {
-                    jsonFormulas.Add(jsonValue.ToString());
+                    jsonFormulas.Add(jsonValue is JsonString ? ((JsonString)jsonValue).Value : jsonValue.ToString());
                 }
             }
 
@@ -48,7 +48,7 @@ namespace Independentsoft.Graph.Workbooks
             {
                 foreach (JsonValue jsonValue in jsonArray.Values)
                 {
-                    jsonFormulasLocal.Add(jsonValue.ToString());
+                    jsonFormulasLocal.Add(jsonValue is JsonString ? ((JsonString)jsonValue).Value : jsonValue.ToString());
                 }
             }
 
@@ -56,7 +56,7 @@ namespace Independentsoft.Graph.Workbooks
             {
                 foreach (JsonValue jsonValue in jsonArray.Values)
                 {
-                    jsonFormulasR1C1.Add(jsonValue.ToString());
+                    jsonFormulasR1C1.Add(jsonValue is JsonString ? ((JsonString)jsonValue).Value : jsonValue.ToString());
                 }
             }
 
@@ -64,7 +64,7 @@ namespace Independentsoft.Graph.Workbooks
             {
                 foreach (JsonValue jsonValue in jsonArray.Values)
                 {
-                    jsonNumberFormat.Add(jsonValue.ToString());
+                    jsonNumberFormat.Add(jsonValue is JsonString ? ((JsonString)jsonValue).Value : jsonValue.ToString());
                 }
             }
 
@@ -72,7 +72,7 @@ namespace Independentsoft.Graph.Workbooks
             {
                 foreach (JsonValue jsonValue in jsonArray.Values)
                 {
-                    jsonText.Add(jsonValue.ToString());
+                    jsonText.Add(jsonValue is JsonString ? ((JsonString)jsonValue).Value : jsonValue.ToString());
                 }
             }
 
@@ -80,7 +80,7 @@ namespace Independentsoft.Graph.Workbooks
             {
                 foreach (JsonValue jsonValue in jsonArray.Values)
                 {
-                    jsonValueTypes.Add(EnumConverter.ParseCellValueType(jsonValue.ToString()));
+                    jsonValueTypes.Add(EnumConverter.ParseCellValueType(jsonValue is JsonString ? ((JsonString)jsonValue).Value : jsonValue.ToString()));
                 }
             }
 
@@ -88,7 +88,7 @@ namespace Independentsoft.Graph.Workbooks
             {
                 foreach (JsonValue jsonValue in jsonArray.Values)
                 {
-                    jsonValues.Add(jsonValue.ToString());
+                    jsonValues.Add(jsonValue is JsonString ? ((JsonString)jsonValue).Value : jsonValue.ToString());
                 }
             }
 
