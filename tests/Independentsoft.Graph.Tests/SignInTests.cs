@@ -108,6 +108,25 @@ namespace Independentsoft.Graph.Tests
             Assert.Equal("InvalidAuthenticationToken", (await Assert.ThrowsAsync<GraphException>(() => client.GetUsers())).Code);
         }
 
+        private class GatewayDown : System.Net.Http.HttpClientHandler
+        {
+            protected override Task<System.Net.Http.HttpResponseMessage> SendAsync(System.Net.Http.HttpRequestMessage request, System.Threading.CancellationToken cancellationToken)
+            {
+                return Task.FromResult(new System.Net.Http.HttpResponseMessage(System.Net.HttpStatusCode.BadGateway) { Content = new System.Net.Http.StringContent("<html>Bad Gateway</html>") });
+            }
+        }
+
+        [Fact]
+        public async Task ErrorWithoutJsonBodyStillThrows()
+        {
+            GraphClient client = new GraphClient(new GatewayDown()) { ClientId = Service.ClientId };
+            client.OAuthToken = new OAuthToken("token", null, DateTime.Now.AddHours(1));
+
+            GraphException e = await Assert.ThrowsAsync<GraphException>(() => client.GetUser());
+
+            Assert.Equal("BadGateway", e.Code);
+        }
+
         [Fact]
         public async Task ListUsersFollowingNextLinksAndFiltered()
         {
