@@ -8,7 +8,7 @@ namespace Independentsoft.Graph
 	{
 		public async Task<Independentsoft.Msg.Message> getMessageMimeAsync(string id, UserId userId, IList<ExtendedPropertyId> extendedPropertyValues)
 		{
-			return await CreateMsgMessageAsync(id, userId, extendedPropertyValues).ConfigureAwait(false);
+			return await GetMsgMessage(userId.Id, id, extendedPropertyValues).ConfigureAwait(false);
 		}
 	}
 }

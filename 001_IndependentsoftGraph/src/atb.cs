@@ -210,7 +210,7 @@ internal class MimeUtil
 				if (ContainsNonAscii(words[j]))
 				{
 					string encodedWord = EncodeQ(words[j], encoding);
-					encodedWord = atj.qum(2161) + charset + atj.qum(27847) + ata.qra(headerEncoding) + atj.qum(27847) + encodedWord + atj.qum(2162);
+					encodedWord = atj.qum(2161) + charset + atj.qum(27847) + EmailUtil.GetHeaderEncoding(headerEncoding) + atj.qum(27847) + encodedWord + atj.qum(2162);
 					if (text.EndsWith(atj.qum(29249)) || text.EndsWith(atj.qum(29220)))
 					{
 						text += encodedWord;
@@ -235,7 +235,7 @@ internal class MimeUtil
 				{
 					byte[] bytes = encoding.GetBytes(words[k]);
 					string encodedWord = Convert.ToBase64String(bytes, 0, bytes.Length);
-					encodedWord = atj.qum(2161) + charset + atj.qum(27847) + ata.qra(headerEncoding) + atj.qum(27847) + encodedWord + atj.qum(2162);
+					encodedWord = atj.qum(2161) + charset + atj.qum(27847) + EmailUtil.GetHeaderEncoding(headerEncoding) + atj.qum(27847) + encodedWord + atj.qum(2162);
 					if (text.EndsWith(atj.qum(29249)) || text.EndsWith(atj.qum(29220)))
 					{
 						text += encodedWord;
@@ -393,8 +393,8 @@ internal class MimeUtil
 						encoding = Encoding.UTF8;
 						charset = atj.qum(28783);
 					}
+					encodedText = encodedText.Replace(atj.qum(3818), atj.qum(29249));
 					string decoded = DecodeQuotedPrintableString(encodedText, encoding);
-					decoded = decoded.Replace(atj.qum(3818), atj.qum(29249));
 					text += decoded;
 				}
 				else if (type == atj.qum(3592) || type == atj.qum(2520))
@@ -411,7 +411,6 @@ internal class MimeUtil
 						charset = atj.qum(28783);
 					}
 					string decoded = DecodeBase64String(encodedText, encoding);
-					decoded = decoded.Replace(atj.qum(3818), atj.qum(29249));
 					text += decoded;
 				}
 			}
@@ -798,7 +797,7 @@ internal class MimeUtil
 			string result = "";
 			for (int j = 0; j < list.Count; j++)
 			{
-				result += list[j];
+				result += list[j].Trim(whiteSpaceChars);
 				if (j < list.Count - 1)
 				{
 					result += atj.qum(2519);
@@ -1028,7 +1027,7 @@ internal class MimeUtil
 			{
 				throw new FormatException(atj.qum(2454));
 			}
-			string datePart = text.Substring(0, index - 1);
+			string datePart = text.Substring(0, index);
 			string zone = text.Substring(index + 1);
 			result = Convert.ToDateTime(datePart);
 			if (dayName != string.Empty && ((result.DayOfWeek == DayOfWeek.Friday && dayName != atj.qum(2466)) || (result.DayOfWeek == DayOfWeek.Monday && dayName != atj.qum(2494)) || (result.DayOfWeek == DayOfWeek.Saturday && dayName != atj.qum(2490)) || (result.DayOfWeek == DayOfWeek.Sunday && dayName != atj.qum(2486)) || (result.DayOfWeek == DayOfWeek.Thursday && dayName != atj.qum(2482)) || (result.DayOfWeek == DayOfWeek.Tuesday && dayName != atj.qum(2382)) || (result.DayOfWeek == DayOfWeek.Wednesday && dayName != atj.qum(2378))))
@@ -1042,11 +1041,11 @@ internal class MimeUtil
 				string minutes = zone.Substring(3, 2);
 				if (zone.Substring(0, 1) == atj.qum(2420))
 				{
-					sign = 1;
+					sign = -1;
 				}
 				else if (zone.Substring(0, 1) == atj.qum(32017))
 				{
-					sign = -1;
+					sign = 1;
 				}
 				else
 				{

@@ -128,7 +128,7 @@ namespace Independentsoft.Graph
 			for (int i = 0; i < messageExtendedPropertyIds.Count; i++)
 			{
 				string item = "'" + messageExtendedPropertyIds[i].ToString().Replace("'", "''") + "'";
-				allProperties += "," + item;
+				allProperties += item;
 
 				if (i < messageExtendedPropertyIds.Count - 1)
 				{
@@ -140,7 +140,7 @@ namespace Independentsoft.Graph
 			for (int i = 0; i < attachmentExtendedPropertyIds.Count; i++)
 			{
 				string item = "'" + attachmentExtendedPropertyIds[i].ToString().Replace("'", "''") + "'";
-				allAttachmentProperties += "," + item;
+				allAttachmentProperties += item;
 
 				if (i < attachmentExtendedPropertyIds.Count - 1)
 				{
@@ -192,7 +192,7 @@ namespace Independentsoft.Graph
 			queryOptions.Expand.Add("singleValueExtendedProperties($filter=id in (" + allProperties + "))");
 			queryOptions.Expand.Add("attachments($select=id;$expand=singleValueExtendedProperties($filter=id in (" + allAttachmentProperties + ")))");
 
-			Mails.Message message = await GetMessage(userEmailAddress, messageId, queryOptions).ConfigureAwait(false);
+			Mails.Message message = await GetMessage(messageId, userEmailAddress, queryOptions).ConfigureAwait(false);
 
 			Msg.Message msg = new Msg.Message();
 
@@ -205,7 +205,7 @@ namespace Independentsoft.Graph
 				recipient.RecipientType = Msg.RecipientType.Bcc;
 
 				recipient.EmailAddress = email.Address;
-				recipient.EntryId = Util.ComputeEntryId(email.Address);
+				recipient.EntryId = Msg.Message.SmtpToNativeAddress(email.Address);
 
 				msg.Recipients.Add(recipient);
 			}
@@ -219,7 +219,7 @@ namespace Independentsoft.Graph
 				recipient.RecipientType = Msg.RecipientType.Cc;
 
 				recipient.EmailAddress = email.Address;
-				recipient.EntryId = Util.ComputeEntryId(email.Address);
+				recipient.EntryId = Msg.Message.SmtpToNativeAddress(email.Address);
 
 				msg.Recipients.Add(recipient);
 			}
@@ -233,7 +233,7 @@ namespace Independentsoft.Graph
 				recipient.RecipientType = Msg.RecipientType.To;
 
 				recipient.EmailAddress = email.Address;
-				recipient.EntryId = Util.ComputeEntryId(email.Address);
+				recipient.EntryId = Msg.Message.SmtpToNativeAddress(email.Address);
 
 				msg.Recipients.Add(recipient);
 			}
@@ -247,7 +247,7 @@ namespace Independentsoft.Graph
 			{
 				msg.Body = message.Body.Content;
 			}
-			else if (message.Body != null && message.Body.ContentType == ContentType.HTML)
+			else if (message.Body != null && message.Body.ContentType == ContentType.Html)
 			{
 				msg.BodyHtmlText = message.Body.Content;
 				msg.InternetCodePage = 65001;
@@ -268,7 +268,7 @@ namespace Independentsoft.Graph
 
 					if (message.From.Name != null)
 					{
-						msg.SenderName = "'" + message.From.Name + "](" + message.From.Address + ")";
+						msg.SenderName = message.From.Name;
 					}
 					else
 					{
@@ -285,7 +285,7 @@ namespace Independentsoft.Graph
 
 					if (message.Sender.Name != null)
 					{
-						msg.SenderName = "'" + message.Sender.Name + "](" + message.Sender.Address + ")";
+						msg.SenderName = message.Sender.Name;
 					}
 					else
 					{
@@ -571,7 +571,7 @@ namespace Independentsoft.Graph
 
 			msg.Encoding = Encoding.Unicode;
 
-			IList<Attachment> attachments = await GetAttachments(new Mails.MessageId(userEmailAddress), messageId).ConfigureAwait(false);
+			IList<Attachment> attachments = await GetAttachments(new Mails.MessageId(messageId), new Users.UserId(userEmailAddress)).ConfigureAwait(false);
 
 			foreach (Attachment attachment in attachments)
 			{
@@ -595,7 +595,7 @@ namespace Independentsoft.Graph
 				{
 					ItemAttachment itemAttachment = (ItemAttachment)attachment;
 
-					string content = await GetMessageMimeContent(itemAttachment.Id, messageId).ConfigureAwait(false);
+					string content = await GetMessageMimeContent(itemAttachment.Id, userEmailAddress).ConfigureAwait(false);
 
 					if (content != null)
 					{
@@ -606,7 +606,8 @@ namespace Independentsoft.Graph
 
 						Msg.Attachment newAttachment = new Msg.Attachment();
 
-						newAttachment.Data = bytes;
+						newAttachment.EmbeddedMessage = new Msg.Message(new Independentsoft.Email.Mime.Message(bytes));
+						newAttachment.Method = Msg.AttachmentMethod.EmbeddedMessage;
 						newAttachment.DisplayName = itemAttachment.Name;
 						newAttachment.FileName = longFileName;
 						newAttachment.LongFileName = longFileName;

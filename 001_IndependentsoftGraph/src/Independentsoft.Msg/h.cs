@@ -282,6 +282,11 @@ internal class Util
         return 0x001E; // unknown property, handled as string
     }
 
+    internal static DateTime GetValueAsLocalDateTimeOffset(string value)
+    {
+        return DateTimeOffset.Parse(value, System.Globalization.CultureInfo.InvariantCulture).LocalDateTime;
+    }
+
     internal static byte[] CreateEntryIds(string value)
     {
         var entries = value.Split(';');

@@ -219,12 +219,12 @@ namespace Independentsoft.Msg
 			{
 				if (message.ContentType.CharSet != null)
 				{
-					System.Text.Encoding encoding = atb.qsn(message.ContentType.CharSet);
+					System.Text.Encoding encoding = MimeUtil.GetEncoding(message.ContentType.CharSet);
 					this.InternetCodePage = encoding.CodePage;
 
 					if (message.Body != null)
 					{
-						this.BodyHtml = atb.qsn(message.ContentType.CharSet).GetBytes(message.Body);
+						this.BodyHtml = MimeUtil.GetEncoding(message.ContentType.CharSet).GetBytes(message.Body);
 					}
 				}
 				else
@@ -256,7 +256,7 @@ namespace Independentsoft.Msg
 
 						if (bodyPart.ContentType.CharSet != null)
 						{
-							System.Text.Encoding encoding = atb.qsn(bodyPart.ContentType.CharSet);
+							System.Text.Encoding encoding = MimeUtil.GetEncoding(bodyPart.ContentType.CharSet);
 							this.InternetCodePage = encoding.CodePage;
 							this.Body = bodyPart.Body;
 						}
@@ -270,12 +270,12 @@ namespace Independentsoft.Msg
 					{
 						if (bodyPart.ContentType.CharSet != null)
 						{
-							System.Text.Encoding encoding = atb.qsn(bodyPart.ContentType.CharSet);
+							System.Text.Encoding encoding = MimeUtil.GetEncoding(bodyPart.ContentType.CharSet);
 							this.InternetCodePage = encoding.CodePage;
 
 							if (bodyPart.Body != null)
 							{
-								this.BodyHtml = atb.qsn(bodyPart.ContentType.CharSet).GetBytes(bodyPart.Body);
+								this.BodyHtml = MimeUtil.GetEncoding(bodyPart.ContentType.CharSet).GetBytes(bodyPart.Body);
 							}
 						}
 						else
@@ -305,6 +305,25 @@ namespace Independentsoft.Msg
 			}
 
 			this.Encoding = System.Text.Encoding.Unicode;
+		}
+
+		private void ParseMimeMessage(Email.Mime.Message message)
+		{
+			foreach (Email.Mime.BodyPart bodyPart in Message.FlattenBodyParts(message.BodyParts))
+			{
+				if (bodyPart.ContentType != null && bodyPart.ContentType.Type != null && bodyPart.ContentType.Type.ToLower() == "message"
+					&& bodyPart.ContentType.SubType != null && bodyPart.ContentType.SubType.ToLower() == "rfc822" && bodyPart.Body != null)
+				{
+					Email.Mime.Message embeddedMessage = new Email.Mime.Message(System.Text.Encoding.UTF8.GetBytes(bodyPart.Body));
+
+					Attachment attachment = new Attachment();
+					attachment.Method = AttachmentMethod.EmbeddedMessage;
+					attachment.EmbeddedMessage = new Message(embeddedMessage);
+					attachment.DisplayName = embeddedMessage.Subject;
+
+					this.Attachments.Add(attachment);
+				}
+			}
 		}
 
 		private static Email.Mime.BodyPartList FlattenBodyParts(Email.Mime.BodyPartList parts)
@@ -431,7 +450,7 @@ namespace Independentsoft.Msg
 			contentAlternativeBodyPart.ContentType = new Independentsoft.Email.Mime.ContentType("multipart", "alternative");
 
 			BodyPart contentMixedBodyPart = new BodyPart();
-			contentMixedBodyPart.ContentType = new Independentsoft.Email.Mime.ContentType("multipart", "plain");
+			contentMixedBodyPart.ContentType = new Independentsoft.Email.Mime.ContentType("multipart", "related");
 
 			if (Body != null && Body.Length > 0)
 			{

@@ -18,12 +18,12 @@ namespace Independentsoft.Graph
 
 		public async Task<Independentsoft.Msg.Message> GetMessageFile(string id, string userId, IList<ExtendedPropertyId> extendedProperties)
 		{
-			return await GetMessageFile(id, new UserId(userId), extendedProperties).ConfigureAwait(false);
+			return await GetMsgMessage(userId, id, extendedProperties).ConfigureAwait(false);
 		}
 
         public async Task<Independentsoft.Msg.Message> GetMessageFile(string id, UserId userId)
         {
-            return await GetMessageFile(id, userId, (IList<ExtendedPropertyId>)null).ConfigureAwait(false);
+            return await GetMsgMessage(userId.Id, id, null).ConfigureAwait(false);
         }
     }
 }

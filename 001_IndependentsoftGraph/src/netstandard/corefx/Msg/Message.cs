@@ -5,7 +5,7 @@ namespace Independentsoft.Msg
 {
 	public partial class Message
 	{
-		private static byte[] SmtpToNativeAddress(string smtpAddress)
+		internal static byte[] SmtpToNativeAddress(string smtpAddress)
 		{
 			byte[] array = new byte[]
 			{
