@@ -68,6 +68,14 @@ namespace GraphService
             return Page(key + "/memberof", Containers(Last(key), false), query);
         }
 
+        /// <summary>GET /users/{id}/memberOf/microsoft.graph.group: the groups that hold it as a member.</summary>
+        private HttpResponseMessage GetMemberOfGroup(string key, Dictionary<string, string> query, Grant grant)
+        {
+            string owner = Parent(Parent(key));
+            Get(owner);
+            return Page(key, Containers(Last(owner), false), query);
+        }
+
         private HttpResponseMessage OnGetTransitiveMemberOf(string key, Dictionary<string, string> query, byte[] body, Grant grant)
         {
             Get(key);

@@ -193,6 +193,7 @@ namespace GraphService
                     permission["link"]["webUrl"] = "https://" + DriveUploadHost + "/:u:/g/" + (string)permission["id"];
                     return Json(HttpStatusCode.Created, permission);
                 case "POST invite":
+                case "POST microsoft.graph.invite":
                     JsonObject invitation = Body(body);
                     JsonArray granted = new JsonArray();
 

@@ -1,4 +1,8 @@
-// Part of the Graph stand-in: the Teams calls (POST /groups/{id}/team makes the group's team; GET …/chats/getAllMessages lists the messages of all chats).
+// Part of the Graph stand-in: the Teams calls (POST /groups/{id}/team makes the group's team; GET …/chats/getAllMessages lists the messages of all chats;
+// POST /teams makes a team with its members and answers 202 with its Location; a user's joinedTeams and chats are those that hold the user
+// as a member; a team's incomingChannels are the channels other teams share with it). What happens outside the client (a channel shared
+// with another team, a message posted in a channel by someone else) is done by the set-up methods below.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
@@ -34,6 +38,70 @@ namespace GraphService
                 .Select(i => i.Value.Json);
 
             return Page(key + "/getallmessages", messages, query);
+        }
+
+        /// <summary>A team owner's part: shares a channel of one team with another team (it becomes one of that team's incoming channels).</summary>
+        public void ShareChannel(string teamId, string channelId, string withTeamId)
+        {
+            lock (sync)
+            {
+                string channel = Key("/teams/" + teamId + "/channels/" + channelId);
+                Get(channel);
+                items[channel + "/sharedwithteams/" + Key(withTeamId)] = new Entry { Json = new JsonObject { ["id"] = Key(withTeamId) }, Seq = ++clock, Version = clock };
+            }
+        }
+
+        /// <summary>Another member's part: posts a message in a channel; returns its id.</summary>
+        public string AddChannelMessage(string teamId, string channelId, string content)
+        {
+            lock (sync)
+            {
+                JsonObject message = new JsonObject { ["messageType"] = "message", ["createdDateTime"] = DateTime.UtcNow.ToString("s") + "Z", ["body"] = new JsonObject { ["contentType"] = "text", ["content"] = content } };
+                return (string)Add("/teams/" + teamId + "/channels/" + channelId + "/messages", message)["id"];
+            }
+        }
+
+        // POST /teams: the team, with the members it names kept under it; 202 with the Location of the (finished) creation.
+        private HttpResponseMessage OnTeams(string key, Dictionary<string, string> query, byte[] body, Grant grant)
+        {
+            JsonObject team = Body(body);
+            JsonArray members = team["members"] as JsonArray ?? new JsonArray();
+            team.Remove("members");
+            string id = (string)Add("/teams", team)["id"];
+
+            foreach (JsonNode member in members)
+            {
+                Add("/teams/" + id + "/members", (JsonObject)member.DeepClone());
+            }
+
+            HttpResponseMessage response = new HttpResponseMessage(HttpStatusCode.Accepted);
+            response.Headers.Location = new Uri("/teams('" + id + "')/operations('" + Guid.NewGuid().ToString("N") + "')", UriKind.Relative);
+            return response;
+        }
+
+        // GET /users/{id}/joinedTeams: the teams that hold the user as a member.
+        private HttpResponseMessage OnGetJoinedTeams(string key, Dictionary<string, string> query, byte[] body, Grant grant)
+        {
+            Get(key);
+            return Page(key + "/joinedteams", Children("/teams").Where(t => HoldsMember(t.Key + "/members", Last(key))).Select(t => t.Value.Json), query);
+        }
+
+        // GET /users/{id}/chats: the chats that hold the user as a member.
+        private HttpResponseMessage OnGetChats(string key, Dictionary<string, string> query, byte[] body, Grant grant)
+        {
+            Get(key);
+            return Page(key + "/chats", Children("/chats").Where(c => (c.Value.Json["members"] as JsonArray ?? new JsonArray()).Any(m => string.Equals((string)m?["userId"], Last(key), StringComparison.OrdinalIgnoreCase))).Select(c => c.Value.Json), query);
+        }
+
+        // GET /teams/{id}/incomingChannels: the channels of other teams shared with this one.
+        private HttpResponseMessage OnGetIncomingChannels(string key, Dictionary<string, string> query, byte[] body, Grant grant)
+        {
+            return Page(key + "/incomingchannels", items.Where(i => Last(Parent(i.Key)) == "sharedwithteams" && Last(i.Key) == Last(key)).OrderBy(i => i.Value.Seq).Select(i => Get(Parent(Parent(i.Key))).Json).ToList(), query);
+        }
+
+        private bool HoldsMember(string members, string userId)
+        {
+            return Children(members).Any(m => string.Equals((string)m.Value.Json["userId"], userId, StringComparison.OrdinalIgnoreCase));
         }
     }
 }

@@ -425,10 +425,11 @@ namespace GraphService
             }
 
             // A GET of a function (calendarView, instances, reminderView(…), …) that the tree does not hold is answered by the
-            // method named "Get" + the last two segments' names, or else "Get" + the last one's, taking (key, query, grant).
+            // method named "Get" + the last two segments' names, or else "Get" + the last one's, taking (key, query, grant);
+            // a type cast's "microsoft.graph." is left out of the name (…/memberOf/microsoft.graph.group reaches GetMemberOfGroup).
             foreach (string name in new[] { Last(Parent(key)) + Last(key), Last(key) })
             {
-                System.Reflection.MethodInfo function = method == "GET" && entry == null ? GetType().GetMethod("Get" + name.Split('(')[0], System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase) : null;
+                System.Reflection.MethodInfo function = method == "GET" && entry == null ? GetType().GetMethod("Get" + name.Split('(')[0].Replace("microsoft.graph.", ""), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase) : null;
 
                 if (function != null && function.GetParameters().Length == 3)
                 {

@@ -189,6 +189,9 @@ namespace Independentsoft.Graph.Tests
             await client.SnoozeEventReminder(created.Id, At(4, 9, 55), new UserId());
             Assert.Equal(new DateTime(2030, 3, 4, 9, 55, 0), (await client.GetReminderView(from, to, new UserId())).Single().FireTime.Time);
 
+            await client.SnoozeReminder(created.Id, At(4, 9, 58));
+            Assert.Equal(new DateTime(2030, 3, 4, 9, 58, 0), (await client.GetReminderView(from, to, new UserId())).Single().FireTime.Time);
+
             await client.DismissReminder(created.Id);
             Assert.Empty(await client.GetReminderView(from, to, new UserId()));
         }

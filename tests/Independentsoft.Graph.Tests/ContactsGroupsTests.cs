@@ -83,6 +83,25 @@ namespace Independentsoft.Graph.Tests
             Assert.Equal("Team", (await client.GetContactFolders(new UserId("alex@contoso.com"))).Single().DisplayName);
         }
 
+        [Fact]
+        public async Task OwnContactsListedAndContactsAndFoldersCreatedForAUser()
+        {
+            GraphClient client = Service.SignedIn();
+            UserId alex = new UserId("alex@contoso.com");
+            await client.CreateContact(NewContact("Ana", "One"));
+
+            ContactFolder clients = await client.CreateContactFolder(alex, null, "Clients");
+            ContactFolder key = await client.CreateContactFolder(alex, clients.Id, "Key clients");
+            Contact bo = await client.CreateContact(alex, clients.Id, NewContact("Bo", "Two"));
+            await client.CreateContact(alex, null, NewContact("Cy", "Three"));
+
+            Assert.Equal("Ana One", (await client.GetContacts()).Single().DisplayName);
+            Assert.Equal("Cy Three", (await client.GetContacts(alex)).Single().DisplayName);
+            Assert.Equal(bo.Id, (await client.GetContacts(clients.Id, alex)).Single().Id);
+            Assert.Equal("Clients", (await client.GetContactFolders(alex)).Single().DisplayName);
+            Assert.Equal(key.Id, (await client.GetContactFolders(clients.Id, alex)).Single().Id);
+        }
+
         private static async Task<Group> NewGroup(GraphClient client, string name)
         {
             return await client.CreateGroup(new Group { DisplayName = name, MailNickname = name.ToLowerInvariant(), SecurityEnabled = true });
@@ -153,6 +172,9 @@ namespace Independentsoft.Graph.Tests
             Assert.Equal(leads.Id, (await client.GetGroupMembers(team.Id, new Query { Top = 5 })).Single().Id);
             Assert.Equal(alex.Id, (await client.GetGroupOwners(team.Id)).Single().Id);
             Assert.Equal("itemNotFound", (await Assert.ThrowsAsync<GraphException>(() => client.DeleteGroupMember(team.Id, alex.Id))).Code);
+
+            await client.DeleteGroupDirectoryObjectMember(team.Id, leads.Id);
+            Assert.Empty(await client.GetGroupMembers(team.Id));
         }
 
         [Fact]
@@ -171,6 +193,10 @@ namespace Independentsoft.Graph.Tests
             IList<DirectoryObject> everyone = await client.GetGroupTransitiveMembers(all.Id);
             Assert.Equal(new[] { "Team", "Leads" }, everyone.OfType<Group>().Select(g => g.DisplayName));
             Assert.Equal("Alex", everyone.OfType<User>().Single().DisplayName);
+
+            Assert.Empty(await client.GetMyMemberOfGroups());
+            await client.CreateGroupMember(team.Id, "adele@contoso.com");
+            Assert.Equal(team.Id, (await client.GetMyMemberOfGroups()).Single().Id);
         }
 
         [Fact]

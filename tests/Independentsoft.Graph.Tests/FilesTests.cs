@@ -79,6 +79,17 @@ namespace Independentsoft.Graph.Tests
         }
 
         [Fact]
+        public async Task StandardFolderCreatedInRootAndRootChildrenListed()
+        {
+            GraphClient client = Service.SignedIn();
+
+            DriveItem documents = await client.CreateFolderAsync(StandardDriveFolder.Documents);
+
+            Assert.NotNull(documents.FolderProperties);
+            Assert.Equal("Documents", (await client.GetChildrenMyDrive()).Single().Name);
+        }
+
+        [Fact]
         public async Task SmallFileUploadedAndDownloaded()
         {
             GraphClient client = Service.SignedIn();
@@ -107,6 +118,7 @@ namespace Independentsoft.Graph.Tests
             Assert.Equal(content.Length, item.Size);
             Assert.Equal(content, await client.GetDriveItemAsByteArray(item.Id));
 
+            Assert.NotNull(await client.GetCreateUploadSessionAsync("Backups/other.bin", new UserId()));
             UploadSession again = await client.CreateUploadSession("Backups/archive.bin");
             Assert.Equal(item.Id, (await client.UploadDriveItem(again, new byte[] { 1, 2, 3 })).Id);
             Assert.Equal(new byte[] { 1, 2, 3 }, await client.GetDriveItemAsByteArray(item.Id));
@@ -204,6 +216,54 @@ namespace Independentsoft.Graph.Tests
             await client.DeleteSharingPermission(item.Id, link.Id);
             Assert.Empty(await client.GetSharingPermissions(item.Id));
             Assert.Equal("itemNotFound", (await Assert.ThrowsAsync<GraphException>(() => client.GetSharingPermission(item.Id, link.Id))).Code);
+        }
+
+        [Fact]
+        public async Task SharingPermissionCreatedAndPermissionsListed()
+        {
+            GraphClient client = Service.SignedIn();
+            DriveItem item = await client.UploadDriveItem("memo.docx", Encoding.UTF8.GetBytes("memo"));
+
+            SharingPermission link = await client.CreateSharingPermissionAsync(new SharingLink { Type = SharingLinkType.View, Scope = SharingLinkScope.Anonymous }, item.Id);
+
+            Assert.Equal(SharingLinkType.View, link.Link.Type);
+            Permission listed = (await client.GetPermissionsAsync(new UserId(), item.Id)).Single();
+            Assert.Equal(link.Id, listed.Id);
+            Assert.Equal(PermissionType.Read, listed.Roles.Single());
+        }
+
+        [Fact]
+        public async Task SharingInvitationSent()
+        {
+            GraphService.GraphServiceHandler service = Service.Create();
+            GraphClient client = Service.SignedIn(service);
+            DriveItem item = await client.UploadDriveItem("Documents/budget.xlsx", Encoding.UTF8.GetBytes("budget"));
+            SharingInvitationMessage invitation = new SharingInvitationMessage { Message = "Please review", RequireSignIn = true, SendInvitation = true };
+            invitation.Recipients.Add(new DriveRecipient { Email = "alex@contoso.com" });
+            invitation.Roles.Add(SharingInvitationRole.Write);
+
+            await client.SendSharingInvitation(invitation, "Documents/budget.xlsx");
+
+            SharingPermission granted = (await client.GetSharingPermissions(item.Id)).Single();
+            Assert.Equal(PermissionType.Write, granted.Roles.Single());
+            Assert.Equal("alex@contoso.com", granted.Invitation.Email);
+            GraphClient alex = new GraphClient(service) { ClientId = Service.ClientId, Tenant = Service.Tenant, Username = "alex@contoso.com", Password = "Alex-Pass2" };
+            Assert.Equal(item.Id, (await alex.GetSharedDriveItems()).Single().Id);
+        }
+
+        [Fact]
+        public async Task FollowedAndUnfollowed()
+        {
+            GraphClient client = Service.SignedIn();
+            DriveItem plan = await client.UploadDriveItem("plan.docx", Encoding.UTF8.GetBytes("plan"));
+            DriveItem notes = await client.UploadDriveItem("notes.txt", Encoding.UTF8.GetBytes("notes"));
+
+            Assert.Equal("plan.docx", (await client.FollowDriveItem(plan.Id)).Name);
+            await client.FollowDriveItem(notes.Id, false, null, null, null);
+            Assert.Equal(new[] { "notes.txt", "plan.docx" }, (await client.GetFollowedDriveItems()).Select(i => i.Name).OrderBy(n => n));
+
+            await client.UnfollowDriveItem(plan.Id);
+            Assert.Equal(notes.Id, (await client.GetFollowedDriveItems()).Single().Id);
         }
     }
 }

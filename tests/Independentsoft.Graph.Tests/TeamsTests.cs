@@ -103,19 +103,26 @@ namespace Independentsoft.Graph.Tests
         [Fact]
         public async Task ChannelMessagesAndRepliesRead()
         {
-            GraphClient client = Service.SignedIn();
+            GraphService.GraphServiceHandler service = Service.Create();
+            GraphClient client = Service.SignedIn(service);
             string teamId = NewId();
             string channelId = NewId();
-            string messageId = NewId();
+            string messageId = service.AddChannelMessage(teamId, channelId, "Release on Friday?");
+            service.AddChannelMessage(teamId, channelId, "Build is green");
 
             ChatMessage reply = await client.ReplyChatMessageAsync(teamId, channelId, messageId, "Agreed");
+
+            Assert.Equal(new[] { "Release on Friday?", "Build is green" }, (await client.GetChannelMessages(teamId, channelId)).Select(m => m.Body.Content));
+            Assert.Equal(2, (await client.GetChatMessagesAsync(teamId, channelId)).Count);
+            Assert.Equal("Release on Friday?", (await client.GetChannelMessage(teamId, channelId, messageId)).Body.Content);
+            Assert.Equal(messageId, (await client.GetChatMessageAsync(teamId, channelId, messageId)).Id);
+            Assert.Equal(messageId, (await client.GetChatMessageReply(teamId, channelId, new UserId(messageId))).Id);
 
             Assert.Equal("Agreed", Assert.Single(await client.GetChannelMessageReplies(teamId, channelId, messageId)).Body.Content);
             Assert.Single(await client.GetChatMessageReplies(teamId, channelId, messageId));
             Assert.Equal(reply.Id, (await client.GetChannelMessageReply(teamId, channelId, messageId, reply.Id)).Id);
-            Assert.Empty(await client.GetChannelMessages(teamId, channelId));
 
-            GraphException e = await Assert.ThrowsAsync<GraphException>(() => client.GetChannelMessage(teamId, channelId, messageId));
+            GraphException e = await Assert.ThrowsAsync<GraphException>(() => client.GetChannelMessage(teamId, channelId, NewId()));
             Assert.Equal("itemNotFound", e.Code);
         }
 
@@ -150,6 +157,68 @@ namespace Independentsoft.Graph.Tests
             await client.DeleteOnlineMeeting(meeting.Id);
             GraphException e = await Assert.ThrowsAsync<GraphException>(() => client.GetOnlineMeeting(meeting.Id));
             Assert.Equal("itemNotFound", e.Code);
+        }
+
+        [Fact]
+        public async Task TeamCreatedMembersAddedAndJoinedTeamsListed()
+        {
+            GraphClient client = Service.SignedIn();
+            User adele = await client.GetUser();
+            User alex = await client.GetUser("alex@contoso.com");
+            Team team = new Team { DisplayName = "Architecture", Description = "Design reviews" };
+            team.Members.Add(new ConversationMember { UserId = adele.Id, Roles = { "owner" } });
+
+            string location = await client.CreateTeam(team);
+            string teamId = location.Split('\'')[1];
+            Assert.Equal("Design reviews", (await client.GetTeam(teamId)).Description);
+            Assert.Equal(teamId, (await client.GetJoinedTeams()).Single().Id);
+            Assert.Empty(await client.GetJoinedTeams(alex.Id));
+
+            await client.AddUserToTeam(teamId, alex.Id, new ConversationMember { DisplayName = "Alex", UserId = alex.Id });
+            await client.CreateTeamMember(teamId, new ConversationMember { DisplayName = "Guest", Roles = { "guest" } });
+
+            Assert.Equal(teamId, (await client.GetJoinedTeams(new UserId("alex@contoso.com"))).Single().Id);
+            Assert.Equal(new[] { adele.Id, alex.Id, null }, (await client.GetConversationMembersAsync(teamId, null)).Select(m => m.UserId));
+        }
+
+        [Fact]
+        public async Task AllAndIncomingChannelsListed()
+        {
+            GraphService.GraphServiceHandler service = Service.Create();
+            GraphClient client = Service.SignedIn(service);
+            string teamId = NewId();
+            string partnerTeamId = NewId();
+            await client.CreateChannel(teamId, new Channel { DisplayName = "General" });
+            Channel shared = await client.CreateChannel(partnerTeamId, new Channel { DisplayName = "Partners" });
+
+            service.ShareChannel(partnerTeamId, shared.Id, teamId);
+
+            Assert.Equal("General", (await client.GetAllChannels(teamId)).Single().DisplayName);
+            Assert.Equal(shared.Id, (await client.GetIncomingChannels(teamId)).Single().Id);
+            Assert.Empty(await client.GetIncomingChannels(partnerTeamId));
+        }
+
+        [Fact]
+        public async Task ChatsCreatedAndListed()
+        {
+            GraphClient client = Service.SignedIn();
+            User adele = await client.GetUser();
+            User alex = await client.GetUser("alex@contoso.com");
+            Chat lunch = new Chat { Topic = "Lunch crew", Type = ChatType.Group };
+            Chat direct = new Chat { Type = ChatType.OneOnOne };
+
+            foreach (Chat chat in new[] { lunch, direct })
+            {
+                chat.Members.Add(new ConversationMember { UserId = adele.Id, Roles = { "owner" } });
+                chat.Members.Add(new ConversationMember { UserId = alex.Id, Roles = { "owner" } });
+            }
+
+            Chat first = await client.CreateChat(lunch);
+            Chat second = await client.CreateChatAsync(direct);
+
+            Assert.Equal(ChatType.OneOnOne, second.Type);
+            Assert.Equal(new[] { "Lunch crew", null }, (await client.GetChats()).Select(c => c.Topic));
+            Assert.Equal(new[] { first.Id, second.Id }, (await client.GetChats(alex.Id)).Select(c => c.Id));
         }
     }
 }

@@ -118,7 +118,7 @@ namespace Independentsoft.Graph
 
             using (HttpRequestMessage message = new HttpRequestMessage(HttpMethod.Post, uri))
             {
-                message.Content = new StringContent(standardFolder.ToString(), Encoding.UTF8, "application/json");
+                message.Content = new StringContent("{\"name\":\"" + standardFolder.ToString() + "\",\"folder\":{}}", Encoding.UTF8, "application/json");
 
                 using (HttpResponseMessage response = await SendAsync(message).ConfigureAwait(false))
                 {

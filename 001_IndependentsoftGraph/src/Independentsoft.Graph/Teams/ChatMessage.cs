@@ -210,7 +210,7 @@ namespace Independentsoft.Graph.Teams
             deletedTime = jsonObject.GetDateTimeValue("DeletedDateTime");
             Subject = jsonObject.GetStringValue("Subject");
 
-            JsonObject bodyObject = jsonObject.GetObjectValue("Body");
+            JsonObject bodyObject = jsonObject.GetObjectValue("body");
 
             if (bodyObject != null)
             {
@@ -264,7 +264,7 @@ namespace Independentsoft.Graph.Teams
 
 			if (Body != null)
 			{
-				json += JsonWriter.CreatableProperty("Body", Body);
+				json += JsonWriter.CreatableProperty("body", Body);
 			}
 
 			if (!String.IsNullOrEmpty(Summary))
