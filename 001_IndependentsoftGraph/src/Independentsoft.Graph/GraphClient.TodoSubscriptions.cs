@@ -1,5 +1,4 @@
-// To Do tasks and subscriptions: the helpers their GraphClient files call that stood nowhere (and, for
-// Source/Independentsoft.Graph/GraphClient.2.cs, the sites and teams helpers and URLs its other members call).
+// To Do tasks: the helper their GraphClient files call that stood nowhere.
 using System;
 using System.Collections.Generic;
 using System.IO;
