@@ -54,30 +54,9 @@ namespace Independentsoft.Graph
 
             IList<Event> events = new List<Event>();
 
-            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
+            foreach (JsonValue value in (await GetJsonObject(url).ConfigureAwait(false)).GetArrayValues("value"))
             {
-                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
-                {
-                    if (response.IsSuccessStatusCode)
-                    {
-                        using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
-                        {
-                            JsonObject jsonObject = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
-
-                            if (jsonObject != null)
-                            {
-                                foreach (JsonValue value in jsonObject.GetArrayValues("value"))
-                                {
-                                    events.Add(new Event((JsonObject)value));
-                                }
-                            }
-                        }
-                    }
-                    else
-                    {
-                        await OnRequestError(response, url, null).ConfigureAwait(false);
-                    }
-                }
+                events.Add(new Event((JsonObject)value));
             }
 
             return events;

@@ -59,46 +59,16 @@ namespace Independentsoft.Graph
 
         private async Task<Site> GetSiteObject(string url)
         {
-            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
-            {
-                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
-                {
-                    if (!response.IsSuccessStatusCode)
-                    {
-                        await OnRequestError(response, url, null).ConfigureAwait(false);
-                    }
-
-                    using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
-                    {
-                        return new Site((JsonObject)new JsonParser(new StreamReader(stream)).Parse());
-                    }
-                }
-            }
+            return new Site(await GetJsonObject(url).ConfigureAwait(false));
         }
 
         private async Task<IList<Site>> GetSiteCollection(string url)
         {
             IList<Site> sites = new List<Site>();
 
-            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
+            foreach (JsonObject jsonObject in (await GetJsonObject(url).ConfigureAwait(false)).GetArrayValues("value"))
             {
-                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
-                {
-                    if (!response.IsSuccessStatusCode)
-                    {
-                        await OnRequestError(response, url, null).ConfigureAwait(false);
-                    }
-
-                    using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
-                    {
-                        JsonObject parentObject = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
-
-                        foreach (JsonObject jsonObject in parentObject.GetArrayValues("value"))
-                        {
-                            sites.Add(new Site(jsonObject));
-                        }
-                    }
-                }
+                sites.Add(new Site(jsonObject));
             }
 
             return sites;
@@ -108,25 +78,9 @@ namespace Independentsoft.Graph
         {
             IList<List> lists = new List<List>();
 
-            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
+            foreach (JsonObject jsonObject in (await GetJsonObject(url).ConfigureAwait(false)).GetArrayValues("value"))
             {
-                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
-                {
-                    if (!response.IsSuccessStatusCode)
-                    {
-                        await OnRequestError(response, url, null).ConfigureAwait(false);
-                    }
-
-                    using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
-                    {
-                        JsonObject parentObject = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
-
-                        foreach (JsonObject jsonObject in parentObject.GetArrayValues("value"))
-                        {
-                            lists.Add(new List(jsonObject));
-                        }
-                    }
-                }
+                lists.Add(new List(jsonObject));
             }
 
             return lists;
@@ -136,6 +90,26 @@ namespace Independentsoft.Graph
         {
             IList<WebPart> webParts = new List<WebPart>();
 
+            foreach (JsonObject jsonObject in (await GetJsonObject(url).ConfigureAwait(false)).GetArrayValues("value"))
+            {
+                string type = jsonObject.GetStringValue("@odata.type");
+
+                if (type == "#microsoft.graph.standardWebPart")
+                {
+                    webParts.Add(new StandardWebPart(jsonObject));
+                }
+                else if (type == "#microsoft.graph.textWebPart")
+                {
+                    webParts.Add(new TextWebPart(jsonObject));
+                }
+            }
+
+            return webParts;
+        }
+
+        // The JSON object a GET of the URL answers with; a failed response throws through OnRequestError.
+        private async Task<JsonObject> GetJsonObject(string url)
+        {
             using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
             {
                 using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
@@ -147,26 +121,10 @@ namespace Independentsoft.Graph
 
                     using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
                     {
-                        JsonObject parentObject = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
-
-                        foreach (JsonObject jsonObject in parentObject.GetArrayValues("value"))
-                        {
-                            string type = jsonObject.GetStringValue("@odata.type");
-
-                            if (type == "#microsoft.graph.standardWebPart")
-                            {
-                                webParts.Add(new StandardWebPart(jsonObject));
-                            }
-                            else if (type == "#microsoft.graph.textWebPart")
-                            {
-                                webParts.Add(new TextWebPart(jsonObject));
-                            }
-                        }
+                        return (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
                     }
                 }
             }
-
-            return webParts;
         }
 
         // subscriptions: CreateSubscription and GetSubscriptions of Source/Independentsoft.Graph/GraphClient.2.cs.
@@ -197,25 +155,9 @@ namespace Independentsoft.Graph
         {
             IList<Subscription> subscriptions = new List<Subscription>();
 
-            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
+            foreach (JsonObject jsonObject in (await GetJsonObject(url).ConfigureAwait(false)).GetArrayValues("value"))
             {
-                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
-                {
-                    if (!response.IsSuccessStatusCode)
-                    {
-                        await OnRequestError(response, url, null).ConfigureAwait(false);
-                    }
-
-                    using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
-                    {
-                        JsonObject parentObject = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
-
-                        foreach (JsonObject jsonObject in parentObject.GetArrayValues("value"))
-                        {
-                            subscriptions.Add(new Subscription(jsonObject));
-                        }
-                    }
-                }
+                subscriptions.Add(new Subscription(jsonObject));
             }
 
             return subscriptions;

@@ -80,25 +80,9 @@ namespace Independentsoft.Graph
         {
             IList<JsonObject> values = new List<JsonObject>();
 
-            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl))
+            foreach (JsonValue jsonValue in (await GetJsonObject(requestUrl).ConfigureAwait(false)).GetArrayValues("value"))
             {
-                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
-                {
-                    if (!response.IsSuccessStatusCode)
-                    {
-                        await OnRequestError(response, requestUrl, null).ConfigureAwait(false);
-                    }
-
-                    using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
-                    {
-                        JsonObject jsonObject = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
-
-                        foreach (JsonValue jsonValue in jsonObject.GetArrayValues("value"))
-                        {
-                            values.Add((JsonObject)jsonValue);
-                        }
-                    }
-                }
+                values.Add((JsonObject)jsonValue);
             }
 
             return values;
@@ -123,32 +107,7 @@ namespace Independentsoft.Graph
                 requestUrl += "(valuesOnly=true)";
             }
 
-            Workbooks.Range range = null;
-
-            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl))
-            {
-                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
-                {
-                    if (response.IsSuccessStatusCode)
-                    {
-                        using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
-                        {
-                            JsonObject jsonObject = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
-
-                            if (jsonObject != null)
-                            {
-                                range = new Workbooks.Range(jsonObject);
-                            }
-                        }
-                    }
-                    else
-                    {
-                        await OnRequestError(response, requestUrl, null).ConfigureAwait(false);
-                    }
-                }
-            }
-
-            return range;
+            return new Workbooks.Range(await GetJsonObject(requestUrl).ConfigureAwait(false));
         }
 
         // RefreshWorkbookSession (graph/GraphClient.5.cs): keeps the session alive; the session is the one named, else the current one.
