@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using FendaVel.Business.AutomaticUpdates;
 using FendaVel.Business.Interfaces;
+using FendaVel.Business.Interfaces.AdministrationSettings;
 using FendaVel.Business.Interfaces.Authentication.Services;
 using FendaVel.Business.Interfaces.Landen;
 using FendaVel.Business.Interfaces.LocalFeatureFlags;
@@ -54,7 +55,7 @@ namespace FendaVel.Desktop.DependencyConfiguration
         }
     }
 
-    // The host's own services; the optional ones (logger, application settings, administration settings)
+    // The host's own services; the optional ones (logger, application settings)
     // are registered by whoever has them.
     public class DependencyContainerConfiguration : IConfigureDependencyContainer
     {
@@ -67,6 +68,7 @@ namespace FendaVel.Desktop.DependencyConfiguration
             container.Register<ILicenceController>(new LicenceController());
             container.Register<ICachingLandController>(new CachingLandController());
             container.Register<IUpdateManagerProvider>(new UpdateManagerProvider());
+            container.Register<IAdministrationSettingsController>(new AdministrationSettingsController());
         }
     }
 }

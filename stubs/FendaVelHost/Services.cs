@@ -1,10 +1,14 @@
 // Stand-in for the FendaVel host's business services the gateway resolves: feature flags, licence,
-// application settings, administration settings, automatic updates, logging.
+// application settings, administration settings (read from the open administration), automatic updates, logging.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
+using CodeArchitects.VB6Library;
 using FendaVel.Business.Interfaces.Licence;
+using ssBasis;
+using ssDbRecordTree;
+using ssDbToegang;
 
 namespace FendaVel.Business.Interfaces
 {
@@ -87,13 +91,21 @@ namespace FendaVel.Business.Interfaces.AdministrationSettings
         Task<BoekhoudingSettings> GetBoekhoudingSettingsAsync();
     }
 
+    // The host's controller: the settings are the one row of tblBoekhoudingInstellingen in the administration
+    // that is open; with none open there are no settings.
     public class AdministrationSettingsController : IAdministrationSettingsController
     {
-        private readonly BoekhoudingSettings _boekhouding;
-
-        public AdministrationSettingsController(BoekhoudingSettings boekhouding) { _boekhouding = boekhouding; }
-
-        public Task<BoekhoudingSettings> GetBoekhoudingSettingsAsync() => Task.FromResult(_boekhouding);
+        public Task<BoekhoudingSettings> GetBoekhoudingSettingsAsync()
+        {
+            clsDatabase database = clsAdministratie.prpGeopendGet?.prpDatabaseGet;
+            if (database == null) return Task.FromResult<BoekhoudingSettings>(null);
+            clsRecordset rs = database.mtdRecordsetCreate("SELECT fldFactureerBuitenlandseBtw, fldFactureerBuitenlandseBtwActive FROM tblBoekhoudingInstellingen");
+            return Task.FromResult(new BoekhoudingSettings
+            {
+                FactureerBuitenlandseBtw = Conv.AsInt32(rs.mtdRsFieldValueGet("fldFactureerBuitenlandseBtw")) != 0,
+                FactureerBuitenlandseBtwActive = Conv.AsInt32(rs.mtdRsFieldValueGet("fldFactureerBuitenlandseBtwActive")) != 0
+            });
+        }
     }
 }
 

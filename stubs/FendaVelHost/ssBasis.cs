@@ -20,11 +20,15 @@ namespace ssBasis
 
         public clsInstellingen prpInstellingenGet { get; private set; }
 
+        // The administration the host has open: its settings controller reads from it.
+        public static clsAdministratie prpGeopendGet { get; private set; }
+
         public void mtdOpenen(string parFolder, string parNaam, bool parStil)
         {
             mtdSluiten();
             varDatabase = new clsDatabase(Path.Combine(parFolder, parNaam + ".sqlite"));
             prpInstellingenGet = new clsInstellingen();
+            prpGeopendGet = this;
             if (!parStil) Trace.WriteLine($"Administratie {parNaam} geopend.");
         }
 
@@ -32,6 +36,7 @@ namespace ssBasis
         {
             VB6SpecialMethods.SetNothing6(ref varDatabase);
             prpInstellingenGet = null;
+            if (prpGeopendGet == this) prpGeopendGet = null;
         }
     }
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Xml.Linq;
 using BraveNor;
-using FendaVel.Business.Interfaces.AdministrationSettings;
 using FendaVel.Desktop.DependencyConfiguration;
 using FendaVel.ServiceGateways.Interfaces.OnlineSession;
 using Microsoft.Data.Sqlite;
@@ -40,9 +39,9 @@ INSERT INTO tblInkoopOrder VALUES (21, 7001, 0, '2024-03-01', 2, 'Meel', 0), (22
             Directory.Delete(_folder, true);
         }
 
-        private object Sql(string sql)
+        private object Sql(string sql, string naam = "Bakkerij")
         {
-            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(_folder, "Bakkerij.sqlite")))
+            using (var connection = new SqliteConnection("Data Source=" + Path.Combine(_folder, naam + ".sqlite")))
             using (var command = new SqliteCommand(sql, connection))
             {
                 connection.Open();
@@ -150,10 +149,18 @@ INSERT INTO tblInkoopOrder VALUES (21, 7001, 0, '2024-03-01', 2, 'Meel', 0), (22
         [Fact]
         public async Task GetBuitenlandseBtwSettings_ReadsHostSettings()
         {
-            DependencyRoot.RootContainer.Register<IAdministrationSettingsController>(new AdministrationSettingsController(new BoekhoudingSettings { FactureerBuitenlandseBtw = true }));
+            const string settingsTable = "CREATE TABLE tblBoekhoudingInstellingen (fldFactureerBuitenlandseBtw INTEGER, fldFactureerBuitenlandseBtwActive INTEGER);";
+            Sql(settingsTable + "INSERT INTO tblBoekhoudingInstellingen VALUES (1, 0);");
+            Sql(settingsTable + "INSERT INTO tblBoekhoudingInstellingen VALUES (0, 1);", "Molen");
+
             BuitenlandseBtwSettings settings = await _gway.GetBuitenlandseBtwSettings();
             Assert.True(settings.FactureerBuitenlandseBtw);
             Assert.False(settings.FactureerBuitenlandseBtwActive);
+
+            _gway.mtdGWayAdmiOpenen(_folder, "Molen");
+            settings = await _gway.GetBuitenlandseBtwSettings();
+            Assert.False(settings.FactureerBuitenlandseBtw);
+            Assert.True(settings.FactureerBuitenlandseBtwActive);
         }
 
         [Fact]
