@@ -34,7 +34,7 @@ namespace Independentsoft.Graph
 
             if (query != null)
             {
-                url += query.ToString();
+                url += "&" + query.ToString().TrimStart('?');
             }
 
             System.Collections.Generic.IList<Event> occurrences = new System.Collections.Generic.List<Event>();

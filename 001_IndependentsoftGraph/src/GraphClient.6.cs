@@ -80,10 +80,10 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException(nameof(deltaToken));
 			}
 
-			string uri = _serviceRootUrl + "/me/contacts/delta?$deltatoken=" + deltaToken; 
+			string uri = deltaToken.StartsWith("http", StringComparison.OrdinalIgnoreCase) ? deltaToken : _serviceRootUrl + "/me/contacts/delta?$deltatoken=" + deltaToken; 
 			if (query != null)
 			{
-				uri += query.ToString();
+				uri += "&" + query.ToString().TrimStart('?');
 			}
 
 			ContactChanges contactChanges = new ContactChanges();

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Independentsoft.Graph.Calendars;
+using Independentsoft.Graph.QueryOptions;
 using Independentsoft.Graph.Users;
 using Xunit;
 
@@ -36,10 +37,11 @@ namespace Independentsoft.Graph.Tests
             await client.CreateCalendar(new Calendar { Name = "Projects" });
             CalendarGroup team = await client.CreateCalendarGroup("Team");
             await client.CreateCalendar(new Calendar { Name = "Rota" }, (CalendarId)null, new CalendarGroupId(team.Id), new UserId());
+            await client.CreateCalendar(new Calendar { Name = "Duty" }, null, team.Id);
             await client.CreateCalendar(new Calendar { Name = "Alex's" }, new UserId(Alex));
 
             Assert.Equal(new[] { "Projects" }, (await client.GetCalendars()).Select(c => c.Name));
-            Assert.Equal(new[] { "Rota" }, (await client.GetCalendars(new CalendarGroupId(team.Id), new UserId())).Select(c => c.Name));
+            Assert.Equal(new[] { "Rota", "Duty" }, (await client.GetCalendars(new CalendarGroupId(team.Id), new UserId())).Select(c => c.Name));
             Assert.Equal(new[] { "Alex's" }, (await client.GetCalendars(Alex)).Select(c => c.Name));
         }
 
@@ -104,6 +106,7 @@ namespace Independentsoft.Graph.Tests
 
             Assert.Equal(new[] { "Stand-up" }, (await client.GetEvents()).Select(e => e.Subject));
             Assert.Equal(new[] { "Review" }, (await client.GetEvents(projects.Id)).Select(e => e.Subject));
+            Assert.Equal(new[] { "Review" }, (await client.GetEvents(projects.Id, (string)null)).Select(e => e.Subject));
             Assert.Equal(new[] { "Alex only" }, (await client.GetEvents(new UserId(Alex))).Select(e => e.Subject));
         }
 
@@ -142,6 +145,7 @@ namespace Independentsoft.Graph.Tests
             Assert.Equal(new[] { 4, 6, 8, 10 }, occurrences.Select(e => e.Start.Time.Day));
             Assert.All(occurrences, e => Assert.Equal(master.Id, e.SeriesMasterId));
             Assert.All(occurrences, e => Assert.Equal(EventType.Occurrence, e.Type));
+            Assert.Equal(new[] { 4, 6 }, (await client.GetOccurrences(master.Id, new DateTime(2030, 3, 1, 0, 0, 0, DateTimeKind.Utc), new DateTime(2030, 4, 1, 0, 0, 0, DateTimeKind.Utc), new Query { Top = 2 })).Select(e => e.Start.Time.Day));
         }
 
         [Fact]
@@ -217,6 +221,10 @@ namespace Independentsoft.Graph.Tests
             Assert.Equal(new[] { "Kept and renamed", "New", null }, next.Events.Select(e => e.Subject));
             Assert.Equal(gone.Id, next.Events.Last().Id);
             Assert.Empty((await client.GetEventChanges(next.DeltaLink)).Events);
+
+            Calendar projects = await client.CreateCalendar(new Calendar { Name = "Projects" });
+            await client.CreateEvent(Meeting("Review", 5, 14), projects.Id);
+            Assert.Equal("Review", (await client.GetEventChangesAsync(from, from.AddDays(7), projects.Id, (string)null)).Events.Single().Subject);
         }
 
         [Fact]

@@ -52,7 +52,7 @@ namespace Independentsoft.Graph.Tests
         }
 
         [Fact]
-        public async Task ContactChangesFollowedByDeltaToken()
+        public async Task ContactChangesFollowedByDeltaTokenOrLink()
         {
             GraphClient client = Service.SignedIn();
             Contact first = await client.CreateContact(NewContact("Ana", "One"));
@@ -67,6 +67,7 @@ namespace Independentsoft.Graph.Tests
             Assert.Equal(new[] { second.Id, first.Id }, since.Contacts.Select(c => c.Id));
             Assert.Null(since.Contacts[1].DisplayName);
             Assert.NotEqual(all.DeltaLink, since.DeltaLink);
+            Assert.Empty((await client.GetContactChanges(since.DeltaLink, new Query { Top = 10 })).Contacts);
         }
 
         [Fact]

@@ -23,17 +23,17 @@ namespace Independentsoft.Graph
 
         public async Task<Calendar> CreateCalendar(Calendar calendar, string calendarId)
         {
-            return await CreateCalendar(calendar, new CalendarId(calendarId)).ConfigureAwait(false);
+            return await CreateCalendar(calendar, calendarId != null ? new CalendarId(calendarId) : null).ConfigureAwait(false);
         }
 
         public async Task<Calendar> CreateCalendar(Calendar calendar, string calendarId, string calendarGroupId)
         {
-            return await CreateCalendar(calendar, new CalendarId(calendarId), new CalendarGroupId(calendarGroupId)).ConfigureAwait(false);
+            return await CreateCalendar(calendar, calendarId != null ? new CalendarId(calendarId) : null, calendarGroupId != null ? new CalendarGroupId(calendarGroupId) : null).ConfigureAwait(false);
         }
 
         public async Task<Calendar> CreateCalendar(Calendar calendar, string calendarId, string calendarGroupId, string userId)
         {
-            return await CreateCalendar(new UserId(userId), new CalendarGroupId(calendarGroupId), new CalendarId(calendarId), calendar).ConfigureAwait(false);
+            return await CreateCalendar(new UserId(userId), calendarGroupId != null ? new CalendarGroupId(calendarGroupId) : null, calendarId != null ? new CalendarId(calendarId) : null, calendar).ConfigureAwait(false);
         }
 
         public async Task<CalendarGroup> CreateCalendarGroup(string name)

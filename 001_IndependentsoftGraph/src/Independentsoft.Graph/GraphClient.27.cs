@@ -30,22 +30,22 @@ namespace Independentsoft.Graph
 	
 		public async Task<EventChanges> GetEventChangesAsync(DateTime startDate, DateTime endDate, string calendarId)
 		{
-			return await GetEventChanges(startDate, endDate, new CalendarId(calendarId), new UserId(), (Query)null).ConfigureAwait(false);
+			return await GetEventChanges(startDate, endDate, calendarId != null ? new CalendarId(calendarId) : null, new UserId(), (Query)null).ConfigureAwait(false);
 		}
 	
 		public async Task<EventChanges> GetEventChangesAsync(DateTime startDate, DateTime endDate, string calendarId, Query query)
 		{
-			return await GetEventChanges(startDate, endDate, new CalendarId(calendarId), new UserId(), query).ConfigureAwait(false);
+			return await GetEventChanges(startDate, endDate, calendarId != null ? new CalendarId(calendarId) : null, new UserId(), query).ConfigureAwait(false);
 		}
 
 		public async Task<EventChanges> GetEventChangesAsync(DateTime startDate, DateTime endDate, string calendarId, string calendarGroupId)
 		{
-			return await GetEventChanges(startDate, endDate, new CalendarId(calendarId), new CalendarGroupId(calendarGroupId), new UserId(), (Query)null).ConfigureAwait(false);
+			return await GetEventChanges(startDate, endDate, calendarId != null ? new CalendarId(calendarId) : null, calendarGroupId != null ? new CalendarGroupId(calendarGroupId) : null, new UserId(), (Query)null).ConfigureAwait(false);
 		}
 	
 		public async Task<EventChanges> GetEventChangesAsync(DateTime startDate, DateTime endDate, string calendarId, string calendarGroupId, Query query)
 		{
-			return await GetEventChanges(startDate, endDate, new CalendarId(calendarId), new CalendarGroupId(calendarGroupId), new UserId(), query).ConfigureAwait(false);
+			return await GetEventChanges(startDate, endDate, calendarId != null ? new CalendarId(calendarId) : null, calendarGroupId != null ? new CalendarGroupId(calendarGroupId) : null, new UserId(), query).ConfigureAwait(false);
 		}
 	
 		public async Task<EventChanges> GetEventChangesAsync(DateTime startDate, DateTime endDate, CalendarId calendarId)

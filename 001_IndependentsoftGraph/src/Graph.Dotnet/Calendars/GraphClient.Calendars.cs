@@ -35,22 +35,22 @@ namespace Independentsoft.Graph
 
 		public async Task<IList<Event>> GetEvents(string calendarId)
 		{
-			return await GetEvents(new CalendarId(calendarId)).ConfigureAwait(false);
+			return await GetEvents(calendarId != null ? new CalendarId(calendarId) : null).ConfigureAwait(false);
 		}
 
 		public async Task<IList<Event>> GetEvents(string calendarId, UserId userId)
 		{
-			return await GetEvents(new CalendarId(calendarId), userId).ConfigureAwait(false);
+			return await GetEvents(calendarId != null ? new CalendarId(calendarId) : null, userId).ConfigureAwait(false);
 		}
 
 		public async Task<IList<Event>> GetEvents(string calendarId, string calendarGroupId)
 		{
-			return await GetEvents(new CalendarId(calendarId), new CalendarGroupId(calendarGroupId)).ConfigureAwait(false);
+			return await GetEvents(calendarId != null ? new CalendarId(calendarId) : null, calendarGroupId != null ? new CalendarGroupId(calendarGroupId) : null).ConfigureAwait(false);
 		}
 
 		public async Task<IList<Event>> GetEvents(string calendarId, string calendarGroupId, string userId)
 		{
-			return await GetEvents(new CalendarId(calendarId), new CalendarGroupId(calendarGroupId), new UserId(userId)).ConfigureAwait(false);
+			return await GetEvents(calendarId != null ? new CalendarId(calendarId) : null, calendarGroupId != null ? new CalendarGroupId(calendarGroupId) : null, new UserId(userId)).ConfigureAwait(false);
 		}
 
         public async Task<Event> GetEvent(EventMessageId eventMessageId, UserId userId)
