@@ -1,7 +1,8 @@
-// Part of the Graph stand-in: what the calendar and event calls need beyond the generic tree — the default calendar,
-// calendar view, instances and calendar-view delta with recurring events expanded, reminder view, the event actions
-// (accept, tentativelyAccept, decline, cancel, forward, snoozeReminder, dismissReminder), free/busy (getSchedule),
-// findMeetingTimes computed from the events held, and the tenant's rooms and room lists (AddRoom).
+// Part of the Graph stand-in: what the calendar and event calls need beyond the generic tree — the default calendar
+// (its events and calendar view are the owner's), calendar view, instances and calendar-view delta with recurring
+// events expanded, reminder view, the event actions (accept, tentativelyAccept, decline, cancel, forward,
+// snoozeReminder, dismissReminder), free/busy (getSchedule), findMeetingTimes computed from the events held, and the
+// tenant's rooms and room lists (AddRoom).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -34,6 +35,14 @@ namespace GraphService
                 items["/directory/rooms/" + id] = new Entry { Json = room, Seq = ++clock, Version = clock };
                 items["/places/" + id] = new Entry { Json = room, Seq = clock, Version = clock };
             }
+        }
+
+        /// <summary>A …/calendar/… or …/calendars/{default calendar's id}/… path to the events or calendar view turned into the owner's own (…/events, …/calendarView): the default calendar's events are the owner's events.</summary>
+        private string CalendarPath(string path)
+        {
+            string[] segments = path.Split('/');
+            int at = segments.Length > 4 && string.Equals(segments[3], "calendar", StringComparison.OrdinalIgnoreCase) ? 4 : segments.Length > 5 && (bool?)Find(Key(string.Join("/", segments.Take(5))))?.Json["isDefaultCalendar"] == true ? 5 : 0;
+            return at > 0 && (string.Equals(segments[at], "events", StringComparison.OrdinalIgnoreCase) || string.Equals(segments[at], "calendarView", StringComparison.OrdinalIgnoreCase)) ? string.Join("/", segments.Take(3).Concat(segments.Skip(at))) : path;
         }
 
         /// <summary>The key of an item addressed as "collection('id')".</summary>

@@ -1,6 +1,7 @@
-// Part of the Graph stand-in (GraphServiceHandler): what the groups calls need beyond the generic tree (contacts need
-// nothing more): members and owners added by reference ($ref), memberOf and transitive lists computed from them,
-// deleted groups kept under /directory/deletedItems, and addFavorite.
+// Part of the Graph stand-in (GraphServiceHandler): what the contacts and groups calls need beyond the generic tree: a
+// contact or child contact folder addressed by its own id wherever it is held, a child folder's parentFolderId; members
+// and owners bound when a group is made or added by reference ($ref), memberOf and transitive lists computed from them,
+// deleted groups kept under /directory/deletedItems (and taken out of the groups that held them), and addFavorite.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,12 +15,68 @@ namespace GraphService
     {
         private const string DeletedGroups = "/directory/deleteditems/microsoft.graph.group";
 
+        /// <summary>A /users/{id}/contacts/{id} or /users/{id}/contactFolders/{id} path of a contact or child folder held in a contact folder turned into its own key.</summary>
+        private string ContactsPath(string path)
+        {
+            string[] segments = path.Split('/');
+            string area = segments.Length > 4 && segments[1] == "users" ? segments[3].ToLowerInvariant() : null;
+
+            if (area != "contacts" && area != "contactfolders" || !LooksLikeId(segments[4]) || Find(Key(string.Join("/", segments.Take(5)))) != null)
+            {
+                return path;
+            }
+
+            string user = Key("/users/" + segments[2]);
+            string nested = items.Keys.FirstOrDefault(k => k.StartsWith(user + "/contactfolders/", StringComparison.Ordinal) && Last(k) == segments[4].ToLowerInvariant() && Last(Parent(k)) == (area == "contacts" ? "contacts" : "childfolders"));
+            return nested != null ? string.Join("/", new[] { nested }.Concat(segments.Skip(5))) : path;
+        }
+
+        /// <summary>POST …/childFolders of a contact (or mail) folder: the new folder with its parentFolderId.</summary>
+        private HttpResponseMessage OnChildFolders(string key, Dictionary<string, string> query, byte[] body, Grant grant)
+        {
+            JsonObject folder = Body(body);
+            folder["parentFolderId"] = Last(key);
+            return Json(HttpStatusCode.Created, Add(key + "/childfolders", folder));
+        }
+
+        /// <summary>POST /groups: the group, with the users and groups that members@odata.bind and owners@odata.bind name as its members and owners.</summary>
+        private HttpResponseMessage OnGroups(string key, Dictionary<string, string> query, byte[] body, Grant grant)
+        {
+            JsonObject group = Body(body);
+            List<KeyValuePair<string, JsonObject>> bound = new List<KeyValuePair<string, JsonObject>>();
+
+            foreach (string relation in new[] { "members", "owners" })
+            {
+                foreach (JsonNode link in group[relation + "@odata.bind"] as JsonArray ?? new JsonArray())
+                {
+                    bound.Add(new KeyValuePair<string, JsonObject>(relation, Bound((string)link, grant)));
+                }
+
+                group.Remove(relation + "@odata.bind");
+            }
+
+            Add(key + "/groups", group);
+
+            foreach (KeyValuePair<string, JsonObject> reference in bound)
+            {
+                items[key + "/groups/" + group["id"] + "/" + reference.Key + "/" + reference.Value["id"]] = new Entry { Json = reference.Value, Seq = ++clock, Version = clock };
+            }
+
+            return Json(HttpStatusCode.Created, group);
+        }
+
+        /// <summary>The user or group an @odata.id or @odata.bind link names.</summary>
+        private JsonObject Bound(string link, Grant grant)
+        {
+            return DirectoryObject(link.StartsWith(Root, StringComparison.OrdinalIgnoreCase) ? link.Substring(Root.Length) : link, grant);
+        }
+
         /// <summary>POST …/members/$ref or …/owners/$ref with {"@odata.id": "…/users/{id}", "…/groups/{id}", "…/directoryObjects/{id}" or "…/me"}.</summary>
         private HttpResponseMessage OnRef(string key, Dictionary<string, string> query, byte[] body, Grant grant)
         {
             Get(Parent(key));
             string target = (string)Body(body)["@odata.id"] ?? throw Fail(HttpStatusCode.BadRequest, "BadRequest", "The @odata.id of the object to add is missing.");
-            JsonObject member = DirectoryObject(target.StartsWith(Root, StringComparison.OrdinalIgnoreCase) ? target.Substring(Root.Length) : target, grant);
+            JsonObject member = Bound(target, grant);
 
             if (Find(key + "/" + member["id"]) != null)
             {
@@ -124,7 +181,7 @@ namespace GraphService
             return found.Values;
         }
 
-        /// <summary>A deleted group stays listed under /directory/deletedItems/microsoft.graph.group.</summary>
+        /// <summary>A deleted group stays listed under /directory/deletedItems/microsoft.graph.group and leaves the groups it was a member or owner of.</summary>
         partial void Deleting(string key, Entry entry)
         {
             if (Parent(key) == "/groups")
@@ -132,6 +189,11 @@ namespace GraphService
                 JsonObject group = (JsonObject)entry.Json.DeepClone();
                 group["deletedDateTime"] = DateTime.UtcNow.ToString("s") + "Z";
                 items[DeletedGroups + "/" + Last(key)] = new Entry { Json = group, Seq = ++clock, Version = clock };
+
+                foreach (string reference in items.Keys.Where(k => k.StartsWith("/groups/", StringComparison.Ordinal) && Last(k) == Last(key) && (Last(Parent(k)) == "members" || Last(Parent(k)) == "owners")).ToList())
+                {
+                    Remove(reference);
+                }
             }
         }
 

@@ -107,6 +107,8 @@ namespace Independentsoft.Graph.Tests
             Assert.Equal(new[] { "Stand-up" }, (await client.GetEvents()).Select(e => e.Subject));
             Assert.Equal(new[] { "Review" }, (await client.GetEvents(projects.Id)).Select(e => e.Subject));
             Assert.Equal(new[] { "Review" }, (await client.GetEvents(projects.Id, (string)null)).Select(e => e.Subject));
+            Assert.Equal(new[] { "Stand-up" }, (await client.GetEvents((await client.GetDefaultCalendar()).Id)).Select(e => e.Subject));
+            Assert.Equal(new[] { "Stand-up" }, (await client.GetCalendarEventsAsync("adele@contoso.com", null)).Select(e => e.Subject));
             Assert.Equal(new[] { "Alex only" }, (await client.GetEvents(new UserId(Alex))).Select(e => e.Subject));
         }
 
@@ -140,6 +142,7 @@ namespace Independentsoft.Graph.Tests
 
             IList<Event> view = await client.GetCalendarView(new DateTime(2030, 3, 4, 0, 0, 0, DateTimeKind.Utc), new DateTime(2030, 3, 8, 0, 0, 0, DateTimeKind.Utc));
             Assert.Equal(new[] { "4 Daily", "5 Once", "6 Daily" }, view.Select(e => e.Start.Time.Day + " " + e.Subject));
+            Assert.Equal(view.Select(e => e.Id), (await client.GetCalendarView(new DateTime(2030, 3, 4, 0, 0, 0, DateTimeKind.Utc), new DateTime(2030, 3, 8, 0, 0, 0, DateTimeKind.Utc), (await client.GetDefaultCalendar()).Id)).Select(e => e.Id));
 
             IList<Event> occurrences = await client.GetOccurrences(master.Id, new DateTime(2030, 3, 1, 0, 0, 0, DateTimeKind.Utc), new DateTime(2030, 4, 1, 0, 0, 0, DateTimeKind.Utc));
             Assert.Equal(new[] { 4, 6, 8, 10 }, occurrences.Select(e => e.Start.Time.Day));

@@ -32,6 +32,14 @@ namespace Independentsoft.Graph.Tests
             await client.DeleteContact(created.Id);
             GraphException e = await Assert.ThrowsAsync<GraphException>(() => client.GetContact(created.Id));
             Assert.Equal("itemNotFound", e.Code);
+
+            ContactFolder friends = await client.CreateContactFolder("Friends");
+            Contact filed = await client.CreateContact(NewContact("Ana", "One"), friends.Id);
+            Assert.Equal("Ana One", (await client.GetContact(filed.Id)).DisplayName);
+            filed.JobTitle = "Pilot";
+            Assert.Equal("Pilot", (await client.UpdateContact(filed, new List<string> { "jobTitle" })).JobTitle);
+            await client.DeleteContact(filed.Id);
+            Assert.Empty(await client.GetContacts(friends.Id, (UserId)null));
         }
 
         [Fact]
@@ -80,6 +88,7 @@ namespace Independentsoft.Graph.Tests
 
             Assert.Equal("Friends", (await client.GetContactFolders()).Single().DisplayName);
             Assert.Equal(close.Id, (await client.GetContactFolders(friends.Id)).Single().Id);
+            Assert.Equal(friends.Id, (await client.GetContactFolders(friends.Id)).Single().ParentFolderId);
             Assert.Equal("Close \"friends\"", close.DisplayName);
             Assert.Equal("Team", (await client.GetContactFolders(new UserId("alex@contoso.com"))).Single().DisplayName);
         }
@@ -137,9 +146,11 @@ namespace Independentsoft.Graph.Tests
         {
             GraphClient client = Service.SignedIn();
             Group group = await NewGroup(client, "Old");
-            await NewGroup(client, "Kept");
+            Group kept = await NewGroup(client, "Kept");
+            await client.AddGroupMember(kept.Id, group.Id);
 
             await client.DeleteGroup(group.Id);
+            Assert.Empty(await client.GetGroupMembers(kept.Id));
 
             Assert.Equal("itemNotFound", (await Assert.ThrowsAsync<GraphException>(() => client.GetGroupAsync(group.Id))).Code);
             Assert.Equal("Kept", (await client.GetGroups()).Single().DisplayName);
@@ -176,6 +187,10 @@ namespace Independentsoft.Graph.Tests
 
             await client.DeleteGroupDirectoryObjectMember(team.Id, leads.Id);
             Assert.Empty(await client.GetGroupMembers(team.Id));
+
+            Group made = await client.CreateGroup(new Group { DisplayName = "Made", MailNickname = "made", SecurityEnabled = true, Members = { alex.Id, leads.Id }, Owners = { adele.Id } });
+            Assert.Equal(new[] { alex.Id, leads.Id }, (await client.GetGroupMembers(made.Id)).Select(m => m.Id));
+            Assert.Equal(adele.Id, (await client.GetGroupOwners(made.Id)).Single().Id);
         }
 
         [Fact]
