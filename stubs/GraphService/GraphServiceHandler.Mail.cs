@@ -32,6 +32,14 @@ namespace GraphService
         {
             string[] segments = key.Split('/');
 
+            if (method == "POST" && segments.Length > 5 && segments[1] == "users" && segments[3] == "mailfolders" && (Last(key) == "messages" || Last(key) == "childfolders"))
+            {
+                JsonObject item = Body(body);
+                item["parentFolderId"] = Last(Parent(key));
+                answer = Json(HttpStatusCode.Created, Add(key, item));
+                return;
+            }
+
             if (segments.Length < 4 || segments[1] != "users" || segments[3] != "messages")
             {
                 return;
@@ -47,7 +55,7 @@ namespace GraphService
                 }
                 else if (method == "POST")
                 {
-                    key = MailFolder(user, "drafts");
+                    answer = Json(HttpStatusCode.Created, File(user, "drafts", Body(body), null));
                 }
 
                 return;
@@ -99,12 +107,10 @@ namespace GraphService
 
         private HttpResponseMessage OnSend(string key, Dictionary<string, string> query, byte[] body, Grant grant)
         {
-            Entry entry = Get(key);
-            JsonObject message = (JsonObject)entry.Json.DeepClone();
+            JsonObject message = Get(key).Json;
             message["isDraft"] = false;
             message["sentDateTime"] = DateTime.UtcNow.ToString("s") + "Z";
-            Remove(key);
-            File(UserOf(key), "sentitems", message, entry.Content);
+            MoveOrCopy(key, "sentitems", false);
             return Accepted();
         }
 
@@ -241,29 +247,12 @@ namespace GraphService
 
         private HttpResponseMessage OnMove(string key, Dictionary<string, string> query, byte[] body, Grant grant)
         {
-            if (Last(Parent(key)) != "messages")
-            {
-                return MoveOrCopy(key, body, false);
-            }
-
-            Entry entry = Get(key);
-            JsonObject message = (JsonObject)entry.Json.DeepClone();
-            string destination = Destination(body);
-            Remove(key);
-            return Json(HttpStatusCode.Created, File(UserOf(key), destination, message, entry.Content));
+            return MoveOrCopy(key, Destination(body), false);
         }
 
         private HttpResponseMessage OnCopy(string key, Dictionary<string, string> query, byte[] body, Grant grant)
         {
-            if (Last(Parent(key)) != "messages")
-            {
-                return MoveOrCopy(key, body, true);
-            }
-
-            Entry entry = Get(key);
-            JsonObject message = (JsonObject)entry.Json.DeepClone();
-            message.Remove("id");
-            return Json(HttpStatusCode.Created, File(UserOf(key), Destination(body), message, entry.Content));
+            return MoveOrCopy(key, Destination(body), true);
         }
 
         private static string Destination(byte[] body)

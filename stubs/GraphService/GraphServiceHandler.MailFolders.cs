@@ -114,12 +114,12 @@ namespace GraphService
         }
 
         // move and copy of a mail folder (the actions themselves are in GraphServiceHandler.Mail.cs, shared with messages):
-        // the folder, with all under it, goes (or a copy of it goes) under the destination folder.
-        private HttpResponseMessage MoveOrCopy(string key, byte[] body, bool copy)
+        // the folder or message, with all under it, goes (or a copy of it goes) under the destination folder.
+        private HttpResponseMessage MoveOrCopy(string key, string destinationId, bool copy)
         {
             Get(key);
             string user = string.Join("/", key.Split('/').Take(3));
-            string destination = FolderKey(user, (string)Body(body)["destinationId"]);
+            string destination = FolderKey(user, destinationId);
             string collection = destination + (Last(Parent(key)) == "messages" ? "/messages" : "/childfolders");
 
             if (destination == key || destination.StartsWith(key + "/", StringComparison.Ordinal))

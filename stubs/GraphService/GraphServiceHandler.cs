@@ -506,17 +506,17 @@ namespace GraphService
             }
         }
 
-        /// <summary>One page of a collection: $top items from $skiptoken on, with a next link while more remain.</summary>
+        /// <summary>One page of a collection: $top items from $skiptoken (or $skip) on, with a next link keeping the other query options while more remain.</summary>
         private static HttpResponseMessage Page(string key, IEnumerable<JsonObject> values, Dictionary<string, string> query)
         {
             List<JsonObject> all = values.Where(v => Matches(v, query.GetValueOrDefault("$filter")) && Searched(v, query.GetValueOrDefault("search"))).ToList();
-            int skip = int.Parse(query.GetValueOrDefault("$skiptoken") ?? "0");
+            int skip = int.Parse(query.FirstOrDefault(q => string.Equals(q.Key, "$skiptoken", StringComparison.OrdinalIgnoreCase)).Value ?? query.GetValueOrDefault("$skip") ?? "0");
             int top = int.Parse(query.GetValueOrDefault("$top") ?? int.MaxValue.ToString());
             JsonObject page = new JsonObject { ["value"] = new JsonArray(all.Skip(skip).Take(top).Select(v => v.DeepClone()).ToArray()) };
 
-            if (skip + top < all.Count)
+            if (top < all.Count - skip)
             {
-                page["@odata.nextLink"] = Root + key + "?$top=" + top + "&$skiptoken=" + (skip + top);
+                page["@odata.nextLink"] = Root + key + "?" + string.Join("&", query.Where(q => !q.Key.StartsWith("$skip", StringComparison.OrdinalIgnoreCase)).Select(q => q.Key + "=" + Uri.EscapeDataString(q.Value))) + "&$skiptoken=" + (skip + top);
             }
 
             return Json(HttpStatusCode.OK, page);

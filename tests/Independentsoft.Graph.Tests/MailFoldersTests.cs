@@ -34,6 +34,7 @@ namespace Independentsoft.Graph.Tests
             MailFolder alpha = await client.CreateChildlMailFolder(projects.Id, "Alpha");
             MailFolder beta = await client.CreateChildFolder(projects.Id, "Beta");
             MailFolder gamma = await client.CreateChildlMailFolder(new MailFolder("Gamma"), alpha.Id);
+            Assert.Equal(projects.Id, alpha.ParentFolderId);
 
             IList<MailFolder> top = await client.GetMailFolders();
             Assert.Contains(top, f => f.Id == projects.Id && f.DisplayName == "Projects");

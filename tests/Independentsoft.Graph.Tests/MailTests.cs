@@ -42,6 +42,7 @@ namespace Independentsoft.Graph.Tests
             Assert.NotNull(draft.Id);
             Assert.Equal("alex@contoso.com", draft.ToRecipients.Single().Address);
             Assert.Equal(new[] { "Plans" }, await Subjects(client, StandardMailboxFolder.Drafts));
+            Assert.Equal((await client.GetMailFolder("drafts")).Id, draft.ParentFolderId);
         }
 
         [Fact]
@@ -54,6 +55,7 @@ namespace Independentsoft.Graph.Tests
             Assert.Equal(new[] { "One", "Two" }, (await client.GetMessages()).Select(m => m.Subject));
             Assert.Equal(new[] { "Two" }, (await client.GetMessagesAsync(new UserId(), "inbox", null)).Select(m => m.Subject));
             Assert.Equal(new[] { "One" }, (await client.GetMessages(new QueryOptions.Query { Filter = new QueryOptions.IsEqualTo("subject", "One") })).Select(m => m.Subject));
+            Assert.Equal(new[] { "Two" }, (await client.GetMessages(new QueryOptions.Query { Top = 1, Skip = 1 })).Select(m => m.Subject));
         }
 
         [Fact]
@@ -65,6 +67,7 @@ namespace Independentsoft.Graph.Tests
             Message message = await client.GetMessage(created.Id);
 
             Assert.Equal("Question", message.Subject);
+            Assert.Equal((await client.GetMailFolder("inbox")).Id, created.ParentFolderId);
             Assert.Equal("alex@contoso.com", message.From.Address);
             Assert.Equal("Question", (await client.GetMessage(created.Id, "adele@contoso.com")).Subject);
         }
@@ -123,6 +126,7 @@ namespace Independentsoft.Graph.Tests
         {
             GraphClient client = Service.SignedIn();
             Message draft = await client.CreateMessage(NewMessage("Draft to send"));
+            await client.CreateAttachment(new FileAttachment(new byte[] { 1 }, "a.bin", "application/octet-stream"), new MessageId(draft.Id));
 
             await client.SendMessage(draft.Id);
 
@@ -130,6 +134,7 @@ namespace Independentsoft.Graph.Tests
             Message sent = await client.GetMessage(draft.Id);
             Assert.Equal((await client.GetMailFolder("sentitems")).Id, sent.ParentFolderId);
             Assert.False(sent.IsDraft);
+            Assert.Equal("a.bin", (await client.GetAttachments(new MessageId(draft.Id))).Single().Name);
         }
 
         [Fact]
@@ -175,6 +180,7 @@ namespace Independentsoft.Graph.Tests
         {
             GraphClient client = Service.SignedIn();
             Message received = await Received(client, "Old news");
+            await client.CreateAttachment(new FileAttachment(new byte[] { 1 }, "a.bin", "application/octet-stream"), new MessageId(received.Id));
 
             Message copy = await client.CopyMessage(received.Id, "archive");
             Message moved = await client.MoveMessage(received.Id, StandardMailboxFolder.DeletedItems);
@@ -184,6 +190,8 @@ namespace Independentsoft.Graph.Tests
             Assert.Equal(new[] { "Old news" }, await Subjects(client, StandardMailboxFolder.DeletedItems));
             Assert.Equal(new[] { "Old news" }, await Subjects(client, StandardMailboxFolder.Archive));
             Assert.Equal((await client.GetMailFolder("deleteditems")).Id, (await client.GetMessage(moved.Id)).ParentFolderId);
+            Assert.Single(await client.GetAttachments(new MessageId(moved.Id)));
+            Assert.Single(await client.GetAttachments(new MessageId(copy.Id)));
         }
 
         [Fact]

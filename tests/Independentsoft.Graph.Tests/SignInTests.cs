@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using Independentsoft.Graph.QueryOptions;
 using Independentsoft.Graph.Users;
@@ -134,9 +135,11 @@ namespace Independentsoft.Graph.Tests
 
             IList<User> users = await client.GetUsers(new Query { Top = 1 });
             IList<User> filtered = await client.GetUsers(new Query { Filter = new IsEqualTo("displayName", "Alex") });
+            await client.CreateUser(new User { DisplayName = "Allan" });
 
             Assert.Equal(new[] { "adele@contoso.com", "alex@contoso.com" }, new[] { users[0].PrincipalName, users[1].PrincipalName });
             Assert.Equal("alex@contoso.com", Assert.Single(filtered).PrincipalName);
+            Assert.Equal(new[] { "Alex", "Allan" }, (await client.GetUsers(new Query { Top = 1, Filter = new StartsWith("displayName", "Al") })).Select(u => u.DisplayName));
         }
 
         [Fact]
