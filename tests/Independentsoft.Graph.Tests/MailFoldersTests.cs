@@ -207,7 +207,7 @@ namespace Independentsoft.Graph.Tests
             OutlookCategory category = await client.CreateOutlookCategory(new OutlookCategory("Urgent", OutlookCategoryColor.Red));
 
             category.Color = OutlookCategoryColor.Blue;
-            OutlookCategory updated = await client.UpdateOutlookCategory(category);
+            OutlookCategory updated = await client.UpdateOutlookCategory(category, new UserId());
 
             Assert.Equal(OutlookCategoryColor.Blue, updated.Color);
             Assert.Equal("Urgent", updated.DisplayName);
@@ -220,7 +220,7 @@ namespace Independentsoft.Graph.Tests
             GraphClient client = Service.SignedIn();
             OutlookCategory category = await client.CreateOutlookCategory(new OutlookCategory("Later", OutlookCategoryColor.Orange));
 
-            await client.DeleteOutlookCategory(category.Id);
+            await client.DeleteOutlookCategory(category.Id, new UserId());
 
             Assert.Empty(await client.GetOutlookCategories());
             Assert.Equal("itemNotFound", (await Assert.ThrowsAsync<GraphException>(() => client.DeleteOutlookCategory(category.Id))).Code);

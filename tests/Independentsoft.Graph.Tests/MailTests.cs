@@ -37,11 +37,11 @@ namespace Independentsoft.Graph.Tests
         {
             GraphClient client = Service.SignedIn();
 
-            Message draft = await client.CreateMessage(NewMessage("Plans"));
+            Message draft = await client.CreateMessage(NewMessage("Plans\u0001\v"));
 
             Assert.NotNull(draft.Id);
             Assert.Equal("alex@contoso.com", draft.ToRecipients.Single().Address);
-            Assert.Equal(new[] { "Plans" }, await Subjects(client, StandardMailboxFolder.Drafts));
+            Assert.Equal(new[] { "Plans\u0001\v" }, await Subjects(client, StandardMailboxFolder.Drafts));
             Assert.Equal((await client.GetMailFolder("drafts")).Id, draft.ParentFolderId);
         }
 
@@ -242,6 +242,7 @@ namespace Independentsoft.Graph.Tests
             FileAttachment read = (FileAttachment)await client.GetAttachment(added.Id, messageId, (QueryOptions.Query)null);
 
             Assert.Equal("a.bin", listed.Single().Name);
+            Assert.Equal("a.bin", (await client.GetAttachments(new UserId(), messageId)).Single().Name);
             Assert.Equal(new byte[] { 1, 2, 3 }, read.Content);
 
             await client.DeleteAttachment(added.Id, messageId);

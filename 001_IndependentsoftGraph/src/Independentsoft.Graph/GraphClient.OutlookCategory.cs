@@ -53,7 +53,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException(nameof(category));
             }
 
-            string path = userId == null ? "/me/outlook/masterCategories" : "/users/" + userId.Id + "/outlook/masterCategories";
+            string path = (userId ?? new UserId()).Path + "/outlook/masterCategories";
 
             if (!string.IsNullOrEmpty(category.Id))
             {
@@ -156,7 +156,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException(nameof(categoryId));
             }
 
-            var path = userId == null ? "/me/outlook/masterCategories/" + categoryId : "/users/" + userId.Id + "/outlook/masterCategories/" + categoryId;
+            var path = (userId ?? new UserId()).Path + "/outlook/masterCategories/" + categoryId;
           
             string url = Uri.EscapeUriString(_serviceRootUrl + path);
             HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Delete, url)).ConfigureAwait(false);

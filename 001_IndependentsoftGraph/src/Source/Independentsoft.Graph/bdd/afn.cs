@@ -416,7 +416,7 @@ internal class JsonWriter {
 			break;
 		    default:
 			if (c < ' ') {
-			    string hex = atj.qum(14831) + string.Format(atj.qum(14827), c);
+			    string hex = atj.qum(14831) + ((int)c).ToString(atj.qum(14827));
 			    sb.Append(atj.qum(27850) + hex.Substring(hex.Length - 4));
 			} else {
 			    sb.Append(c);

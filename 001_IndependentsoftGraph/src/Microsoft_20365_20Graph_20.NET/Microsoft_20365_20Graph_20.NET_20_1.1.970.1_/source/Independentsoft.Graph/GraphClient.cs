@@ -45,15 +45,15 @@ namespace Independentsoft.Graph
 								{
 									switch (jobj.GetStringValue("@odata.type"))
 									{
-										case "#Microsoft.Graph.fileAttachment":
+										case "#microsoft.graph.fileAttachment":
 											FileAttachment fileAttachment = new FileAttachment(jobj);
 											attachments.Add(fileAttachment);
 											break;
-										case "#Microsoft.Graph.itemAttachment":
+										case "#microsoft.graph.itemAttachment":
 											ItemAttachment itemAttachment = new ItemAttachment(jobj);
 											attachments.Add(itemAttachment);
 											break;
-										case "#Microsoft.Graph.referenceAttachment":
+										case "#microsoft.graph.referenceAttachment":
 											ReferenceAttachment referenceAttachment = new ReferenceAttachment(jobj);
 											attachments.Add(referenceAttachment);
 											break;
