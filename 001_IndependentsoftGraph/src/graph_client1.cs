@@ -55,7 +55,6 @@ namespace Independentsoft.Graph
 
 						request.Content = byteArrayContent;
 
-						OAuthToken = null;
 						httpClient.DefaultRequestHeaders.Authorization = null;
 
 						using (HttpResponseMessage response = await SendAsync(request, true).ConfigureAwait(false))
@@ -100,6 +99,10 @@ namespace Independentsoft.Graph
 
 									return driveItem;
 								}
+							}
+							else
+							{
+								await OnRequestError(response, url, null).ConfigureAwait(false);
 							}
 						}
 					}

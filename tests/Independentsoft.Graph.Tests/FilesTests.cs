@@ -112,6 +112,8 @@ namespace Independentsoft.Graph.Tests
 
             UploadSession session = await client.CreateUploadSession("Backups/archive.bin");
             DriveItem item = await client.UploadChunkedAsync(session, new MemoryStream(content), 65536);
+            Assert.NotNull(client.OAuthToken);
+            Assert.Equal("itemNotFound", (await Assert.ThrowsAsync<GraphException>(() => client.UploadChunkedAsync(session, new MemoryStream(content), 65536))).Code);
 
             Assert.Equal("0", session.NextExpectedRanges.Single().ToString());
             Assert.Equal("archive.bin", item.Name);

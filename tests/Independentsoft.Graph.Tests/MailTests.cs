@@ -263,6 +263,7 @@ namespace Independentsoft.Graph.Tests
 
             UploadSession second = await client.CreateOutlookItemAttachmentUploadSessionAsync(messageId, new AttachmentItem("small.bin", AttachmentType.File, 10), new UserId());
             await client.UploadLargeAttachment(second, new MemoryStream(content, 0, 10), 0);
+            Assert.NotNull(client.OAuthToken);
 
             IList<Attachment> attachments = await client.GetAttachments(messageId);
             Assert.Equal(new[] { "big.bin", "small.bin" }, attachments.Select(a => a.Name));

@@ -98,7 +98,6 @@ namespace Independentsoft.Graph
 
                     using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Put, currentUrl))
                     {
-                        OAuthToken = null;
                         httpClient.DefaultRequestHeaders.Authorization = null;
 
                         request.Content = new ByteArrayContent(bytes, 0, countBytes);

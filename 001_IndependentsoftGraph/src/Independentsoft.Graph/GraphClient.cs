@@ -245,7 +245,11 @@ namespace Independentsoft.Graph
 				await RefreshOAuthToken().ConfigureAwait(false);
 			}
 			
-			if (OAuthToken != null && OAuthToken.AccessToken != null && (httpClient.DefaultRequestHeaders.Authorization == null || (httpClient.DefaultRequestHeaders.Authorization != null && httpClient.DefaultRequestHeaders.Authorization.Parameter != OAuthToken.AccessToken)))
+			if (skipAuthorization)
+			{
+				httpClient.DefaultRequestHeaders.Authorization = null;
+			}
+			else if (OAuthToken != null && OAuthToken.AccessToken != null && (httpClient.DefaultRequestHeaders.Authorization == null || (httpClient.DefaultRequestHeaders.Authorization != null && httpClient.DefaultRequestHeaders.Authorization.Parameter != OAuthToken.AccessToken)))
 			{
 				httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", OAuthToken.AccessToken);
 			}
