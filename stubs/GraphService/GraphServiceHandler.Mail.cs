@@ -32,7 +32,7 @@ namespace GraphService
         {
             string[] segments = key.Split('/');
 
-            if (method == "POST" && segments.Length > 5 && segments[1] == "users" && segments[3] == "mailfolders" && (Last(key) == "messages" || Last(key) == "childfolders"))
+            if (method == "POST" && segments.Length > 5 && segments[1] == "users" && segments[3] == "mailfolders" && Last(key) == "messages")
             {
                 JsonObject item = Body(body);
                 item["parentFolderId"] = Last(Parent(key));
