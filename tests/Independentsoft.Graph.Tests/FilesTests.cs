@@ -3,6 +3,7 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using Independentsoft.Graph.Files;
+using Independentsoft.Graph.Groups;
 using Independentsoft.Graph.Users;
 using Xunit;
 
@@ -29,6 +30,7 @@ namespace Independentsoft.Graph.Tests
             Drive mine = await client.GetMyDrive();
             Drive byId = await client.GetDrive(mine.Id);
             Drive alex = await client.GetDrive(new UserId("alex@contoso.com"));
+            Group sales = await client.CreateGroup(new Group { DisplayName = "Sales", MailNickname = "sales", SecurityEnabled = true });
             GetDrivesResponse drives = await client.GetDrives();
 
             Assert.Equal("OneDrive", mine.Name);
@@ -36,6 +38,7 @@ namespace Independentsoft.Graph.Tests
             Assert.Equal(mine.Id, byId.Id);
             Assert.Equal(mine.Id, (await client.GetDrive()).Id);
             Assert.NotEqual(mine.Id, alex.Id);
+            Assert.NotEqual(mine.Id, (await client.GetDrive(new GroupId(sales.Id))).Id);
             Assert.Equal(mine.Id, drives.Drives.Single().Id);
             Assert.Equal(mine.Id, (await client.GetMyDrives()).Single().Id);
             Assert.Equal("itemNotFound", (await Assert.ThrowsAsync<GraphException>(() => client.GetDrive(UnknownId))).Code);
@@ -53,6 +56,7 @@ namespace Independentsoft.Graph.Tests
 
             Assert.NotNull(root.RootProperties);
             Assert.Equal(root.Id, (await client.GetDriveRoot(drive.Id)).Id);
+            Assert.Equal(root.Id, (await client.GetDriveRoot(new DriveId(drive.Id))).Id);
             Assert.Equal(StandardDriveFolder.Documents, documents.StandardFolder);
             Assert.Equal(root.Id, documents.ParentReference.Id);
             Assert.Equal(documents.Id, (await client.GetStandardDriveFolder(StandardDriveFolder.Documents)).Id);
@@ -129,13 +133,16 @@ namespace Independentsoft.Graph.Tests
         [Fact]
         public async Task CopyMoveDeleteSearch()
         {
-            GraphClient client = Service.SignedIn();
+            GraphService.GraphServiceHandler service = Service.Create();
+            GraphClient client = Service.SignedIn(service);
             Drive drive = await client.GetMyDrive();
             DriveItem source = await client.UploadDriveItem("Inbox/budget.xlsx", Encoding.UTF8.GetBytes("budget"));
             DriveItem archive = await client.CreateDriveItem(drive.Id, new DriveItem { Name = "Archive", FolderProperties = new FolderProperties() });
 
-            await client.CopyDriveItem(drive.Id, source.Id, new ItemReference { Id = archive.Id });
+            AsyncJobStatus status = await client.GetStatusReport(await client.CopyDriveItem(drive.Id, source.Id, new ItemReference { Id = archive.Id }));
             DriveItem copy = (await client.GetDriveItems(archive.Id)).DriveItems.Single();
+            Assert.Equal(JobStatus.Completed, status.Status);
+            Assert.Equal(copy.Id, status.ResourceId);
             Assert.Equal("budget.xlsx", copy.Name);
             Assert.NotEqual(source.Id, copy.Id);
             Assert.Equal(Encoding.UTF8.GetBytes("budget"), await client.GetDriveItemAsByteArray(copy.Id));
@@ -150,6 +157,11 @@ namespace Independentsoft.Graph.Tests
             await client.DeleteDriveItem(moved.Id, new UserId());
             Assert.Equal("itemNotFound", (await Assert.ThrowsAsync<GraphException>(() => client.GetDriveItem(moved.Id))).Code);
             Assert.Equal("budget.xlsx", (await client.SearchDriveItems("budget")).DriveItems.Single().Name);
+
+            GraphClient alex = new GraphClient(service) { ClientId = Service.ClientId, Tenant = Service.Tenant, Username = "alex@contoso.com", Password = "Alex-Pass2" };
+            DriveItem plan = await alex.UploadDriveItem("plan.txt", Encoding.UTF8.GetBytes("plan"));
+            string monitor = await client.CopyDriveItem((await alex.GetMyDrive()).Id, plan.Id, new ItemReference { DriveId = drive.Id, Id = archive.Id });
+            Assert.Equal("plan.txt", (await client.GetDriveItem((await client.GetStatusReport(monitor)).ResourceId)).Name);
         }
 
         [Fact]

@@ -7,6 +7,7 @@ using System.Text;
 using System.Text.Json.Nodes;
 using System.Threading.Tasks;
 using GraphService;
+using Independentsoft.Graph.Users;
 using Independentsoft.Graph.Workbooks;
 using Xunit;
 using Range = Independentsoft.Graph.Workbooks.Range;
@@ -156,6 +157,12 @@ namespace Independentsoft.Graph.Tests
 
             GraphException unknown = await Assert.ThrowsAsync<GraphException>(() => client.GetWorkbookChart(book, sheet.Id, Guid.NewGuid().ToString("N")));
             Assert.Equal("itemNotFound", unknown.Code);
+
+            UserId alex = new UserId("alex@contoso.com");
+            string shared = await Seed(HttpMethod.Post, "/users/alex@contoso.com/drive/root/children", "{\"name\":\"Shared.xlsx\"}");
+            Worksheet alexSheet = await client.CreateWorksheet(shared, "Data", alex);
+            Chart alexChart = await client.CreateWorkbookChartAsync(new Chart { Type = ChartType.Pie, SourceData = "A1:B3" }, shared, alexSheet.Id, alex);
+            Assert.Equal(alexChart.Id, (await client.GetWorkbookCharts(shared, alexSheet.Id, alex)).Single().Id);
         }
 
         [Fact]

@@ -13,7 +13,7 @@ namespace Independentsoft.Graph.Groups
         /// <exclude/>
         public override string Path
         {
-            get { return "groups/" + Id; }
+            get { return "/groups/" + Id; }
         }
     }
 }

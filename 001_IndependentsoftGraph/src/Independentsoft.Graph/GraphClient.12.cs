@@ -55,7 +55,7 @@ namespace Independentsoft.Graph
 			    throw new ArgumentNullException(nameof(driveItemId));
 		    }
 
-		    string uri = GetDriveItemUrl(resourceId, driveItemId) + "/copy";
+		    string uri = GetDriveUrl(resourceId, driveId) + "/items/" + driveItemId + "/copy";
 		    string body = "{";
 
 		    if (parentReference != null)
@@ -82,16 +82,7 @@ namespace Independentsoft.Graph
 				    {
 					    if (response.Headers.Location != null && response.Headers.Location.AbsoluteUri != null)
 					    {
-						    int beginIndexOfId = response.Headers.Location.AbsoluteUri.IndexOf("/monitor/", StringComparison.Ordinal);
-
-						    if (beginIndexOfId > 0)
-						    {
-							    return response.Headers.Location.AbsoluteUri.Substring(0, beginIndexOfId);
-						    }
-						    else
-						    {
-							    return response.Headers.Location.AbsoluteUri;
-						    }
+						    return response.Headers.Location.AbsoluteUri;
 					    }
 				    }
 				    else

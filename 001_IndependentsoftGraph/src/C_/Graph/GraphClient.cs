@@ -166,9 +166,9 @@ namespace Independentsoft.Graph
 
         private string GetDriveUrl(ResourceId resourceId, string driveId)
         {
-            if (driveId != null)
+            if (driveId != null || resourceId is DriveId)
             {
-                return _serviceRootUrl + "/drives/" + driveId;
+                return _serviceRootUrl + "/drives/" + (driveId ?? resourceId.Id);
             }
 
             return _serviceRootUrl + (resourceId != null ? resourceId.Path : "/me") + "/drive";

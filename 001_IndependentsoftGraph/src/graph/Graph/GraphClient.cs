@@ -72,7 +72,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("chart");
             }
 
-            string url = GetWorkbookUrl(null, workbookId)+"/workSheets/" + workSheetId + "/Charts/add";
+            string url = GetWorkbookUrl(resourceId, workbookId)+"/workSheets/" + workSheetId + "/Charts/add";
 
             string jsonBuilder = "";
 
