@@ -1,12 +1,13 @@
 // Part of the Graph stand-in: SharePoint sites. Adds what happens to sites outside the client (an admin creates a site
 // and grants an app a role on it, a user follows a site, a page author adds web parts in the page editor), the "search"
-// keyword of the sites collection, and a PATCH of an item's object property (a list item's fields).
+// keyword of the sites collection, the root site and sites addressed by path, and a PATCH of an item's object property (a list item's fields).
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text.Json.Nodes;
+using System.Text.RegularExpressions;
 
 namespace GraphService
 {
@@ -55,6 +56,33 @@ namespace GraphService
                 Get(Key("/sites/" + siteId + "/pages/" + pageId));
                 return (string)Add("/sites/" + siteId + "/pages/" + pageId + "/webParts", (JsonObject)JsonNode.Parse(webPart))["id"];
             }
+        }
+
+        /// <summary>/sites/root/… (the tenant's root site, made on first use) and /sites/{host}:/sites/{name}[:/…] turned into /sites/{id}/….</summary>
+        private string SitePath(string path)
+        {
+            Match address = Regex.Match(path, @"^/sites/(?:root|([^/:]+):(/[^:]*):?)(/.*)?$", RegexOptions.IgnoreCase);
+
+            if (!address.Success)
+            {
+                return path;
+            }
+
+            string webUrl = "https://" + (address.Groups[1].Success ? address.Groups[1].Value + address.Groups[2].Value.TrimEnd('/') : SharePointHost);
+            string id = Children("/sites").Where(s => string.Equals((string)s.Value.Json["webUrl"], webUrl, StringComparison.OrdinalIgnoreCase)).Select(s => Last(s.Key)).FirstOrDefault();
+
+            if (id == null && !string.Equals(webUrl, "https://" + SharePointHost, StringComparison.OrdinalIgnoreCase))
+            {
+                throw Fail(HttpStatusCode.NotFound, "itemNotFound", "The site '" + webUrl + "' could not be found.");
+            }
+
+            if (id == null)
+            {
+                string now = DateTime.UtcNow.ToString("s") + "Z";
+                id = (string)Add("/sites", new JsonObject { ["name"] = "", ["displayName"] = "Communication site", ["webUrl"] = webUrl, ["root"] = new JsonObject(), ["createdDateTime"] = now, ["lastModifiedDateTime"] = now, ["siteCollection"] = new JsonObject { ["hostname"] = SharePointHost } })["id"];
+            }
+
+            return "/sites/" + id + address.Groups[3].Value;
         }
 
         /// <summary>The "search" keyword of a collection (GET /sites?search=…): items whose name, display name or description contain it; none or "*" keeps all.</summary>

@@ -30,6 +30,8 @@ namespace Independentsoft.Graph.Tests
             Assert.Equal("https://contoso.sharepoint.com/sites/marketing", site.WebUrl);
             Assert.Equal("contoso.sharepoint.com", site.SiteCollection.Hostname);
             Assert.Equal("Marketing", byResource.DisplayName);
+            Assert.Equal(marketing, (await client.GetSite("contoso.sharepoint.com:/sites/marketing")).Id);
+            Assert.Equal("https://contoso.sharepoint.com", (await client.GetSite()).WebUrl);
             Assert.Equal("itemNotFound", (await Assert.ThrowsAsync<GraphException>(() => client.GetSite(UnknownId))).Code);
         }
 
@@ -67,6 +69,7 @@ namespace Independentsoft.Graph.Tests
             Assert.Equal(ListTemplateType.GenericList, read.Info.TemplateType);
             Assert.IsType<TextColumn>(Assert.Single(read.Columns, c => c.Name == "Author").Column);
             Assert.Equal("itemNotFound", (await Assert.ThrowsAsync<GraphException>(() => client.GetList(siteId, UnknownId))).Code);
+            Assert.Equal(lists.Select(l => l.Id), (await client.GetLists("contoso.sharepoint.com:/sites/marketing:")).Select(l => l.Id));
         }
 
         [Fact]
