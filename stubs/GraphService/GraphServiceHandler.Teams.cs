@@ -1,5 +1,6 @@
-// Part of the Graph stand-in: the Teams calls (POST /groups/{id}/team makes the group's team; GET …/chats/getAllMessages lists the messages of all chats;
-// POST /teams makes a team with its members and answers 202 with its Location; a user's joinedTeams and chats are those that hold the user
+// Part of the Graph stand-in: the Teams calls (POST /groups/{id}/team makes the group's team with the group's members and owners;
+// GET …/chats/getAllMessages lists the messages of the user's chats; /users/{id}/chats/{chatId}/… is the chat /chats/{chatId}/…;
+// POST /teams makes a team with its group and members and answers 202 with its Location; a user's joinedTeams and chats are those that hold the user
 // as a member; a team's incomingChannels are the channels other teams share with it). What happens outside the client (a channel shared
 // with another team, a message posted in a channel by someone else) is done by the set-up methods below.
 using System;
@@ -13,26 +14,29 @@ namespace GraphService
 {
     public partial class GraphServiceHandler
     {
-        // POST /groups/{id}/team: the group's team, with the group's id (the group is kept beside it; deleting the group deletes the team).
+        // POST /groups/{id}/team: the group's team, with the group's id and its user members and owners (the group is kept beside it;
+        // deleting the group deletes the team).
         private HttpResponseMessage OnTeam(string key, Dictionary<string, string> query, byte[] body, Grant grant)
         {
             string id = Last(key);
-
-            if (Find(key) == null)
-            {
-                items[key] = new Entry { Json = new JsonObject { ["id"] = id }, Seq = ++clock, Version = clock };
-            }
-
+            Get(key);
             JsonObject team = Body(body);
             team["id"] = id;
             items["/teams/" + id] = new Entry { Json = team, Seq = ++clock, Version = clock };
+
+            foreach (string userId in Children(key + "/members").Concat(Children(key + "/owners")).Where(m => (string)m.Value.Json["@odata.type"] == "#microsoft.graph.user").Select(m => Last(m.Key)).Distinct().ToList())
+            {
+                JsonObject user = Get("/users/" + userId).Json;
+                Add("/teams/" + id + "/members", new JsonObject { ["@odata.type"] = "#microsoft.graph.aadUserConversationMember", ["userId"] = userId, ["displayName"] = (string)user["displayName"], ["email"] = (string)user["mail"], ["roles"] = Find(key + "/owners/" + userId) != null ? new JsonArray("owner") : new JsonArray() });
+            }
+
             return Json(HttpStatusCode.Created, team);
         }
 
-        // GET /users/{id}/chats/getAllMessages: the messages of every chat, oldest first.
+        // GET /users/{id}/chats/getAllMessages: the messages of the chats that hold the user, oldest first.
         private HttpResponseMessage OnGetGetAllMessages(string key, Dictionary<string, string> query, byte[] body, Grant grant)
         {
-            IEnumerable<JsonObject> messages = items.Where(i => Parent(Parent(Parent(i.Key))) == "/chats" || Parent(Parent(Parent(i.Key))) == key)
+            IEnumerable<JsonObject> messages = items.Where(i => Parent(Parent(Parent(i.Key))) == "/chats" && InChat(Parent(Parent(i.Key)), Last(Parent(key))))
                 .Where(i => Last(Parent(i.Key)) == "messages")
                 .OrderBy(i => i.Value.Seq)
                 .Select(i => i.Value.Json);
@@ -52,22 +56,26 @@ namespace GraphService
         }
 
         /// <summary>Another member's part: posts a message in a channel; returns its id.</summary>
-        public string AddChannelMessage(string teamId, string channelId, string content)
+        public string AddChannelMessage(string teamId, string channelId, string userPrincipalName, string content)
         {
             lock (sync)
             {
-                JsonObject message = new JsonObject { ["messageType"] = "message", ["createdDateTime"] = DateTime.UtcNow.ToString("s") + "Z", ["body"] = new JsonObject { ["contentType"] = "text", ["content"] = content } };
+                JsonObject user = Get("/users/" + UserIdOf(userPrincipalName)).Json;
+                JsonObject from = new JsonObject { ["user"] = new JsonObject { ["id"] = (string)user["id"], ["displayName"] = (string)user["displayName"] } };
+                JsonObject message = new JsonObject { ["messageType"] = "message", ["createdDateTime"] = DateTime.UtcNow.ToString("s") + "Z", ["from"] = from, ["body"] = new JsonObject { ["contentType"] = "text", ["content"] = content } };
                 return (string)Add("/teams/" + teamId + "/channels/" + channelId + "/messages", message)["id"];
             }
         }
 
-        // POST /teams: the team, with the members it names kept under it; 202 with the Location of the (finished) creation.
+        // POST /teams: the team and its group (one id), with the members it names kept under it; 202 with the Location of the (finished) creation.
         private HttpResponseMessage OnTeams(string key, Dictionary<string, string> query, byte[] body, Grant grant)
         {
             JsonObject team = Body(body);
             JsonArray members = team["members"] as JsonArray ?? new JsonArray();
             team.Remove("members");
-            string id = (string)Add("/teams", team)["id"];
+            string id = (string)Add("/groups", new JsonObject { ["displayName"] = team["displayName"]?.DeepClone(), ["description"] = team["description"]?.DeepClone(), ["groupTypes"] = new JsonArray("Unified") })["id"];
+            team["id"] = id;
+            items["/teams/" + id] = new Entry { Json = team, Seq = ++clock, Version = clock };
 
             foreach (JsonNode member in members)
             {
@@ -90,7 +98,19 @@ namespace GraphService
         private HttpResponseMessage OnGetChats(string key, Dictionary<string, string> query, byte[] body, Grant grant)
         {
             Get(key);
-            return Page(key + "/chats", Children("/chats").Where(c => (c.Value.Json["members"] as JsonArray ?? new JsonArray()).Any(m => string.Equals((string)m?["userId"], Last(key), StringComparison.OrdinalIgnoreCase))).Select(c => c.Value.Json), query);
+            return Page(key + "/chats", Children("/chats").Where(c => InChat(c.Key, Last(key))).Select(c => c.Value.Json), query);
+        }
+
+        private bool InChat(string chat, string userId)
+        {
+            return (Find(chat)?.Json["members"] as JsonArray ?? new JsonArray()).Any(m => string.Equals((string)m?["userId"], userId, StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>/users/{id}/chats/{chatId}/… of a chat that holds the user turned into /chats/{chatId}/….</summary>
+        private string ChatPath(string path)
+        {
+            string[] s = path.Split('/');
+            return s.Length > 4 && s[1] == "users" && string.Equals(s[3], "chats", StringComparison.OrdinalIgnoreCase) && InChat(Key("/chats/" + s[4]), s[2]) ? "/" + string.Join("/", s.Skip(3)) : path;
         }
 
         // GET /teams/{id}/incomingChannels: the channels of other teams shared with this one.

@@ -311,7 +311,7 @@ namespace GraphService
             }
 
             path = MailboxPath(path);
-            path = SitePath(ContactsPath(CalendarPath(path)));
+            path = ChatPath(SitePath(ContactsPath(CalendarPath(path))));
             Dictionary<string, string> query = ParseForm(request.RequestUri.Query.TrimStart('?'));
             string key = Key(path);
             return Drive(request, ref key, query, body, contentType, grant) ?? Dispatch(request.Method.Method, Key(Workbook(request, key, query)), query, body, contentType, grant);

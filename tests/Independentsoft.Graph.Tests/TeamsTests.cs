@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Independentsoft.Graph.Groups;
 using Independentsoft.Graph.Teams;
 using Independentsoft.Graph.Users;
 using Xunit;
@@ -15,14 +16,27 @@ namespace Independentsoft.Graph.Tests
             return Guid.NewGuid().ToString("N");
         }
 
+        // A team made through the client (POST /teams); its id is in the Location of the creation.
+        private static async Task<string> NewTeam(GraphClient client, string name)
+        {
+            return (await client.CreateTeam(new Team { DisplayName = name })).Split('\'')[1];
+        }
+
         [Fact]
         public async Task TeamsCreatedFromGroupListedReadUpdatedDeleted()
         {
             GraphClient client = Service.SignedIn();
-            string groupId = NewId();
+            User adele = await client.GetUser();
+            User alex = await client.GetUser("alex@contoso.com");
+            string groupId = (await client.CreateGroup(new Group { DisplayName = "Contoso Sales", MailNickname = "sales", SecurityEnabled = true })).Id;
+            await client.CreateGroupMember(groupId, "alex@contoso.com");
+            await client.AddGroupOwner(groupId);
 
             Team created = await client.CreateTeamFromGroup(new Team { DisplayName = "Contoso Sales", Description = "Sales team" }, groupId);
             Assert.Equal(groupId, created.Id);
+            IList<ConversationMember> members = await client.GetTeamMembers(groupId);
+            Assert.Equal(new[] { alex.Id, adele.Id }, members.Select(m => m.UserId));
+            Assert.Equal(new[] { "owner" }, members[1].Roles);
 
             Team read = await client.GetTeam(groupId);
             Assert.Equal("Contoso Sales", read.DisplayName);
@@ -41,7 +55,7 @@ namespace Independentsoft.Graph.Tests
         public async Task TeamMembersAddedListedUpdatedRemoved()
         {
             GraphClient client = Service.SignedIn();
-            string teamId = NewId();
+            string teamId = await NewTeam(client, "Support");
 
             ConversationMember added = await client.AddTeamMember(teamId, new ConversationMember { DisplayName = "Alex", UserId = "alex-id" });
             ConversationMember owner = await client.AddTeamMemberAsync(teamId, new ConversationMember { DisplayName = "Adele", UserId = "https://graph.microsoft.com/v1.0/users('adele-id')", Roles = { "owner" } });
@@ -66,7 +80,7 @@ namespace Independentsoft.Graph.Tests
         public async Task ChannelsCreatedListedReadUpdatedDeleted()
         {
             GraphClient client = Service.SignedIn();
-            string teamId = NewId();
+            string teamId = await NewTeam(client, "Support");
 
             Channel general = await client.CreateChannel(teamId, new Channel { DisplayName = "General", Description = "Everyone" });
             await client.CreateChannel(teamId, new Channel { DisplayName = "Projects" });
@@ -87,8 +101,8 @@ namespace Independentsoft.Graph.Tests
         public async Task ChannelMembersAddedListedRemoved()
         {
             GraphClient client = Service.SignedIn();
-            string teamId = NewId();
-            string channelId = NewId();
+            string teamId = await NewTeam(client, "Support");
+            string channelId = (await client.CreateChannel(teamId, new Channel { DisplayName = "Escalations" })).Id;
 
             ConversationMember member = await client.AddChannelMember(teamId, channelId, new ConversationMember { DisplayName = "Alex", Roles = { "owner" } });
 
@@ -105,16 +119,20 @@ namespace Independentsoft.Graph.Tests
         {
             GraphService.GraphServiceHandler service = Service.Create();
             GraphClient client = Service.SignedIn(service);
-            string teamId = NewId();
-            string channelId = NewId();
-            string messageId = service.AddChannelMessage(teamId, channelId, "Release on Friday?");
-            service.AddChannelMessage(teamId, channelId, "Build is green");
+            string teamId = await NewTeam(client, "Releases");
+            string channelId = (await client.CreateChannel(teamId, new Channel { DisplayName = "General" })).Id;
+            string messageId = service.AddChannelMessage(teamId, channelId, "alex@contoso.com", "Release on Friday?");
+            service.AddChannelMessage(teamId, channelId, "alex@contoso.com", "Build is green");
 
             ChatMessage reply = await client.ReplyChatMessageAsync(teamId, channelId, messageId, "Agreed");
 
             Assert.Equal(new[] { "Release on Friday?", "Build is green" }, (await client.GetChannelMessages(teamId, channelId)).Select(m => m.Body.Content));
             Assert.Equal(2, (await client.GetChatMessagesAsync(teamId, channelId)).Count);
-            Assert.Equal("Release on Friday?", (await client.GetChannelMessage(teamId, channelId, messageId)).Body.Content);
+            ChatMessage read = await client.GetChannelMessage(teamId, channelId, messageId);
+            Assert.Equal("Release on Friday?", read.Body.Content);
+            Assert.Equal("message", read.MessageType);
+            Assert.Equal("Alex", read.From.User.DisplayName);
+            Assert.NotEqual(default(DateTime), read.CreatedTime);
             Assert.Equal(messageId, (await client.GetChatMessageAsync(teamId, channelId, messageId)).Id);
             Assert.Equal(messageId, (await client.GetChatMessageReply(teamId, channelId, new UserId(messageId))).Id);
 
@@ -130,16 +148,24 @@ namespace Independentsoft.Graph.Tests
         public async Task ChatMessagesSentReadListedAcrossChats()
         {
             GraphClient client = Service.SignedIn();
-            string firstChat = NewId();
-            string secondChat = NewId();
+            User adele = await client.GetUser();
+            User alex = await client.GetUser("alex@contoso.com");
+            Chat direct = new Chat { Type = ChatType.OneOnOne };
+            direct.Members.Add(new ConversationMember { UserId = adele.Id, Roles = { "owner" } });
+            direct.Members.Add(new ConversationMember { UserId = alex.Id, Roles = { "owner" } });
+            Chat notes = new Chat { Topic = "Notes", Type = ChatType.Group };
+            notes.Members.Add(new ConversationMember { UserId = adele.Id, Roles = { "owner" } });
+            string firstChat = (await client.CreateChat(direct)).Id;
+            string secondChat = (await client.CreateChat(notes)).Id;
 
             ChatMessage hello = await client.CreateChatMessageAsync(firstChat, "Hello");
             await client.CreateChatMessageAsync(secondChat, new ChatMessage { Body = new ItemBody("Lunch?") });
 
             Assert.Equal("Hello", Assert.Single(await client.GetChatMessages(firstChat)).Body.Content);
             Assert.Equal("Hello", (await client.GetChatMessage(firstChat, hello.Id)).Body.Content);
+            Assert.Equal(hello.Id, (await client.GetChatMessage(firstChat, hello.Id, "alex@contoso.com")).Id);
             Assert.Equal(new[] { "Hello", "Lunch?" }, (await client.GetAllMessagesFromAllChats(new UserId())).Select(m => m.Body.Content));
-            Assert.Empty(await client.GetChats());
+            Assert.Equal("Hello", Assert.Single(await client.GetAllMessagesFromAllChats(new UserId(alex.Id))).Body.Content);
         }
 
         [Fact]
@@ -179,6 +205,9 @@ namespace Independentsoft.Graph.Tests
 
             Assert.Equal(teamId, (await client.GetJoinedTeams(new UserId("alex@contoso.com"))).Single().Id);
             Assert.Equal(new[] { adele.Id, alex.Id, null }, (await client.GetConversationMembersAsync(teamId, null)).Select(m => m.UserId));
+
+            await client.DeleteTeam(teamId);
+            Assert.Empty(await client.GetJoinedTeams());
         }
 
         [Fact]
@@ -186,8 +215,8 @@ namespace Independentsoft.Graph.Tests
         {
             GraphService.GraphServiceHandler service = Service.Create();
             GraphClient client = Service.SignedIn(service);
-            string teamId = NewId();
-            string partnerTeamId = NewId();
+            string teamId = await NewTeam(client, "Contoso");
+            string partnerTeamId = await NewTeam(client, "Fabrikam");
             await client.CreateChannel(teamId, new Channel { DisplayName = "General" });
             Channel shared = await client.CreateChannel(partnerTeamId, new Channel { DisplayName = "Partners" });
 

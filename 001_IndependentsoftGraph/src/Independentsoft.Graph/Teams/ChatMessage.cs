@@ -194,21 +194,21 @@ namespace Independentsoft.Graph.Teams
 		internal ChatMessage(JsonObject jsonObject)
 		{
             id = jsonObject.GetStringValue("id");
-            ReplyToId = jsonObject.GetStringValue("ReplyToId");
+            ReplyToId = jsonObject.GetStringValue("replyToId");
 
-            JsonObject fromObject = jsonObject.GetObjectValue("From");
+            JsonObject fromObject = jsonObject.GetObjectValue("from");
 
             if (fromObject != null)
             {
                 From = new ChatMessageFromIdentitySet(fromObject);
             }
-            ETag = jsonObject.GetStringValue("ETag");
-            MessageType = jsonObject.GetStringValue("MessageType");
-            createdTime = jsonObject.GetDateTimeValue("CreatedDateTime");
-            lastModifiedTime = jsonObject.GetDateTimeValue("LastModifiedDateTime");
-            lastEditedTime = jsonObject.GetDateTimeValue("LastEditedDateTime");
-            deletedTime = jsonObject.GetDateTimeValue("DeletedDateTime");
-            Subject = jsonObject.GetStringValue("Subject");
+            ETag = jsonObject.GetStringValue("etag");
+            MessageType = jsonObject.GetStringValue("messageType");
+            createdTime = jsonObject.GetDateTimeValue("createdDateTime");
+            lastModifiedTime = jsonObject.GetDateTimeValue("lastModifiedDateTime");
+            lastEditedTime = jsonObject.GetDateTimeValue("lastEditedDateTime");
+            deletedTime = jsonObject.GetDateTimeValue("deletedDateTime");
+            Subject = jsonObject.GetStringValue("subject");
 
             JsonObject bodyObject = jsonObject.GetObjectValue("body");
 
@@ -216,9 +216,9 @@ namespace Independentsoft.Graph.Teams
             {
                 Body = new ItemBody(bodyObject);
             }
-            Summary = jsonObject.GetStringValue("Summary");
+            Summary = jsonObject.GetStringValue("summary");
 
-            foreach (JsonObject value in jsonObject.GetArrayValues("Attachments"))
+            foreach (JsonObject value in jsonObject.GetArrayValues("attachments"))
             {
                 if (value != null)
                 {
@@ -227,22 +227,22 @@ namespace Independentsoft.Graph.Teams
                 }
             }
 
-            string importance = jsonObject.GetStringValue("Importance");
+            string importance = jsonObject.GetStringValue("importance");
 
             if (importance != null)
             {
                 this.Importance = EnumConverter.ParseChatMessageImportance(importance);
             }
-            Locale = jsonObject.GetStringValue("Locale");
-            ChatId = jsonObject.GetStringValue("ChatId");
+            Locale = jsonObject.GetStringValue("locale");
+            ChatId = jsonObject.GetStringValue("chatId");
 
-            JsonObject channelIdentityObject = jsonObject.GetObjectValue("ChannelIdentity");
+            JsonObject channelIdentityObject = jsonObject.GetObjectValue("channelIdentity");
 
             if (channelIdentityObject != null)
             {
                 this.ChannelIdentity = new ChannelIdentity(channelIdentityObject);
             }
-            webUrl = jsonObject.GetStringValue("WebUrl");
+            webUrl = jsonObject.GetStringValue("webUrl");
         }
 
 		/// <summary>
@@ -254,12 +254,12 @@ namespace Independentsoft.Graph.Teams
 
 			if (!String.IsNullOrEmpty(MessageType))
 			{
-				json += JsonWriter.CreateStringProperty("MessageType", MessageType);
+				json += JsonWriter.CreateStringProperty("messageType", MessageType);
 			}
 
 			if (!String.IsNullOrEmpty(Subject))
 			{
-				json += JsonWriter.CreateStringProperty("Subject", Subject);
+				json += JsonWriter.CreateStringProperty("subject", Subject);
 			}
 
 			if (Body != null)
@@ -269,27 +269,27 @@ namespace Independentsoft.Graph.Teams
 
 			if (!String.IsNullOrEmpty(Summary))
 			{
-				json += JsonWriter.CreateStringProperty("Summary", Summary);
+				json += JsonWriter.CreateStringProperty("summary", Summary);
 			}
 
 			if (Importance != ChatMessageImportance.Normal)
 			{
-				json += JsonWriter.CreateStringProperty("Importance", EnumConverter.FormatChatMessageImportance(Importance));
+				json += JsonWriter.CreateStringProperty("importance", EnumConverter.FormatChatMessageImportance(Importance));
 			}
 
 			if (!String.IsNullOrEmpty(Locale))
 			{
-				json += JsonWriter.CreateStringProperty("Locale", Locale);
+				json += JsonWriter.CreateStringProperty("locale", Locale);
 			}
 
 			if (!String.IsNullOrEmpty(ChatId))
 			{
-				json += JsonWriter.CreateStringProperty("ChatId", ChatId);
+				json += JsonWriter.CreateStringProperty("chatId", ChatId);
 			}
 
 			if (ChannelIdentity != null)
 			{
-				json += JsonWriter.CreatableProperty("ChannelIdentity", ChannelIdentity);
+				json += JsonWriter.CreatableProperty("channelIdentity", ChannelIdentity);
 			}
 
 			json = json.TrimEnd(new char[] { ',' });

@@ -47,21 +47,21 @@ namespace Independentsoft.Graph.Teams
 		/// <param name="jsonObject">JSON object.</param>
 		internal ChatMessageFromIdentitySet(JsonObject jsonObject)
 		{
-            JsonObject applicationObject = jsonObject.GetObjectValue("Application");
+            JsonObject applicationObject = jsonObject.GetObjectValue("application");
 
             if (applicationObject != null)
             {
                 Application = new Identity(applicationObject);
             }
 
-            JsonObject deviceObject = jsonObject.GetObjectValue("Device");
+            JsonObject deviceObject = jsonObject.GetObjectValue("device");
 
             if (deviceObject != null)
             {
                 Device = new Identity(deviceObject);
             }
 
-            JsonObject userObject = jsonObject.GetObjectValue("User");
+            JsonObject userObject = jsonObject.GetObjectValue("user");
 
             if (userObject != null)
             {
