@@ -120,6 +120,21 @@ namespace Independentsoft.Msg.Tests
         }
 
         [Fact]
+        public void MessageWithCompressedRtfBody_ReadsRtf()
+        {
+            // MS-OXRTFCP 3.1.1: "{\rtf1\ansi\ansicpg1252\pard hello world}" CRLF compressed as Outlook stores it,
+            // with references into the initial dictionary ("{\rtf1\ansi", "\pard") and into its own output
+            byte[] compressed = Convert.FromHexString("2D0000002B0000004C5A4675F1C5C7A703000A0072637067313235423" +
+                "20AF32068656C090020627705B06C647D0A800FA0");
+            CompoundFile file = new CompoundFile(new MemoryStream(new Message { Subject = "Hello" }.GetBytes()));
+            file.Root.DirectoryEntries.Add(new Independentsoft.IO.StructuredStorage.Stream("__substg1.0_10090102", compressed));
+
+            Message opened = new Message(new MemoryStream(file.GetBytes()));
+
+            Assert.Equal("{\\rtf1\\ansi\\ansicpg1252\\pard hello world}\r\n", Encoding.ASCII.GetString(opened.BodyRtf));
+        }
+
+        [Fact]
         public void SaveAppointment_OpensBackWithAppointmentProperties()
         {
             DateTime start = new DateTime(2024, 5, 6, 9, 30, 0);

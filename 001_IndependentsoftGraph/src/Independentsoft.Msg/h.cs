@@ -729,7 +729,7 @@ internal class Util
 
     internal static byte[] DecompressRtf(byte[] buffer)
     {
-        var prefix = Encoding.ASCII.GetBytes("LZFu");
+        var prefix = Encoding.ASCII.GetBytes(@"{\rtf1\ansi\mac\deff0\deftab720{\fonttbl;}{\f0\fnil \froman \fswiss \fmodern \fscript \fdecor MS Sans SerifSymbolArialTimes New RomanCourier{\colortbl\red0\green0\blue0" + "\r\n" + @"\par \pard\plain\f0\fs20\b\i\u\tab\tx");
         var position = 0;
         var outputPosition = 0;
         if (buffer == null || buffer.Length < 16)
