@@ -243,6 +243,11 @@ namespace Independentsoft.Msg
 		private uint multipleStringType = 4126;
 		#endregion
 
+		static Message()
+		{
+			System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
+		}
+
 		public Message()
 		{
 			storeSupportMasks.Add(StoreSupportMask.Attachments);

@@ -24,6 +24,7 @@ internal class MimeUtil
 
 	static MimeUtil()
 	{
+		Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
 		random = new Random();
 		byte[] array = new byte[] { 13, 10, 13, 10 };
 		headerSeparator = array;

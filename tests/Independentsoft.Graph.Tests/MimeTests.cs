@@ -96,6 +96,16 @@ namespace Independentsoft.Email.Mime.Tests
         }
 
         [Fact]
+        public void Windows1252MessageReadsUmlauts()
+        {
+            byte[] head = Encoding.ASCII.GetBytes("Subject: =?windows-1252?Q?Gr=FC=DFe_aus_K=F6ln?=\r\nContent-Type: text/plain; charset=windows-1252\r\n\r\n");
+            Message message = new Message(head.Concat(Encoding.Latin1.GetBytes("Grüße aus Köln")).ToArray());
+
+            Assert.Equal("Grüße aus Köln", message.Subject);
+            Assert.Equal("Grüße aus Köln", message.Body);
+        }
+
+        [Fact]
         public void MimeToMsgAndBack()
         {
             Msg.Message msg = new Msg.Message(new Message(Sample()));

@@ -135,6 +135,17 @@ namespace Independentsoft.Msg.Tests
         }
 
         [Fact]
+        public void AnsiMessageWithWindowsCodePage_OpensBackWithSameText()
+        {
+            Message message = new Message();
+            message.Encoding = CodePagesEncodingProvider.Instance.GetEncoding(1252);
+            message.MessageCodePage = 1252;
+            message.Subject = "Grüße aus Köln";
+
+            Assert.Equal("Grüße aus Köln", new Message(new MemoryStream(message.GetBytes())).Subject);
+        }
+
+        [Fact]
         public void SaveAppointment_OpensBackWithAppointmentProperties()
         {
             DateTime start = new DateTime(2024, 5, 6, 9, 30, 0);
