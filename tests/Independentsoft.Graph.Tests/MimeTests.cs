@@ -203,6 +203,18 @@ namespace Independentsoft.Email.Mime.Tests
         }
 
         [Fact]
+        public void WrittenNamesAndParametersReadBackElsewhere()
+        {
+            Message message = new Message(Encoding.UTF8.GetBytes("Content-Type: multipart/mixed; boundary=\"----=_Part_7\"\r\n\r\n" +
+                "------=_Part_7\r\nContent-Type: text/plain\r\nContent-Disposition: attachment; filename=\"Q1 report.txt\"\r\n\r\nHi\r\n------=_Part_7--\r\n"));
+            message.From = new Mailbox("ines@example.com", "Inès Laurent");
+
+            string written = message.ToString();
+
+            Assert.Contains("From: =?utf-8?B?" + B64("Inès Laurent") + "?= <ines@example.com>\r\n", written);
+        }
+
+        [Fact]
         public void EncodedWordUnderscoreIsSpaceOnlyInQEncoding()
         {
             Message parsed = new Message(Encoding.UTF8.GetBytes("Subject: =?utf-8?Q?a_b=5Fc?= =?utf-8?B?" + B64("_d_") + "?=\r\n\r\n"));

@@ -88,12 +88,12 @@ namespace Independentsoft.Email.Mime
 		{
 			if (from != null)
 			{
-				WriteHeader(text, new Header(StandardHeader.From, from.ToString()));
+				WriteMailboxes(text, StandardHeader.From, new Mailbox[] { from });
 			}
 
 			if (sender != null)
 			{
-				WriteHeader(text, new Header(StandardHeader.Sender, sender.ToString()));
+				WriteMailboxes(text, StandardHeader.Sender, new Mailbox[] { sender });
 			}
 
 			WriteMailboxes(text, StandardHeader.ReplyTo, replyTo);
@@ -131,7 +131,7 @@ namespace Independentsoft.Email.Mime
 
 				for (int i = 0; i < list.Count; i++)
 				{
-					values[i] = list[i].ToString();
+					values[i] = list[i].Name != null && MimeUtil.ContainsNonAscii(list[i].Name) ? MimeUtil.EncodeHeaderValue(list[i].Name.Trim(), "utf-8", headerEncoding).Trim() + " <" + list[i].EmailAddress + ">" : list[i].ToString();
 				}
 
 				WriteHeader(text, new Header(name, string.Join(", ", values)));
