@@ -203,6 +203,15 @@ namespace Independentsoft.Email.Mime.Tests
         }
 
         [Fact]
+        public void AddressListIsSplitBeforeNamesAreDecoded()
+        {
+            Message parsed = new Message(Encoding.UTF8.GetBytes("To: =?utf-8?Q?M=C3=BCller=2C_J=C3=BCrgen?= <jm@example.com>, b@example.com\r\n\r\n"));
+
+            Assert.Equal(new[] { "Müller, Jürgen", null }, parsed.To.Select(m => m.Name));
+            Assert.Equal(new[] { "jm@example.com", "b@example.com" }, parsed.To.Select(m => m.EmailAddress));
+        }
+
+        [Fact]
         public void WrittenNamesAndParametersReadBackElsewhere()
         {
             Message message = new Message(Encoding.UTF8.GetBytes("Content-Type: multipart/mixed; boundary=\"----=_Part_7\"\r\n\r\n" +

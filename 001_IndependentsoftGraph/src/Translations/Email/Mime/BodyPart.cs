@@ -109,7 +109,7 @@ namespace Independentsoft.Email.Mime
 			foreach (Header item in headers)
 			{
 				item.Value = MimeUtil.ReplaceLineBreaks(item.Value).Trim();
-				ParseHeader(EmailUtil.GetStandardHeader(item.Name), MimeUtil.DecodeHeaderValue(item.Value, ref headerEncoding));
+				ParseHeader(EmailUtil.GetStandardHeader(item.Name), item.Value);
 			}
 
 			byte[] content = new byte[buffer.Length - bodyStart];
@@ -157,9 +157,10 @@ namespace Independentsoft.Email.Mime
 			}
 		}
 
-		/// <summary>Takes the value of a parsed header (encoded words decoded).</summary>
+		/// <summary>Takes the value of a parsed header (encoded words decoded here).</summary>
 		internal virtual void ParseHeader(StandardHeader name, string value)
 		{
+			value = MimeUtil.DecodeHeaderValue(value, ref headerEncoding);
 			switch (name)
 			{
 				case StandardHeader.ContentType:

@@ -36,10 +36,10 @@ namespace Independentsoft.Email.Mime
 			switch (name)
 			{
 				case StandardHeader.From:
-					from = value.Trim().Length > 0 ? MimeUtil.ParseMailboxes(value)[0] : null;
+					from = value.Trim().Length > 0 ? ParseMailboxes(value)[0] : null;
 					break;
 				case StandardHeader.Sender:
-					sender = value.Trim().Length > 0 ? MimeUtil.ParseMailboxes(value)[0] : null;
+					sender = value.Trim().Length > 0 ? ParseMailboxes(value)[0] : null;
 					break;
 				case StandardHeader.To:
 					AddMailboxes(to, value);
@@ -54,7 +54,7 @@ namespace Independentsoft.Email.Mime
 					AddMailboxes(replyTo, value);
 					break;
 				case StandardHeader.Subject:
-					subject = value;
+					subject = MimeUtil.DecodeHeaderValue(value, ref headerEncoding);
 					break;
 				case StandardHeader.Date:
 					date = MimeUtil.ParseDate(value).ToLocalTime();
@@ -68,15 +68,31 @@ namespace Independentsoft.Email.Mime
 			}
 		}
 
-		private static void AddMailboxes(IList<Mailbox> list, string value)
+		private void AddMailboxes(IList<Mailbox> list, string value)
 		{
 			if (value.Trim().Length > 0)
 			{
-				foreach (Mailbox mailbox in MimeUtil.ParseMailboxes(value))
+				foreach (Mailbox mailbox in ParseMailboxes(value))
 				{
 					list.Add(mailbox);
 				}
 			}
+		}
+
+		/// <summary>Splits an address list on its commas, then decodes the encoded words of each name.</summary>
+		private IList<Mailbox> ParseMailboxes(string value)
+		{
+			IList<Mailbox> list = MimeUtil.ParseMailboxes(value);
+
+			foreach (Mailbox mailbox in list)
+			{
+				if (mailbox.Name != null)
+				{
+					mailbox.Name = MimeUtil.DecodeHeaderValue(mailbox.Name, ref headerEncoding);
+				}
+			}
+
+			return list;
 		}
 
 		internal override bool IsWritten(StandardHeader name)
