@@ -146,6 +146,22 @@ internal class MimeUtil
 		return false;
 	}
 
+	internal static string QuoteParameterValue(string value)
+	{
+		if (value.Length > 1 && value.StartsWith("\"") && value.EndsWith("\""))
+		{
+			return value;
+		}
+		foreach (char c in value)
+		{
+			if (c <= ' ' || c > '~' || "()<>@,;:\\\"/[]?=".IndexOf(c) > -1)
+			{
+				return "\"" + value + "\"";
+			}
+		}
+		return value.Length > 0 ? value : "\"\"";
+	}
+
 	internal static bool RequiresEncoding(string name, string value)
 	{
 		if (name.ToLower() != atj.qum(2174))

@@ -221,6 +221,8 @@ namespace Independentsoft.Email.Mime.Tests
             string written = message.ToString();
 
             Assert.Contains("From: =?utf-8?B?" + B64("Inès Laurent") + "?= <ines@example.com>\r\n", written);
+            Assert.Contains("boundary=\"----=_Part_7\"\r\n", written);
+            Assert.Contains("filename=\"Q1 report.txt\"\r\n", written);
         }
 
         [Fact]

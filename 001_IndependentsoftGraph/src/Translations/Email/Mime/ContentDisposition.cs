@@ -93,7 +93,7 @@ namespace Independentsoft.Email.Mime
 			{
 				if(parameters[i].Name != null && parameters[i].Value != null)
 				{
-					result = result + " ;" + parameters[i].Name + "=" + parameters[i].Value;
+					result = result + " ;" + parameters[i].Name + "=" + MimeUtil.QuoteParameterValue(parameters[i].Value);
 				}
 			}
 

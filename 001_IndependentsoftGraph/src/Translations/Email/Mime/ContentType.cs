@@ -142,7 +142,7 @@ namespace Independentsoft.Email.Mime
 					{
 						if(parameter.Name!=null && parameter.Value !=null)
 						{
-							result = result + " ;" + parameter.Name + "=" + parameter.Value;
+							result = result + " ;" + parameter.Name + "=" + MimeUtil.QuoteParameterValue(parameter.Value);
 						}
 					}
 				}
