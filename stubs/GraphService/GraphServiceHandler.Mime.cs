@@ -1,7 +1,6 @@
-// Part of the Graph service stand-in (GraphServiceHandler.cs). It adds what a message saved as .msg needs: the MIME text
-// of an item attachment, asked for as /messages/{attachment id}/$value, made from the attached item as a message's is.
+// Part of the Graph service stand-in (GraphServiceHandler.cs). It adds what a message saved as .msg needs: the MIME text of an
+// item attachment, asked for as /messages/{message id}/attachments/{attachment id}/$value, made from the attached item as a message's is.
 using System.Collections.Generic;
-using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text.Json.Nodes;
@@ -10,10 +9,10 @@ namespace GraphService
 {
     public partial class GraphServiceHandler
     {
-        // GET /users/{id}/messages/{id}/$value that names no message: the item attachment of that id among the user's messages.
+        // GET /users/{id}/messages/{id}/attachments/{id}/$value: the MIME text of that item attachment.
         private HttpResponseMessage OnGetValue(string key, Dictionary<string, string> query, byte[] body, Grant grant)
         {
-            JsonObject attachment = items.Where(i => i.Key.StartsWith(UserOf(key) + "/", System.StringComparison.Ordinal) && Last(Parent(i.Key)) == "attachments" && Last(i.Key) == Last(key)).Select(i => i.Value.Json).FirstOrDefault();
+            JsonObject attachment = Find(key)?.Json;
 
             if (attachment == null || !(attachment["item"] is JsonObject item))
             {

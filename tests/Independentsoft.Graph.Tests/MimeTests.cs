@@ -1,7 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net.Http;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using Independentsoft.Email.Mime;
 using Xunit;
@@ -138,11 +141,25 @@ namespace Independentsoft.Email.Mime.Tests
             Assert.Equal(Data, attachment.GetBytes());
         }
 
+        // Hands the requests to the stand-in, keeping their queries.
+        private class RecordingService : HttpClientHandler
+        {
+            public readonly List<string> Queries = new List<string>();
+            private readonly HttpMessageInvoker service = new HttpMessageInvoker(Independentsoft.Graph.Tests.Service.Create());
+
+            protected override Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+            {
+                Queries.Add(Uri.UnescapeDataString(request.RequestUri.Query));
+                return service.SendAsync(request, cancellationToken);
+            }
+        }
+
         [Fact]
         public async Task GraphMessageSavedAsMsg()
         {
-            GraphClient client = Independentsoft.Graph.Tests.Service.SignedIn();
-            Mails.Message message = new Mails.Message { Subject = "Budget", Body = new ItemBody("See the numbers."), From = new EmailAddress("alex@contoso.com", "Alex Wilber") };
+            RecordingService service = new RecordingService();
+            GraphClient client = new GraphClient(service) { ClientId = Independentsoft.Graph.Tests.Service.ClientId, Tenant = Independentsoft.Graph.Tests.Service.Tenant, Username = "adele@contoso.com", Password = "Adele-Pass1" };
+            Mails.Message message = new Mails.Message { Subject = "Budget", Body = new ItemBody("See the numbers."), From = new EmailAddress("alex@contoso.com", "Alex Wilber"), Importance = Importance.High };
             message.ToRecipients.Add(new EmailAddress("adele@contoso.com", "Adele Vance"));
             message.CcRecipients.Add(new EmailAddress("megan@contoso.com", "Megan Bowen"));
             string id = (await client.CreateMessage(message, StandardMailboxFolder.Inbox)).Id;
@@ -161,6 +178,7 @@ namespace Independentsoft.Email.Mime.Tests
             Assert.Equal(new[] { "megan@contoso.com", "adele@contoso.com" }, opened.Recipients.Select(r => r.EmailAddress));
             Assert.Equal(new[] { "Megan Bowen", "Adele Vance" }, opened.Recipients.Select(r => r.DisplayName));
             Assert.Equal("See the numbers.", opened.Body);
+            Assert.Equal(Msg.Importance.High, opened.Importance);
 
             Assert.Equal(2, opened.Attachments.Count);
             Assert.Equal("numbers.bin", opened.Attachments[0].LongFileName);
@@ -170,6 +188,10 @@ namespace Independentsoft.Email.Mime.Tests
             Assert.Equal("Agreed.", attached.Body);
             Assert.Equal("alex@contoso.com", attached.Recipients.Single().EmailAddress);
             Assert.Equal("Budget", (await client.GetMessageFile(id, "adele@contoso.com")).Subject);
+
+            ExtendedPropertyName projectCode = new ExtendedPropertyName("ProjectCode", "{4A3F2C1B-0D9E-4F8A-B7C6-5E4D3C2B1A09}", ExtendedPropertyType.String);
+            await client.GetMessageFile(id, "adele@contoso.com", new List<ExtendedPropertyId> { projectCode });
+            Assert.Contains(service.Queries, query => query.Contains("'" + projectCode + "'"));
         }
 
         [Fact]

@@ -124,30 +124,6 @@ namespace Independentsoft.Graph
 			messageExtendedPropertyIds.Add(StandardMapiPropertyTag.PR_MESSAGE_CODEPAGE);
 			messageExtendedPropertyIds.Add(StandardMapiPropertyTag.PR_INTERNET_CPID);
 
-			string allProperties = "";
-			for (int i = 0; i < messageExtendedPropertyIds.Count; i++)
-			{
-				string item = "'" + messageExtendedPropertyIds[i].ToString().Replace("'", "''") + "'";
-				allProperties += item;
-
-				if (i < messageExtendedPropertyIds.Count - 1)
-				{
-					allProperties += ",";
-				}
-			}
-
-			string allAttachmentProperties = "";
-			for (int i = 0; i < attachmentExtendedPropertyIds.Count; i++)
-			{
-				string item = "'" + attachmentExtendedPropertyIds[i].ToString().Replace("'", "''") + "'";
-				allAttachmentProperties += item;
-
-				if (i < attachmentExtendedPropertyIds.Count - 1)
-				{
-					allAttachmentProperties += ",";
-				}
-			}
-
 			if (extendedPropertyIds != null)
 			{
 				foreach (ExtendedPropertyId id in extendedPropertyIds)
@@ -186,6 +162,30 @@ namespace Independentsoft.Graph
 					{
 						attachmentExtendedPropertyIds.Add(id);
 					}
+				}
+			}
+
+			string allProperties = "";
+			for (int i = 0; i < messageExtendedPropertyIds.Count; i++)
+			{
+				string item = "'" + messageExtendedPropertyIds[i].ToString().Replace("'", "''") + "'";
+				allProperties += item;
+
+				if (i < messageExtendedPropertyIds.Count - 1)
+				{
+					allProperties += ",";
+				}
+			}
+
+			string allAttachmentProperties = "";
+			for (int i = 0; i < attachmentExtendedPropertyIds.Count; i++)
+			{
+				string item = "'" + attachmentExtendedPropertyIds[i].ToString().Replace("'", "''") + "'";
+				allAttachmentProperties += item;
+
+				if (i < attachmentExtendedPropertyIds.Count - 1)
+				{
+					allAttachmentProperties += ",";
 				}
 			}
 
@@ -242,6 +242,8 @@ namespace Independentsoft.Graph
 			{
 				msg.Subject = message.Subject;
 			}
+
+			msg.Importance = (Msg.Importance)Enum.Parse(typeof(Msg.Importance), message.Importance.ToString());
 
 			if (message.Body != null && message.Body.ContentType == ContentType.Text)
 			{
@@ -595,7 +597,7 @@ namespace Independentsoft.Graph
 				{
 					ItemAttachment itemAttachment = (ItemAttachment)attachment;
 
-					string content = await GetMessageMimeContent(itemAttachment.Id, userEmailAddress).ConfigureAwait(false);
+					string content = await GetMessageMimeContent(messageId + "/attachments/" + itemAttachment.Id, userEmailAddress).ConfigureAwait(false);
 
 					if (content != null)
 					{
