@@ -34,7 +34,7 @@ namespace Independentsoft.Graph
 
             if (query != null)
             {
-                url += "&" + query.ToString().TrimStart('?');
+                url += "&" + query.GetQueryString();
             }
 
             System.Collections.Generic.IList<Event> occurrences = new System.Collections.Generic.List<Event>();

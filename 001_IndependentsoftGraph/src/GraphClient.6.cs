@@ -83,7 +83,7 @@ namespace Independentsoft.Graph
 			string uri = deltaToken.StartsWith("http", StringComparison.OrdinalIgnoreCase) ? deltaToken : _serviceRootUrl + "/me/contacts/delta?$deltatoken=" + deltaToken; 
 			if (query != null)
 			{
-				uri += "&" + query.ToString().TrimStart('?');
+				uri += "&" + query.GetQueryString();
 			}
 
 			ContactChanges contactChanges = new ContactChanges();

@@ -72,7 +72,7 @@ namespace Independentsoft.Graph
 
             if (query != null)
             {
-                uri += "&" + query.ToString().TrimStart('?');
+                uri += "&" + query.GetQueryString();
             }
 
             List<Sites.Site> sites = new List<Sites.Site>();

@@ -155,7 +155,7 @@ namespace Independentsoft.Graph
 
                 if (query != null)
                 {
-                    url += "&" + query.ToString().TrimStart('?');
+                    url += "&" + query.GetQueryString();
                 }
             }
 
@@ -187,7 +187,7 @@ namespace Independentsoft.Graph
 
             if (query != null)
             {
-                url += "&" + query.ToString().TrimStart('?');
+                url += "&" + query.GetQueryString();
             }
 
             IList<Calendars.Event> events = new List<Calendars.Event>();
