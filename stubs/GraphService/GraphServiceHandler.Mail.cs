@@ -34,9 +34,7 @@ namespace GraphService
 
             if (method == "POST" && segments.Length > 5 && segments[1] == "users" && segments[3] == "mailfolders" && Last(key) == "messages")
             {
-                JsonObject item = Body(body);
-                item["parentFolderId"] = Last(Parent(key));
-                answer = Json(HttpStatusCode.Created, Add(key, item));
+                answer = Json(HttpStatusCode.Created, File(UserOf(key), Last(Parent(key)), Body(body), null));
                 return;
             }
 
