@@ -107,6 +107,7 @@ namespace Independentsoft.Graph.Tests
             Assert.Equal(new[] { "Stand-up" }, (await client.GetEvents()).Select(e => e.Subject));
             Assert.Equal(new[] { "Review" }, (await client.GetEvents(projects.Id)).Select(e => e.Subject));
             Assert.Equal(new[] { "Review" }, (await client.GetEvents(projects.Id, (string)null)).Select(e => e.Subject));
+            Assert.Equal(new[] { "Review" }, (await client.GetEvents(projects.Id, (string)null, new Query { Top = 5 })).Select(e => e.Subject));
             Assert.Equal(new[] { "Stand-up" }, (await client.GetEvents((await client.GetDefaultCalendar()).Id)).Select(e => e.Subject));
             Assert.Equal(new[] { "Stand-up" }, (await client.GetCalendarEventsAsync("adele@contoso.com", null)).Select(e => e.Subject));
             Assert.Equal(new[] { "Alex only" }, (await client.GetEvents(new UserId(Alex))).Select(e => e.Subject));

@@ -31,7 +31,7 @@ namespace Independentsoft.Graph
 
 		public async Task<IList<Independentsoft.Graph.Calendars.Event>> GetEvents(string calendarId, Query query)
 		{
-			return await GetEvents(new CalendarId(calendarId), query).ConfigureAwait(false);
+			return await GetEvents(calendarId != null ? new CalendarId(calendarId) : null, query).ConfigureAwait(false);
 		}
 
 		public async Task<IList<Independentsoft.Graph.Calendars.Event>> GetEvents(CalendarId calendarId, Query query)
@@ -41,7 +41,7 @@ namespace Independentsoft.Graph
 
 		public async Task<IList<Independentsoft.Graph.Calendars.Event>> GetEvents(string calendarId, string calendarGroupId, Query query)
 		{
-			return await GetEvents(new CalendarId(calendarId), new CalendarGroupId(calendarGroupId), query).ConfigureAwait(false);
+			return await GetEvents(calendarId != null ? new CalendarId(calendarId) : null, calendarGroupId != null ? new CalendarGroupId(calendarGroupId) : null, query).ConfigureAwait(false);
 		}
 
 		public async Task<IList<Independentsoft.Graph.Calendars.Event>> GetEvents(CalendarId calendarId, CalendarGroupId calendarGroupId, Query query)
@@ -51,7 +51,7 @@ namespace Independentsoft.Graph
 
 		public async Task<IList<Independentsoft.Graph.Calendars.Event>> GetEvents(string calendarId, UserId userId, Query query)
 		{
-			return await GetEvents(new CalendarId(calendarId), userId, query).ConfigureAwait(false);
+			return await GetEvents(calendarId != null ? new CalendarId(calendarId) : null, userId, query).ConfigureAwait(false);
 		}
 
 		public async Task<IList<Independentsoft.Graph.Calendars.Event>> GetEvents(CalendarId calendarId, UserId userId, Query query)
@@ -61,7 +61,7 @@ namespace Independentsoft.Graph
 
 		public async Task<IList<Independentsoft.Graph.Calendars.Event>> GetEvents(string calendarId, string calendarGroupId, string userId, Query query)
 		{
-			return await GetEvents(new CalendarId(calendarId), new CalendarGroupId(calendarGroupId), new UserId(userId), query).ConfigureAwait(false);
+			return await GetEvents(calendarId != null ? new CalendarId(calendarId) : null, calendarGroupId != null ? new CalendarGroupId(calendarGroupId) : null, new UserId(userId), query).ConfigureAwait(false);
 		}
 	}
 }
