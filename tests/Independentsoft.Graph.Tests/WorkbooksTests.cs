@@ -7,6 +7,7 @@ using System.Text;
 using System.Text.Json.Nodes;
 using System.Threading.Tasks;
 using GraphService;
+using Independentsoft.Graph.Files;
 using Independentsoft.Graph.Users;
 using Independentsoft.Graph.Workbooks;
 using Xunit;
@@ -82,6 +83,7 @@ namespace Independentsoft.Graph.Tests
             await client.CreateWorksheet(book, "Q2");
 
             Assert.Equal(new[] { "Q1", "Q2" }, (await client.GetWorksheets(book)).Select(w => w.Name));
+            Assert.Equal(new[] { "Q1", "Q2" }, (await client.GetWorksheets(book, new DriveId((await client.GetMyDrive()).Id))).Select(w => w.Name));
 
             Assert.Equal("Q1", (await client.GetWorksheet("/Budget.xlsx", q1.Id)).Name);
             Assert.Equal("Q2", (await client.GetWorksheet("/Budget.xlsx", "Q2")).Name);
@@ -163,6 +165,14 @@ namespace Independentsoft.Graph.Tests
             Worksheet alexSheet = await client.CreateWorksheet(shared, "Data", alex);
             Chart alexChart = await client.CreateWorkbookChartAsync(new Chart { Type = ChartType.Pie, SourceData = "A1:B3" }, shared, alexSheet.Id, alex);
             Assert.Equal(alexChart.Id, (await client.GetWorkbookCharts(shared, alexSheet.Id, alex)).Single().Id);
+        }
+
+        [Fact]
+        public async Task DriveActivitiesListedByDriveId()
+        {
+            string activity = await Seed(HttpMethod.Post, "/me/drive/root/activities", "{\"action\":{\"edit\":{}}}");
+
+            Assert.Equal(activity, (await client.GetDriveItemActivities(new DriveId((await client.GetMyDrive()).Id))).Single().Id);
         }
 
         [Fact]

@@ -13,10 +13,10 @@ namespace Independentsoft.Graph
     // Helpers the workbook files call that stood nowhere, each written once through SendAsync and OnRequestError.
     public partial class GraphClient
     {
-        // The drive of a user, group or site (the signed-in user's when resourceId is null).
+        // The drive of a user, group or site, or a drive by its id (the signed-in user's when resourceId is null).
         private string GetDriveUri(ResourceId resourceId)
         {
-            return _serviceRootUrl + (resourceId ?? new UserId()).Path + "/drive";
+            return GetDriveUrl(resourceId, null);
         }
 
         private string GetDriveItemRequestUrl(ResourceId resourceId, string driveItemId)

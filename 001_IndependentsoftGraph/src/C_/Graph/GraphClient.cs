@@ -176,7 +176,7 @@ namespace Independentsoft.Graph
 
         private string GetResource(ResourceId resourceId)
         {
-            return (resourceId != null ? resourceId.Path : "/me").TrimStart('/') + "/drive/root";
+            return (resourceId is DriveId ? "drives/" + resourceId.Id : (resourceId != null ? resourceId.Path : "/me").TrimStart('/') + "/drive") + "/root";
         }
     }
 }
