@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Text;
+using System.Text.Json.Nodes;
 using System.Threading.Tasks;
 using Independentsoft.Graph.Groups;
 using Independentsoft.Graph.Teams;
@@ -147,7 +151,8 @@ namespace Independentsoft.Graph.Tests
         [Fact]
         public async Task ChatMessagesSentReadListedAcrossChats()
         {
-            GraphClient client = Service.SignedIn();
+            GraphService.GraphServiceHandler service = Service.Create();
+            GraphClient client = Service.SignedIn(service);
             User adele = await client.GetUser();
             User alex = await client.GetUser("alex@contoso.com");
             Chat direct = new Chat { Type = ChatType.OneOnOne };
@@ -166,6 +171,13 @@ namespace Independentsoft.Graph.Tests
             Assert.Equal(hello.Id, (await client.GetChatMessage(firstChat, hello.Id, "alex@contoso.com")).Id);
             Assert.Equal(new[] { "Hello", "Lunch?" }, (await client.GetAllMessagesFromAllChats(new UserId())).Select(m => m.Body.Content));
             Assert.Equal("Hello", Assert.Single(await client.GetAllMessagesFromAllChats(new UserId(alex.Id))).Body.Content);
+
+            // A message with a file attachment, posted the way any Graph caller posts one, read back through the client.
+            HttpRequestMessage post = new HttpRequestMessage(HttpMethod.Post, GraphService.GraphServiceHandler.Root + "/chats/" + firstChat + "/messages") { Content = new StringContent("{\"body\":{\"content\":\"The plan\"},\"attachments\":[{\"id\":\"1\",\"contentType\":\"reference\",\"contentUrl\":\"https://contoso.sharepoint.com/plan.docx\",\"name\":\"plan.docx\"}]}", Encoding.UTF8, "application/json") };
+            post.Headers.Authorization = new AuthenticationHeaderValue("Bearer", client.OAuthToken.AccessToken);
+            string planId = (string)JsonNode.Parse(await (await new HttpClient(service, false).SendAsync(post)).Content.ReadAsStringAsync())["id"];
+            ChatMessageAttachment plan = Assert.Single((await client.GetChatMessage(firstChat, planId)).Attachments);
+            Assert.Equal(new[] { "reference", "plan.docx" }, new[] { plan.ContentType, plan.Name });
         }
 
         [Fact]

@@ -46,9 +46,9 @@ namespace Independentsoft.Graph.Teams
 		/// <param name="jsonObject">JSON object.</param>
 		internal ChatInfo(JsonObject jsonObject)
 		{
-            MessageId = jsonObject.GetStringValue("MessageId");
-            ReplyChainMessageId = jsonObject.GetStringValue("ReplyChainMessageId");
-            ThreadId = jsonObject.GetStringValue("ThreadId");
+            MessageId = jsonObject.GetStringValue("messageId");
+            ReplyChainMessageId = jsonObject.GetStringValue("replyChainMessageId");
+            ThreadId = jsonObject.GetStringValue("threadId");
         }
 
 		/// <summary>
@@ -60,17 +60,17 @@ namespace Independentsoft.Graph.Teams
 
 			if (!String.IsNullOrEmpty(MessageId))
 			{
-				json += JsonWriter.CreateStringProperty("MessageId", MessageId);
+				json += JsonWriter.CreateStringProperty("messageId", MessageId);
 			}
 
 			if (!String.IsNullOrEmpty(ReplyChainMessageId))
 			{
-				json += JsonWriter.CreateStringProperty("ReplyChainMessageId", ReplyChainMessageId);
+				json += JsonWriter.CreateStringProperty("replyChainMessageId", ReplyChainMessageId);
 			}
 
 			if (!String.IsNullOrEmpty(ThreadId))
 			{
-				json += JsonWriter.CreateStringProperty("ThreadId", ThreadId);
+				json += JsonWriter.CreateStringProperty("threadId", ThreadId);
 			}
 
 			json = json.TrimEnd(new char[] { ',' });
@@ -99,19 +99,19 @@ namespace Independentsoft.Graph.Teams
 			}
 			string json = "{";
 
-			if (propertyNames.Contains("MessageId") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(MessageId))))
+			if (propertyNames.Contains("messageId") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(MessageId))))
 			{
-				json += JsonWriter.UpdateStringProperty("MessageId", MessageId);
+				json += JsonWriter.UpdateStringProperty("messageId", MessageId);
 			}
 
-			if (propertyNames.Contains("ReplyChainMessageId") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(ReplyChainMessageId))))
+			if (propertyNames.Contains("replyChainMessageId") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(ReplyChainMessageId))))
 			{
-				json += JsonWriter.UpdateStringProperty("ReplyChainMessageId", ReplyChainMessageId);
+				json += JsonWriter.UpdateStringProperty("replyChainMessageId", ReplyChainMessageId);
 			}
 
-			if (propertyNames.Contains("ThreadId") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(ThreadId))))
+			if (propertyNames.Contains("threadId") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(ThreadId))))
 			{
-				json += JsonWriter.UpdateStringProperty("ThreadId", ThreadId);
+				json += JsonWriter.UpdateStringProperty("threadId", ThreadId);
 			}
 
 			json = json.TrimEnd(new char[] { ',' });

@@ -59,12 +59,12 @@ namespace Independentsoft.Graph.Teams
 		/// <param name="jsonObject">JSON object.</param>
 		internal ChatMessageAttachment(JsonObject jsonObject)
 		{
-            Id = jsonObject.GetStringValue("Id");
-            this.ContentType = jsonObject.GetStringValue("ContentType");
-            ContentUrl = jsonObject.GetStringValue("ContentUrl");
-            Content = jsonObject.GetStringValue("Content");
-            Name = jsonObject.GetStringValue("Name");
-            ThumbnailUrl = jsonObject.GetStringValue("ThumbnailUrl");
+            Id = jsonObject.GetStringValue("id");
+            this.ContentType = jsonObject.GetStringValue("contentType");
+            ContentUrl = jsonObject.GetStringValue("contentUrl");
+            Content = jsonObject.GetStringValue("content");
+            Name = jsonObject.GetStringValue("name");
+            ThumbnailUrl = jsonObject.GetStringValue("thumbnailUrl");
         }
 
 		/// <summary>

@@ -36,7 +36,7 @@ namespace Independentsoft.Graph.Teams
 		/// <param name="jsonObject">JSON object.</param>
 		internal ChatViewpoint(JsonObject jsonObject)
 		{
-            LastMessageReadTime = jsonObject.GetDateTimeValue("LastMessageReadDateTime");
+            LastMessageReadTime = jsonObject.GetDateTimeValue("lastMessageReadDateTime");
         }
 
 		/// <summary>

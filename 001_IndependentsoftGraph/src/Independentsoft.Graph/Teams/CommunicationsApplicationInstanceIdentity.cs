@@ -51,10 +51,10 @@ namespace Independentsoft.Graph.Teams
 		/// <param name="jsonObject">JSON object.</param>
 		internal CommunicationsApplicationInstanceIdentity(JsonObject jsonObject)
 		{
-            Id = jsonObject.GetStringValue("Id");
-            DisplayName = jsonObject.GetStringValue("DisplayName");
-            ApplicationType = jsonObject.GetStringValue("ApplicationType");
-            IsHidden = jsonObject.GetBooleanValue("IsHidden");
+            Id = jsonObject.GetStringValue("id");
+            DisplayName = jsonObject.GetStringValue("displayName");
+            ApplicationType = jsonObject.GetStringValue("applicationType");
+            IsHidden = jsonObject.GetBooleanValue("hidden");
         }
 
 		/// <summary>
@@ -66,22 +66,22 @@ namespace Independentsoft.Graph.Teams
 
 			if (!String.IsNullOrEmpty(Id))
 			{
-				json += JsonWriter.CreateStringProperty("Id", Id);
+				json += JsonWriter.CreateStringProperty("id", Id);
 			}
 
 			if (!String.IsNullOrEmpty(DisplayName))
 			{
-				json += JsonWriter.CreateStringProperty("DisplayName", DisplayName);
+				json += JsonWriter.CreateStringProperty("displayName", DisplayName);
 			}
 
 			if (!String.IsNullOrEmpty(ApplicationType))
 			{
-				json += JsonWriter.CreateStringProperty("ApplicationType", ApplicationType);
+				json += JsonWriter.CreateStringProperty("applicationType", ApplicationType);
 			}
 
 			if (IsHidden != false)
 			{
-				json += JsonWriter.CreateBoolProperty("IsHidden", IsHidden);
+				json += JsonWriter.CreateBoolProperty("hidden", IsHidden);
 			}
 
 			json = json.TrimEnd(new char[] { ',' });
@@ -110,24 +110,24 @@ namespace Independentsoft.Graph.Teams
 			}
 			string json = "{";
 
-			if (propertyNames.Contains("Id") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(Id))))
+			if (propertyNames.Contains("id") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(Id))))
 			{
-				json += JsonWriter.UpdateStringProperty("Id", Id);
+				json += JsonWriter.UpdateStringProperty("id", Id);
 			}
 
-			if (propertyNames.Contains("DisplayName") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(DisplayName))))
+			if (propertyNames.Contains("displayName") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(DisplayName))))
 			{
-				json += JsonWriter.UpdateStringProperty("DisplayName", DisplayName);
+				json += JsonWriter.UpdateStringProperty("displayName", DisplayName);
 			}
 
-			if (propertyNames.Contains("ApplicationType") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(ApplicationType))))
+			if (propertyNames.Contains("applicationType") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(ApplicationType))))
 			{
-				json += JsonWriter.UpdateStringProperty("ApplicationType", ApplicationType);
+				json += JsonWriter.UpdateStringProperty("applicationType", ApplicationType);
 			}
 
-			if (propertyNames.Contains("IsHidden") || (propertyNames.Count == 0))
+			if (propertyNames.Contains("hidden") || (propertyNames.Count == 0))
 			{
-				json += JsonWriter.UpdateBoolProperty("IsHidden", IsHidden);
+				json += JsonWriter.UpdateBoolProperty("hidden", IsHidden);
 			}
 
 			json = json.TrimEnd(new char[] { ',' });

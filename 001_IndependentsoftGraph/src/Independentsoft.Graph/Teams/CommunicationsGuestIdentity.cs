@@ -41,8 +41,8 @@ namespace Independentsoft.Graph.Teams
 		/// <param name="jsonObject">JSON object.</param>
 		internal CommunicationsGuestIdentity(JsonObject jsonObject)
 		{
-            Id = jsonObject.GetStringValue("Id");
-            DisplayName = jsonObject.GetStringValue("DisplayName");
+            Id = jsonObject.GetStringValue("id");
+            DisplayName = jsonObject.GetStringValue("displayName");
         }
 
 		/// <summary>
@@ -54,12 +54,12 @@ namespace Independentsoft.Graph.Teams
 
 			if (!String.IsNullOrEmpty(Id))
 			{
-				json += JsonWriter.CreateStringProperty("Id", Id);
+				json += JsonWriter.CreateStringProperty("id", Id);
 			}
 
 			if (!String.IsNullOrEmpty(DisplayName))
 			{
-				json += JsonWriter.CreateStringProperty("DisplayName", DisplayName);
+				json += JsonWriter.CreateStringProperty("displayName", DisplayName);
 			}
 
 			json = json.TrimEnd(new char[] { ',' });
@@ -88,14 +88,14 @@ namespace Independentsoft.Graph.Teams
 			}
 			string json = "{";
 
-			if (propertyNames.Contains("Id") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(Id))))
+			if (propertyNames.Contains("id") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(Id))))
 			{
-				json += JsonWriter.UpdateStringProperty("Id", Id);
+				json += JsonWriter.UpdateStringProperty("id", Id);
 			}
 
-			if (propertyNames.Contains("DisplayName") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(DisplayName))))
+			if (propertyNames.Contains("displayName") || ((propertyNames.Count == 0) && (!String.IsNullOrEmpty(DisplayName))))
 			{
-				json += JsonWriter.UpdateStringProperty("DisplayName", DisplayName);
+				json += JsonWriter.UpdateStringProperty("displayName", DisplayName);
 			}
 
 			json = json.TrimEnd(new char[] { ',' });
