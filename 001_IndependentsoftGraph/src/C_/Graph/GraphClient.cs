@@ -176,7 +176,7 @@ namespace Independentsoft.Graph
 
         private string GetResource(ResourceId resourceId)
         {
-            return (resourceId is DriveId ? "drives/" + resourceId.Id : (resourceId != null ? resourceId.Path : "/me").TrimStart('/') + "/drive") + "/root";
+            return GetDriveUrl(resourceId, null).Substring(_serviceRootUrl.Length).TrimStart('/') + "/root";
         }
     }
 }
