@@ -1,4 +1,9 @@
 using System.Collections.Generic;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Text;
+using System.Text.Json.Nodes;
+using System.Threading.Tasks;
 using GraphService;
 using Xunit;
 
@@ -26,6 +31,24 @@ namespace Independentsoft.Graph.Tests
         public static GraphClient SignedIn()
         {
             return SignedIn(Create());
+        }
+
+        // Puts into the stand-in what no client call writes, the way any Graph caller would: a request carrying
+        // the client's token. Returns the id of what it made.
+        public static async Task<string> Seed(GraphServiceHandler service, GraphClient client, HttpMethod method, string path, string json)
+        {
+            if (client.OAuthToken == null)
+            {
+                await client.GetAccessToken();
+            }
+
+            using (HttpClient http = new HttpClient(service, false))
+            {
+                http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", client.OAuthToken.AccessToken);
+                HttpResponseMessage response = await http.SendAsync(new HttpRequestMessage(method, GraphServiceHandler.Root + path) { Content = new StringContent(json, Encoding.UTF8, "application/json") });
+                Assert.True(response.IsSuccessStatusCode);
+                return (string)JsonNode.Parse(await response.Content.ReadAsStringAsync())["id"];
+            }
         }
     }
 }

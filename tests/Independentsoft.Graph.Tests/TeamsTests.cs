@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
-using System.Net.Http.Headers;
-using System.Text;
-using System.Text.Json.Nodes;
 using System.Threading.Tasks;
 using Independentsoft.Graph.Groups;
 using Independentsoft.Graph.Teams;
@@ -173,9 +170,7 @@ namespace Independentsoft.Graph.Tests
             Assert.Equal("Hello", Assert.Single(await client.GetAllMessagesFromAllChats(new UserId(alex.Id))).Body.Content);
 
             // A message with a file attachment, posted the way any Graph caller posts one, read back through the client.
-            HttpRequestMessage post = new HttpRequestMessage(HttpMethod.Post, GraphService.GraphServiceHandler.Root + "/chats/" + firstChat + "/messages") { Content = new StringContent("{\"body\":{\"content\":\"The plan\"},\"attachments\":[{\"id\":\"1\",\"contentType\":\"reference\",\"contentUrl\":\"https://contoso.sharepoint.com/plan.docx\",\"name\":\"plan.docx\"}]}", Encoding.UTF8, "application/json") };
-            post.Headers.Authorization = new AuthenticationHeaderValue("Bearer", client.OAuthToken.AccessToken);
-            string planId = (string)JsonNode.Parse(await (await new HttpClient(service, false).SendAsync(post)).Content.ReadAsStringAsync())["id"];
+            string planId = await Service.Seed(service, client, HttpMethod.Post, "/chats/" + firstChat + "/messages", "{\"body\":{\"content\":\"The plan\"},\"attachments\":[{\"id\":\"1\",\"contentType\":\"reference\",\"contentUrl\":\"https://contoso.sharepoint.com/plan.docx\",\"name\":\"plan.docx\"}]}");
             ChatMessageAttachment plan = Assert.Single((await client.GetChatMessage(firstChat, planId)).Attachments);
             Assert.Equal(new[] { "reference", "plan.docx" }, new[] { plan.ContentType, plan.Name });
         }

@@ -2,9 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
-using System.Net.Http.Headers;
-using System.Text;
-using System.Text.Json.Nodes;
 using System.Threading.Tasks;
 using GraphService;
 using Independentsoft.Graph.Files;
@@ -25,22 +22,10 @@ namespace Independentsoft.Graph.Tests
             client = Service.SignedIn(service);
         }
 
-        // What the workbook file holds but no workbook call writes (the drive item, cells, tables, names, comments),
-        // put into the stand-in the way any Graph caller would: a request carrying the signed-in user's token.
-        private async Task<string> Seed(HttpMethod method, string path, string json)
+        // What the workbook file holds but no workbook call writes (the drive item, cells, tables, names, comments).
+        private Task<string> Seed(HttpMethod method, string path, string json)
         {
-            if (client.OAuthToken == null)
-            {
-                await client.GetAccessToken();
-            }
-
-            using (HttpClient http = new HttpClient(service, false))
-            {
-                http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", client.OAuthToken.AccessToken);
-                HttpResponseMessage response = await http.SendAsync(new HttpRequestMessage(method, GraphServiceHandler.Root + path) { Content = new StringContent(json, Encoding.UTF8, "application/json") });
-                Assert.True(response.IsSuccessStatusCode);
-                return (string)JsonNode.Parse(await response.Content.ReadAsStringAsync())["id"];
-            }
+            return Service.Seed(service, client, method, path, json);
         }
 
         private Task<string> NewWorkbook(string name)
