@@ -81,7 +81,7 @@ namespace Independentsoft.Graph
 
                 if (overwrite)
                 {
-                    body += JsonWriter.CreateBoolProperty("@microsoft.graph.conflictBehavior", overwrite);
+                    body = InsertConflictBehavior(body);
                 }
 
                 body = body.TrimEnd(new char[]
@@ -122,6 +122,20 @@ namespace Independentsoft.Graph
             }
 
             return uploadSession;
+        }
+
+        private static string InsertConflictBehavior(string body)
+        {
+            string conflictBehavior = "\"@microsoft.graph.conflictBehavior\":\"replace\"";
+            int end = body.LastIndexOf('}');
+
+            if (end < 0)
+            {
+                return body + "\"item\":{" + conflictBehavior + "},";
+            }
+
+            string head = body.Substring(0, end).TrimEnd();
+            return head + (head.EndsWith("{") ? "" : ",") + conflictBehavior + body.Substring(end);
         }
 
         private string GetDriveItemPath(ResourceId resourceId, string driveItemPath)
