@@ -715,6 +715,11 @@ namespace Independentsoft.Graph.Calendars
                 json += JsonWriter.UpdatableObjectProperty("body", Body);
             }
 
+            if (propertyNames.Contains("categories") || propertyNames.Count == 0 && Categories.Count > 0)
+            {
+                json += JsonWriter.StringListProperty("categories", Categories);
+            }
+
             if (propertyNames.Contains("end") || propertyNames.Count == 0 && End != null)
             {
                 json += JsonWriter.UpdatableObjectProperty("end", End);
