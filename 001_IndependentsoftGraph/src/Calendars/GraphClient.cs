@@ -125,6 +125,11 @@ namespace Independentsoft.Graph
 				jsonContent += JsonWriter.BoolProperty("returnSuggestionReasons", returnSuggestionReasons);
 			}
 
+			if (locationConstraint != null)
+			{
+				jsonContent += JsonWriter.CreatableObjectProperty("locationConstraint", locationConstraint);
+			}
+
 			if (minimumAttendeePercentage > 0)
 			{
 				jsonContent += JsonWriter.IntProperty("minimumAttendeePercentage", minimumAttendeePercentage);

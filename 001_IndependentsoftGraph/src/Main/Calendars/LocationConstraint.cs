@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 namespace Independentsoft.Graph.Calendars
 {
-    public class LocationConstraint
+    public class LocationConstraint : ICreatable
     {
         private readonly IList<LocationConstraintItem> locations = new List<LocationConstraintItem>();
         public bool IsRequired;
@@ -25,6 +25,23 @@ namespace Independentsoft.Graph.Calendars
                 Locations.Add(new LocationConstraintItem(jo));
             }
             SuggestLocation = jsonObject.GetBooleanValue("suggestLocation");
+        }
+
+        public string ToCreateJson()
+        {
+            string json = "{";
+            json += JsonWriter.CreateBoolProperty("isRequired", IsRequired);
+            json += JsonWriter.CreateBoolProperty("suggestLocation", SuggestLocation);
+
+            if (Locations.Count > 0)
+            {
+                json += JsonWriter.CreatableObjectProperty("locations", Locations);
+            }
+
+            json = json.TrimEnd(',');
+            json += "}";
+
+            return json;
         }
     }
 }

@@ -3,7 +3,7 @@ using System;
 
 namespace Independentsoft.Graph.Calendars
 {
-    public class LocationConstraintItem
+    public class LocationConstraintItem : ICreatable
     {
         public PhysicalAddress Address;
         public OutlookGeoCoordinates Coordinates;
@@ -47,6 +47,57 @@ namespace Independentsoft.Graph.Calendars
             UniqueIdType = jsonObject.GetStringValue("uniqueIdType");
 
             ResolveAvailability = jsonObject.GetBooleanValue("resolveAvailability");
+        }
+
+        public string ToCreateJson()
+        {
+            string json = "{";
+
+            if (Address != null)
+            {
+                json += JsonWriter.CreatableProperty("address", Address);
+            }
+
+            if (Coordinates != null)
+            {
+                json += JsonWriter.CreatableProperty("coordinates", Coordinates);
+            }
+
+            if (!String.IsNullOrEmpty(DisplayName))
+            {
+                json += JsonWriter.CreateStringProperty("displayName", DisplayName);
+            }
+
+            if (!String.IsNullOrEmpty(EmailAddress))
+            {
+                json += JsonWriter.CreateStringProperty("locationEmailAddress", EmailAddress);
+            }
+
+            if (!String.IsNullOrEmpty(Uri))
+            {
+                json += JsonWriter.CreateStringProperty("uri", Uri);
+            }
+
+            if (Type != LocationType.Default)
+            {
+                json += JsonWriter.CreateStringProperty("locationType", GraphEnumMapping.ToString(Type));
+            }
+
+            if (!String.IsNullOrEmpty(UniqueId))
+            {
+                json += JsonWriter.CreateStringProperty("uniqueId", UniqueId);
+            }
+
+            if (!String.IsNullOrEmpty(UniqueIdType))
+            {
+                json += JsonWriter.CreateStringProperty("uniqueIdType", UniqueIdType);
+            }
+
+            json += JsonWriter.CreateBoolProperty("resolveAvailability", ResolveAvailability);
+            json = json.TrimEnd(',');
+            json += "}";
+
+            return json;
         }
 
         public override string ToString()
