@@ -117,7 +117,7 @@ public class And : ICondition
     {
         int size = Conditions.Count;
 
-        if (size > 1)
+        if (size > 0)
         {
             var sb = new StringBuilder(64);
 
