@@ -160,7 +160,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException("chartName");
 			}
 
-			string uri = GetUserUri(resourceId, userPrincipalName) + Link.ROOT_COLON + UrlUtil.Encode(driveItemPath) + Name.COLON + Property.WORKBOOK + Link.CHARTS + "('" + UrlUtil.Encode(chartName);
+			string uri = GetUserUri(resourceId, userPrincipalName) + Link.ROOT_COLON + UrlUtil.Encode(driveItemPath) + Name.COLON + Property.WORKBOOK + Link.CHARTS + "('" + UrlUtil.Encode(chartName) + "')";
 			Chart chart = null;
 
 			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, uri))
