@@ -100,7 +100,7 @@ namespace Independentsoft.Graph
                 json = json + JsonWriter.IntProperty("year", Year);
             }
 
-            if (DaylightBias > 0)
+            if (DaylightBias != 0)
             {
                 json = json + JsonWriter.IntProperty("daylightBias", DaylightBias);
             }
@@ -151,7 +151,7 @@ namespace Independentsoft.Graph
                 json = json + JsonWriter.IntProperty("year", Year);
             }
 
-            if (propertyNames.Contains("daylightBias") || (propertyNames.Count == 0 && DaylightBias > 0))
+            if (propertyNames.Contains("daylightBias") || (propertyNames.Count == 0 && DaylightBias != 0))
             {
                 json = json + JsonWriter.IntProperty("daylightBias", DaylightBias);
             }
