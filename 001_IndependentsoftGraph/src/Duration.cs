@@ -298,7 +298,7 @@ namespace Independentsoft.Graph
                             if (millisecondsIndex > 0)
                             {
                                 string seconds = secondsValue.Substring(0, millisecondsIndex);
-                                string milliseconds = secondsValue.Substring(millisecondsIndex + 1);
+                                string milliseconds = (secondsValue.Substring(millisecondsIndex + 1) + "000").Substring(0, 3);
 
                                 Seconds = int.Parse(seconds, CultureInfo.InvariantCulture);
                                 Milliseconds = int.Parse(milliseconds, CultureInfo.InvariantCulture);
