@@ -28,7 +28,7 @@ namespace Independentsoft.Graph.Files
 
             Description = jsonObject.GetStringValue("description");
 
-            JsonObject sourceJsonValue = jsonObject.GetObjectValue("@microsoft.graph.sourceUrl");
+            JsonObject sourceJsonValue = jsonObject.GetObjectValue("driveItemSource");
             if (sourceJsonValue != null)
             {
                 DriveItemSource = new DriveItemSource(sourceJsonValue);
@@ -42,7 +42,7 @@ namespace Independentsoft.Graph.Files
                 FileSystemInfo = new FileSystemInfo(fileSystemInfoJsonObject);
             }
 
-            JsonObject mediaSourceJsonObject = jsonObject.GetObjectValue("@content.sourceUrl");
+            JsonObject mediaSourceJsonObject = jsonObject.GetObjectValue("mediaSource");
             if (mediaSourceJsonObject != null)
             {
                 MediaSource = new DriveItemMediaSource(mediaSourceJsonObject);
@@ -71,7 +71,7 @@ namespace Independentsoft.Graph.Files
 
             if (DriveItemSource != null)
             {
-                value += JsonWriter.CreatableProperty("@microsoft.graph.sourceUrl", DriveItemSource);
+                value += JsonWriter.CreatableProperty("driveItemSource", DriveItemSource);
             }
 
             if (FileSize > 0)
@@ -86,7 +86,7 @@ namespace Independentsoft.Graph.Files
 
             if (MediaSource != null)
             {
-                value += JsonWriter.CreatableProperty("@content.sourceUrl", MediaSource);
+                value += JsonWriter.CreatableProperty("mediaSource", MediaSource);
             }
 
             if (!string.IsNullOrEmpty(Name))
