@@ -27,7 +27,7 @@ namespace Independentsoft.Graph.Files
         {
             childCount = jsonObject.GetIntValue("childCount");
 
-            JsonObject viewJsonObject = jsonObject.GetObjectValue("specialFolder");
+            JsonObject viewJsonObject = jsonObject.GetObjectValue("view");
             if (viewJsonObject != null)
             {
                 view = new FolderView(viewJsonObject);
