@@ -82,7 +82,7 @@ namespace Independentsoft.Graph
 
 			string jsonContent = "{\"data\":{  }}";
 
-			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, address + "/followed/"))
+			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, address + "/follow"))
 			{
 				request.Content = new StringContent(jsonContent, RequestEncoding, "application/json");
 
