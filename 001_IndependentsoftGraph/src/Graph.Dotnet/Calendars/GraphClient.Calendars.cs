@@ -60,7 +60,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException(nameof(eventMessageId));
             }
 
-            string fileUrl = _serviceRootUrl + userId.Path + "/events/" + eventMessageId.Id + "/event";
+            string fileUrl = _serviceRootUrl + userId.Path + "/messages/" + eventMessageId.Id + "/event";
 
             Event calendarEvent = null;
 
@@ -77,7 +77,7 @@ namespace Independentsoft.Graph
 
                             if (internalJsonObject != null)
                             {
-                                JsonObject jsonObject = internalJsonObject.GetObjectValue("value");
+                                JsonObject jsonObject = internalJsonObject;
                                 if (jsonObject != null)
                                 {
                                     calendarEvent = new Event(jsonObject);
