@@ -160,7 +160,7 @@ namespace Independentsoft.Graph.QueryOptions
         {
             int count = Conditions.Count;
 
-            while (count > 1)
+            while (count > 0)
             {
                 StringBuilder builder = new StringBuilder(64);
 
