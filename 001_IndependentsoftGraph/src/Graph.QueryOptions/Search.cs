@@ -27,7 +27,7 @@ namespace Independentsoft.Graph.QueryOptions
                 throw new ArgumentNullException("query");
             }
 
-            this.search = query;
+            this.search = Uri.EscapeDataString(query);
         }
 
         /// <summary>
