@@ -540,7 +540,7 @@ namespace Independentsoft.Graph
 
 			StringBuilder payload = new StringBuilder();
 			
-			payload.Append($"{{\"displayName\": \"{displayName}\"");
+			payload.Append($"{{\"displayName\": \"{HttpUtility.JavaScriptStringEncode(displayName)}\"");
 
 			payload.Append("}");
 
