@@ -49,14 +49,14 @@ namespace Independentsoft.Graph
             string url = GetAuthorityUrl(tenant) + "/token";
             
             string postData = "";
-            postData += "client_id=" + clientId;
+            postData += "client_id=" + Uri.EscapeDataString(clientId);
             postData += "&scope=" + GetClientScopeAsSpaceDelimitedString(scope);
-            postData += "&refresh_token=" + refreshToken;
+            postData += "&refresh_token=" + Uri.EscapeDataString(refreshToken);
             postData += "&grant_type=refresh_token";
 
             if (clientSecret != null)
             {
-                postData += "&client_secret=" + clientSecret;
+                postData += "&client_secret=" + Uri.EscapeDataString(clientSecret);
             }
 
             using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Post, url))
