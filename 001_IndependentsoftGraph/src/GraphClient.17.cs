@@ -25,7 +25,7 @@ namespace Independentsoft.Graph
                 throw new NullReferenceException("The Id property cannot be null.");
             }
 
-            var uri = GetUsersUri(user) + "/calendar/" + calendar.Id;
+            var uri = GetUsersUri(user) + "/calendars/" + calendar.Id;
             var content = calendar.ToUpdateJson(select);
             Calendar result = null;
 
