@@ -54,7 +54,7 @@ namespace Independentsoft.Graph
 
         public async Task<IList<Contact>> GetContacts(string groupId, UserId userId, QueryOptions.Query query)
         {
-            return await GetContactsCore(groupId, userId, query).ConfigureAwait(false);
+            return await GetContactsCore(userId, groupId, query).ConfigureAwait(false);
         }
 
         private async Task<IList<Contact>> GetContactsCore(UserId userId, string groupId, QueryOptions.Query query)
