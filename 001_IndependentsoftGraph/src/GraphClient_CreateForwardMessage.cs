@@ -192,7 +192,8 @@ namespace Independentsoft.Graph
 			{
 				body += JsonWriter.CreateStringProperty("comment", newBody);
 			}
-			else if (updateMessage != null)
+
+			if (updateMessage != null)
 			{
 				body += JsonWriter.CreatableProperty("message", updateMessage);
 			}
@@ -232,7 +233,8 @@ namespace Independentsoft.Graph
 			{
 				body += JsonWriter.CreateStringProperty("comment", newBody);
 			}
-			else if (updateMessage != null)
+
+			if (updateMessage != null)
 			{
 				body += JsonWriter.CreatableProperty("message", updateMessage);
 			}
