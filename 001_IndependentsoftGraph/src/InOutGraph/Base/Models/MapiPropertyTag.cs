@@ -65,7 +65,7 @@ namespace Independentsoft.Graph
 		/// </summary>
 		public override string ToString()
 		{
-			return EnumConverter.FormatExtendedPropertyType(Type) + "." + Tag.ToString("X4", CultureInfo.InvariantCulture); 
+			return EnumConverter.FormatExtendedPropertyType(Type) + " 0x" + Tag.ToString("X4", CultureInfo.InvariantCulture); 
 		}
 
 		private static ExtendedPropertyType GetExtendedPropertyType(long tag) => (tag & 0xFFFF) switch
