@@ -65,7 +65,7 @@ namespace Independentsoft.Graph
 				}
 				else if (identifierParts.Length == 2)
 				{
-				    MapiPropertyTag mapiPropertyTag = new MapiPropertyTag(Int64.Parse(identifierParts[1], CultureInfo.InvariantCulture));
+				    MapiPropertyTag mapiPropertyTag = new MapiPropertyTag(identifierParts[1].StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? Int64.Parse(identifierParts[1].Substring(2), NumberStyles.HexNumber, CultureInfo.InvariantCulture) : Int64.Parse(identifierParts[1], CultureInfo.InvariantCulture));
 					mapiPropertyTag.Type = EnumConverter.ParseExtendedPropertyType(identifierParts[0]);
 					Id = mapiPropertyTag;
 				}
