@@ -298,7 +298,7 @@ namespace Independentsoft.Graph
 				{
 					' '
 				}, StringSplitOptions.RemoveEmptyEntries);
-				if (array.Length == 4 && array[2] == "String")
+				if (array.Length == 4 && array[2] == "Name")
 				{
 					ExtendedPropertyName extendedPropertyName = new ExtendedPropertyName();
 					extendedPropertyName.Type = EnumConverter.ParseExtendedPropertyType(array[0]);
@@ -306,7 +306,7 @@ namespace Independentsoft.Graph
 					extendedPropertyName.Name = array[3];
 					Id = extendedPropertyName;
 				}
-				else if (array.Length == 4 && array[2] == "Integer")
+				else if (array.Length == 4 && array[2] == "Id")
 				{
 					ExtendedPropertyNumericId extendedPropertyNumericId = new ExtendedPropertyNumericId();
 					extendedPropertyNumericId.Type = EnumConverter.ParseExtendedPropertyType(array[0]);
