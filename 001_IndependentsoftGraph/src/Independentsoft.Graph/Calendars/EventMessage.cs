@@ -27,7 +27,7 @@ namespace Independentsoft.Graph.Calendars
 
         internal EventMessage(JsonObject json)
         {
-            this.Id = json.GetStringValue("@odata.id");
+            this.Id = json.GetStringValue("id");
             ChangeKey = json.GetStringValue("@odata.etag");
 
             IEnumerator<JsonValue> arrayEnum = json.GetArrayValues("bccRecipients").GetEnumerator();
