@@ -42,7 +42,7 @@ namespace Independentsoft.Graph
                 json += JsonWriter.CreateStringProperty("name", Name);
             }
    
-            if (Bias > 0)
+            if (Bias != 0)
             {
                 json += JsonWriter.CreateIntProperty("bias", Bias);
             }
@@ -83,7 +83,7 @@ namespace Independentsoft.Graph
                 json += JsonWriter.UpdateStringProperty("name", Name);
             }
 
-            if (propertyNames.Contains("bias") || (propertyNames.Count == 0 && Bias > 0))
+            if (propertyNames.Contains("bias") || (propertyNames.Count == 0 && Bias != 0))
             {
                 json += JsonWriter.UpdateIntProperty("bias", Bias);
             }
