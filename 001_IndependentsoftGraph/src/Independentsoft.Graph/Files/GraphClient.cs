@@ -35,7 +35,7 @@ namespace Independentsoft.Graph
 
             if (itemReference != null)
             {
-                requestBody += string.Format(CultureInfo.InvariantCulture, " \"parentReference\": {0},", itemReference.ToJsonString());
+                requestBody += string.Format(CultureInfo.InvariantCulture, " \"parentReference\": {0},", itemReference.ToUpdateJson());
             }
 
             if (newName != null)
