@@ -24,7 +24,7 @@ namespace Independentsoft.Graph
 			
 			if(requestPath == null )
             {
-				requestPath = GetUserPath();
+				requestPath = GetUserPath() + "/contacts/delta";
 			}
             ContactChanges result = null;
             if (query != null && url == null)
