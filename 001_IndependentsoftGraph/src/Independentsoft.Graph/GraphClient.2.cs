@@ -290,11 +290,11 @@ public partial class GraphClient
         string url;
         if (userId != null)
         {
-            url = _serviceRootUrl + "/users/" + UrlUtility.UrlPathEncode(userId.ToString()) + "/calendar/findMeetingTimes";
+            url = _serviceRootUrl + "/users/" + UrlUtility.UrlPathEncode(userId.ToString()) + "/findMeetingTimes";
         }
         else
         {
-            url = _serviceRootUrl + "/me/calendar/findMeetingTimes";
+            url = _serviceRootUrl + "/me/findMeetingTimes";
         }
 
         FindMeetingTimesRequest findMeetingTimesRequest = new(attendees, timeConstraint);
