@@ -22,7 +22,7 @@ namespace Independentsoft.Graph
 			{
 				throw new ArgumentNullException("serviceProvisioningErrorId");
 			}
-			string url = _serviceRootUrl + "/servicePrincipals/" + servicePrincipalId + "/" + serviceProvisioningErrorId + "/servicePrincipalProvisioningErrors/serviceProvisioningError";
+			string url = _serviceRootUrl + "/servicePrincipals/" + servicePrincipalId + "/servicePrincipalProvisioningErrors/" + serviceProvisioningErrorId;
 			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Delete, url))
 			{
 				using HttpResponseMessage response = await SendAsync(request).ConfigureAwait(continueOnCapturedContext: false);
