@@ -59,7 +59,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException(nameof(name));
             }
 
-            string url = GetUserUrl(userId) + "/me/outlook/masterCategories/" + name;
+            string url = GetUserUrl(userId) + "/outlook/masterCategories/" + name;
 
             using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Delete, url))
             {
