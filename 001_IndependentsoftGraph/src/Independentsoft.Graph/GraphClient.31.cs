@@ -36,7 +36,7 @@ namespace Independentsoft.Graph
 			if (clientSecret != null)
 			{
                 this.ClientSecret = clientSecret;
-                parameters += "&client_secret=" + clientSecret;
+                parameters += "&client_secret=" + Uri.EscapeDataString(clientSecret);
 			}
 			
 			HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Post, resource);
@@ -90,7 +90,7 @@ namespace Independentsoft.Graph
 			string parameters = "";
 			parameters += "client_id=" + ClientId;
 			parameters += "&scope=" + GetClientScopeAsSpaceDelimitedString(Scope);
-			parameters += "&client_secret=" + clientSecret;
+			parameters += "&client_secret=" + Uri.EscapeDataString(clientSecret);
 			parameters += "&grant_type=client_credentials";
 
 			HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Post, resource);
