@@ -96,7 +96,7 @@ namespace Independentsoft.Graph
 			if (clientSecret != null)
 			{
 				ClientSecret = clientSecret;
-				body += "&client_secret=" + clientSecret;
+				body += "&client_secret=" + Uri.EscapeDataString(clientSecret);
 			}
 
 			if (clientAssertion != null)
