@@ -1,4 +1,4 @@
-// Part of the Graph stand-in: the Teams calls (POST /groups/{id}/team makes the group's team with the group's members and owners;
+// Part of the Graph stand-in: the Teams calls (PUT /groups/{id}/team makes the group's team with the group's members and owners;
 // GET …/chats/getAllMessages lists the messages of the user's chats; /users/{id}/chats/{chatId}/… is the chat /chats/{chatId}/…;
 // POST /teams makes a team with its group and members and answers 202 with its Location; a user's joinedTeams and chats are those that hold the user
 // as a member; a team's incomingChannels are the channels other teams share with it). What happens outside the client (a channel shared
@@ -14,9 +14,9 @@ namespace GraphService
 {
     public partial class GraphServiceHandler
     {
-        // POST /groups/{id}/team: the group's team, with the group's id and its user members and owners (the group is kept beside it;
+        // PUT /groups/{id}/team: the group's team, with the group's id and its user members and owners (the group is kept beside it;
         // deleting the group deletes the team).
-        private HttpResponseMessage OnTeam(string key, Dictionary<string, string> query, byte[] body, Grant grant)
+        private HttpResponseMessage OnPutTeam(string key, Dictionary<string, string> query, byte[] body, Grant grant)
         {
             string id = Last(key);
             Get(key);

@@ -388,7 +388,8 @@ namespace GraphService
 
         // A POST to an action segment (send, move, copy, …) is answered by the method named "On" + the segment, in any
         // case, taking (key of the item or collection the action is on, query, body, caller's grant). Each area's
-        // actions live in their own partial file. A GET of a segment that is no stored item (getAllMessages, memberOf, …) is
+        // actions live in their own partial file. A PUT of such a segment (PUT /groups/{id}/team) reaches "OnPut" + the segment.
+        // A GET of a segment that is no stored item (getAllMessages, memberOf, …) is
         // answered the same way by the method named "OnGet" + the segment; "$ref" reaches "OnRef", and DELETE of …/{id}/$ref
         // removes the reference.
         private HttpResponseMessage Dispatch(string method, string key, Dictionary<string, string> query, byte[] body, string contentType, Grant grant)
@@ -450,9 +451,9 @@ namespace GraphService
                 return Delta(Parent(key), query);
             }
 
-            System.Reflection.MethodInfo action = GetType().GetMethod((method == "GET" ? "OnGet" : "On") + Last(key).TrimStart('$'), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase);
+            System.Reflection.MethodInfo action = GetType().GetMethod((method == "GET" ? "OnGet" : method == "PUT" ? "OnPut" : "On") + Last(key).TrimStart('$'), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.IgnoreCase);
 
-            if ((method == "POST" || method == "GET") && entry == null && action != null)
+            if ((method == "POST" || method == "PUT" || method == "GET") && entry == null && action != null)
             {
                 try
                 {

@@ -42,7 +42,7 @@ namespace Independentsoft.Graph
 
             try
             {
-                responseText = await GetResponseStringAsync(HttpMethod.Post, url, JsonUtility.Serialize(team), "application/json", "application/json", System.Threading.Timeout.InfiniteTimeSpan).ConfigureAwait(false);
+                responseText = await GetResponseStringAsync(groupId != null ? HttpMethod.Put : HttpMethod.Post, url, JsonUtility.Serialize(team), "application/json", "application/json", System.Threading.Timeout.InfiniteTimeSpan).ConfigureAwait(false);
 
                 if (String.IsNullOrEmpty(responseText))
                 {
@@ -97,10 +97,11 @@ namespace Independentsoft.Graph
             catch (GraphException gex)
             {
                 SetLastException(gex);
+                throw;
             }
             catch (Exception ex)
             {
-                
+                throw;
             }
         }
 
@@ -399,10 +400,11 @@ namespace Independentsoft.Graph
             catch (GraphException gex)
             {
                 SetLastException(gex);
+                throw;
             }
             catch (Exception ex)
             {
-                
+                throw;
             }
         }
 
