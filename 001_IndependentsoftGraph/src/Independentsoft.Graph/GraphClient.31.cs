@@ -30,7 +30,7 @@ namespace Independentsoft.Graph
 			parameters += "client_id=" + ClientId;
 			parameters += "&scope=" + GetClientScopeAsSpaceDelimitedString(Scope);
 			parameters += "&code=" + authorizationCode;
-			parameters += "&redirect_uri=" + authorizationCodeRedirectUri; 
+			parameters += "&redirect_uri=" + Uri.EscapeDataString(authorizationCodeRedirectUri); 
 			parameters += "&grant_type=authorization_code";
 
 			if (clientSecret != null)

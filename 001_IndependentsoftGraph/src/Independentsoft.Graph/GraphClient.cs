@@ -28,7 +28,7 @@ namespace Independentsoft.Graph
         public string AuthorizationCodeRedirectUri;
         public string DeviceCode;
         public Encoding RequestEncoding = System.Text.Encoding.UTF8;
-        private static System.Net.Http.HttpClient httpClient;
+        private System.Net.Http.HttpClient httpClient;
         private string cachedValue;
         private readonly System.Threading.SemaphoreSlim semaphoreSlim = new System.Threading.SemaphoreSlim(1, 1);
 
@@ -116,7 +116,7 @@ namespace Independentsoft.Graph
 
             if (redirectUri != null)
             {
-                text = text + "&redirect_uri=" + redirectUri;
+                text = text + "&redirect_uri=" + Uri.EscapeDataString(redirectUri).Replace("%3A", ":").Replace("%2F", "/");
             }
 
             if (responseType != null)
@@ -161,7 +161,7 @@ namespace Independentsoft.Graph
 
             if (loginHint != null)
             {
-                text = text + "&login_hint=" + loginHint;
+                text = text + "&login_hint=" + Uri.EscapeDataString(loginHint);
             }
 
             if (domainHint != null)
@@ -203,7 +203,7 @@ namespace Independentsoft.Graph
 
             text = text + "&scope=" + GetClientScopeAsSpaceDelimitedString(Scope);
             text = text + "&response_type=code";
-            text = text + "&redirect_uri=" + redirectUri;
+            text = text + "&redirect_uri=" + Uri.EscapeDataString(redirectUri).Replace("%3A", ":").Replace("%2F", "/");
 
             if (responseMode != null)
             {
@@ -247,19 +247,19 @@ namespace Independentsoft.Graph
 			
 			if (skipAuthorization)
 			{
-				httpClient.DefaultRequestHeaders.Authorization = null;
+				request.Headers.Authorization = null;
 			}
-			else if (OAuthToken != null && OAuthToken.AccessToken != null && (httpClient.DefaultRequestHeaders.Authorization == null || (httpClient.DefaultRequestHeaders.Authorization != null && httpClient.DefaultRequestHeaders.Authorization.Parameter != OAuthToken.AccessToken)))
+			else if (OAuthToken != null && OAuthToken.AccessToken != null && (request.Headers.Authorization == null || (request.Headers.Authorization != null && request.Headers.Authorization.Parameter != OAuthToken.AccessToken)))
 			{
-				httpClient.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", OAuthToken.AccessToken);
+				request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", OAuthToken.AccessToken);
 			}
 
 			foreach(HttpHeader header in RequestHttpHeaders)
 			{
 				if (header != null && header.Name != null && header.Name.Length > 0)
 				{
-					httpClient.DefaultRequestHeaders.Remove(header.Name);
-					httpClient.DefaultRequestHeaders.Add(header.Name, header.Value);
+					request.Headers.Remove(header.Name);
+					request.Headers.Add(header.Name, header.Value);
 				}
 			}
 
