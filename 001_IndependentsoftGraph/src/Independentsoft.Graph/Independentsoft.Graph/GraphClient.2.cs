@@ -71,7 +71,7 @@ namespace Independentsoft.Graph
             }
 
 
-            string response = await GetContent("users/" + userId.Id + "/" + outlookResourceId.Name + "/" + resourceId + "/attachments/" + attachmentId + queryString + resourceIdQueryString).ConfigureAwait(false);
+            string response = await GetContent("users/" + userId.Id + "/" + outlookResourceId.Name + "/attachments/" + attachmentId + queryString + resourceIdQueryString).ConfigureAwait(false);
             return XmlHelper.ParseAttachment(response);
         }
 
@@ -142,7 +142,7 @@ namespace Independentsoft.Graph
             }
 
             List<Attachment> attachments = new List<Attachment>();
-            var response = await GetContent("users/"+ userId.Id + "/" + outlookResourceId.Name + "/" +  resourceId + "/attachments/" + queryString + resourceIdQueryString).ConfigureAwait(false);
+            var response = await GetContent("users/"+ userId.Id + "/" + outlookResourceId.Name + "/attachments/" + queryString + resourceIdQueryString).ConfigureAwait(false);
 
             List<string> nextLinks;
 
