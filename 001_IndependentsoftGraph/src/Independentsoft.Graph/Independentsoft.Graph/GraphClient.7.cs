@@ -88,7 +88,7 @@ namespace Independentsoft.Graph
                 }
                 else if (field.Type == Sites.ListItemFieldType.Decimal)
                 {
-                    contentBuilder.Append("\"" + field.Name + "\":" + ((double)field.DecimalValue));
+                    contentBuilder.Append("\"" + field.Name + "\":" + ((double)field.DecimalValue).ToString(System.Globalization.CultureInfo.InvariantCulture));
                 }
                 else if (field.Type == Sites.ListItemFieldType.Boolean)
                 {
@@ -96,8 +96,8 @@ namespace Independentsoft.Graph
                 }
                 else if (field.Type == Sites.ListItemFieldType.DateTime)
                 {
-                    contentBuilder.Append("\"" + field.Name + "@odata.type\":\"/Date(" + field.DateTimeValue.ToUniversalTime().ToString() + ")/\",");
-                    contentBuilder.Append("\"" + field.Name + "\":\"" + field.DateTimeValue.ToUniversalTime().ToString() + "\"");
+                    contentBuilder.Append("\"" + field.Name + "@odata.type\":\"/Date(" + field.DateTimeValue.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ", System.Globalization.CultureInfo.InvariantCulture) + ")/\",");
+                    contentBuilder.Append("\"" + field.Name + "\":\"" + field.DateTimeValue.ToUniversalTime().ToString("yyyy-MM-ddTHH:mm:ssZ", System.Globalization.CultureInfo.InvariantCulture) + "\"");
                 }
             }
 
