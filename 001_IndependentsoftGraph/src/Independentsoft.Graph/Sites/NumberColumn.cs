@@ -80,12 +80,12 @@ namespace Independentsoft.Graph.Sites
                 json += JsonWriter.UpdateStringProperty("displayAs", EnumConverter.FormatNumberDisplayAs(DisplayAs));
             }
 
-            if (propertyNames.Contains("maximum") || propertyNames.Count == 0)
+            if (propertyNames.Contains("maximum") || (propertyNames.Count == 0 && Maximum > double.MinValue))
             {
                 json += JsonWriter.UpdateDoubleProperty("maximum", Maximum);
             }
 
-            if (propertyNames.Contains("minimum") || propertyNames.Count == 0)
+            if (propertyNames.Contains("minimum") || (propertyNames.Count == 0 && Minimum > double.MinValue))
             {
                 json += JsonWriter.UpdateDoubleProperty("minimum", Minimum);
             }
