@@ -128,7 +128,7 @@ namespace Independentsoft.Graph
 
             if (propertyNames.Contains("time") || (propertyNames.Count == 0 && Time != null))
             {
-                json = json + JsonWriter.StringProperty("time", Time.ToString());
+                json = json + JsonWriter.StringProperty("time", Time != null ? Time.ToString() : null);
             }
 
             if (propertyNames.Contains("dayOccurrence") || (propertyNames.Count == 0 && DayOccurrence > 0))

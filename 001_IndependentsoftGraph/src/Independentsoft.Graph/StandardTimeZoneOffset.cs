@@ -91,7 +91,7 @@ namespace Independentsoft.Graph
            
             if (propertyNames.Contains("time") || (propertyNames.Count == 0 && Time != null))
             {
-                item = item + JsonWriter.UpdateStringProperty("time", Time.ToString());
+                item = item + JsonWriter.UpdateStringProperty("time", Time != null ? Time.ToString() : null);
             }
            
             if (propertyNames.Contains("dayOccurrence") || (propertyNames.Count == 0 && DayOccurrence > 0))
