@@ -37,6 +37,7 @@ namespace Independentsoft.Graph.Todo
         internal TodoTask(JsonObject json)
         {
             Id = json.GetStringValue("id");
+            bodyLastModifiedTime = json.GetDateTimeValue("bodyLastModifiedDateTime");
             JsonObject body = json.GetObjectValue("body");
 
             if (body != null)
@@ -49,7 +50,7 @@ namespace Independentsoft.Graph.Todo
                 categories.Add(item);
             }
 
-            JsonObject completedTime = json.GetObjectValue("completedTime");
+            JsonObject completedTime = json.GetObjectValue("completedDateTime");
 
             if (completedTime != null)
             {
@@ -117,7 +118,7 @@ namespace Independentsoft.Graph.Todo
             }
             if (CompletedTime != null)
             {
-                json += JsonWriter.CreatableObjectProperty("completedTime", CompletedTime);
+                json += JsonWriter.CreatableObjectProperty("completedDateTime", CompletedTime);
             }
             if (DueTime != null)
             {
@@ -176,10 +177,18 @@ namespace Independentsoft.Graph.Todo
             {
                 json += JsonWriter.UpdatableObjectProperty("body", Body);
             }
+            if (propertyNames.Contains("categories") || (propertyNames.Count == 0 && Categories.Count > 0))
+            {
+                json += JsonWriter.UpdateStringListProperty("categories", Categories);
+            }
+            if (propertyNames.Contains("recurrence") || (propertyNames.Count == 0 && Recurrence != null))
+            {
+                json += JsonWriter.UpdatableObjectProperty("recurrence", Recurrence);
+            }
 
             if (propertyNames.Contains("completedTime") || (propertyNames.Count == 0 && CompletedTime != null))
             {
-                json += JsonWriter.UpdatableObjectProperty("completedTime", CompletedTime);
+                json += JsonWriter.UpdatableObjectProperty("completedDateTime", CompletedTime);
             }
             if (propertyNames.Contains("dueDateTime") || (propertyNames.Count == 0 && DueTime != null))
             {
