@@ -64,7 +64,7 @@ namespace Independentsoft.Graph.Workbooks
 
             if (SourceData != null)
             {
-                json += string.Format("\"height\":{0},", Height);
+                json += string.Format("\"sourceData\":\"{0}\",", SourceData);
             }
 
             json += string.Format("\"seriesBy\":\"{0}\",", ChartSeriesByHelper.ToString(SeriesBy));
