@@ -123,7 +123,12 @@ namespace Independentsoft.Graph
 
             IList<DirectoryObject> directories = new List<DirectoryObject>();
 
-            using (var request = new HttpRequestMessage(HttpMethod.Get, url))
+            while (!string.IsNullOrEmpty(url))
+            {
+            string requestUrl = url;
+            url = null;
+
+            using (var request = new HttpRequestMessage(HttpMethod.Get, requestUrl))
             {
                 using (HttpResponseMessage responseMessage = await SendAsync(request).ConfigureAwait(false))
                 {
@@ -155,14 +160,17 @@ namespace Independentsoft.Graph
                                         }
                                     }
                                 }
+
+                                url = responseJsonObject.GetStringValue("@odata.nextLink");
                             }
                         }
                     }
                     else
                     {
-                        await OnRequestError(responseMessage, url, null).ConfigureAwait(false);
+                        await OnRequestError(responseMessage, requestUrl, null).ConfigureAwait(false);
                     }
                 }
+            }
             }
 
             return directories;
@@ -223,7 +231,12 @@ namespace Independentsoft.Graph
 
             IList<DirectoryObject> directories = new List<DirectoryObject>();
 
-            using (var request = new HttpRequestMessage(HttpMethod.Get, url))
+            while (!string.IsNullOrEmpty(url))
+            {
+            string requestUrl = url;
+            url = null;
+
+            using (var request = new HttpRequestMessage(HttpMethod.Get, requestUrl))
             {
                 using (HttpResponseMessage responseMessage = await SendAsync(request).ConfigureAwait(false))
                 {
@@ -255,14 +268,17 @@ namespace Independentsoft.Graph
                                         }
                                     }
                                 }
+
+                                url = responseJsonObject.GetStringValue("@odata.nextLink");
                             }
                         }
                     }
                     else
                     {
-                        await OnRequestError(responseMessage, url, null).ConfigureAwait(false);
+                        await OnRequestError(responseMessage, requestUrl, null).ConfigureAwait(false);
                     }
                 }
+            }
             }
 
             return directories;
