@@ -518,13 +518,13 @@ namespace Independentsoft.Msg
                     namedProperty.Kind = NamedPropertyKind.String;
                 }
 
-                if (Util.IndexOf(namedProperties, namedProperty) != -1)
-                {
-                    continue;
-                }
+                int index = Util.IndexOf(namedProperties, namedProperty);
 
-                namedProperties.Add(namedProperty);
-                int index = namedProperties.Count - 1;
+                if (index == -1)
+                {
+                    namedProperties.Add(namedProperty);
+                    index = namedProperties.Count - 1;
+                }
                 PropertyType type = extendedProperty.Tag.Type;
                 uint tag = (uint)(32768 + index << 16) | Util.GetPropertyTypeValue(type);
 
