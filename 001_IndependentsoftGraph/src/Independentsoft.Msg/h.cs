@@ -379,29 +379,29 @@ internal class Util
                 if (parts[i] == "ansicpg")
                     encoding = Encoding.GetEncoding(932);
                 else if (parts[i] == "cpg1250")
-                    encoding = Encoding.GetEncoding("cpg1250");
+                    encoding = Encoding.GetEncoding(1250);
                 else if (parts[i] == "cpg1251")
-                    encoding = Encoding.GetEncoding("cpg1251");
+                    encoding = Encoding.GetEncoding(1251);
                 else if (parts[i] == "cpg1252")
-                    encoding = Encoding.GetEncoding("cpg1252");
+                    encoding = Encoding.GetEncoding(1252);
                 else if (parts[i] == "cpg1253")
-                    encoding = Encoding.GetEncoding("cpg1253");
+                    encoding = Encoding.GetEncoding(1253);
                 else if (parts[i] == "cpg1254")
-                    encoding = Encoding.GetEncoding("cpg1254");
+                    encoding = Encoding.GetEncoding(1254);
                 else if (parts[i] == "cpg1255")
-                    encoding = Encoding.GetEncoding("cpg1255");
+                    encoding = Encoding.GetEncoding(1255);
                 else if (parts[i] == "cpg1256")
-                    encoding = Encoding.GetEncoding("cpg1256");
+                    encoding = Encoding.GetEncoding(1256);
                 else if (parts[i] == "cpg1257")
-                    encoding = Encoding.GetEncoding("cpg1257");
+                    encoding = Encoding.GetEncoding(1257);
                 else if (parts[i] == "cpg1258")
-                    encoding = Encoding.GetEncoding("cpg1258");
+                    encoding = Encoding.GetEncoding(1258);
                 else if (parts[i] == "cpg874")
-                    encoding = Encoding.GetEncoding("cpg874");
+                    encoding = Encoding.GetEncoding(874);
                 else if (parts[i] == "cpg949")
-                    encoding = Encoding.GetEncoding("cpg949");
+                    encoding = Encoding.GetEncoding(949);
                 else if (parts[i] == "cpg950")
-                    encoding = Encoding.GetEncoding("cpg950");
+                    encoding = Encoding.GetEncoding(950);
             }
 
             if (!encodingForFonts.ContainsKey(key))
@@ -446,11 +446,11 @@ internal class Util
         if (startIndex > -1)
         {
             text = rtf.Substring(startIndex);
-            var index = text.IndexOf("\\u", StringComparison.Ordinal);
+            var index = text.IndexOf("\\'", StringComparison.Ordinal);
             while (index > -1)
             {
                 var encoding = GetFontEncoding(text, encodingForFonts, defaultEncoding, index);
-                var nextIndex = text.IndexOf("\\u", index + 2, StringComparison.Ordinal);
+                var nextIndex = text.IndexOf("\\'", index + 2, StringComparison.Ordinal);
                 string oldValue = null;
                 byte[] bytes = null;
                 try
@@ -486,7 +486,7 @@ internal class Util
                     text = text.Replace(oldValue, oldValue.Substring(1));
                 }
 
-                index = text.IndexOf("\\u", StringComparison.Ordinal);
+                index = text.IndexOf("\\'", StringComparison.Ordinal);
             }
 
             do
@@ -648,8 +648,8 @@ internal class Util
             text = text.Replace("{\\htmltag84", "}");
             text = text.Replace("{\\htmlrtf{\\htmlrtf", "{\\htmlrtf");
             text = text.Replace("{\\htmlrtf}", "");
-            text = text.Replace("\\htmlrtf", "");
             text = text.Replace("\\htmlrtf0", "");
+            text = text.Replace("\\htmlrtf", "");
             text = text.Replace("\\{}", "{}");
             text = text.Replace("\\statvar", "");
             text = text.Replace("\\parattr", "");
@@ -665,6 +665,8 @@ internal class Util
             text = text.Replace("\\nonesttables", "");
             text = text.Replace("\\nonestcell", "");
             text = text.Replace("\\itap0", "");
+            text = text.Replace("\\itap10", "");
+            text = text.Replace("\\itap11", "");
             text = text.Replace("\\itap1", "");
             text = text.Replace("\\itap2", "");
             text = text.Replace("\\itap3", "");
@@ -674,8 +676,6 @@ internal class Util
             text = text.Replace("\\itap7", "");
             text = text.Replace("\\itap8", "");
             text = text.Replace("\\itap9", "");
-            text = text.Replace("\\itap10", "");
-            text = text.Replace("\\itap11", "");
             text = text.Replace("\\pard\\plain\\frmtxlrtb\\frmtxbtlr", "");
             text = text.Replace("\\pard\\plain \\frmtxlrtb\\frmtxbtlr", "");
             text = text.Replace("\\pard\\plain\\frmtxbtrl\\frmtxlrtb", "");
@@ -873,7 +873,7 @@ internal class Util
 
             if (ch > '\x80')
             {
-                var escape = string.Format("\\'{0:x}", ch);
+                var escape = string.Format("\\'{0:x}", (int) ch);
                 rtf = rtf.Remove(i, 1);
                 rtf = rtf.Insert(i, escape);
             }
