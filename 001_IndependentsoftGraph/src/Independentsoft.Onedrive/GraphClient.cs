@@ -110,7 +110,8 @@ namespace Independentsoft.Graph
 
 			if (query != null)
 			{
-				requestUri += query.ToString();
+				String queryString = query.ToString();
+				requestUri += queryString.StartsWith("?") ? "&" + queryString.Substring(1) : queryString;
 			}
 
 			IList<WebPart> webParts = new List<WebPart>();
