@@ -41,7 +41,7 @@ namespace Independentsoft.Graph
                                     
                                     string type = value.GetStringValue("@odata.type");
 
-                                    if (type == null || type == "#microsoft.graph.eventMessage")
+                                    if (type == "#microsoft.graph.eventMessage")
                                     {
                                         EventMessage eventMessage = new EventMessage(value);
 
