@@ -152,6 +152,11 @@ namespace Independentsoft.Graph.ChangeNotifications
 		{
 			foreach (Json.Parser.JsonObject childJsonObject in jsonObject.GetArrayValues("value"))
 			{
+				ChangeTypes = new List<ChangeType>();
+				EncryptedContent = null;
+				LifecycleEvent = LifecycleEventType.None;
+				ResourceData = null;
+
 				string changeTypeValue = childJsonObject.GetStringValue("changeType");
 
 				if (!string.IsNullOrEmpty(changeTypeValue))
