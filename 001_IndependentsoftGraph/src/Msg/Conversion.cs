@@ -675,10 +675,10 @@ namespace Independentsoft.Msg
                 case 4:
                     return RecurrencePatternType.MonthNth;
 
-                case 8202:
+                case 10:
                     return RecurrencePatternType.HijriMonth;
 
-                case 8203:
+                case 12:
                     return RecurrencePatternType.HijriMonthEnd;
 
                 default:
