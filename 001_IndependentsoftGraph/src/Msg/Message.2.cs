@@ -465,7 +465,7 @@ namespace Independentsoft.Msg
 			string bodyHtml = BodyHtmlText;
 			if (bodyHtml != null && bodyHtml.Length > 0)
 			{
-				Encoding htmlEncoding = System.Text.Encoding.UTF7;
+				Encoding htmlEncoding = Util.GetEncoding(InternetCodePage);
 				string charset = "utf-8";
 
 				int startIndex = bodyHtml.IndexOf("charset=");
