@@ -103,10 +103,6 @@ namespace Independentsoft.Msg
             {
                 try
                 {
-                    if (azj == 65001)
-                    {
-                        azj = 65000;
-                    }
                     bgx = System.Text.Encoding.GetEncoding((int)azj);
                 }
                 catch { }
@@ -3271,7 +3267,11 @@ namespace Independentsoft.Msg
                             int index2 = value.IndexOf(atj.qum(30079), index);
                             if (index2 != -1)
                             {
-                                charsetEncoding = System.Text.Encoding.GetEncoding(value.Substring(index + 8, index2 - index - 8));
+                                try
+                                {
+                                    charsetEncoding = System.Text.Encoding.GetEncoding(value.Substring(index + 8, index2 - index - 8));
+                                }
+                                catch (ArgumentException) { }
                             }
                         }
 
