@@ -157,8 +157,11 @@ public class FileAttachment : global::Independentsoft.Graph.Attachment
 		}
 		base.Name = name;
 		base.ContentType = contentType;
-		Content = new byte[stream.Length];
-		stream.Read(Content, 0, Content.Length);
+		using (MemoryStream memoryStream = new MemoryStream())
+		{
+			stream.CopyTo(memoryStream);
+			Content = memoryStream.ToArray();
+		}
 	}
 
 	/// <summary>
@@ -234,10 +237,7 @@ public class FileAttachment : global::Independentsoft.Graph.Attachment
 		}
 		if (Content != null && Content.Length != 0)
 		{
-			using (stream)
-			{
-				stream.Write(Content, 0, Content.Length);
-			}
+			stream.Write(Content, 0, Content.Length);
 		}
 	}
 
