@@ -46,7 +46,7 @@ namespace Independentsoft.Json.Parser
         /// <param name="offset">The parse error offset.</param>
         /// <param name="line">The parse error line.</param>
         /// <param name="column">The parse error column.</param>
-        public JsonParseException(string message, int offset, int line, int column)
+        public JsonParseException(string message, int offset, int line, int column) : base(message + " Line : " + line.ToString() + ", column: " + column.ToString())
         {
             this.message = message + " Line : " + line.ToString() + ", column: " + column.ToString();
             this.offset = offset;
