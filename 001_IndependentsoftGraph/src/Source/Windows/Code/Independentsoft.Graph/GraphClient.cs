@@ -303,7 +303,12 @@ namespace Independentsoft.Graph
                     else
                     {
                         contentRange.To = uploadSession.NextExpectedRanges[0].Item1 + buffer.Length - 1;
-                        return await UploadDriveItem(uploadSession, uploadSession.ItemId, buffer, buffer.Length, contentRange);
+                        DriveItem uploadedItem = await UploadDriveItem(uploadSession, uploadSession.ItemId, buffer, buffer.Length, contentRange);
+
+                        if (uploadedItem != null)
+                        {
+                            return uploadedItem;
+                        }
                     }
                 }
             }
