@@ -79,6 +79,10 @@ namespace Independentsoft.Graph
                 baseUri += "users/" + userId.ToString() + "/";
                 options.Add(new QueryOption("userId", userId.ToString()));
             }
+            else
+            {
+                baseUri += "me/";
+            }
 
             baseUri += "events/" + eventId + "/decline";
 
@@ -206,6 +210,10 @@ namespace Independentsoft.Graph
             {
                 baseUri += "users/" + userId.ToString() + "/";
                 options.Add(new QueryOption("userId", userId.ToString()));
+            }
+            else
+            {
+                baseUri += "me/";
             }
 
             baseUri += "events/" + eventId + "/dismissReminder";
@@ -335,6 +343,10 @@ namespace Independentsoft.Graph
             {
                 baseUri += "users/" + userId.ToString() + "/";
                 options.Add(new QueryOption("userId", userId.ToString()));
+            }
+            else
+            {
+                baseUri += "me/";
             }
 
             baseUri += "events/" + eventId + "/snoozeReminder";
@@ -468,6 +480,10 @@ namespace Independentsoft.Graph
             {
                 baseUri += "users/" + userId.ToString() + "/";
                 options.Add(new QueryOption("userId", userId.ToString()));
+            }
+            else
+            {
+                baseUri += "me/";
             }
 
             baseUri += "events/" + eventId;
