@@ -992,7 +992,7 @@ internal class MimeUtil
 		MemoryStream stream = new MemoryStream(data.Length);
 		for (int i = 0; i < data.Length - 1; i++)
 		{
-			if (data[i] != 13 && data[i + 1] != 10)
+			if (data[i] != 13 || data[i + 1] != 10)
 			{
 				stream.WriteByte(data[i]);
 			}
@@ -1001,7 +1001,7 @@ internal class MimeUtil
 				i++;
 			}
 		}
-		if (data.Length > 1 && data[data.Length - 2] != 13 && data[data.Length - 1] != 10)
+		if (data.Length > 1 && (data[data.Length - 2] != 13 || data[data.Length - 1] != 10))
 		{
 			stream.WriteByte(data[data.Length - 1]);
 		}
