@@ -117,7 +117,7 @@ namespace Independentsoft.Graph
                 {
                     if (response.IsSuccessStatusCode)
                     {
-                        return await response.Content.ReadAsStreamAsync().ConfigureAwait(false);
+                        return new System.IO.MemoryStream(await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false));
                     }
                     else
                     {
