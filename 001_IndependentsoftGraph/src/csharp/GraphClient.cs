@@ -121,7 +121,7 @@ namespace Independentsoft.Graph
 
         private string CreateAppRoleAssignmentsUriPath(Users.UserId userId)
         {
-            return CreateBaseUriPath() + userId.Path + "/memberOf";
+            return CreateBaseUriPath() + userId.Path + "/appRoleAssignments";
         }
 
         private string CreateCalendarViewUriPath(Users.UserId userId, string identifier)
@@ -599,7 +599,7 @@ namespace Independentsoft.Graph
         
         private string CreatePhotoUriPath(Users.UserId userId)
         {
-            return CreateBaseUriPath() + userId.Path + "/photos/$value";
+            return CreateBaseUriPath() + userId.Path + "/photo/$value";
         }
 
         private string EnsureAbsoluteUriPath(string path)
