@@ -29,7 +29,7 @@ namespace Independentsoft.Graph
 			const string PATH = "/v1.0/users/{user-id}/onlineMeetings/{onlineMeeting-id}";
 
 			string path = PATH.Replace("{user-id}", Uri.EscapeDataString(userId));
-			path = path.Replace("{onlineMeeting-id}", Uri.EscapeDataString(await GetOnlineMeetingIdAsync(onlineMeeting).ConfigureAwait(false))); 
+			path = path.Replace("{onlineMeeting-id}", Uri.EscapeDataString(await GetOnlineMeetingIdAsync(onlineMeeting, "/v1.0/users/" + Uri.EscapeDataString(userId) + "/onlineMeetings").ConfigureAwait(false))); 
 
 			var response = await PatchAsync(path, onlineMeeting, propertyNames).ConfigureAwait(false);
 			return await ToOnlineMeetingAsync(response).ConfigureAwait(false);
@@ -131,12 +131,17 @@ namespace Independentsoft.Graph
 
 		private async Task<string> GetOnlineMeetingIdAsync(Teams.OnlineMeeting onlineMeeting)
 		{
+			return await GetOnlineMeetingIdAsync(onlineMeeting, "/v1.0/me/onlineMeetings").ConfigureAwait(false);
+		}
+
+		private async Task<string> GetOnlineMeetingIdAsync(Teams.OnlineMeeting onlineMeeting, string meetingsPath)
+		{
 			if (onlineMeeting.Id != null)
 			{
 				return onlineMeeting.Id;
 			}
 
-			string path = "/v1.0/me/onlineMeetings?$filter=joinWebUrl eq '" + Uri.EscapeDataString(onlineMeeting.JoinWebUrl) + "'";
+			string path = meetingsPath + "?$filter=joinWebUrl eq '" + Uri.EscapeDataString(onlineMeeting.JoinWebUrl) + "'";
 
 			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, new Uri(new Uri(_serviceRootUrl), path)))
 			{
