@@ -38,7 +38,7 @@ namespace Independentsoft.Graph
 
 				if (Regex.IsMatch(channel.ToJsonString(), "(:\\s*null)"))
 				{
-					string json = Regex.Replace(channel.ToJsonString(), "(,\\s*\".*\"\\s*:\\s*null)|((\".*\"\\s*:\\s*null,\\s*))", "");
+					string json = Regex.Replace(channel.ToJsonString(), "(,\\s*\"[^\"]*\"\\s*:\\s*null)|((\"[^\"]*\"\\s*:\\s*null,\\s*))", "");
 
                         request.Content = new StringContent(json, Encoding.UTF8, "application/json");
 				}
@@ -73,7 +73,7 @@ namespace Independentsoft.Graph
 
 				if (Regex.IsMatch(channel.ToJsonString(propertyNames), "(:\\s*null)"))
 				{
-					string json = Regex.Replace(channel.ToJsonString(propertyNames), "(,\\s*\".*\"\\s*:\\s*null)|((\".*\"\\s*:\\s*null,\\s*))", "");
+					string json = Regex.Replace(channel.ToJsonString(propertyNames), "(,\\s*\"[^\"]*\"\\s*:\\s*null)|((\"[^\"]*\"\\s*:\\s*null,\\s*))", "");
 
                         request.Content = new StringContent(json, Encoding.UTF8, "application/json");
 				}
@@ -234,7 +234,7 @@ namespace Independentsoft.Graph
 
 				if (Regex.IsMatch(member.ToJsonString(), "(:\\s*null)"))
 				{
-					string json = Regex.Replace(member.ToJsonString(), "(,\\s*\".*\"\\s*:\\s*null)|((\".*\"\\s*:\\s*null,\\s*))", "");
+					string json = Regex.Replace(member.ToJsonString(), "(,\\s*\"[^\"]*\"\\s*:\\s*null)|((\"[^\"]*\"\\s*:\\s*null,\\s*))", "");
 
                         request.Content = new StringContent(json, Encoding.UTF8, "application/json");
 				}
