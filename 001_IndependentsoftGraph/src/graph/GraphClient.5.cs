@@ -248,8 +248,10 @@ namespace Independentsoft.Graph
 
 			if (userId != null)
 			{
-				path += userId.Path + "/workbooks/application";
-			}		
+				path += userId.Path;
+			}
+
+			path += "/workbooks/application";
 
 			return path;
 		}
@@ -260,10 +262,10 @@ namespace Independentsoft.Graph
 
 			if (userId != null)
 			{
-				path += userId.Path + "/workbooks";
+				path += userId.Path;
 			}
 
-			path = path + "/" + itemId;
+			path = path + "/workbooks/" + itemId;
 
 			return path;
 		}
@@ -348,12 +350,12 @@ namespace Independentsoft.Graph
 				path += resourceId.Path;
 			}
 
+			path += "/workbooks/getActiveChartsInWorksheet";
+
 			if (sessionId != null && sessionId.Length > 0)
 			{
 				path += "?session_id=" + sessionId;
 			}
-
-			path += "/workbooks/getActiveChartsInWorksheet";
 
 			return path;
 		}
@@ -367,12 +369,12 @@ namespace Independentsoft.Graph
 				path += resourceId.Path;
 			}
 
+			path += "/workbooks/chartAreaPositionAndSize";
+
 			if (sessionId != null && sessionId.Length > 0)
 			{
 				path += "?session_id=" + sessionId;
 			}
-
-			path += "/workbooks/chartAreaPositionAndSize";
 
 			return path;
 		}
@@ -386,12 +388,12 @@ namespace Independentsoft.Graph
 				path += resourceId.Path;
 			}
 
+			path += "/workbooks/chartTitle";
+
 			if (sessionId != null && sessionId.Length > 0)
 			{
 				path += "?session_id=" + sessionId;
 			}
-
-			path += "/workbooks/chartTitle";
 
 			return path;
 		}
@@ -407,7 +409,7 @@ namespace Independentsoft.Graph
 
 			if (sessionId != null && sessionId.Length > 0)
 			{
-				path += "?session_id=" + sessionId + "/workbooks/chartAt(index=0)";
+				path += "/workbooks/chartAt(index=0)?session_id=" + sessionId;
 			}
 			else
 			{
