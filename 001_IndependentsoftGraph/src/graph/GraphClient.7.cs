@@ -163,9 +163,9 @@ namespace Independentsoft.Graph
 
             using (var requestMessage = new HttpRequestMessage(HttpMethod.Get, address))
             {
-                if (bytePosition > 0 && byteCount > 0)
+                if (bytePosition >= 0 && byteCount > 0)
                 {
-                    requestMessage.Headers.Add("Range", "bytes=" + bytePosition + "-" + byteCount);
+                    requestMessage.Headers.Add("Range", "bytes=" + bytePosition + "-" + (bytePosition + byteCount - 1));
                 }
 
                 using (var responseMessage = await SendAsync(requestMessage).ConfigureAwait(false))
