@@ -368,7 +368,7 @@ namespace Independentsoft.Graph
 
             Query query = new Query();
             query.Expand = "singleValueExtendedProperties";
-            query.Select = "internetMessageHeaders";
+            query.Select = "subject,bodyPreview,body,hasAttachments,internetMessageId,conversationIndex,toRecipients,ccRecipients,bccRecipients,from,receivedDateTime,internetMessageHeaders";
 
             if (extendedProperties != null)
             {
