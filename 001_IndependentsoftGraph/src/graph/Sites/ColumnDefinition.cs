@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Text;
 using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph.Sites
@@ -101,15 +102,15 @@ namespace Independentsoft.Graph.Sites
 
             if (ColumnGroup != null)
             {
-                result += String.Format("\"columnGroup\":\"{0}\",", ColumnGroup);
+                result += String.Format("\"columnGroup\":\"{0}\",", EscapeJson(ColumnGroup));
             }
             if (Description != null)
             {
-                result += String.Format("\"description\":\"{0}\",", Description);
+                result += String.Format("\"description\":\"{0}\",", EscapeJson(Description));
             }
             if (DisplayName != null)
             {
-                result += String.Format("\"displayName\":\"{0}\",", DisplayName);
+                result += String.Format("\"displayName\":\"{0}\",", EscapeJson(DisplayName));
             }
 
             result += String.Format("\"enforceUniqueValues\":{0},", EnforceUniqueValues.ToString().ToLower());
@@ -118,7 +119,7 @@ namespace Independentsoft.Graph.Sites
 
             if (Name != null)
             {
-                result += String.Format("\"name\":\"{0}\",", Name);
+                result += String.Format("\"name\":\"{0}\",", EscapeJson(Name));
             }
             result += String.Format("\"readOnly\":{0},", ReadOnly.ToString().ToLower());
             result += String.Format("\"required\":{0},", Required.ToString().ToLower());
@@ -194,15 +195,15 @@ namespace Independentsoft.Graph.Sites
 
             if (propertyNames.Contains("columnGroup") || (propertyNames.Count == 0 && ColumnGroup != null))
             {
-                result += String.Format("\"columnGroup\":\"{0}\",", ColumnGroup);
+                result += String.Format("\"columnGroup\":\"{0}\",", EscapeJson(ColumnGroup));
             }
             if (propertyNames.Contains("description") || (propertyNames.Count == 0 && Description != null))
             {
-                result += String.Format("\"description\":\"{0}\",", Description);
+                result += String.Format("\"description\":\"{0}\",", EscapeJson(Description));
             }
             if (propertyNames.Contains("displayName") || (propertyNames.Count == 0 && DisplayName != null))
             {
-                result += String.Format("\"displayName\":\"{0}\",", DisplayName);
+                result += String.Format("\"displayName\":\"{0}\",", EscapeJson(DisplayName));
             }
             if (propertyNames.Contains("enforceUniqueValues") || propertyNames.Count == 0)
             {
@@ -218,7 +219,7 @@ namespace Independentsoft.Graph.Sites
             }
             if (propertyNames.Contains("name") || (propertyNames.Count == 0 && Name != null))
             {
-                result += String.Format("\"name\":\"{0}\",", Name);
+                result += String.Format("\"name\":\"{0}\",", EscapeJson(Name));
             }
             if (propertyNames.Contains("readOnly") || propertyNames.Count == 0)
             {
@@ -310,6 +311,38 @@ namespace Independentsoft.Graph.Sites
             result += "}";
 
             return result;
+        }
+
+        private static string EscapeJson(string value)
+        {
+            if (value == null)
+            {
+                return "";
+            }
+
+            StringBuilder sb = new StringBuilder();
+            foreach (char c in value)
+            {
+                switch (c)
+                {
+                    case '"': sb.Append("\\\""); break;
+                    case '\\': sb.Append("\\\\"); break;
+                    case '\n': sb.Append("\\n"); break;
+                    case '\r': sb.Append("\\r"); break;
+                    case '\t': sb.Append("\\t"); break;
+                    default:
+                        if (c < ' ')
+                        {
+                            sb.Append(String.Format("\\u{0:x4}", (int)c));
+                        }
+                        else
+                        {
+                            sb.Append(c);
+                        }
+                        break;
+                }
+            }
+            return sb.ToString();
         }
 
         public override string ToString()
