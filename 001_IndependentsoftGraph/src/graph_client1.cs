@@ -72,6 +72,11 @@ namespace Independentsoft.Graph
 
 										if (uploadSession.NextExpectedRanges.Length > 0)
 										{
+											if (uploadSession.NextExpectedRanges[0].Start != toByte + 1)
+											{
+												content.Seek(uploadSession.NextExpectedRanges[0].Start - (toByte + 1), SeekOrigin.Current);
+											}
+
 											fromByte = uploadSession.NextExpectedRanges[0].Start;
 										}
 										else

@@ -120,6 +120,11 @@ namespace Independentsoft.Graph
 
                                         if (session.NextExpectedRanges.Length > 0)
                                         {
+                                            if (session.NextExpectedRanges[0].Start != endOffset + 1)
+                                            {
+                                                contentStream.Seek(session.NextExpectedRanges[0].Start - (endOffset + 1), SeekOrigin.Current);
+                                            }
+
                                             startOffset = session.NextExpectedRanges[0].Start;
                                         }
                                         else
