@@ -683,7 +683,7 @@ namespace Independentsoft.Msg
 					return null;
 				}
 
-				return Util.GetEncoding(this.azj).GetString(bodyHtml, 0, bodyHtml.Length);
+				return (this.azt != null ? Util.GetEncoding(this.azj) : System.Text.Encoding.UTF8).GetString(bodyHtml, 0, bodyHtml.Length);
 			}
 			set
 			{
