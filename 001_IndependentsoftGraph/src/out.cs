@@ -89,7 +89,7 @@ namespace Independentsoft.Graph
 							json = (JsonObject)(new JsonParser(new System.IO.StreamReader(stream)).Parse());
 							if(json != null)
 							{
-								foreach(JsonObject element in json.GetArrayValues("value"))
+								foreach(JsonObject element in new JsonObject[] { json })
 								{
 									string odataType = element.GetStringValue("@odata.type");
 									
