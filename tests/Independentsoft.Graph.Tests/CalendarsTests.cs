@@ -121,10 +121,12 @@ namespace Independentsoft.Graph.Tests
 
             created.Subject = "Team lunch";
             created.End = At(4, 14);
+            created.Categories.Add("Red category");
             await client.UpdateEvent(created);
             Event read = await client.GetEvent(created.Id);
             Assert.Equal("Team lunch", read.Subject);
             Assert.Equal(14, read.End.Time.Hour);
+            Assert.Equal(new[] { "Red category" }, read.Categories);
 
             await client.DeleteEvent(created.Id);
             Assert.Empty(await client.GetEvents());
