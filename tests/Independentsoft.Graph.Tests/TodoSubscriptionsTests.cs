@@ -56,6 +56,10 @@ namespace Independentsoft.Graph.Tests
             Assert.Equal(TodoTaskStatus.Completed, updated.Status);
             Assert.Equal("Write report", updated.Title);
 
+            updated.Categories.Add("Work");
+            await client.UpdateTodoTask(listId, updated, new List<string> { "categories" });
+            Assert.Equal(new[] { "Work" }, (await client.GetTodoTask(listId, report.Id)).Categories);
+
             await client.DeleteTodoTask(listId, report.Id);
             Assert.Single(await client.GetTodoTasks(listId));
             GraphException e = await Assert.ThrowsAsync<GraphException>(() => client.GetTodoTask(listId, report.Id));
