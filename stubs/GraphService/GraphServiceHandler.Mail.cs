@@ -1,6 +1,6 @@
 // Part of the Graph service stand-in (GraphServiceHandler.cs). It adds what mail messages and their attachments need:
 // a message found by id in whichever mail folder holds it (/messages/{id}), /messages listing all of a user's messages
-// and a POST there making a draft, a message's MIME text (/messages/{id}/$value), the actions send, sendMail, reply,
+// and a POST there making a draft, a message's MIME text (/messages/{id}/$value), an event message's event (/messages/{id}/event), the actions send, sendMail, reply,
 // replyAll, forward, createReply, createReplyAll, createForward, move, copy and attachments/createUploadSession, and the
 // pre-authorized upload URL that an attachment upload session hands out.
 using System;
@@ -70,6 +70,12 @@ namespace GraphService
                     answer = Mime(Get(message));
                 }
             }
+        }
+
+        /// <summary>GET …/messages/{id}/event: the event an event message is about, held in the message as "event".</summary>
+        private HttpResponseMessage GetEvent(string key, Dictionary<string, string> query, Grant grant)
+        {
+            return Json(HttpStatusCode.OK, Get(Parent(key)).Json["event"] as JsonObject ?? throw Fail(HttpStatusCode.NotFound, "itemNotFound", "The resource '" + key + "' could not be found."));
         }
 
         /// <summary>The messages of a user, in any mail folder.</summary>

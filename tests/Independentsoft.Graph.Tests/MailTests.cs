@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net.Http;
 using System.Threading.Tasks;
 using Independentsoft.Graph.Mails;
 using Independentsoft.Graph.Users;
@@ -56,6 +57,17 @@ namespace Independentsoft.Graph.Tests
             Assert.Equal(new[] { "Two" }, (await client.GetMessagesAsync(new UserId(), "inbox", null)).Select(m => m.Subject));
             Assert.Equal(new[] { "One" }, (await client.GetMessages(new QueryOptions.Query { Filter = new QueryOptions.IsEqualTo("subject", "One") })).Select(m => m.Subject));
             Assert.Equal(new[] { "Two" }, (await client.GetMessages(new QueryOptions.Query { Top = 1, Skip = 1 })).Select(m => m.Subject));
+        }
+
+        [Fact]
+        public async Task ListMessagesHoldingMeetingRequest()
+        {
+            GraphService.GraphServiceHandler service = Service.Create();
+            GraphClient client = Service.SignedIn(service);
+            string id = await Service.Seed(service, client, HttpMethod.Post, "/me/mailFolders/inbox/messages", "{\"@odata.type\": \"#microsoft.graph.eventMessage\", \"subject\": \"Review\", \"event\": {\"id\": \"review\", \"subject\": \"Review\"}}");
+
+            Assert.Equal(id, Assert.IsType<Calendars.EventMessage>((await client.GetMessagesAsync(new UserId(), "inbox", null)).Single()).Id);
+            Assert.Equal("Review", (await client.GetEvent(new Calendars.EventMessageId(id))).Subject);
         }
 
         [Fact]
