@@ -193,6 +193,20 @@ namespace Independentsoft.Graph.Tests
         }
 
         [Fact]
+        public async Task OnlineMeetingOfAnotherUserUpdatedByJoinUrl()
+        {
+            GraphService.GraphServiceHandler service = Service.Create();
+            GraphClient client = Service.SignedIn(service);
+            string id = await Service.Seed(service, client, HttpMethod.Post, "/users/alex@contoso.com/onlineMeetings", "{\"subject\": \"Alex's sync\", \"joinWebUrl\": \"https://teams.microsoft.com/l/meetup-join/alex\"}");
+
+            OnlineMeeting meeting = await client.GetOnlineMeeting(id, "alex@contoso.com");
+            meeting.Id = null;
+            meeting.Subject = "Alex's sync (moved)";
+            Assert.Equal(id, (await client.UpdateOnlineMeeting(meeting, new List<string> { "subject" }, new UserId("alex@contoso.com"))).Id);
+            Assert.Equal("Alex's sync (moved)", (await client.GetOnlineMeeting(id, "alex@contoso.com")).Subject);
+        }
+
+        [Fact]
         public async Task TeamCreatedMembersAddedAndJoinedTeamsListed()
         {
             GraphClient client = Service.SignedIn();
