@@ -23,12 +23,14 @@ namespace Independentsoft.Graph.Tests
             Assert.StartsWith("https://login.microsoftonline.com/contoso.onmicrosoft.com/oauth2/v2.0/authorize?client_id=" + Service.ClientId + "&scope=User.Read%20Mail.Send&redirect_uri=https://localhost/cb&response_type=code id_token&response_mode=form_post&state=s1&nonce=", signIn);
             Assert.Equal("https://login.microsoftonline.com/contoso.onmicrosoft.com/oauth2/v2.0/authorize?client_id=" + Service.ClientId + "&scope=User.Read%20Mail.Send&response_type=code&redirect_uri=https://localhost/cb&response_mode=query&state=s2", code);
             Assert.Throws<NullReferenceException>(() => new GraphClient().GetSignInRequestUri("https://localhost/cb"));
+            Assert.Equal("https://localhost/cb?app=mail&lang=en", System.Web.HttpUtility.ParseQueryString(new Uri(client.GetSignInRequestUri("https://localhost/cb?app=mail&lang=en")).Query)["redirect_uri"]);
         }
 
         [Fact]
         public async Task TokenByPasswordAndSignedInUser()
         {
             GraphClient client = Service.SignedIn();
+            new GraphClient(new GatewayDown());
 
             User me = await client.GetUser();
 
@@ -45,6 +47,9 @@ namespace Independentsoft.Graph.Tests
 
             GraphException e = await Assert.ThrowsAsync<GraphException>(() => client.GetUser());
             Assert.Equal("BadRequest", e.Code);
+
+            client = new GraphClient(new GraphService.GraphServiceHandler(null, new Dictionary<string, string> { [Service.ClientId] = "s3+cr/t=" })) { ClientId = Service.ClientId, ClientSecret = "s3+cr/t=" };
+            Assert.Empty(await client.GetUsers());
 
             client = new GraphClient(Service.Create()) { ClientId = Service.ClientId, ClientSecret = "wrong" };
             Assert.Equal("invalid_client", (await Assert.ThrowsAsync<GraphException>(() => client.GetUsers())).Code);
