@@ -176,6 +176,7 @@ namespace Independentsoft.Graph.Tests
             IList<DirectoryObject> members = await client.GetGroupMembers(team.Id);
             Assert.Equal("Alex", Assert.IsType<User>(members[0]).DisplayName);
             Assert.Equal(leads.Id, Assert.IsType<Group>(members[1]).Id);
+            Assert.Equal(members.Select(m => m.Id), (await client.GetGroupMembers(team.Id, new Query { Top = 1 })).Select(m => m.Id));
             Assert.Equal(new[] { adele.Id, alex.Id }, (await client.GetGroupOwners(team.Id)).Select(o => o.Id));
 
             await client.DeleteGroupMember(team.Id, alex.Id);
