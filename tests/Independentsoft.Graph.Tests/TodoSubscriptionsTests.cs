@@ -128,6 +128,10 @@ namespace Independentsoft.Graph.Tests
             Assert.Equal(LifecycleEventType.ReauthorizationRequired, lifecycle.LifecycleEvent);
             Assert.Equal(subscription.Id, lifecycle.SubscriptionId);
             Assert.Empty(lifecycle.ChangeTypes);
+
+            ChangeNotification batch = new ChangeNotification("{\"value\":[{\"id\":\"a\",\"changeType\":\"created\",\"resourceData\":{\"id\":\"1\"}},{\"id\":\"b\",\"lifecycleEvent\":\"reauthorizationRequired\"}]}");
+            Assert.Null(batch.ResourceData);
+            Assert.Empty(batch.ChangeTypes);
         }
     }
 }
