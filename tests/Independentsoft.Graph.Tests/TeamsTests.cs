@@ -50,6 +50,7 @@ namespace Independentsoft.Graph.Tests
             await client.DeleteTeam(groupId);
             GraphException e = await Assert.ThrowsAsync<GraphException>(() => client.GetTeam(groupId));
             Assert.Equal("itemNotFound", e.Code);
+            Assert.Equal("itemNotFound", (await Assert.ThrowsAsync<GraphException>(() => client.DeleteTeam(groupId))).Code);
         }
 
         [Fact]
