@@ -57,6 +57,7 @@ namespace Independentsoft.Graph.Tests
             GraphClient client = Service.SignedIn(service);
             List books = new List { DisplayName = "Books", Info = new ListInfo { TemplateType = ListTemplateType.GenericList } };
             books.Columns.Add(new ColumnDefinition { Name = "Author", Column = new TextColumn() });
+            books.Columns.Add(new ColumnDefinition { Name = "Notes", Description = "Say \"why\"", Column = new TextColumn() });
 
             List created = await client.CreateList(books, siteId);
             List tasks = await client.CreateSiteList(null, siteId, new List { DisplayName = "Tasks" });
@@ -68,6 +69,7 @@ namespace Independentsoft.Graph.Tests
             Assert.Equal("Books", read.DisplayName);
             Assert.Equal(ListTemplateType.GenericList, read.Info.TemplateType);
             Assert.IsType<TextColumn>(Assert.Single(read.Columns, c => c.Name == "Author").Column);
+            Assert.Equal("Say \"why\"", Assert.Single(read.Columns, c => c.Name == "Notes").Description);
             Assert.Equal("itemNotFound", (await Assert.ThrowsAsync<GraphException>(() => client.GetList(siteId, UnknownId))).Code);
             Assert.Equal(lists.Select(l => l.Id), (await client.GetLists("contoso.sharepoint.com:/sites/marketing:")).Select(l => l.Id));
         }
