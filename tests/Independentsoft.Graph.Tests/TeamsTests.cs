@@ -93,6 +93,8 @@ namespace Independentsoft.Graph.Tests
 
             general.Description = "All of us";
             Assert.Equal("All of us", (await client.UpdateChannel(teamId, general, new List<string> { "description" })).Description);
+            general.DisplayName = "Company";
+            Assert.Equal("Company", (await client.UpdateChannel(teamId, general, new List<string> { "description", "displayName", "tenantId" })).DisplayName);
 
             await client.DeleteChannel(teamId, general.Id);
             GraphException e = await Assert.ThrowsAsync<GraphException>(() => client.GetChannel(teamId, general.Id));
