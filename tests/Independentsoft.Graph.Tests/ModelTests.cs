@@ -60,6 +60,8 @@ namespace Independentsoft.Graph.Tests
             Assert.Equal("?%24top=5&%24count=true&%24skipToken=a%20b&%24select=subject, from&%24orderby=receivedDateTime desc&%24filter=(isRead eq false) AND ((startswith(subject,'Re%3A%20x')) OR (NOT(size gt 100)))", query.ToString());
             Assert.Equal("", new Query().ToString());
             Assert.Equal("%24search=\"subject:a%20b\"", new Search("subject", "a b").ToString());
+            Assert.Equal("(isRead eq false)", new And(new List<ICondition> { new IsEqualTo("isRead", false) }).ToString());
+            Assert.Equal("(isRead eq false)", new Or(new ICondition[] { new IsEqualTo("isRead", false), null }).ToString());
             DateTime date = new DateTime(2024, 3, 1, 10, 30, 0, DateTimeKind.Utc);
             Assert.Equal("receivedDateTime ge \"2024-03-01T10:30:00Z\"", new IsGreaterThanOrEqualTo("receivedDateTime", date).ToString());
             Assert.Equal("start lt 2024-03-01T10:30:00Z", new IsLessThan("start", date).ToString());
