@@ -153,6 +153,9 @@ namespace Independentsoft.Graph.Tests
             Assert.Equal(2, (await client.GetDriveItems(source.ParentReference.Id)).DriveItems.Count);
 
             Assert.Equal(new[] { "budget.xlsx", "budget-2024.xlsx" }, (await client.SearchDriveItems("budget")).DriveItems.Select(i => i.Name));
+            await client.UploadDriveItem("Inbox/Sales forecast.xlsx", Encoding.UTF8.GetBytes("forecast"));
+            await client.UploadDriveItem("Inbox/Sales & Marketing.xlsx", Encoding.UTF8.GetBytes("plan"));
+            Assert.Equal("Sales & Marketing.xlsx", (await client.SearchDriveItems("Sales & Marketing")).DriveItems.Single().Name);
 
             await client.DeleteDriveItem(moved.Id, new UserId());
             Assert.Equal("itemNotFound", (await Assert.ThrowsAsync<GraphException>(() => client.GetDriveItem(moved.Id))).Code);
