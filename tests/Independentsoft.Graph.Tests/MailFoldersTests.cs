@@ -43,6 +43,7 @@ namespace Independentsoft.Graph.Tests
             Assert.Equal(new[] { "Alpha", "Beta" }, (await client.GetChildMailFolders(projects.Id)).Select(f => f.DisplayName));
             Assert.Equal(new[] { beta.Id }, (await client.GetChildMailFolders(new UserId(), projects.Id, null)).Select(f => f.Id).Where(id => id == beta.Id));
             Assert.Equal(gamma.Id, Assert.Single(await client.GetChildMailFolders(alpha.Id)).Id);
+            Assert.Equal("Project \"Delta\" C:\\Plans", (await client.CreateMailFolder("Project \"Delta\" C:\\Plans")).DisplayName);
         }
 
         [Fact]
