@@ -69,6 +69,18 @@ namespace Independentsoft.Graph.Tests
         }
 
         [Fact]
+        public void DriveFolderViewReadAndUploadPropertiesWritten()
+        {
+            Files.DriveItem folder = new Files.DriveItem((JsonObject)Parse("{\"id\":\"01A\",\"name\":\"Photos\",\"folder\":{\"childCount\":2,\"view\":{\"sortBy\":\"name\",\"viewType\":\"thumbnails\",\"sortOrder\":\"ascending\"}}}"));
+            Files.DriveItemUploadableProperties properties = new Files.DriveItemUploadableProperties { Name = "talk.mp4", DriveItemSource = new Files.DriveItemSource { ExternalId = "rec-1" }, MediaSource = new Files.DriveItemMediaSource { ContentCategory = Files.MediaSourceContentCategory.Meeting } };
+            JsonObject json = (JsonObject)Parse(properties.ToCreateJson());
+
+            Assert.Equal(Files.ViewType.Thumbnails, folder.FolderProperties.View.ViewType);
+            Assert.Equal("rec-1", json.GetObjectValue("driveItemSource").GetStringValue("externalId"));
+            Assert.NotNull(json.GetObjectValue("mediaSource"));
+        }
+
+        [Fact]
         public void MessageReadFromGraphJsonAndWrittenBack()
         {
             JsonObject json = (JsonObject)Parse("{\"id\":\"AAMk1\",\"subject\":\"Budget\",\"importance\":\"high\",\"isRead\":true,\"categories\":[\"Blue\"]," +
