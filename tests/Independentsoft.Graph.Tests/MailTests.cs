@@ -169,6 +169,18 @@ namespace Independentsoft.Graph.Tests
         }
 
         [Fact]
+        public async Task ReplyAndReplyAllWithCommentAndUpdatedMessage()
+        {
+            GraphClient client = Service.SignedIn();
+            Message received = await Received(client, "Lunch");
+
+            await client.ReplyTo(received.Id, "Yes", new Message { Subject = "Lunch at noon" });
+            await client.ReplyToAll(received.Id, "Yes, all of us", new Message { Subject = "Lunch at noon" });
+
+            Assert.Equal(new[] { "Lunch at noon", "Lunch at noon" }, await Subjects(client, StandardMailboxFolder.SentItems));
+        }
+
+        [Fact]
         public async Task CreateReplyReplyAllAndForwardDrafts()
         {
             GraphClient client = Service.SignedIn();
