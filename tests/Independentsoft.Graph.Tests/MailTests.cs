@@ -150,6 +150,20 @@ namespace Independentsoft.Graph.Tests
         }
 
         [Fact]
+        public async Task MessageExtendedPropertiesReadBack()
+        {
+            GraphClient client = Service.SignedIn();
+            Message message = NewMessage("Tagged");
+            message.ExtendedProperties.Add(new SingleValueExtendedProperty(new ExtendedPropertyName("ProjectCode", "{4A3F2C1B-0D9E-4F8A-B7C6-5E4D3C2B1A09}", ExtendedPropertyType.String), "P-7"));
+            message.ExtendedProperties.Add(new SingleValueExtendedProperty(new MapiPropertyTag(0x0070, ExtendedPropertyType.String), "Tagged"));
+            message.ExtendedProperties.Add(new MultiValueExtendedProperty(new MapiPropertyTag(0x8001, ExtendedPropertyType.StringArray), new List<string> { "a", "b" }));
+
+            Message read = await client.GetMessage((await client.CreateMessage(message)).Id);
+
+            Assert.Equal(new[] { "String {4A3F2C1B-0D9E-4F8A-B7C6-5E4D3C2B1A09} Name ProjectCode", "String 0x0070", "StringArray 0x8001" }, read.ExtendedProperties.Select(p => p.Id?.ToString()));
+        }
+
+        [Fact]
         public async Task ReplyReplyAllAndForward()
         {
             GraphClient client = Service.SignedIn();
