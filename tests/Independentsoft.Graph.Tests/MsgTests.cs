@@ -120,6 +120,23 @@ namespace Independentsoft.Msg.Tests
         }
 
         [Fact]
+        public void NamedPropertyOnMessageAndEmbeddedMessage_BothKeepTheirValues()
+        {
+            Message message = CreateMailMessage();
+            ExtendedPropertyName tag = new ExtendedPropertyName("ProjectCode", CustomPropertySet);
+            tag.Type = PropertyType.String;
+            ExtendedProperty property = new ExtendedProperty(tag);
+            property.Value = Encoding.Unicode.GetBytes("PX-43");
+            message.Attachments[1].EmbeddedMessage.ExtendedProperties.Add(property);
+
+            CompoundFile file = new CompoundFile(new MemoryStream(message.GetBytes()));
+            Storage embedded = (Storage)((Storage)file.Root.DirectoryEntries["__attach_version1.0_#00000001"]).DirectoryEntries["__substg1.0_3701000D"];
+
+            AssertMailMessage(new Message(new MemoryStream(file.GetBytes())));
+            Assert.Contains(embedded.DirectoryEntries, e => e.Name.StartsWith("__substg1.0_8") && Encoding.ASCII.GetString(((Independentsoft.IO.StructuredStorage.Stream)e).Buffer) == "PX-43");
+        }
+
+        [Fact]
         public void MessageWithCompressedRtfBody_ReadsRtf()
         {
             // MS-OXRTFCP 3.1.1: "{\rtf1\ansi\ansicpg1252\pard hello world}" CRLF compressed as Outlook stores it,
