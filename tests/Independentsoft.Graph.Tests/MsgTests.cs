@@ -152,6 +152,15 @@ namespace Independentsoft.Msg.Tests
         }
 
         [Fact]
+        public void MessageWithRtfBodyOnly_ReadsHtmlTextInTheFontCodePage()
+        {
+            string rtf = "{\\rtf1\\ansi\\ansicpg1252\\fromhtml1 \\deff0{\\fonttbl{\\f0\\fswiss\\cpg1250 Arial CE;}}\\uc0\\pard\\plain\\fswiss Gr\\'fc\\'dfe z Brna}";
+            Message message = new Message { InternetCodePage = 1250, BodyRtf = Encoding.ASCII.GetBytes(rtf) };
+
+            Assert.Contains("Grüße z Brna", message.BodyHtmlText);
+        }
+
+        [Fact]
         public void AnsiMessageWithWindowsCodePage_OpensBackWithSameText()
         {
             Message message = new Message();
