@@ -55,6 +55,7 @@ namespace Independentsoft.Graph.Tests
 
             Assert.Equal(new[] { "One", "Two" }, (await client.GetMessages()).Select(m => m.Subject));
             Assert.Equal(new[] { "Two" }, (await client.GetMessagesAsync(new UserId(), "inbox", null)).Select(m => m.Subject));
+            Assert.IsType<Message>((await client.GetMessagesAsync(new UserId(), "inbox", null)).Single());
             Assert.Equal(new[] { "One" }, (await client.GetMessages(new QueryOptions.Query { Filter = new QueryOptions.IsEqualTo("subject", "One") })).Select(m => m.Subject));
             Assert.Equal(new[] { "Two" }, (await client.GetMessages(new QueryOptions.Query { Top = 1, Skip = 1 })).Select(m => m.Subject));
         }
