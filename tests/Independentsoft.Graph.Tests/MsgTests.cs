@@ -160,6 +160,21 @@ namespace Independentsoft.Msg.Tests
             Assert.Contains("Grüße z Brna", message.BodyHtmlText);
         }
 
+        [Theory]
+        [InlineData(0x000A, RecurrencePatternType.HijriMonth)]
+        [InlineData(0x000B, RecurrencePatternType.HijriMonthNth)]
+        [InlineData(0x000C, RecurrencePatternType.HijriMonthEnd)]
+        public void HijriRecurrencePattern_ReadsItsPatternType(short patternType, RecurrencePatternType expected)
+        {
+            // MS-OXOCAL 2.2.1.44.1: versions, monthly frequency, pattern type, Hijri calendar, first date, period, sliding flag, pattern data
+            MemoryStream stream = new MemoryStream();
+            BinaryWriter writer = new BinaryWriter(stream);
+            writer.Write((short)0x3004); writer.Write((short)0x3004); writer.Write((short)0x200C); writer.Write(patternType); writer.Write((short)0x0006);
+            writer.Write(0); writer.Write(1); writer.Write(0); writer.Write(0);
+
+            Assert.Equal(expected, new RecurrencePattern(stream.ToArray()).PatternType);
+        }
+
         [Fact]
         public void AnsiMessageWithWindowsCodePage_OpensBackWithSameText()
         {
