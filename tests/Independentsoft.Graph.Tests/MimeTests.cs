@@ -141,6 +141,17 @@ namespace Independentsoft.Email.Mime.Tests
             Assert.Equal(Data, attachment.GetBytes());
         }
 
+        [Fact]
+        public void MsgWithWindows1252HtmlConvertsToMime()
+        {
+            Msg.Message msg = new Msg.Message { Encoding = Encoding.Unicode, InternetCodePage = 1252, Subject = "Köln" };
+            msg.BodyHtml = CodePagesEncodingProvider.Instance.GetEncoding(1252).GetBytes("<p>Grüße aus Köln – 5 €</p>");
+
+            Message back = new Message(Encoding.UTF8.GetBytes(msg.ConvertToMimeMessage().ToString()));
+
+            Assert.Equal("<p>Grüße aus Köln – 5 €</p>", back.BodyParts.Single().BodyParts.Single().BodyParts.Single().Body);
+        }
+
         // Hands the requests to the stand-in, keeping their queries.
         private class RecordingService : HttpClientHandler
         {
