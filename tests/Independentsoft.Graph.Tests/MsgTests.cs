@@ -187,6 +187,20 @@ namespace Independentsoft.Msg.Tests
         }
 
         [Fact]
+        public void AnsiMessageWithUtf8InternetCodePage_OpensBackWithSameText()
+        {
+            Message message = new Message();
+            message.Encoding = Encoding.UTF8;
+            message.InternetCodePage = 65001;
+            message.Subject = "Grüße aus Köln";
+
+            Message opened = new Message(new MemoryStream(message.GetBytes()));
+
+            Assert.Equal("Grüße aus Köln", opened.Subject);
+            Assert.Equal(65001, opened.InternetCodePage);
+        }
+
+        [Fact]
         public void SaveAppointment_OpensBackWithAppointmentProperties()
         {
             DateTime start = new DateTime(2024, 5, 6, 9, 30, 0);
