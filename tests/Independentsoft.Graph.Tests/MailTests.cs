@@ -283,6 +283,9 @@ namespace Independentsoft.Graph.Tests
             Assert.Equal("a.bin", listed.Single().Name);
             Assert.Equal("a.bin", (await client.GetAttachments(new UserId(), messageId)).Single().Name);
             Assert.Equal(new byte[] { 1, 2, 3 }, read.Content);
+            MemoryStream saved = new MemoryStream();
+            read.Save(saved);
+            Assert.Equal(3, saved.Length);
 
             await client.DeleteAttachment(added.Id, messageId);
             Assert.Empty(await client.GetAttachments(messageId));
