@@ -156,7 +156,7 @@ namespace Independentsoft.Graph
             return json.TrimEnd(',') + "}";
         }
 
-        // Called by SnoozeReminder in Source/Graph/GraphClient.3.cs (workbooks area, not yet built).
+        // Called by SnoozeReminder in Independentsoft.Graph/GraphClient.WorkbookChartPosition.cs (workbooks area, not yet built).
 
         // Members of other areas that the files brought in with this area call.
 

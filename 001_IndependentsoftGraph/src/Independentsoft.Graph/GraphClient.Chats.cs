@@ -1,57 +1,129 @@
 using System;
 using System.Net.Http;
-using System.Net.Http.Headers;
-using System.Security.Cryptography;
+using System.Collections.Generic;
+using System.Runtime.Serialization.Json;
+using System.IO;
 using System.Threading.Tasks;
+using System.Collections;
+using System.Net.Http.Headers;
+using Independentsoft.Graph.Teams;
 using Independentsoft.Json.Parser;
+using Independentsoft.Graph.Sites;
 using Independentsoft.Graph.Users;
+using Independentsoft.Graph.Files;
+using Independentsoft.Graph.QueryOptions;
 
 namespace Independentsoft.Graph
 {
-    public partial class GraphClient
-    {
-        /// <summary>
-        /// Cancel the specified scheduled online meeting.
-        /// </summary>
-        /// <param name="id">The unique identifier of selected event. Required.</param>
-        /// <returns></returns>
-        public async Task CancelEvent(String id)
+	public partial class GraphClient
+	{
+        /*
+		 * Chat operations
+		 */
+
+        private async Task<IList<ChatMessage>> GetChatMessagesInternal(string chatId, UserId userId, Query query)
         {
-            await CancelEvent(id, (String)null, new UserId()).ConfigureAwait(false);
+            if (chatId == null)
+            {
+                throw new ArgumentNullException("chatId");
+            }
+
+            string requestUri = _serviceRootUrl + (userId != null ? userId.Path : "") + "/chats/" + chatId + "/messages";
+
+            if (query != null)
+            {
+                requestUri += query.ToString();
+            }
+
+            IList<ChatMessage> messageList = new List<ChatMessage>();
+
+            using HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUri);
+
+            using HttpResponseMessage httpResponseMessage = await SendAsync(request).ConfigureAwait(false);
+            if (httpResponseMessage.IsSuccessStatusCode)
+            {
+                using Stream stream = await httpResponseMessage.Content.ReadAsStreamAsync().ConfigureAwait(false);
+                JsonObject jsonObject = new JsonParser(new StreamReader(stream)).Parse() as JsonObject;
+
+                if (jsonObject != null)
+                {
+                    foreach (JsonValue jsonValue in jsonObject.GetArrayValues("value"))
+                    {
+                        ChatMessage message = new ChatMessage((JsonObject)jsonValue);
+                        messageList.Add(message);
+                    }
+                }
+            }
+            else
+            {
+                await OnRequestError(httpResponseMessage, requestUri, null).ConfigureAwait(false);
+            }
+
+            return messageList;
         }
 
-        /// <summary>
-        /// Cancel the specified scheduled online meeting.
-        /// </summary>
-        /// <param name="id">The unique identifier of selected event. Required.</param>
-        /// <param name="comment">The custom message sent in the cancellation, which is included in the body of the cancellation response to the attendees. Optional.</param>
-        /// <returns></returns>
-        public async Task CancelEvent(String id, String comment)
+        /// <exception cref="ArgumentNullException"></exception>
+        /// <exception cref="GraphException"></exception>
+        public async Task<IList<Chat>> GetChats()
         {
-            await CancelEvent(id, comment, new UserId()).ConfigureAwait(false);
+            return await GetChatsInternal(null, null).ConfigureAwait(false);
         }
 
-        /// <summary>
-        /// Cancel the specified scheduled online meeting.
-        /// </summary>
-        /// <param name="id">The unique identifier of selected event. Required.</param>
-        /// <param name="userId">Id of an Azure AD user. Required when you use application permissions (except when event is in a group calendar).</param>
-        /// <returns></returns>
-        public async Task CancelEvent(String id, UserId userId)
+        /// <exception cref="ArgumentNullException"></exception>
+        /// <exception cref="GraphException"></exception>
+        public async Task<IList<Chat>> GetChats(Query query)
         {
-            await CancelEvent(id, null, userId).ConfigureAwait(false);
+            return await GetChatsInternal(null, query).ConfigureAwait(false);
         }
 
-        /// <summary>
-        /// Cancel the specified scheduled online meeting.
-        /// </summary>
-        /// <param name="id">The unique identifier of selected event. Required.</param>
-        /// <param name="comment">The custom message sent in the cancellation, which is included in the body of the cancellation response to the attendees. Optional.</param>
-        /// <param name="userId">Id of an Azure AD user.</param>
-        /// <returns></returns>
-        public async Task CancelEvent(String id, String comment, String userId)
+        /// <exception cref="ArgumentNullException"></exception>
+        /// <exception cref="GraphException"></exception>
+        public async Task<IList<Chat>> GetChats(UserId userId)
         {
-            await CancelEvent(id, comment, new UserId(userId)).ConfigureAwait(false);
+            return await GetChats(userId, null).ConfigureAwait(false);
         }
-    }
+
+        /// <exception cref="ArgumentNullException"></exception>
+        /// <exception cref="GraphException"></exception>
+        public async Task<IList<Chat>> GetChats(UserId userId, Query query)
+        {
+            return await GetChatsInternal(userId, query).ConfigureAwait(false);
+        }
+	
+
+        private async Task<IList<Chat>> GetChatsInternal(UserId userId, Query query)
+        {
+            string requestUri = _serviceRootUrl + (userId != null ? userId.Path : "/me") + "/chats";
+
+            if (query != null)
+            {
+                requestUri += query.ToString();
+            }
+
+            IList<Chat> chatList = new List<Chat>();
+
+            using HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUri);
+
+            using HttpResponseMessage httpResponseMessage = await SendAsync(request).ConfigureAwait(false);
+            if (httpResponseMessage.IsSuccessStatusCode)
+            {
+                using Stream stream = await httpResponseMessage.Content.ReadAsStreamAsync().ConfigureAwait(false);
+                JsonObject jsonObject = new JsonParser(new StreamReader(stream)).Parse() as JsonObject;
+
+                if (jsonObject != null)
+                {
+                    foreach (JsonValue jsonValue in jsonObject.GetArrayValues("value"))
+                    {
+                        chatList.Add(new Chat((JsonObject)jsonValue));
+                    }
+                }
+            }
+            else
+            {
+                await OnRequestError(httpResponseMessage, requestUri, null).ConfigureAwait(false);
+            }
+
+            return chatList;
+        }
+	}
 }

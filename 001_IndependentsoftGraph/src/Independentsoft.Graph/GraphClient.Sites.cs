@@ -13,7 +13,7 @@ namespace Independentsoft.Graph
     // each through the one send (SendAsync), the one error helper (OnRequestError) and the one root.
     public partial class GraphClient
     {
-        // URL templates of Source/Independentsoft.Graph/GraphClient.2.cs.
+        // URL templates of Independentsoft.Graph/GraphClient.SitesAndSubscriptions.cs.
         private static partial class Constants
         {
             public const string Site = _serviceRootUrl + "/sites/root";
@@ -127,7 +127,7 @@ namespace Independentsoft.Graph
             }
         }
 
-        // subscriptions: CreateSubscription and GetSubscriptions of Source/Independentsoft.Graph/GraphClient.2.cs.
+        // subscriptions: CreateSubscription and GetSubscriptions of Independentsoft.Graph/GraphClient.SitesAndSubscriptions.cs.
         private async Task<Subscription> CreateSubscriptionObject(string url, Subscription subscription)
         {
             string content = subscription.ToCreateJson();
@@ -163,13 +163,13 @@ namespace Independentsoft.Graph
             return subscriptions;
         }
 
-        // subscriptions: InsertSubscriptionAsync of GraphClient.4.cs.
+        // subscriptions: InsertSubscriptionAsync of Independentsoft.Graph/GraphClient.CreateSitePage.cs.
         private string GetSubscriptionUrl()
         {
             return _serviceRootUrl + "/subscriptions";
         }
 
-        // files/drive: InsertSharingPermissionAsync of GraphClient.4.cs, GetPermissionsAsync and CreateStandardFolderAsync of Independentsoft.Graph/GraphClient.35.cs.
+        // files/drive: InsertSharingPermissionAsync of Independentsoft.Graph/GraphClient.CreateSitePage.cs, GetPermissionsAsync and CreateStandardFolderAsync of Independentsoft.Graph/GraphClient.SearchSites.cs.
         private string GetFileCreateLinkUrl(ResourceId resourceId, string itemId)
         {
             return _serviceRootUrl + (resourceId != null ? resourceId.Path : "/me") + "/drive/items/" + itemId + "/createLink";

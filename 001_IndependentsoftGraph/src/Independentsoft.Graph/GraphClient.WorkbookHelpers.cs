@@ -110,13 +110,13 @@ namespace Independentsoft.Graph
             return new Workbooks.Range(await GetJsonObject(requestUrl).ConfigureAwait(false));
         }
 
-        // RefreshWorkbookSession (graph/GraphClient.5.cs): keeps the session alive; the session is the one named, else the current one.
+        // RefreshWorkbookSession (Independentsoft.Graph/GraphClient.WorkbookSessions.cs): keeps the session alive; the session is the one named, else the current one.
         private async Task cje(string workbookId, string sessionId, ResourceId resourceId)
         {
             await PostWorkbookSessionAction(workbookId, sessionId, resourceId, "/refreshSession").ConfigureAwait(false);
         }
 
-        // CloseWorkbookSession (graph/GraphClient.5.cs): closes the session; later calls no longer send its id.
+        // CloseWorkbookSession (Independentsoft.Graph/GraphClient.WorkbookSessions.cs): closes the session; later calls no longer send its id.
         private async Task cjf(string workbookId, string sessionId, ResourceId resourceId)
         {
             await PostWorkbookSessionAction(workbookId, sessionId, resourceId, "/closeSession").ConfigureAwait(false);
@@ -150,7 +150,7 @@ namespace Independentsoft.Graph
             }
         }
 
-        // The transport of Independentsoft.Graph/GraphClient.8.cs: a request to a path under the service root, its JSON answer.
+        // The transport of Independentsoft.Graph/GraphClient.WorkbookComments.cs: a request to a path under the service root, its JSON answer.
         private async Task<JsonParser> Request(HttpMethod method, string resource, string body = null)
         {
             string requestUrl = _serviceRootUrl + "/" + resource;
@@ -194,10 +194,10 @@ namespace Independentsoft.Graph
 
         // Members of other areas that the files brought in with this area call.
 
-        // SnoozeReminder in Source/Graph/GraphClient.3.cs (calendars/events).
+        // SnoozeReminder in Independentsoft.Graph/GraphClient.WorkbookChartPosition.cs (calendars/events).
 
 
-        // ckq in graph/GraphClient.5.cs and CreateMessage in Common/GraphClient.cs (mail-messages): where a user's new message is posted.
+        // ckq in Independentsoft.Graph/GraphClient.WorkbookSessions.cs and CreateMessage in Independentsoft.Graph/GraphClient.CreateMessageAndRule.cs (mail-messages): where a user's new message is posted.
         private string ckr(UserId userId, string conversationId)
         {
             return _serviceRootUrl + (userId ?? new UserId()).Path + "/messages";

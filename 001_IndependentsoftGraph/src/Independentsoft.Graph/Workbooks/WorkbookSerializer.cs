@@ -3,7 +3,7 @@ using Independentsoft.Json.Parser;
 
 namespace Independentsoft.Graph.Workbooks
 {
-    // Reads workbook answers (GraphClient.8.cs) into their models.
+    // Reads workbook answers (Independentsoft.Graph/GraphClient.DriveItemVersions.cs) into their models.
     internal static class WorkbookSerializer
     {
         internal static IList<Comment> CreateComments(JsonParser parser)
