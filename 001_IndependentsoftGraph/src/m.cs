@@ -1,439 +1,319 @@
-internal partial class EnumUtil {
-    internal static Independentsoft.Graph.Todo.TodoTaskStatus ParseTodoTaskStatus(string value) {
-        if (value == atj.qum(27127)) {
-            return Independentsoft.Graph.Todo.TodoTaskStatus.NotStarted;
-        } else if (value == atj.qum(27016)) {
-            return Independentsoft.Graph.Todo.TodoTaskStatus.InProgress;
-        } else if (value == atj.qum(27037)) {
-            return Independentsoft.Graph.Todo.TodoTaskStatus.Completed;
-        } else if (value == atj.qum(27031)) {
-            return Independentsoft.Graph.Todo.TodoTaskStatus.WaitingOnOthers;
-        } else if (value == atj.qum(27047)) {
-            return Independentsoft.Graph.Todo.TodoTaskStatus.Deferred;
-        } else {
-            return Independentsoft.Graph.Todo.TodoTaskStatus.None;
-        }
-    }
+using Independentsoft.Graph;
+using Independentsoft.Graph.Calendars;
+using Independentsoft.Graph.Files;
+using Independentsoft.Graph.Mails;
 
-    internal static string FormatTodoTaskStatus(Independentsoft.Graph.Todo.TodoTaskStatus value) {
-        switch (value) { 
-            case Independentsoft.Graph.Todo.TodoTaskStatus.NotStarted:
-                return atj.qum(27127);
-            case Independentsoft.Graph.Todo.TodoTaskStatus.InProgress:
-                return atj.qum(27016);
-            case Independentsoft.Graph.Todo.TodoTaskStatus.Completed:
-                return atj.qum(27037);
-            case Independentsoft.Graph.Todo.TodoTaskStatus.WaitingOnOthers:
-                return atj.qum(27031);
-            case Independentsoft.Graph.Todo.TodoTaskStatus.Deferred:
-                return atj.qum(27047);
-            default:
-                return atj.qum(27070);
-        }
-    }
+internal partial class m
+{
+	internal static ReferenceAttachmentPermission bvw(string key)
+	{
+		switch (key)
+		{
+			case "view": return ReferenceAttachmentPermission.View;	
+			case "edit": return ReferenceAttachmentPermission.Edit;
+			case "anonymousView": return ReferenceAttachmentPermission.AnonymousView;
+			case "anonymousEdit": return ReferenceAttachmentPermission.AnonymousEdit;
+			case "organizationView": return ReferenceAttachmentPermission.OrganizationView;
+			case "organizationEdit": return ReferenceAttachmentPermission.OrganizationEdit;
+			case "other": return ReferenceAttachmentPermission.Other;
+		}
 
-    internal static Independentsoft.Graph.Todo.StandardTodoTaskListName ParseStandardTodoTaskListName(string value) {
-        if (value == atj.qum(27070)) {
-            return Independentsoft.Graph.Todo.StandardTodoTaskListName.UserCreatedList;
-        } else if (value == atj.qum(27061)) {
-            return Independentsoft.Graph.Todo.StandardTodoTaskListName.TasksList;
-        } else if (value == atj.qum(26953)) {
-            return Independentsoft.Graph.Todo.StandardTodoTaskListName.FlaggedEmailList;
-        } else {
-            return Independentsoft.Graph.Todo.StandardTodoTaskListName.UnknownFutureValue;
-        }
-    }
+		return ReferenceAttachmentPermission.None;
+	}
 
-    internal static string FormatStandardTodoTaskListName(Independentsoft.Graph.Todo.StandardTodoTaskListName value) {
-        switch (value) { 
-            case Independentsoft.Graph.Todo.StandardTodoTaskListName.UserCreatedList:
-                return atj.qum(27070);
-            case Independentsoft.Graph.Todo.StandardTodoTaskListName.TasksList:
-                return atj.qum(27061);
-            case Independentsoft.Graph.Todo.StandardTodoTaskListName.FlaggedEmailList:
-                return atj.qum(26953);
-            default:
-                return atj.qum(26975);
-        }
-    }
+	internal static string bvx(ReferenceAttachmentPermission referenceAttachmentPermission)
+	{
+		switch (referenceAttachmentPermission)
+		{
 
-    internal static Independentsoft.Graph.Teams.OnlineMeetingRole ParseOnlineMeetingRole(string value) {
-        if (value == atj.qum(26984)) {
-            return Independentsoft.Graph.Teams.OnlineMeetingRole.Attendee;
-        } else if (value == atj.qum(26979)) {
-            return Independentsoft.Graph.Teams.OnlineMeetingRole.Presenter;
-        } else if (value == atj.qum(26997)) {
-            return Independentsoft.Graph.Teams.OnlineMeetingRole.Producer;
-        } else if (value == atj.qum(26892)) {
-            return Independentsoft.Graph.Teams.OnlineMeetingRole.Coorganizer;
-        } else {
-            return Independentsoft.Graph.Teams.OnlineMeetingRole.UnknownFutureValue;
-        }
-    }
+			case ReferenceAttachmentPermission.View: return "view";
+			case ReferenceAttachmentPermission.Edit: return "edit";
+			case ReferenceAttachmentPermission.AnonymousView: return "anonymousView";
+			case ReferenceAttachmentPermission.AnonymousEdit: return "anonymousEdit";
+			case ReferenceAttachmentPermission.OrganizationView: return "organizationView";
+			case ReferenceAttachmentPermission.OrganizationEdit: return "organizationEdit";
+			case ReferenceAttachmentPermission.Other: return "other";
+		}
 
-    internal static string FormatOnlineMeetingRole(Independentsoft.Graph.Teams.OnlineMeetingRole value) {
-        switch (value) { 
-            case Independentsoft.Graph.Teams.OnlineMeetingRole.Attendee:
-                return atj.qum(26984);
-            case Independentsoft.Graph.Teams.OnlineMeetingRole.Presenter:
-                return atj.qum(26979);
-            case Independentsoft.Graph.Teams.OnlineMeetingRole.Producer:
-                return atj.qum(26997);
-            case Independentsoft.Graph.Teams.OnlineMeetingRole.Coorganizer:
-                return atj.qum(26892);
-            default:
-                return atj.qum(26975);
-        }
-    }
+		return null;
+	}
 
-    internal static Independentsoft.Graph.Teams.BroadcastMeetingAudience ParseBroadcastMeetingAudience(string value) {
-        if (value == atj.qum(26880)) {
-            return Independentsoft.Graph.Teams.BroadcastMeetingAudience.Everyone;
-        } else if (value == atj.qum(26907)) {
-            return Independentsoft.Graph.Teams.BroadcastMeetingAudience.Organization;
-        } else if (value == atj.qum(26926)) {
-            return Independentsoft.Graph.Teams.BroadcastMeetingAudience.RoleIsAttendee;
-        } else {
-            return Independentsoft.Graph.Teams.BroadcastMeetingAudience.UnknownFutureValue;
-        }
-    }
+	internal static ReferenceAttachmentProvider bvy(string key)
+	{
+		switch (key)
+		{
+			case "oneDriveBusiness": return ReferenceAttachmentProvider.OneDriveBusiness;
+			case "oneDriveConsumer": return ReferenceAttachmentProvider.OneDriveConsumer;
+			case "dropbox": return ReferenceAttachmentProvider.Dropbox;
+			case "other": return ReferenceAttachmentProvider.Other;
+		}
 
-    internal static string FormatBroadcastMeetingAudience(Independentsoft.Graph.Teams.BroadcastMeetingAudience value) {
-        switch (value) { 
-            case Independentsoft.Graph.Teams.BroadcastMeetingAudience.Everyone:
-                return atj.qum(26880);
-            case Independentsoft.Graph.Teams.BroadcastMeetingAudience.Organization:
-                return atj.qum(26907);
-            case Independentsoft.Graph.Teams.BroadcastMeetingAudience.RoleIsAttendee:
-                return atj.qum(26926);
-            default:
-                return atj.qum(26975);
-        }
-    }
+		return ReferenceAttachmentProvider.None;
+	}
 
-    internal static Independentsoft.Graph.Teams.MeetingChatMode ParseMeetingChatMode(string value) {
-        if (value == atj.qum(26943)) {
-            return Independentsoft.Graph.Teams.MeetingChatMode.Enabled;
-        } else if (value == atj.qum(26935)) {
-            return Independentsoft.Graph.Teams.MeetingChatMode.Disabled;
-        } else if (value == atj.qum(27342)) {
-            return Independentsoft.Graph.Teams.MeetingChatMode.Limited;
-        } else {
-            return Independentsoft.Graph.Teams.MeetingChatMode.UnknownFutureValue;
-        }
-    }
+	internal static string bvz(ReferenceAttachmentProvider referenceAttachmentProvider)
+	{
+		switch (referenceAttachmentProvider)
+		{
 
-    internal static string FormatMeetingChatMode(Independentsoft.Graph.Teams.MeetingChatMode value) {
-        switch (value) { 
-            case Independentsoft.Graph.Teams.MeetingChatMode.Enabled:
-                return atj.qum(26943);
-            case Independentsoft.Graph.Teams.MeetingChatMode.Disabled:
-                return atj.qum(26935);
-            case Independentsoft.Graph.Teams.MeetingChatMode.Limited:
-                return atj.qum(27342);
-            default:
-                return atj.qum(26975);
-        }
-    }
+			case ReferenceAttachmentProvider.OneDriveBusiness: return "oneDriveBusiness";
+			case ReferenceAttachmentProvider.OneDriveConsumer: return "oneDriveConsumer";
+			case ReferenceAttachmentProvider.Dropbox: return "dropbox";
+			case ReferenceAttachmentProvider.Other: return "other";
+		}
 
-    internal static Independentsoft.Graph.Teams.OnlineMeetingPresenters ParseOnlineMeetingPresenters(string value) {
-        if (value == atj.qum(26880)) {
-            return Independentsoft.Graph.Teams.OnlineMeetingPresenters.Everyone;
-        } else if (value == atj.qum(26907)) {
-            return Independentsoft.Graph.Teams.OnlineMeetingPresenters.Organization;
-        } else if (value == atj.qum(27334)) {
-            return Independentsoft.Graph.Teams.OnlineMeetingPresenters.RoleIsPresenter;
-        } else if (value == atj.qum(27350)) {
-            return Independentsoft.Graph.Teams.OnlineMeetingPresenters.Organizer;
-        } else {
-            return Independentsoft.Graph.Teams.OnlineMeetingPresenters.UnknownFutureValue;
-        }
-    }
+		return null;
+	}
 
-    internal static string FormatOnlineMeetingPresenters(Independentsoft.Graph.Teams.OnlineMeetingPresenters value) {
-        switch (value) { 
-            case Independentsoft.Graph.Teams.OnlineMeetingPresenters.Everyone:
-                return atj.qum(26880);
-            case Independentsoft.Graph.Teams.OnlineMeetingPresenters.Organization:
-                return atj.qum(26907);
-            case Independentsoft.Graph.Teams.OnlineMeetingPresenters.RoleIsPresenter:
-                return atj.qum(27334);
-            case Independentsoft.Graph.Teams.OnlineMeetingPresenters.Organizer:
-                return atj.qum(27350);
-            default:
-                return atj.qum(26975);
-        }
-    }
+	internal static StandardMailboxFolder bwa(string key)
+	{
+		switch (key)
+		{
+			case "Archive": return StandardMailboxFolder.Archive;
+			case "Clutter": return StandardMailboxFolder.Clutter;
+			case "Conflicts": return StandardMailboxFolder.Conflicts;
+			case "ConversationHistory": return StandardMailboxFolder.ConversationHistory;
+			case "DeletedItems": return StandardMailboxFolder.DeletedItems;
+			case "Drafts": return StandardMailboxFolder.Drafts;
+			case "Inbox": return StandardMailboxFolder.Inbox;
+			case "JunkEmail": return StandardMailboxFolder.JunkEmail;
+			case "LocalFailures": return StandardMailboxFolder.LocalFailures;
+			case "MsgFolderRoot": return StandardMailboxFolder.MailboxRoot;
+			case "Outbox": return StandardMailboxFolder.Outbox;
+			case "RecoverableItemsDeletions": return StandardMailboxFolder.RecoverableItemsDeletions;
+			case "Scheduled": return StandardMailboxFolder.Scheduled;
+			case "SearchFolders": return StandardMailboxFolder.SearchFolders;
+			case "SentItems": return StandardMailboxFolder.SentItems;
+			case "ServerFailures": return StandardMailboxFolder.ServerFailures;
+			case "SyncIssues": return StandardMailboxFolder.SyncIssues;
+		}
 
-    internal static System.Collections.Generic.IList<string> FormatSharingInvitationRoles(System.Collections.Generic.IList<Independentsoft.Graph.Files.SharingInvitationRole> value) {
-        System.Collections.Generic.IList<string> _ret = new System.Collections.Generic.List<string>();
-        foreach (Independentsoft.Graph.Files.SharingInvitationRole item in value) {
-            _ret.Add(FormatSharingInvitationRole(item));
-        }
-        return _ret;
-    }
+		return StandardMailboxFolder.None;
+	}
 
-    internal static Independentsoft.Graph.Files.SharingInvitationRole ParseSharingInvitationRole(string value) {
-        if (value == atj.qum(27368)) {
-            return Independentsoft.Graph.Files.SharingInvitationRole.Read;
-        } else {
-            return Independentsoft.Graph.Files.SharingInvitationRole.Write;
-        }
-    }
+	internal static string bwb(StandardMailboxFolder standardMailboxFolder)
+	{
+		switch (standardMailboxFolder)
+		{
 
-    internal static string FormatSharingInvitationRole(Independentsoft.Graph.Files.SharingInvitationRole value) {
-        if (value == Independentsoft.Graph.Files.SharingInvitationRole.Read) {
-            return atj.qum(27368);
-        } else {
-            return atj.qum(27367);
-        }
-    }
+			case StandardMailboxFolder.Archive: return "Archive";
+			case StandardMailboxFolder.Clutter: return "Clutter";
+			case StandardMailboxFolder.Conflicts: return "Conflicts";
+			case StandardMailboxFolder.ConversationHistory: return "ConversationHistory";
+			case StandardMailboxFolder.DeletedItems: return "DeletedItems";
+			case StandardMailboxFolder.Drafts: return "Drafts";
+			case StandardMailboxFolder.Inbox: return "Inbox";
+			case StandardMailboxFolder.JunkEmail: return "JunkEmail";
+			case StandardMailboxFolder.LocalFailures: return "LocalFailures";
+			case StandardMailboxFolder.MailboxRoot: return "MsgFolderRoot";
+			case StandardMailboxFolder.Outbox: return "Outbox";
+			case StandardMailboxFolder.RecoverableItemsDeletions: return "RecoverableItemsDeletions";
+			case StandardMailboxFolder.Scheduled: return "Scheduled";
+			case StandardMailboxFolder.SearchFolders: return "SearchFolders";
+			case StandardMailboxFolder.SentItems: return "SentItems";
+			case StandardMailboxFolder.ServerFailures: return "ServerFailures";
+			case StandardMailboxFolder.SyncIssues: return "SyncIssues";
+		}
 
-    internal static Independentsoft.Graph.Files.DriveItemSourceApplication ParseDriveItemSourceApplication(string value) {
-        if (value == null) { 
-            return Independentsoft.Graph.Files.DriveItemSourceApplication.None;
-        }
-        switch (value.Length) { 
-            case 6:
-                switch (value[0]) { 
-                    case 'y':
-                        if (value == atj.qum(27387)) {
-                            return Independentsoft.Graph.Files.DriveItemSourceApplication.Yammer;
-                        }
-                        break;
-                    case 's':
-                        if (value == atj.qum(31962)) {
-                            return Independentsoft.Graph.Files.DriveItemSourceApplication.Stream;
-                        }
-                        break;
-                    case 'o':
-                        if (value == atj.qum(27376)) {
-                            return Independentsoft.Graph.Files.DriveItemSourceApplication.Office;
-                        }
-                        break;
-                }
-                break;
-            case 10:
-                switch (value[0]) { 
-                    case 's':
-                        if (value == atj.qum(27273)) {
-                            return Independentsoft.Graph.Files.DriveItemSourceApplication.SharePoint;
-                        }
-                        break;
-                    case 'p':
-                        if (value == atj.qum(27266)) {
-                            return Independentsoft.Graph.Files.DriveItemSourceApplication.PowerPoint;
-                        }
-                        break;
-                }
-                break;
-            case 5:
-                if (value == atj.qum(27389)) {
-                    return Independentsoft.Graph.Files.DriveItemSourceApplication.Teams;
-                }
-                break;
-            case 8:
-                if (value == atj.qum(27287)) {
-                    return Independentsoft.Graph.Files.DriveItemSourceApplication.OneDrive;
-                }
-                break;
-            case 18:
-                if (value == atj.qum(26975)) {
-                    return Independentsoft.Graph.Files.DriveItemSourceApplication.UnknownFutureValue;
-                }
-                break;
-        }
-        return Independentsoft.Graph.Files.DriveItemSourceApplication.None;
-    }
+		return null;
+	}
 
-    internal static string FormatDriveItemSourceApplication(Independentsoft.Graph.Files.DriveItemSourceApplication value) {
-        switch (value) { 
-            case Independentsoft.Graph.Files.DriveItemSourceApplication.Teams:
-                return atj.qum(27389);
-            case Independentsoft.Graph.Files.DriveItemSourceApplication.Yammer:
-                return atj.qum(27387);
-            case Independentsoft.Graph.Files.DriveItemSourceApplication.SharePoint:
-                return atj.qum(27273);
-            case Independentsoft.Graph.Files.DriveItemSourceApplication.OneDrive:
-                return atj.qum(27287);
-            case Independentsoft.Graph.Files.DriveItemSourceApplication.Stream:
-                return atj.qum(31962);
-            case Independentsoft.Graph.Files.DriveItemSourceApplication.PowerPoint:
-                return atj.qum(27266);
-            case Independentsoft.Graph.Files.DriveItemSourceApplication.Office:
-                return atj.qum(27376);
-            case Independentsoft.Graph.Files.DriveItemSourceApplication.UnknownFutureValue:
-                return atj.qum(26975);
-            default:
-                return atj.qum(27070);
-        }
-    }
+	internal static CalendarColor bwc(string key)
+	{
+		switch (key)
+		{
+			case "lightBlue": return CalendarColor.LightBlue;
+			case "lightGreen": return CalendarColor.LightGreen;
+			case "lightOrange": return CalendarColor.LightOrange;
+			case "lightGray": return CalendarColor.LightGray;
+			case "lightYellow": return CalendarColor.LightYellow;
+			case "lightTeal": return CalendarColor.LightTeal;
+			case "lightPink": return CalendarColor.LightPink;
+			case "lightBrown": return CalendarColor.LightBrown;
+			case "lightRed": return CalendarColor.LightRed;
+			case "maxColor": return CalendarColor.MaxColor;
+			case "auto": return CalendarColor.Auto;
+		}
 
-    internal static Independentsoft.Graph.Files.MediaSourceContentCategory ParseMediaSourceContentCategory(string value) {
-        if (value == atj.qum(27310)) {
-            return Independentsoft.Graph.Files.MediaSourceContentCategory.Meeting;
-        } else if (value == atj.qum(27302)) {
-            return Independentsoft.Graph.Files.MediaSourceContentCategory.LiveStream;
-        } else if (value == atj.qum(27323)) {
-            return Independentsoft.Graph.Files.MediaSourceContentCategory.Presentation;
-        } else if (value == atj.qum(27214)) {
-            return Independentsoft.Graph.Files.MediaSourceContentCategory.ScreenRecording;
-        } else if (value == atj.qum(26975)) {
-            return Independentsoft.Graph.Files.MediaSourceContentCategory.UnknownFutureValue;
-        } else {
-            return Independentsoft.Graph.Files.MediaSourceContentCategory.None;
-        }
-    }
+		return CalendarColor.None;
+	}
 
-    internal static string FormatMediaSourceContentCategory(Independentsoft.Graph.Files.MediaSourceContentCategory value) {
-        switch (value) { 
-            case Independentsoft.Graph.Files.MediaSourceContentCategory.Meeting:
-                return atj.qum(27310);
-            case Independentsoft.Graph.Files.MediaSourceContentCategory.LiveStream:
-                return atj.qum(27302);
-            case Independentsoft.Graph.Files.MediaSourceContentCategory.Presentation:
-                return atj.qum(27323);
-            case Independentsoft.Graph.Files.MediaSourceContentCategory.ScreenRecording:
-                return atj.qum(27214);
-            case Independentsoft.Graph.Files.MediaSourceContentCategory.UnknownFutureValue:
-                return atj.qum(26975);
-            default:
-                return atj.qum(27070);
-        }
-    }
+	internal static string bwd(CalendarColor color)
+	{
+		switch (color)
+		{
 
-    internal static Independentsoft.Graph.Files.DeleteActionObjectType ParseDeleteActionObjectType(string value) {
-        if (value == atj.qum(27230)) {
-            return Independentsoft.Graph.Files.DeleteActionObjectType.Folder;
-        } else {
-            return Independentsoft.Graph.Files.DeleteActionObjectType.File;
-        }
-    }
+			case CalendarColor.LightBlue: return "lightBlue";
+			case CalendarColor.LightGreen: return "lightGreen";
+			case CalendarColor.LightOrange: return "lightOrange";
+			case CalendarColor.LightGray: return "lightGray";
+			case CalendarColor.LightYellow: return "lightYellow";
+			case CalendarColor.LightTeal: return "lightTeal";
+			case CalendarColor.LightPink: return "lightPink";
+			case CalendarColor.LightBrown: return "lightBrown";
+			case CalendarColor.LightRed: return "lightRed";
+			case CalendarColor.MaxColor: return "maxColor";
+			case CalendarColor.Auto: return "auto";
+		}
 
-    internal static string FormatDeleteActionObjectType(Independentsoft.Graph.Files.DeleteActionObjectType value) {
-        if (value == Independentsoft.Graph.Files.DeleteActionObjectType.Folder) {
-            return atj.qum(27230);
-        } else {
-            return atj.qum(27223);
-        }
-    }
+		return "auto";
+	}
 
-    internal static Independentsoft.Graph.ChangeNotifications.LifecycleEventType ParseLifecycleEventType(string value) {
-        if (value == atj.qum(27218)) {
-            return Independentsoft.Graph.ChangeNotifications.LifecycleEventType.Missed;
-        } else if (value == atj.qum(27243)) {
-            return Independentsoft.Graph.ChangeNotifications.LifecycleEventType.SubscriptionRemoved;
-        } else if (value == atj.qum(27255)) {
-            return Independentsoft.Graph.ChangeNotifications.LifecycleEventType.ReauthorizationRequired;
-        } else {
-            return Independentsoft.Graph.ChangeNotifications.LifecycleEventType.None;
-        }
-    }
+	internal static InferenceClassification bwe(string key)
+	{
+		switch (key)
+		{
+			case "focused": return InferenceClassification.Focused;
+			case "other": return InferenceClassification.Other;			
+		}
 
-    internal static string FormatLifecycleEventType(Independentsoft.Graph.ChangeNotifications.LifecycleEventType value) {
-        switch (value) { 
-            case Independentsoft.Graph.ChangeNotifications.LifecycleEventType.Missed:
-                return atj.qum(27218);
-            case Independentsoft.Graph.ChangeNotifications.LifecycleEventType.SubscriptionRemoved:
-                return atj.qum(27243);
-            case Independentsoft.Graph.ChangeNotifications.LifecycleEventType.ReauthorizationRequired:
-                return atj.qum(27255);
-            default:
-                return atj.qum(27070);
-        }
-    }
+		return InferenceClassification.None;
+	}
 
-    internal static Independentsoft.Graph.ChangeNotifications.LatestSupportedTlsVersion ParseLatestSupportedTlsVersion(string value) {
-        if (value == atj.qum(27167)) {
-            return Independentsoft.Graph.ChangeNotifications.LatestSupportedTlsVersion.V1_0;
-        } else if (value == atj.qum(27162)) {
-            return Independentsoft.Graph.ChangeNotifications.LatestSupportedTlsVersion.V1_1;
-        } else if (value == atj.qum(27153)) {
-            return Independentsoft.Graph.ChangeNotifications.LatestSupportedTlsVersion.V1_2;
-        } else if (value == atj.qum(27180)) {
-            return Independentsoft.Graph.ChangeNotifications.LatestSupportedTlsVersion.V1_3;
-        } else {
-            return Independentsoft.Graph.ChangeNotifications.LatestSupportedTlsVersion.None;
-        }
-    }
+	internal static string bwf(InferenceClassification inferenceClassification)
+	{
+		switch (inferenceClassification)
+		{
+			case InferenceClassification.Focused: return "focused";
+			case InferenceClassification.Other: return "other";
+		}
 
-    internal static string FormatLatestSupportedTlsVersion(Independentsoft.Graph.ChangeNotifications.LatestSupportedTlsVersion value) {
-        switch (value) { 
-            case Independentsoft.Graph.ChangeNotifications.LatestSupportedTlsVersion.V1_0:
-                return atj.qum(27167);
-            case Independentsoft.Graph.ChangeNotifications.LatestSupportedTlsVersion.V1_1:
-                return atj.qum(27162);
-            case Independentsoft.Graph.ChangeNotifications.LatestSupportedTlsVersion.V1_2:
-                return atj.qum(27153);
-            case Independentsoft.Graph.ChangeNotifications.LatestSupportedTlsVersion.V1_3:
-                return atj.qum(27180);
-            default:
-                return atj.qum(27070);
-        }
-    }
+		return null;
+	}
 
-    internal static Independentsoft.Graph.ChangeNotifications.ChangeType ParseChangeType(string value) {
-        if (value == atj.qum(27179)) {
-            return Independentsoft.Graph.ChangeNotifications.ChangeType.Created;
-        } else if (value == atj.qum(27171)) {
-            return Independentsoft.Graph.ChangeNotifications.ChangeType.Updated;
-        } else {
-            return Independentsoft.Graph.ChangeNotifications.ChangeType.Deleted;
-        }
-    }
+	internal static FlagStatus bwg(string key)
+	{
+		switch(key)
+		{
+			case "complete": return FlagStatus.Complete;
+			case "flagged": return FlagStatus.Flagged;
+			case "notFlagged": return FlagStatus.NotFlagged;
+		}
 
-    internal static string FormatChangeType(Independentsoft.Graph.ChangeNotifications.ChangeType value) {
-        if (value == Independentsoft.Graph.ChangeNotifications.ChangeType.Created) {
-            return atj.qum(27179);
-        } else if (value == Independentsoft.Graph.ChangeNotifications.ChangeType.Updated) {
-            return atj.qum(27171);
-        } else {
-            return atj.qum(27195);
-        }
-    }
+		return FlagStatus.NotFlagged;
+	}
 
-    internal static System.Collections.Generic.IList<Independentsoft.Graph.ChangeNotifications.ChangeType> ParseChangeTypes(string value) {
-        System.Collections.Generic.IList<Independentsoft.Graph.ChangeNotifications.ChangeType> _ret = new System.Collections.Generic.List<Independentsoft.Graph.ChangeNotifications.ChangeType>();
-        if (value != null) {
-            if (value.Length > 0) {
-                string[] items = value.Split(',');
-                for (int j = 0; (j < items.Length); j++) {
-                    string item = items[j];
-                    _ret.Add(ParseChangeType(item));
-                }
-            }
-        }
-        return _ret;
-    }
+	internal static string bwh(FlagStatus flagStatus)
+	{
+		switch (flagStatus)
+		{
+			case FlagStatus.Complete: return "complete";
+			case FlagStatus.Flagged: return "flagged";
+			case FlagStatus.NotFlagged: return "notFlagged";
+		}
 
-    internal static string FormatChangeTypes(System.Collections.Generic.IList<Independentsoft.Graph.ChangeNotifications.ChangeType> value) {
-        string _ret = "";
-        for (int i = 0; (i < value.Count); i++) {
-            _ret = (_ret + FormatChangeType(value[i]));
-            if ((i < (value.Count - 1))) {
-                _ret = (_ret + atj.qum(28385));
-            }
-        }
-        return _ret;
-    }
+		return "notFlagged";		
+	}
 
-    internal static Independentsoft.Graph.Teams.TeamsAppDistributionMethod ParseTeamsAppDistributionMethod(string value) {
-        if (value == atj.qum(27187)) {
-            return Independentsoft.Graph.Teams.TeamsAppDistributionMethod.Store;
-        } else if (value == atj.qum(26907)) {
-            return Independentsoft.Graph.Teams.TeamsAppDistributionMethod.Organization;
-        } else {
-            return Independentsoft.Graph.Teams.TeamsAppDistributionMethod.Sideloaded;
-        }
-    }
+	internal static AttachmentType bwi(string key)
+	{
+		switch (key)
+		{
+			case "#microsoft.graph.itemAttachment": return AttachmentType.Item;
+			case "#microsoft.graph.referenceAttachment": return AttachmentType.Reference;
+			case "#microsoft.graph.fileAttachment": return AttachmentType.File;
+		}
 
-    internal static string FormatTeamsAppDistributionMethod(Independentsoft.Graph.Teams.TeamsAppDistributionMethod value) {
-        if (value == Independentsoft.Graph.Teams.TeamsAppDistributionMethod.Store) {
-            return atj.qum(27187);
-        } else if (value == Independentsoft.Graph.Teams.TeamsAppDistributionMethod.Organization) {
-            return atj.qum(26907);
-        } else {
-            return atj.qum(27593);
-        }
-    }
+		return AttachmentType.File;
+	}
+
+	internal static string bwj(AttachmentType attachmentType)
+	{
+		switch (attachmentType)
+		{
+			case AttachmentType.Item: return "#microsoft.graph.itemAttachment";
+			case AttachmentType.Reference: return "#microsoft.graph.referenceAttachment";
+			case AttachmentType.File: return "#microsoft.graph.fileAttachment";
+		}
+
+		return "#microsoft.graph.fileAttachment";
+	}
+
+	internal static EventType bwk(string key)
+	{
+		switch (key)
+		{
+			case "singleInstance": return EventType.SingleInstance;
+			case "occurrence": return EventType.Occurrence;
+			case "exception": return EventType.Exception;						
+		}
+
+		return EventType.SeriesMaster;
+	}
+
+	internal static string bwl(EventType type)
+	{
+		switch (type)
+		{
+			case EventType.SingleInstance: return "singleInstance";
+			case EventType.Occurrence: return "occurrence";
+			case EventType.Exception: return "exception";
+		}
+
+		return null;
+	}
+
+	internal static JobStatus bwm(string key)
+	{
+		switch (key)
+		{
+			case "notStarted": return JobStatus.NotStarted;
+			case "inProgress": return JobStatus.InProgress;
+			case "completed": return JobStatus.Completed;
+			case "updating": return JobStatus.Updating;
+			case "failed": return JobStatus.Failed;
+			case "deletePending": return JobStatus.DeletePending;
+			case "deleteFailed": return JobStatus.DeleteFailed;
+			case "waiting": return JobStatus.Waiting;
+		}
+
+		return JobStatus.Waiting;
+	}
+
+	internal static string bwn(JobStatus status)
+	{
+		switch (status)
+		{
+			case JobStatus.NotStarted: return "notStarted";
+			case JobStatus.InProgress: return "inProgress";
+			case JobStatus.Completed: return "completed";
+			case JobStatus.Updating: return "updating";
+			case JobStatus.Failed: return "failed";
+			case JobStatus.DeletePending: return "deletePending";
+			case JobStatus.DeleteFailed: return "deleteFailed";
+			case JobStatus.Waiting: return "waiting";
+		}
+
+		return null;
+	}
+
+	internal static StandardDriveFolder bwo(string key)
+	{
+		switch (key)
+		{
+			case "documents": return StandardDriveFolder.Documents;
+			case "photos": return StandardDriveFolder.Photos;
+			case "cameraRoll": return StandardDriveFolder.CameraRoll;
+			case "appRoot": return StandardDriveFolder.AppRoot;
+			case "music": return StandardDriveFolder.Music;
+			
+		}
+
+		return StandardDriveFolder.None;
+	}
+
+	internal static string bwp(StandardDriveFolder folder)
+	{
+		switch (folder)
+		{
+			case StandardDriveFolder.Documents: return "documents";
+			case StandardDriveFolder.Photos: return "photos";
+			case StandardDriveFolder.CameraRoll: return "cameraRoll";
+			case StandardDriveFolder.AppRoot: return "appRoot";
+			case StandardDriveFolder.Music: return "music";
+			
+		}
+
+		return null;
+	}
 }
