@@ -1,6 +1,6 @@
 internal partial class m
 {
-	internal static global::Independentsoft.Graph.Users.LicenseAssignmentFailureError byu(string value)
+	internal static global::Independentsoft.Graph.Users.LicenseAssignmentFailureError ParseLicenseAssignmentFailureError(string value)
 	{
 		if (value == atj.qum(22460))
 		{
@@ -25,7 +25,7 @@ internal partial class m
 		return global::Independentsoft.Graph.Users.LicenseAssignmentFailureError.Others;
 	}
 
-	internal static string byv(global::Independentsoft.Graph.Users.LicenseAssignmentFailureError value)
+	internal static string FormatLicenseAssignmentFailureError(global::Independentsoft.Graph.Users.LicenseAssignmentFailureError value)
 	{
 		switch (value)
 		{
@@ -44,7 +44,7 @@ internal partial class m
 		}
 	}
 
-	internal static global::Independentsoft.Graph.Users.AutomaticRepliesStatus byw(string value)
+	internal static global::Independentsoft.Graph.Users.AutomaticRepliesStatus ParseAutomaticRepliesStatus(string value)
 	{
 		if (value == atj.qum(22304))
 		{
@@ -57,7 +57,7 @@ internal partial class m
 		return global::Independentsoft.Graph.Users.AutomaticRepliesStatus.Disabled;
 	}
 
-	internal static string byx(global::Independentsoft.Graph.Users.AutomaticRepliesStatus value)
+	internal static string FormatAutomaticRepliesStatus(global::Independentsoft.Graph.Users.AutomaticRepliesStatus value)
 	{
 		switch (value)
 		{
@@ -70,7 +70,7 @@ internal partial class m
 		}
 	}
 
-	internal static global::Independentsoft.Graph.Users.ExternalAudience byy(string value)
+	internal static global::Independentsoft.Graph.Users.ExternalAudience ParseExternalAudience(string value)
 	{
 		if (value == atj.qum(22326))
 		{
@@ -83,7 +83,7 @@ internal partial class m
 		return global::Independentsoft.Graph.Users.ExternalAudience.None;
 	}
 
-	internal static string byz(global::Independentsoft.Graph.Users.ExternalAudience value)
+	internal static string FormatExternalAudience(global::Independentsoft.Graph.Users.ExternalAudience value)
 	{
 		switch (value)
 		{
@@ -96,7 +96,7 @@ internal partial class m
 		}
 	}
 
-	internal static global::Independentsoft.Graph.DayOfWeek bza(string value)
+	internal static global::Independentsoft.Graph.DayOfWeek ParseDayOfWeek(string value)
 	{
 		if (value == null)
 		{
@@ -133,7 +133,7 @@ internal partial class m
 		return global::Independentsoft.Graph.DayOfWeek.None;
 	}
 
-	internal static string bzb(global::Independentsoft.Graph.DayOfWeek value)
+	internal static string FormatDayOfWeek(global::Independentsoft.Graph.DayOfWeek value)
 	{
 		switch (value)
 		{

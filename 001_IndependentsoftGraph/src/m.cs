@@ -5,7 +5,7 @@ using Independentsoft.Graph.Mails;
 
 internal partial class m
 {
-	internal static ReferenceAttachmentPermission bvw(string key)
+	internal static ReferenceAttachmentPermission ParseReferenceAttachmentPermission(string key)
 	{
 		switch (key)
 		{
@@ -21,7 +21,7 @@ internal partial class m
 		return ReferenceAttachmentPermission.None;
 	}
 
-	internal static string bvx(ReferenceAttachmentPermission referenceAttachmentPermission)
+	internal static string ReferenceAttachmentPermissionToString(ReferenceAttachmentPermission referenceAttachmentPermission)
 	{
 		switch (referenceAttachmentPermission)
 		{
@@ -38,7 +38,7 @@ internal partial class m
 		return null;
 	}
 
-	internal static ReferenceAttachmentProvider bvy(string key)
+	internal static ReferenceAttachmentProvider ParseReferenceAttachmentProvider(string key)
 	{
 		switch (key)
 		{
@@ -51,7 +51,7 @@ internal partial class m
 		return ReferenceAttachmentProvider.None;
 	}
 
-	internal static string bvz(ReferenceAttachmentProvider referenceAttachmentProvider)
+	internal static string ReferenceAttachmentProviderToString(ReferenceAttachmentProvider referenceAttachmentProvider)
 	{
 		switch (referenceAttachmentProvider)
 		{
@@ -65,7 +65,7 @@ internal partial class m
 		return null;
 	}
 
-	internal static StandardMailboxFolder bwa(string key)
+	internal static StandardMailboxFolder ParseStandardMailboxFolder(string key)
 	{
 		switch (key)
 		{
@@ -91,7 +91,7 @@ internal partial class m
 		return StandardMailboxFolder.None;
 	}
 
-	internal static string bwb(StandardMailboxFolder standardMailboxFolder)
+	internal static string StandardMailboxFolderToString(StandardMailboxFolder standardMailboxFolder)
 	{
 		switch (standardMailboxFolder)
 		{
@@ -118,7 +118,7 @@ internal partial class m
 		return null;
 	}
 
-	internal static CalendarColor bwc(string key)
+	internal static CalendarColor ParseCalendarColor(string key)
 	{
 		switch (key)
 		{
@@ -138,7 +138,7 @@ internal partial class m
 		return CalendarColor.None;
 	}
 
-	internal static string bwd(CalendarColor color)
+	internal static string CalendarColorToString(CalendarColor color)
 	{
 		switch (color)
 		{
@@ -159,7 +159,7 @@ internal partial class m
 		return "auto";
 	}
 
-	internal static InferenceClassification bwe(string key)
+	internal static InferenceClassification ParseInferenceClassification(string key)
 	{
 		switch (key)
 		{
@@ -170,7 +170,7 @@ internal partial class m
 		return InferenceClassification.None;
 	}
 
-	internal static string bwf(InferenceClassification inferenceClassification)
+	internal static string InferenceClassificationToString(InferenceClassification inferenceClassification)
 	{
 		switch (inferenceClassification)
 		{
@@ -181,7 +181,7 @@ internal partial class m
 		return null;
 	}
 
-	internal static FlagStatus bwg(string key)
+	internal static FlagStatus ParseFlagStatus(string key)
 	{
 		switch(key)
 		{
@@ -193,7 +193,7 @@ internal partial class m
 		return FlagStatus.NotFlagged;
 	}
 
-	internal static string bwh(FlagStatus flagStatus)
+	internal static string FlagStatusToString(FlagStatus flagStatus)
 	{
 		switch (flagStatus)
 		{
@@ -205,7 +205,7 @@ internal partial class m
 		return "notFlagged";		
 	}
 
-	internal static AttachmentType bwi(string key)
+	internal static AttachmentType ParseAttachmentType(string key)
 	{
 		switch (key)
 		{
@@ -217,7 +217,7 @@ internal partial class m
 		return AttachmentType.File;
 	}
 
-	internal static string bwj(AttachmentType attachmentType)
+	internal static string AttachmentTypeToString(AttachmentType attachmentType)
 	{
 		switch (attachmentType)
 		{
@@ -229,7 +229,7 @@ internal partial class m
 		return "#microsoft.graph.fileAttachment";
 	}
 
-	internal static EventType bwk(string key)
+	internal static EventType ParseEventType(string key)
 	{
 		switch (key)
 		{
@@ -241,7 +241,7 @@ internal partial class m
 		return EventType.SeriesMaster;
 	}
 
-	internal static string bwl(EventType type)
+	internal static string EventTypeToString(EventType type)
 	{
 		switch (type)
 		{
@@ -253,7 +253,7 @@ internal partial class m
 		return null;
 	}
 
-	internal static JobStatus bwm(string key)
+	internal static JobStatus ParseJobStatus(string key)
 	{
 		switch (key)
 		{
@@ -270,7 +270,7 @@ internal partial class m
 		return JobStatus.Waiting;
 	}
 
-	internal static string bwn(JobStatus status)
+	internal static string JobStatusToString(JobStatus status)
 	{
 		switch (status)
 		{
@@ -287,7 +287,7 @@ internal partial class m
 		return null;
 	}
 
-	internal static StandardDriveFolder bwo(string key)
+	internal static StandardDriveFolder ParseStandardDriveFolder(string key)
 	{
 		switch (key)
 		{
@@ -302,7 +302,7 @@ internal partial class m
 		return StandardDriveFolder.None;
 	}
 
-	internal static string bwp(StandardDriveFolder folder)
+	internal static string StandardDriveFolderToString(StandardDriveFolder folder)
 	{
 		switch (folder)
 		{

@@ -133,7 +133,7 @@ namespace Independentsoft.Graph
 				string value2 = source.GetStringValue("color");
 				if (!string.IsNullOrEmpty(value2))
 				{
-					this.Color = m.bwc(value2);
+					this.Color = m.ParseCalendarColor(value2);
 				}
 				string value3 = source.GetStringValue("defaultOnlineMeetingProvider");
 				if (!string.IsNullOrEmpty(value3))
@@ -167,7 +167,7 @@ namespace Independentsoft.Graph
 				}
 				if (Color != CalendarColor.None)
 				{
-					text += JsonWriter.StringProperty("color", m.bwd(Color));
+					text += JsonWriter.StringProperty("color", m.CalendarColorToString(Color));
 				}
 				if (DefaultOnlineMeetingProvider != OnlineMeetingProvider.Unknown)
 				{
@@ -220,7 +220,7 @@ namespace Independentsoft.Graph
 				string text = "{";
 				if (propertyNames.Contains("color") || (propertyNames.Count == 0 && Color != CalendarColor.None))
 				{
-					text += JsonWriter.StringProperty("color", m.bwd(Color));
+					text += JsonWriter.StringProperty("color", m.CalendarColorToString(Color));
 				}
 				if (propertyNames.Contains("name") || (propertyNames.Count == 0 && Name != null))
 				{

@@ -63,7 +63,7 @@ namespace Independentsoft.Graph
 
             if (d != null)
             {
-                DayOfWeek = m.bza(d);
+                DayOfWeek = m.ParseDayOfWeek(d);
             }
 
             Month = node.GetIntValue("month");
@@ -87,7 +87,7 @@ namespace Independentsoft.Graph
 
             if (DayOfWeek != DayOfWeek.None)
             {
-                json = json + JsonWriter.StringProperty("dayOfWeek", m.bzb(DayOfWeek));
+                json = json + JsonWriter.StringProperty("dayOfWeek", m.FormatDayOfWeek(DayOfWeek));
             }
 
             if (Month > 0)
@@ -138,7 +138,7 @@ namespace Independentsoft.Graph
 
             if (propertyNames.Contains("dayOfWeek") || (propertyNames.Count == 0 && DayOfWeek != DayOfWeek.None))
             {
-                json = json + JsonWriter.StringProperty("dayOfWeek", m.bzb(DayOfWeek));
+                json = json + JsonWriter.StringProperty("dayOfWeek", m.FormatDayOfWeek(DayOfWeek));
             }
 
             if (propertyNames.Contains("month") || (propertyNames.Count == 0 && Month > 0))

@@ -507,7 +507,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (type != null)
             {
-                this.type = m.bwk(type);
+                this.type = m.ParseEventType(type);
             }
             uid = jsonObject.GetStringValue("iCalUId");
             webLink = jsonObject.GetStringValue("webLink");

@@ -115,7 +115,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (!string.IsNullOrEmpty(inferenceClassification))
             {
-                InferenceClassification = m.bwe(inferenceClassification);
+                InferenceClassification = m.ParseInferenceClassification(inferenceClassification);
             }
 
             arrayEnum = json.GetArrayValues("internetMessageHeaders").GetEnumerator();
@@ -220,7 +220,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (eventTypeString != null)
             {
-                eventTypeValue = m.bwk(eventTypeString);
+                eventTypeValue = m.ParseEventType(eventTypeString);
             }
 
             JsonObject unqieJsonObject = json.GetObjectValue("uniqueBody");
@@ -312,7 +312,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (InferenceClassification != InferenceClassification.None)
             {
-                json += JsonWriter.CreateStringProperty("inferenceClassification", m.bwf(InferenceClassification));
+                json += JsonWriter.CreateStringProperty("inferenceClassification", m.InferenceClassificationToString(InferenceClassification));
             }
 
             if (InternetMessageHeaders.Count > 0)
@@ -505,7 +505,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (propertyNames.Contains("inferenceClassification") || (propertyNames.Count > 0 == false && InferenceClassification != InferenceClassification.None))
             {
-                json += JsonWriter.UpdateStringProperty("inferenceClassification", m.bwf(InferenceClassification));
+                json += JsonWriter.UpdateStringProperty("inferenceClassification", m.InferenceClassificationToString(InferenceClassification));
             }
 
             if (propertyNames.Contains("internetMessageHeaders") || (propertyNames.Count > 0 == false && InternetMessageHeaders.Count > 0))

@@ -28,13 +28,13 @@ namespace Independentsoft.Graph.Calendars
             DayOfMonth = jsonObject.GetIntValue("dayOfMonth");
             foreach (string item in jsonObject.GetStringArrayValues("daysOfWeek"))
             {
-                DaysOfWeek.Add(m.bza(item));
+                DaysOfWeek.Add(m.ParseDayOfWeek(item));
             }
 
             string day = jsonObject.GetStringValue("firstDayOfWeek");
             if (day != null)
             {
-                FirstDayOfWeek = m.bza(day);
+                FirstDayOfWeek = m.ParseDayOfWeek(day);
             }
 
             string index = jsonObject.GetStringValue("index");
@@ -74,7 +74,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (FirstDayOfWeek != DayOfWeek.None)
             {
-                json += JsonWriter.CreateStringProperty("firstDayOfWeek", m.bzb(FirstDayOfWeek));
+                json += JsonWriter.CreateStringProperty("firstDayOfWeek", m.FormatDayOfWeek(FirstDayOfWeek));
             }
 
             if (DayIndex != DayOfWeekIndex.None)
@@ -126,7 +126,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (propertyNames.Contains("firstDayOfWeek") || ((propertyNames.Count == 0 && FirstDayOfWeek != DayOfWeek.None)))
             {
-                json += JsonWriter.UpdateStringProperty("firstDayOfWeek", m.bzb(FirstDayOfWeek));
+                json += JsonWriter.UpdateStringProperty("firstDayOfWeek", m.FormatDayOfWeek(FirstDayOfWeek));
             }
 
             if (propertyNames.Contains("index") || ((propertyNames.Count == 0 && DayIndex != DayOfWeekIndex.None)))
@@ -166,7 +166,7 @@ namespace Independentsoft.Graph.Calendars
 
             foreach (DayOfWeek dayOfWeek in items)
             {
-                strings.Add(m.bzb(dayOfWeek));
+                strings.Add(m.FormatDayOfWeek(dayOfWeek));
             }
 
             return strings;

@@ -332,7 +332,7 @@ namespace Independentsoft.Graph.Files
 
 			if (standardFolderText != null)
 			{
-				standardFolder = m.bwo(standardFolderText);
+				standardFolder = m.ParseStandardDriveFolder(standardFolderText);
 			}
 
 			JsonObject videoPropertiesObject = jsonObject.GetObjectValue("video");

@@ -257,7 +257,7 @@ namespace Independentsoft.Graph.Mails
 
             if (!string.IsNullOrEmpty(inferenceClassification))
             {
-                this.InferenceClassification = m.bwe(inferenceClassification);
+                this.InferenceClassification = m.ParseInferenceClassification(inferenceClassification);
             }
 
             arrayEnum = jsonObject.GetArrayValues("internetMessageHeaders").GetEnumerator();
@@ -445,7 +445,7 @@ namespace Independentsoft.Graph.Mails
 
             if (InferenceClassification != InferenceClassification.None)
             {
-                json += JsonWriter.CreateStringProperty("inferenceClassification", m.bwf(InferenceClassification));
+                json += JsonWriter.CreateStringProperty("inferenceClassification", m.InferenceClassificationToString(InferenceClassification));
             }
 
             if (InternetMessageHeaders.Count > 0)
@@ -564,7 +564,7 @@ namespace Independentsoft.Graph.Mails
 
             if (InferenceClassification != InferenceClassification.None)
             {
-                json += JsonWriter.CreateStringProperty("inferenceClassification", m.bwf(InferenceClassification));
+                json += JsonWriter.CreateStringProperty("inferenceClassification", m.InferenceClassificationToString(InferenceClassification));
             }
 
             if (InternetMessageHeaders.Count > 0)
@@ -728,7 +728,7 @@ namespace Independentsoft.Graph.Mails
 
             if (propertyNames.Contains("inferenceClassification") || (propertyNames.Count == 0 && InferenceClassification != InferenceClassification.None))
             {
-                json += JsonWriter.UpdateStringProperty("inferenceClassification", m.bwf(InferenceClassification));
+                json += JsonWriter.UpdateStringProperty("inferenceClassification", m.InferenceClassificationToString(InferenceClassification));
             }
 
             if (propertyNames.Contains("internetMessageHeaders") || (propertyNames.Count == 0 && InternetMessageHeaders.Count > 0))

@@ -21,8 +21,8 @@ namespace Independentsoft.Graph.Users
 
         internal AutomaticRepliesSetting(JsonObject jsonObject)
         {
-            Status = m.byw(jsonObject.GetStringValue("status"));
-            ExternalAudience = m.byy(jsonObject.GetStringValue("externalAudience"));
+            Status = m.ParseAutomaticRepliesStatus(jsonObject.GetStringValue("status"));
+            ExternalAudience = m.ParseExternalAudience(jsonObject.GetStringValue("externalAudience"));
             InternalReplyMessage = jsonObject.GetStringValue("internalReplyMessage");
             ExternalReplyMessage = jsonObject.GetStringValue("externalReplyMessage");
 
@@ -58,12 +58,12 @@ namespace Independentsoft.Graph.Users
 
             if (propertyNames.Contains("status") || propertyNames.Count == 0)
             {
-                json += JsonWriter.StringProperty("status", m.byx(Status));
+                json += JsonWriter.StringProperty("status", m.FormatAutomaticRepliesStatus(Status));
             }
 
             if (propertyNames.Contains("externalAudience") || propertyNames.Count == 0)
             {
-                json += JsonWriter.StringProperty("externalAudience", m.byz(ExternalAudience));
+                json += JsonWriter.StringProperty("externalAudience", m.FormatExternalAudience(ExternalAudience));
             }
 
             if (propertyNames.Contains("internalReplyMessage") || (propertyNames.Count == 0 && InternalReplyMessage != null))

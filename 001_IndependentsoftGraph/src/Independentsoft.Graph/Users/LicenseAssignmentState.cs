@@ -20,7 +20,7 @@ namespace Independentsoft.Graph.Users
         {
             AssignedByGroup = jsonObject.GetStringValue("assignedByGroup");
             DisabledPlans = jsonObject.GetStringArrayValues("disabledPlans");
-            Error = m.byu(jsonObject.GetStringValue("error"));
+            Error = m.ParseLicenseAssignmentFailureError(jsonObject.GetStringValue("error"));
             LastUpdatedDateTime = jsonObject.GetDateTimeValue("lastUpdatedDateTime");
             SkuId = jsonObject.GetStringValue("skuId");
             State = GraphEnumMapping.ToAssignmentState(jsonObject.GetStringValue("state"));
