@@ -39,7 +39,7 @@ namespace Independentsoft.Graph
             string json = "{";
 
 
-            json += JsonWriter.CreateStringProperty("@odata.type", m.AttachmentTypeToString(Type));
+            json += JsonWriter.CreateStringProperty("@odata.type", EnumStrings.AttachmentTypeToString(Type));
 
             if (string.IsNullOrEmpty(ContentId) == false)
             {

@@ -123,7 +123,7 @@ namespace Independentsoft.Graph
 				{
 					if (!string.IsNullOrEmpty(item))
 					{
-						OnlineMeetingProvider value = m.ParseOnlineMeetingProvider(item);
+						OnlineMeetingProvider value = EnumStrings.ParseOnlineMeetingProvider(item);
 						this.AllowedOnlineMeetingProviders.Add(value);
 					}
 				}
@@ -133,12 +133,12 @@ namespace Independentsoft.Graph
 				string value2 = source.GetStringValue("color");
 				if (!string.IsNullOrEmpty(value2))
 				{
-					this.Color = m.ParseCalendarColor(value2);
+					this.Color = EnumStrings.ParseCalendarColor(value2);
 				}
 				string value3 = source.GetStringValue("defaultOnlineMeetingProvider");
 				if (!string.IsNullOrEmpty(value3))
 				{
-					this.DefaultOnlineMeetingProvider = m.ParseOnlineMeetingProvider(value3);
+					this.DefaultOnlineMeetingProvider = EnumStrings.ParseOnlineMeetingProvider(value3);
 				}
 				this.HexColor = source.GetStringValue("hexColor");
 				this.IsDefaultCalendar = source.GetBooleanValue("isDefaultCalendar");
@@ -163,15 +163,15 @@ namespace Independentsoft.Graph
 				string text = "{";
 				if (AllowedOnlineMeetingProviders.Count > 0)
 				{
-					text += JsonWriter.StringListProperty("allowedOnlineMeetingProviders", new List<OnlineMeetingProvider>(AllowedOnlineMeetingProviders).ConvertAll(m.OnlineMeetingProviderToString));
+					text += JsonWriter.StringListProperty("allowedOnlineMeetingProviders", new List<OnlineMeetingProvider>(AllowedOnlineMeetingProviders).ConvertAll(EnumStrings.OnlineMeetingProviderToString));
 				}
 				if (Color != CalendarColor.None)
 				{
-					text += JsonWriter.StringProperty("color", m.CalendarColorToString(Color));
+					text += JsonWriter.StringProperty("color", EnumStrings.CalendarColorToString(Color));
 				}
 				if (DefaultOnlineMeetingProvider != OnlineMeetingProvider.Unknown)
 				{
-					text += JsonWriter.StringProperty("defaultOnlineMeetingProvider", m.OnlineMeetingProviderToString(DefaultOnlineMeetingProvider));
+					text += JsonWriter.StringProperty("defaultOnlineMeetingProvider", EnumStrings.OnlineMeetingProviderToString(DefaultOnlineMeetingProvider));
 				}
 				if (!string.IsNullOrEmpty(HexColor))
 				{
@@ -220,7 +220,7 @@ namespace Independentsoft.Graph
 				string text = "{";
 				if (propertyNames.Contains("color") || (propertyNames.Count == 0 && Color != CalendarColor.None))
 				{
-					text += JsonWriter.StringProperty("color", m.CalendarColorToString(Color));
+					text += JsonWriter.StringProperty("color", EnumStrings.CalendarColorToString(Color));
 				}
 				if (propertyNames.Contains("name") || (propertyNames.Count == 0 && Name != null))
 				{

@@ -63,7 +63,7 @@ namespace Independentsoft.Graph
 
             if (d != null)
             {
-                DayOfWeek = m.ParseDayOfWeek(d);
+                DayOfWeek = EnumStrings.ParseDayOfWeek(d);
             }
 
             Month = node.GetIntValue("month");
@@ -87,7 +87,7 @@ namespace Independentsoft.Graph
 
             if (DayOfWeek != DayOfWeek.None)
             {
-                json = json + JsonWriter.StringProperty("dayOfWeek", m.FormatDayOfWeek(DayOfWeek));
+                json = json + JsonWriter.StringProperty("dayOfWeek", EnumStrings.FormatDayOfWeek(DayOfWeek));
             }
 
             if (Month > 0)
@@ -138,7 +138,7 @@ namespace Independentsoft.Graph
 
             if (propertyNames.Contains("dayOfWeek") || (propertyNames.Count == 0 && DayOfWeek != DayOfWeek.None))
             {
-                json = json + JsonWriter.StringProperty("dayOfWeek", m.FormatDayOfWeek(DayOfWeek));
+                json = json + JsonWriter.StringProperty("dayOfWeek", EnumStrings.FormatDayOfWeek(DayOfWeek));
             }
 
             if (propertyNames.Contains("month") || (propertyNames.Count == 0 && Month > 0))

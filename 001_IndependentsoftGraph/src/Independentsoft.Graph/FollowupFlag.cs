@@ -44,7 +44,7 @@ public class FollowupFlag : ICreatable, IUpdatable
 		string stringValue = jsonObject.GetStringValue(atj.qum(20511));
 		if (!string.IsNullOrEmpty(stringValue))
 		{
-			Status = global::m.ParseFlagStatus(stringValue);
+			Status = global::EnumStrings.ParseFlagStatus(stringValue);
 		}
 	}
 
@@ -69,7 +69,7 @@ public class FollowupFlag : ICreatable, IUpdatable
 		}
 		if (Status != global::Independentsoft.Graph.FlagStatus.NotFlagged)
 		{
-			text += JsonWriter.CreateStringProperty(atj.qum(20511), global::m.FlagStatusToString(Status));
+			text += JsonWriter.CreateStringProperty(atj.qum(20511), global::EnumStrings.FlagStatusToString(Status));
 		}
 		text = text.TrimEnd(',');
 		text += atj.qum(29063);
@@ -108,7 +108,7 @@ public class FollowupFlag : ICreatable, IUpdatable
 		}
 		if (propertyNames.Contains(atj.qum(20511)) || (propertyNames.Count == 0 && Status != global::Independentsoft.Graph.FlagStatus.NotFlagged))
 		{
-			text += JsonWriter.UpdateStringProperty(atj.qum(20511), global::m.FlagStatusToString(Status));
+			text += JsonWriter.UpdateStringProperty(atj.qum(20511), global::EnumStrings.FlagStatusToString(Status));
 		}
 		text = text.TrimEnd(',');
 		text += atj.qum(29063);

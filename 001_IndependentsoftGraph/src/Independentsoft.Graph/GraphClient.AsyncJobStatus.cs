@@ -28,7 +28,7 @@ namespace Independentsoft.Graph
                 throw new ArgumentNullException("standardDriveFolder");
             }
 
-            string url = _serviceRootUrl + "/me/drive/special/" + m.StandardDriveFolderToString(standardDriveFolder);
+            string url = _serviceRootUrl + "/me/drive/special/" + EnumStrings.StandardDriveFolderToString(standardDriveFolder);
 
             DriveItem driveItem = null;
 		

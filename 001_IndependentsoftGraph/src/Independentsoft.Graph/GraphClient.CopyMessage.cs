@@ -50,7 +50,7 @@ namespace Independentsoft.Graph
 		/// <returns>The copy of the message.</returns>
 		public async Task<Message> CopyMessage(string messageId, StandardMailboxFolder destination, UserId userId)
 		{
-			return await CopyMessage(messageId, m.StandardMailboxFolderToString(destination), userId).ConfigureAwait(false);
+			return await CopyMessage(messageId, EnumStrings.StandardMailboxFolderToString(destination), userId).ConfigureAwait(false);
 		}
 
 		/// <summary>

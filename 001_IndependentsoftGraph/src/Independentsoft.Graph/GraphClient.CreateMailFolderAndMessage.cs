@@ -89,7 +89,7 @@ namespace Independentsoft.Graph
 
 		public async Task<Message> CreateMessage(Message message, StandardMailboxFolder parentFolder, UserId userId)
 		{
-			return await CreateMessage(message, m.StandardMailboxFolderToString(parentFolder), userId).ConfigureAwait(false);
+			return await CreateMessage(message, EnumStrings.StandardMailboxFolderToString(parentFolder), userId).ConfigureAwait(false);
 		}
 	}
 }

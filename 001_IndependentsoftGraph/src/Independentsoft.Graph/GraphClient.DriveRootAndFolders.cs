@@ -17,7 +17,7 @@ namespace Independentsoft.Graph
 				throw new ArgumentNullException("folder");
 			}
 
-			string url = _serviceRootUrl + "/me/drive/special/" + m.StandardDriveFolderToString(folder) + "/children";
+			string url = _serviceRootUrl + "/me/drive/special/" + EnumStrings.StandardDriveFolderToString(folder) + "/children";
 
 			if (query != null)
 			{

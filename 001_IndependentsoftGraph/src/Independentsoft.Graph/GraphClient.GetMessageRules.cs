@@ -78,12 +78,12 @@ namespace Independentsoft.Graph
 
         public async Task<IList<Message>> GetMessages(StandardMailboxFolder folder)
         {
-            return await GetMessages(m.StandardMailboxFolderToString(folder)).ConfigureAwait(false);
+            return await GetMessages(EnumStrings.StandardMailboxFolderToString(folder)).ConfigureAwait(false);
         }
 
         public async Task<IList<Message>> GetMessages(StandardMailboxFolder folder, QueryOptions.Query query)
         {
-            return await GetMessages(m.StandardMailboxFolderToString(folder), query).ConfigureAwait(false);
+            return await GetMessages(EnumStrings.StandardMailboxFolderToString(folder), query).ConfigureAwait(false);
         }
 
         public async Task<IList<Message>> GetMessages(string folderId)

@@ -23,12 +23,12 @@ namespace Independentsoft.Graph
 
         async public Task<IList<Message>> GetMessages(StandardMailboxFolder standardMailboxFolder, string userId)
         {
-            return await GetMessages(m.StandardMailboxFolderToString(standardMailboxFolder), userId).ConfigureAwait(false);
+            return await GetMessages(EnumStrings.StandardMailboxFolderToString(standardMailboxFolder), userId).ConfigureAwait(false);
         }
 
         async public Task<IList<Message>> GetMessages(StandardMailboxFolder standardMailboxFolder, UserId userId)
         {
-            return await GetMessages(m.StandardMailboxFolderToString(standardMailboxFolder), userId).ConfigureAwait(false);
+            return await GetMessages(EnumStrings.StandardMailboxFolderToString(standardMailboxFolder), userId).ConfigureAwait(false);
         }
 
         async public Task<IList<Message>> GetMessages(string folderId, string userId)
@@ -48,7 +48,7 @@ namespace Independentsoft.Graph
 
         async public Task<IList<Message>> GetMessages(StandardMailboxFolder standardMailboxFolder, string userId, Query query)
         {
-            return await GetMessages(m.StandardMailboxFolderToString(standardMailboxFolder), userId, query).ConfigureAwait(false);
+            return await GetMessages(EnumStrings.StandardMailboxFolderToString(standardMailboxFolder), userId, query).ConfigureAwait(false);
         }
 
         async public Task<IList<Message>> GetMessages(string folderId, string userId, Query query)
@@ -58,7 +58,7 @@ namespace Independentsoft.Graph
 
         async public Task<IList<Message>> GetMessages(StandardMailboxFolder standardMailboxFolder, UserId userId, Query query)
         {
-            return await GetMessages(m.StandardMailboxFolderToString(standardMailboxFolder), userId, query).ConfigureAwait(false);
+            return await GetMessages(EnumStrings.StandardMailboxFolderToString(standardMailboxFolder), userId, query).ConfigureAwait(false);
         }
 
         async public Task<IList<Message>> GetMessages(string folderId, UserId userId, Query query)

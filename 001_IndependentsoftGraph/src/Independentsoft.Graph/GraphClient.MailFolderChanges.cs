@@ -28,7 +28,7 @@ namespace Independentsoft.Graph
         /// <returns>Return information about standard predefined mail folder for the user.</returns>
         public async Task<MailFolder> GetMailFolder(StandardMailboxFolder standardFolder, UserId userId)
         {
-            return await GetMailFolder(m.StandardMailboxFolderToString(standardFolder), userId).ConfigureAwait(false);
+            return await GetMailFolder(EnumStrings.StandardMailboxFolderToString(standardFolder), userId).ConfigureAwait(false);
         }
         /// <summary>
         /// Retrieves information about the mail folder.

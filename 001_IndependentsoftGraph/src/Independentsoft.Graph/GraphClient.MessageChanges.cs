@@ -56,7 +56,7 @@ namespace Independentsoft.Graph
             string nextLinkOrDeltaLink = null;
             Users.UserId userId = null;
 
-            return await GetMessageChanges(m.StandardMailboxFolderToString(standardMailboxFolder), nextLinkOrDeltaLink, userId, null).ConfigureAwait(false);
+            return await GetMessageChanges(EnumStrings.StandardMailboxFolderToString(standardMailboxFolder), nextLinkOrDeltaLink, userId, null).ConfigureAwait(false);
         }
 
         public async Task<Mails.MessageChanges> GetMessageChanges(StandardMailboxFolder standardMailboxFolder, QueryOptions.Query query)
@@ -64,7 +64,7 @@ namespace Independentsoft.Graph
             string nextLinkOrDeltaLink = null;
             Users.UserId userId = null;
 
-            return await GetMessageChanges(m.StandardMailboxFolderToString(standardMailboxFolder), nextLinkOrDeltaLink, userId, query).ConfigureAwait(false);
+            return await GetMessageChanges(EnumStrings.StandardMailboxFolderToString(standardMailboxFolder), nextLinkOrDeltaLink, userId, query).ConfigureAwait(false);
         }
 
         public async Task<Mails.MessageChanges> GetMessageChanges(string folderId, QueryOptions.Query query)
@@ -80,14 +80,14 @@ namespace Independentsoft.Graph
             string nextLinkOrDeltaLink = null;
             Users.UserId userIdObj = new Users.UserId(userId);
 
-            return await GetMessageChanges(m.StandardMailboxFolderToString(standardMailboxFolder), nextLinkOrDeltaLink, userIdObj, null).ConfigureAwait(false);
+            return await GetMessageChanges(EnumStrings.StandardMailboxFolderToString(standardMailboxFolder), nextLinkOrDeltaLink, userIdObj, null).ConfigureAwait(false);
         }
 
         public async Task<Mails.MessageChanges> GetMessageChanges(StandardMailboxFolder standardMailboxFolder, Users.UserId userId)
         {
             string nextLinkOrDeltaLink = null;
 
-            return await GetMessageChanges(m.StandardMailboxFolderToString(standardMailboxFolder), nextLinkOrDeltaLink, userId, null).ConfigureAwait(false);
+            return await GetMessageChanges(EnumStrings.StandardMailboxFolderToString(standardMailboxFolder), nextLinkOrDeltaLink, userId, null).ConfigureAwait(false);
         }
 
         public async Task<Mails.MessageChanges> GetMessageChanges(string folderId, string userId)
@@ -118,7 +118,7 @@ namespace Independentsoft.Graph
             string nextLinkOrDeltaLink = null;
             Users.UserId userIdObj = new Users.UserId(userId);
 
-            return await GetMessageChanges(m.StandardMailboxFolderToString(standardMailboxFolder), nextLinkOrDeltaLink, userIdObj, query).ConfigureAwait(false);
+            return await GetMessageChanges(EnumStrings.StandardMailboxFolderToString(standardMailboxFolder), nextLinkOrDeltaLink, userIdObj, query).ConfigureAwait(false);
         }
 
         public async Task<Mails.MessageChanges> GetMessageChanges(string folderId, string userId, QueryOptions.Query query)
@@ -133,7 +133,7 @@ namespace Independentsoft.Graph
         {
             string nextLinkOrDeltaLink = null;
 
-            return await GetMessageChanges(m.StandardMailboxFolderToString(standardMailboxFolder), nextLinkOrDeltaLink, userId, query).ConfigureAwait(false);
+            return await GetMessageChanges(EnumStrings.StandardMailboxFolderToString(standardMailboxFolder), nextLinkOrDeltaLink, userId, query).ConfigureAwait(false);
         }
 
         public async Task<Mails.MessageChanges> GetMessageChanges(string folderId, Users.UserId userId, QueryOptions.Query query)

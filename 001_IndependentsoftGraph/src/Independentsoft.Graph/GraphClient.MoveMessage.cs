@@ -93,7 +93,7 @@ public partial class GraphClient
     /// <returns>Returns a <see cref="Message" /> that represents an Outlook messages.</returns>
     public async Task<Message> MoveMessage(string messageId, StandardMailboxFolder destinationId, UserId userId)
     {
-        return await MoveMessage(messageId, m.StandardMailboxFolderToString(destinationId), userId).ConfigureAwait(false);
+        return await MoveMessage(messageId, EnumStrings.StandardMailboxFolderToString(destinationId), userId).ConfigureAwait(false);
     }
 
     /// <summary>

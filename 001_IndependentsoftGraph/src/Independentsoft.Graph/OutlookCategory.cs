@@ -53,7 +53,7 @@ namespace Independentsoft.Graph
 			string valueInProgress2 = json.GetStringValue("color");
 			if (!String.IsNullOrEmpty(valueInProgress2))
 			{
-				Color = m.ParseCategoryColor(valueInProgress2);
+				Color = EnumStrings.ParseCategoryColor(valueInProgress2);
 			}
 		}
 
@@ -68,7 +68,7 @@ namespace Independentsoft.Graph
 
 			if (Color != OutlookCategoryColor.None)
 			{
-				jsonText += JsonWriter.CreateStringProperty("color", m.FormatCategoryColor(Color));
+				jsonText += JsonWriter.CreateStringProperty("color", EnumStrings.FormatCategoryColor(Color));
 			}
 
 			jsonText = jsonText.TrimEnd(new char[] { ',' });
@@ -92,7 +92,7 @@ namespace Independentsoft.Graph
 
 			if (propertyNames.Contains("color") || (propertyNames.Count == 0 && Color != OutlookCategoryColor.None))
 			{
-				jsonText += JsonWriter.UpdateStringProperty("color", m.FormatCategoryColor(Color));
+				jsonText += JsonWriter.UpdateStringProperty("color", EnumStrings.FormatCategoryColor(Color));
 			}
 
 			jsonText = jsonText.TrimEnd(new char[] { ',' });

@@ -33,7 +33,7 @@ namespace Independentsoft.Graph
 
             if (dayOfWeek != null)
             {
-                DayOfWeek = m.ParseDayOfWeek(dayOfWeek);
+                DayOfWeek = EnumStrings.ParseDayOfWeek(dayOfWeek);
             }
 
             Month = jsonValue.GetIntValue("month");
@@ -56,7 +56,7 @@ namespace Independentsoft.Graph
 
             if (DayOfWeek != DayOfWeek.None)
             {
-                item = item + JsonWriter.CreateStringProperty("dayOfWeek", m.FormatDayOfWeek(DayOfWeek));
+                item = item + JsonWriter.CreateStringProperty("dayOfWeek", EnumStrings.FormatDayOfWeek(DayOfWeek));
             }
 
             if (Month > 0)
@@ -101,7 +101,7 @@ namespace Independentsoft.Graph
      
             if (propertyNames.Contains("dayOfWeek") || (propertyNames.Count == 0 && DayOfWeek != DayOfWeek.None))
             {
-                item = item + JsonWriter.UpdateStringProperty("dayOfWeek", m.FormatDayOfWeek(DayOfWeek));
+                item = item + JsonWriter.UpdateStringProperty("dayOfWeek", EnumStrings.FormatDayOfWeek(DayOfWeek));
             }
             
             if (propertyNames.Contains("month") || (propertyNames.Count == 0 && Month > 0))

@@ -149,13 +149,13 @@ namespace Independentsoft.Graph
 			string stringValue = jsonObject.GetStringValue("permission");
 			if (stringValue != null && stringValue.Length > 0)
 			{
-				Permission = m.ParseReferenceAttachmentPermission(stringValue);
+				Permission = EnumStrings.ParseReferenceAttachmentPermission(stringValue);
 			}
 			PreviewUrl = jsonObject.GetStringValue("previewUrl");
 			string stringValue2 = jsonObject.GetStringValue("providerType");
 			if (stringValue2 != null && stringValue2.Length > 0)
 			{
-				ProviderType = m.ParseReferenceAttachmentProvider(stringValue2);
+				ProviderType = EnumStrings.ParseReferenceAttachmentProvider(stringValue2);
 			}
 			SourceUrl = jsonObject.GetStringValue("sourceUrl");
 			ThumbnailUrl = jsonObject.GetStringValue("thumbnailUrl");

@@ -30,7 +30,7 @@ namespace Independentsoft.Graph
         {
             foreach (string day in jsonObject.GetStringArrayValues("daysOfWeek"))
             {
-                daysOfWeek.Add(m.ParseDayOfWeek(day));
+                daysOfWeek.Add(EnumStrings.ParseDayOfWeek(day));
             }
 
             StartTime = jsonObject.GetStringValue("startTime");
@@ -69,7 +69,7 @@ namespace Independentsoft.Graph
 
                 foreach (DayOfWeek day in DaysOfWeek)
                 {
-                    days.Add(m.FormatDayOfWeek(day));
+                    days.Add(EnumStrings.FormatDayOfWeek(day));
                 }
 
                 json += JsonWriter.StringListProperty("daysOfWeek", days);

@@ -43,7 +43,7 @@ namespace Independentsoft.Graph.Calendars
 			
 			if (availabilityValue != null)
 			{
-				availability = m.ParseFreeBusyStatus(availabilityValue);
+				availability = EnumStrings.ParseFreeBusyStatus(availabilityValue);
 			}
 		}
 	}

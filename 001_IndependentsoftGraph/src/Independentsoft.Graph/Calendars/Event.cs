@@ -417,7 +417,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (importance != null)
             {
-                Importance = m.ParseImportance(importance);
+                Importance = EnumStrings.ParseImportance(importance);
             }
 
             IsAllDay = jsonObject.GetBooleanValue("isAllDay");
@@ -483,7 +483,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (sensitivity != null)
             {
-                Sensitivity = m.ParseSensitivity(sensitivity);
+                Sensitivity = EnumStrings.ParseSensitivity(sensitivity);
             }
             seriesMasterId = jsonObject.GetStringValue("seriesMasterId");
 
@@ -491,7 +491,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (showAs != null)
             {
-                ShowAs = m.ParseShowAs(showAs);
+                ShowAs = EnumStrings.ParseShowAs(showAs);
             }
 
             JsonObject start = jsonObject.GetObjectValue("start");
@@ -507,7 +507,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (type != null)
             {
-                this.type = m.ParseEventType(type);
+                this.type = EnumStrings.ParseEventType(type);
             }
             uid = jsonObject.GetStringValue("iCalUId");
             webLink = jsonObject.GetStringValue("webLink");
@@ -576,7 +576,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (Importance != Importance.None)
             {
-                json += "\"importance\": \"" + m.FormatImportance(Importance) + "\",";
+                json += "\"importance\": \"" + EnumStrings.FormatImportance(Importance) + "\",";
             }
 
             if (IsAllDay)
@@ -633,12 +633,12 @@ namespace Independentsoft.Graph.Calendars
 
             if (Sensitivity != Sensitivity.None)
             {
-                json += "\"sensitivity\": \"" + m.FormatSensitivity(Sensitivity) + "\",";
+                json += "\"sensitivity\": \"" + EnumStrings.FormatSensitivity(Sensitivity) + "\",";
             }
 
             if (ShowAs != ShowAs.None)
             {
-                json += "\"showAs\": \"" + m.FormatShowAs(ShowAs) + "\",";
+                json += "\"showAs\": \"" + EnumStrings.FormatShowAs(ShowAs) + "\",";
             }
 
             if (Start != null)
@@ -737,7 +737,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (propertyNames.Contains("importance") || propertyNames.Count == 0 && Importance != Importance.None)
             {
-                json += "\"importance\": \"" + m.FormatImportance(Importance) + "\",";
+                json += "\"importance\": \"" + EnumStrings.FormatImportance(Importance) + "\",";
             }
 
             if (propertyNames.Contains("isAllDay") || propertyNames.Count == 0)
@@ -797,12 +797,12 @@ namespace Independentsoft.Graph.Calendars
 
             if (propertyNames.Contains("sensitivity") || propertyNames.Count == 0 && Sensitivity != Sensitivity.None)
             {
-                json += "\"sensitivity\": \"" + m.FormatSensitivity(Sensitivity) + "\",";
+                json += "\"sensitivity\": \"" + EnumStrings.FormatSensitivity(Sensitivity) + "\",";
             }
 
             if (propertyNames.Contains("showAs") || propertyNames.Count == 0 && ShowAs != ShowAs.None)
             {
-                json += "\"showAs\": \"" + m.FormatShowAs(ShowAs) + "\",";
+                json += "\"showAs\": \"" + EnumStrings.FormatShowAs(ShowAs) + "\",";
             }
 
             if (propertyNames.Contains("start") || propertyNames.Count == 0 && Start != null)

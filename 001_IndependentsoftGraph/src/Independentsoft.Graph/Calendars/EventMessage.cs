@@ -108,14 +108,14 @@ namespace Independentsoft.Graph.Calendars
 
             if (importance != null)
             {
-                Importance = m.ParseImportance(importance);
+                Importance = EnumStrings.ParseImportance(importance);
             }
 
             string inferenceClassification = json.GetStringValue("inferenceClassification");
 
             if (!string.IsNullOrEmpty(inferenceClassification))
             {
-                InferenceClassification = m.ParseInferenceClassification(inferenceClassification);
+                InferenceClassification = EnumStrings.ParseInferenceClassification(inferenceClassification);
             }
 
             arrayEnum = json.GetArrayValues("internetMessageHeaders").GetEnumerator();
@@ -147,7 +147,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (!string.IsNullOrEmpty(meetingMessageTypeString))
             {
-                MeetingMessageType = m.ParseMeetingMessageType(meetingMessageTypeString);
+                MeetingMessageType = EnumStrings.ParseMeetingMessageType(meetingMessageTypeString);
             }
 
             JsonObject meetingRequestTypeJsonObject = json.GetObjectValue("meetingRequestType");
@@ -220,7 +220,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (eventTypeString != null)
             {
-                eventTypeValue = m.ParseEventType(eventTypeString);
+                eventTypeValue = EnumStrings.ParseEventType(eventTypeString);
             }
 
             JsonObject unqieJsonObject = json.GetObjectValue("uniqueBody");
@@ -307,12 +307,12 @@ namespace Independentsoft.Graph.Calendars
 
             if (Importance != Importance.None)
             {
-                json += JsonWriter.CreateStringProperty("importance", m.FormatImportance(Importance));
+                json += JsonWriter.CreateStringProperty("importance", EnumStrings.FormatImportance(Importance));
             }
 
             if (InferenceClassification != InferenceClassification.None)
             {
-                json += JsonWriter.CreateStringProperty("inferenceClassification", m.InferenceClassificationToString(InferenceClassification));
+                json += JsonWriter.CreateStringProperty("inferenceClassification", EnumStrings.InferenceClassificationToString(InferenceClassification));
             }
 
             if (InternetMessageHeaders.Count > 0)
@@ -367,7 +367,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (MeetingMessageType != MeetingMessageType.None)
             {
-                json += JsonWriter.CreateStringProperty("meetingMessageType", m.MeetingMessageTypeToString(MeetingMessageType));
+                json += JsonWriter.CreateStringProperty("meetingMessageType", EnumStrings.MeetingMessageTypeToString(MeetingMessageType));
             }
 
             if (Recurrence != null)
@@ -500,12 +500,12 @@ namespace Independentsoft.Graph.Calendars
 
             if (propertyNames.Contains("importance") || (propertyNames.Count > 0 == false && Importance != Importance.None))
             {
-                json += JsonWriter.UpdateStringProperty("importance", m.FormatImportance(Importance));
+                json += JsonWriter.UpdateStringProperty("importance", EnumStrings.FormatImportance(Importance));
             }
 
             if (propertyNames.Contains("inferenceClassification") || (propertyNames.Count > 0 == false && InferenceClassification != InferenceClassification.None))
             {
-                json += JsonWriter.UpdateStringProperty("inferenceClassification", m.InferenceClassificationToString(InferenceClassification));
+                json += JsonWriter.UpdateStringProperty("inferenceClassification", EnumStrings.InferenceClassificationToString(InferenceClassification));
             }
 
             if (propertyNames.Contains("internetMessageHeaders") || (propertyNames.Count > 0 == false && InternetMessageHeaders.Count > 0))
@@ -560,7 +560,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (propertyNames.Contains("meetingMessageType") || (propertyNames.Count > 0 == false && MeetingMessageType != MeetingMessageType.None))
             {
-                json += JsonWriter.UpdateStringProperty("meetingMessageType", m.MeetingMessageTypeToString(MeetingMessageType));
+                json += JsonWriter.UpdateStringProperty("meetingMessageType", EnumStrings.MeetingMessageTypeToString(MeetingMessageType));
             }
 
             if (propertyNames.Contains("recurrence") || (propertyNames.Count > 0 == false && Recurrence != null))

@@ -78,7 +78,7 @@ namespace Independentsoft.Graph.Calendars
             string type = jsonObject.GetStringValue("organizerAvailability");
             if (type != null)
             {
-                organizerAvailability = m.ParseFreeBusyStatus(type);
+                organizerAvailability = EnumStrings.ParseFreeBusyStatus(type);
             }
 
             suggestionReason = jsonObject.GetStringValue("suggestionReason");

@@ -28,7 +28,7 @@ namespace Independentsoft.Graph.Calendars
             string type = jsonObject.GetStringValue("emptySuggestionsReason");
             if (type != null)
             {
-                emptySuggestionsReason = m.ParseEmptySuggestionsReason(type);
+                emptySuggestionsReason = EnumStrings.ParseEmptySuggestionsReason(type);
             }
 
             foreach (JsonObject item in jsonObject.GetArrayValues("meetingTimeSuggestions"))

@@ -28,19 +28,19 @@ namespace Independentsoft.Graph.Calendars
             DayOfMonth = jsonObject.GetIntValue("dayOfMonth");
             foreach (string item in jsonObject.GetStringArrayValues("daysOfWeek"))
             {
-                DaysOfWeek.Add(m.ParseDayOfWeek(item));
+                DaysOfWeek.Add(EnumStrings.ParseDayOfWeek(item));
             }
 
             string day = jsonObject.GetStringValue("firstDayOfWeek");
             if (day != null)
             {
-                FirstDayOfWeek = m.ParseDayOfWeek(day);
+                FirstDayOfWeek = EnumStrings.ParseDayOfWeek(day);
             }
 
             string index = jsonObject.GetStringValue("index");
             if (index != null)
             {
-                DayIndex = m.ParseDayOfWeekIndex(index);
+                DayIndex = EnumStrings.ParseDayOfWeekIndex(index);
             }
 
             Interval = jsonObject.GetIntValue("interval");
@@ -48,7 +48,7 @@ namespace Independentsoft.Graph.Calendars
             int month = jsonObject.GetIntValue("month");
             if (month != 0)
             {
-                Month = m.ToMonth(month);
+                Month = EnumStrings.ToMonth(month);
             }
 
             string type = jsonObject.GetStringValue("type");
@@ -74,12 +74,12 @@ namespace Independentsoft.Graph.Calendars
 
             if (FirstDayOfWeek != DayOfWeek.None)
             {
-                json += JsonWriter.CreateStringProperty("firstDayOfWeek", m.FormatDayOfWeek(FirstDayOfWeek));
+                json += JsonWriter.CreateStringProperty("firstDayOfWeek", EnumStrings.FormatDayOfWeek(FirstDayOfWeek));
             }
 
             if (DayIndex != DayOfWeekIndex.None)
             {
-                json += JsonWriter.CreateStringProperty("index", m.FormatDayOfWeekIndex(DayIndex));
+                json += JsonWriter.CreateStringProperty("index", EnumStrings.FormatDayOfWeekIndex(DayIndex));
             }
 
             if (Interval > 0)
@@ -89,7 +89,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (Month != Month.None)
             {
-                json += JsonWriter.RawProperty("month", m.FormatMonth(Month));
+                json += JsonWriter.RawProperty("month", EnumStrings.FormatMonth(Month));
             }
 
             json += JsonWriter.CreateStringProperty("type", GraphEnumMapping.ToString(Type));
@@ -126,12 +126,12 @@ namespace Independentsoft.Graph.Calendars
 
             if (propertyNames.Contains("firstDayOfWeek") || ((propertyNames.Count == 0 && FirstDayOfWeek != DayOfWeek.None)))
             {
-                json += JsonWriter.UpdateStringProperty("firstDayOfWeek", m.FormatDayOfWeek(FirstDayOfWeek));
+                json += JsonWriter.UpdateStringProperty("firstDayOfWeek", EnumStrings.FormatDayOfWeek(FirstDayOfWeek));
             }
 
             if (propertyNames.Contains("index") || ((propertyNames.Count == 0 && DayIndex != DayOfWeekIndex.None)))
             {
-                json += JsonWriter.UpdateStringProperty("index", m.FormatDayOfWeekIndex(DayIndex));
+                json += JsonWriter.UpdateStringProperty("index", EnumStrings.FormatDayOfWeekIndex(DayIndex));
             }
 
             if (propertyNames.Contains("interval") || ((propertyNames.Count == 0 && Interval > 0)))
@@ -141,7 +141,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (propertyNames.Contains("month") || ((propertyNames.Count == 0 && Month != Month.None)))
             {
-                json += JsonWriter.RawProperty("month", m.FormatMonth(Month));
+                json += JsonWriter.RawProperty("month", EnumStrings.FormatMonth(Month));
             }
 
             if (propertyNames.Contains("type") || propertyNames.Count == 0)
@@ -166,7 +166,7 @@ namespace Independentsoft.Graph.Calendars
 
             foreach (DayOfWeek dayOfWeek in items)
             {
-                strings.Add(m.FormatDayOfWeek(dayOfWeek));
+                strings.Add(EnumStrings.FormatDayOfWeek(dayOfWeek));
             }
 
             return strings;

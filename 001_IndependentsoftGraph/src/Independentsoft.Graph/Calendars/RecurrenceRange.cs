@@ -27,7 +27,7 @@ namespace Independentsoft.Graph.Calendars
             string type = jsonObject.GetStringValue("type");
             if (type != null)
             {
-                Type = m.ParseRecurrenceRangeType(type);
+                Type = EnumStrings.ParseRecurrenceRangeType(type);
             }
         }
 
@@ -55,7 +55,7 @@ namespace Independentsoft.Graph.Calendars
                 json += JsonWriter.CreateDateTimeProperty("startDate", StartDate, false);
             }
 
-            json += JsonWriter.CreateStringProperty("type", m.FormatRecurrenceRangeType(Type));
+            json += JsonWriter.CreateStringProperty("type", EnumStrings.FormatRecurrenceRangeType(Type));
 
             json = json.TrimEnd(new char[] { ',' });
             json += "}";
@@ -99,7 +99,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (propertyNames.Contains("type") || ((propertyNames.Count == 0 && Type != RecurrenceRangeType.NoEnd)))
             {
-                json += JsonWriter.UpdateStringProperty("type", m.FormatRecurrenceRangeType(Type));
+                json += JsonWriter.UpdateStringProperty("type", EnumStrings.FormatRecurrenceRangeType(Type));
             }
 
             json = json.TrimEnd(new char[] { ',' });

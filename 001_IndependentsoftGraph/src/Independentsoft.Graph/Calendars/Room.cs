@@ -55,7 +55,7 @@ namespace Independentsoft.Graph.Calendars
             String bookingTypeValue = jsonObject.GetStringValue("bookingType");
             if (bookingTypeValue != null)
             {
-                this.BookingType = m.ParseBookingType(bookingTypeValue);
+                this.BookingType = EnumStrings.ParseBookingType(bookingTypeValue);
             }
 
             this.Building = jsonObject.GetStringValue("building");
@@ -113,7 +113,7 @@ namespace Independentsoft.Graph.Calendars
 
             if (propertyNames.Contains("bookingType") || (propertyNames.Count == 0 && this.BookingType != BookingType.None))
             {
-                json += JsonWriter.UpdateStringProperty("bookingType", m.BookingTypeToString(this.BookingType));
+                json += JsonWriter.UpdateStringProperty("bookingType", EnumStrings.BookingTypeToString(this.BookingType));
             }
 
 

@@ -61,7 +61,7 @@ namespace Independentsoft.Graph.Calendars
             string availabilityViewValue = jsonObject.GetStringValue("availabilityView");
             if(availabilityViewValue != null)
             {
-                this.availabilityView = m.ParseAvailabilityView(availabilityViewValue);
+                this.availabilityView = EnumStrings.ParseAvailabilityView(availabilityViewValue);
             }
 
             JsonObject errorJsonObject = jsonObject.GetObjectValue("error");

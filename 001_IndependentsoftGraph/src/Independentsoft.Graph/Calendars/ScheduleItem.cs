@@ -85,7 +85,7 @@ namespace Independentsoft.Graph.Calendars
             String statusValue = jsonObject.GetStringValue("status");
             if(statusValue != null)
             {
-                this.status = m.ParseFreeBusyStatus(statusValue);
+                this.status = EnumStrings.ParseFreeBusyStatus(statusValue);
             }
 
             this.subject = jsonObject.GetStringValue("subject");

@@ -29,7 +29,7 @@ namespace Independentsoft.Graph.Calendars
             String activityDomainValue = jsonObject.GetStringValue("activityDomain");
             if (activityDomainValue != null)
             {
-                this.ActivityDomain = m.ParseActivityDomain(activityDomainValue);
+                this.ActivityDomain = EnumStrings.ParseActivityDomain(activityDomainValue);
             }
 
             
@@ -44,7 +44,7 @@ namespace Independentsoft.Graph.Calendars
         {
             String json = "{";
 
-            json += JsonWriter.CreateStringProperty("activityDomain", m.ActivityDomainToString(this.ActivityDomain));
+            json += JsonWriter.CreateStringProperty("activityDomain", EnumStrings.ActivityDomainToString(this.ActivityDomain));
 
             if (this.TimeSlots.Count > 0)
             {

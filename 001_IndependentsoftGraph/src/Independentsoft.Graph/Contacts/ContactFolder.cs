@@ -56,7 +56,7 @@ namespace Independentsoft.Graph.Contacts
 
 			if(!string.IsNullOrEmpty(standardMailboxFolderValue))
 			{
-				standardMailboxFolder = m.ParseStandardMailboxFolder(standardMailboxFolderValue);
+				standardMailboxFolder = EnumStrings.ParseStandardMailboxFolder(standardMailboxFolderValue);
 			}
 		}
 

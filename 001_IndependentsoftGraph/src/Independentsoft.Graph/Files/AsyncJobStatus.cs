@@ -67,7 +67,7 @@ namespace Independentsoft.Graph.Files
 
             if (status != null)
             {
-                this.status = m.ParseJobStatus(status);
+                this.status = EnumStrings.ParseJobStatus(status);
             }
             operation = json.GetStringValue("operation");
             resourceId = json.GetStringValue("resourceId");

@@ -90,7 +90,7 @@ namespace Independentsoft.Graph.Files
 
 			if (typeText != null)
 			{
-				type = m.ParseDriveType(typeText);
+				type = EnumStrings.ParseDriveType(typeText);
 			}
 
 			JsonObject lastModifiedByObject = jsonObject.GetObjectValue("lastModifiedBy");

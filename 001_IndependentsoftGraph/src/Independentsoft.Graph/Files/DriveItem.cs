@@ -332,7 +332,7 @@ namespace Independentsoft.Graph.Files
 
 			if (standardFolderText != null)
 			{
-				standardFolder = m.ParseStandardDriveFolder(standardFolderText);
+				standardFolder = EnumStrings.ParseStandardDriveFolder(standardFolderText);
 			}
 
 			JsonObject videoPropertiesObject = jsonObject.GetObjectValue("video");

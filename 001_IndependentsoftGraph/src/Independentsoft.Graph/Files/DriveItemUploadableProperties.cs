@@ -23,7 +23,7 @@ namespace Independentsoft.Graph.Files
             string conflictBehaviorString = jsonObject.GetStringValue("@microsoft.graph.conflictBehavior");
             if (conflictBehaviorString != null)
             {
-                ConflictBehavior = m.ParseConflictBehavior(conflictBehaviorString);
+                ConflictBehavior = EnumStrings.ParseConflictBehavior(conflictBehaviorString);
             }
 
             Description = jsonObject.GetStringValue("description");
@@ -60,7 +60,7 @@ namespace Independentsoft.Graph.Files
                 case ConflictBehavior.Fail:
                     break;
                 default:
-                    value += JsonWriter.CreateStringProperty("@microsoft.graph.conflictBehavior", m.FormatConflictBehavior(ConflictBehavior));
+                    value += JsonWriter.CreateStringProperty("@microsoft.graph.conflictBehavior", EnumStrings.FormatConflictBehavior(ConflictBehavior));
                     break;
             }
 

@@ -33,19 +33,19 @@ namespace Independentsoft.Graph.Files
             string sortByString = jsonObject.GetStringValue("sortBy");
             if (sortByString != null)
             {
-                sortBy = m.ParseSortBy(sortByString);
+                sortBy = EnumStrings.ParseSortBy(sortByString);
             }
 
             string viewTypeString = jsonObject.GetStringValue("viewType");
             if (viewTypeString != null)
             {
-                viewType = m.ParseViewType(viewTypeString);
+                viewType = EnumStrings.ParseViewType(viewTypeString);
             }
 
             string sortOrderString = jsonObject.GetStringValue("sortOrder");
             if (sortOrderString != null)
             {
-                sortOrder = m.ParseSortOrder(sortOrderString);
+                sortOrder = EnumStrings.ParseSortOrder(sortOrderString);
             }
         }
     }

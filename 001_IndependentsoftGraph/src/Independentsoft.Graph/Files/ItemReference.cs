@@ -66,7 +66,7 @@ namespace Independentsoft.Graph.Files
 
             if (driveTypeValue != null)
             {
-                this.DriveType = m.ParseDriveType(driveTypeValue);
+                this.DriveType = EnumStrings.ParseDriveType(driveTypeValue);
             }
 
             this.Id = jsonObject.GetStringValue("id");

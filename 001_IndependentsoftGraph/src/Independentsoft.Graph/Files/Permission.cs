@@ -96,7 +96,7 @@ namespace Independentsoft.Graph.Files
 
             foreach (string roleValue in jsonObject.GetStringArrayValues("roles"))
             {
-                PermissionType role = m.ParsePermissionType(roleValue);
+                PermissionType role = EnumStrings.ParsePermissionType(roleValue);
                 roles.Add(role);
             }
 

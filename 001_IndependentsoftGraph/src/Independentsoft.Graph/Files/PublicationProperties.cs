@@ -18,7 +18,7 @@ namespace Independentsoft.Graph.Files
 
             if (levelValue != null)
             {
-                Level = m.ParsePublicationLevel(levelValue);
+                Level = EnumStrings.ParsePublicationLevel(levelValue);
             }
 
             VersionId = jsonObject.GetStringValue("versionId");
@@ -28,7 +28,7 @@ namespace Independentsoft.Graph.Files
         {
             string json = "{";
 
-            json += "\"level\":\"" + m.PublicationLevelToString(Level) + "\",";
+            json += "\"level\":\"" + EnumStrings.PublicationLevelToString(Level) + "\",";
 
             if (!string.IsNullOrEmpty(VersionId))
             {
@@ -58,7 +58,7 @@ namespace Independentsoft.Graph.Files
 
             if (propertyNames.Contains("level") || propertyNames.Count == 0)
             {
-                json += "\"level\":\"" + m.PublicationLevelToString(Level) + "\",";
+                json += "\"level\":\"" + EnumStrings.PublicationLevelToString(Level) + "\",";
             }
 
             if (propertyNames.Contains("versionId") || (propertyNames.Count == 0 && VersionId != null))

@@ -53,7 +53,7 @@ namespace Independentsoft.Graph.Files
             string stateValue = jsonObject.GetStringValue("state");
             if (stateValue != null)
             {
-                state = m.ParseStorageSpaceState(stateValue);
+                state = EnumStrings.ParseStorageSpaceState(stateValue);
             }
 
             Json.Parser.JsonObject storagePlanInformationValue = jsonObject.GetObjectValue("storagePlanInformation");

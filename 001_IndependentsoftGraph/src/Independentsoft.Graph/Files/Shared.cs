@@ -45,7 +45,7 @@ namespace Independentsoft.Graph.Files
             string scopeString = jObject.GetStringValue("scope");
             if (scopeString != null)
             {
-                scope = m.ParseSharedScope(scopeString);
+                scope = EnumStrings.ParseSharedScope(scopeString);
             }
             
             JsonObject sharedByObject = jObject.GetObjectValue("sharedBy");

@@ -51,13 +51,13 @@ namespace Independentsoft.Graph.Files
             string typeString = jObject.GetStringValue("type");
             if (typeString != null)
             {
-                Type = m.ParseSharingLinkType(typeString);
+                Type = EnumStrings.ParseSharingLinkType(typeString);
             }
             
             string scopeString = jObject.GetStringValue("scope");
             if (scopeString != null)
             {
-                Scope = m.ParseSharingLinkScope(scopeString);
+                Scope = EnumStrings.ParseSharingLinkScope(scopeString);
             }
             
             webHtml = jObject.GetStringValue("webHtml");
@@ -70,7 +70,7 @@ namespace Independentsoft.Graph.Files
         {
             string jsonContent = "{";
 
-            jsonContent += JsonWriter.CreateStringProperty("type", m.FormatSharingLinkType(Type));
+            jsonContent += JsonWriter.CreateStringProperty("type", EnumStrings.FormatSharingLinkType(Type));
 
             if (Password != null)
             {
@@ -84,7 +84,7 @@ namespace Independentsoft.Graph.Files
 
             if (Scope != SharingLinkScope.None)
             {
-                jsonContent += JsonWriter.CreateStringProperty("scope", m.FormatSharingLinkScope(Scope));
+                jsonContent += JsonWriter.CreateStringProperty("scope", EnumStrings.FormatSharingLinkScope(Scope));
             }
 
             jsonContent = jsonContent.TrimEnd(new char[] { ',' });
@@ -110,7 +110,7 @@ namespace Independentsoft.Graph.Files
 
             if (propertyNames.Contains("type") || propertyNames.Count == 0)
             {
-                jsonContent += JsonWriter.UpdateStringProperty("type", m.FormatSharingLinkType(Type));
+                jsonContent += JsonWriter.UpdateStringProperty("type", EnumStrings.FormatSharingLinkType(Type));
             }
 
             if (propertyNames.Contains("password") || (propertyNames.Count == 0 && Password != null))
@@ -125,7 +125,7 @@ namespace Independentsoft.Graph.Files
 
             if (propertyNames.Contains("scope") || (propertyNames.Count == 0 && Scope != SharingLinkScope.None))
             {
-                jsonContent += JsonWriter.UpdateStringProperty("scope", m.FormatSharingLinkScope(Scope));
+                jsonContent += JsonWriter.UpdateStringProperty("scope", EnumStrings.FormatSharingLinkScope(Scope));
             }
 
             jsonContent = jsonContent.TrimEnd(new char[] { ',' });

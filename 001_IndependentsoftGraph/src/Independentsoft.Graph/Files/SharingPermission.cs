@@ -110,7 +110,7 @@ namespace Independentsoft.Graph.Files
             {
                 if (rolesArray[i] != null && rolesArray[i].Length > 0)
                 {
-                    Roles.Add(m.ParsePermissionType(rolesArray[i]));
+                    Roles.Add(EnumStrings.ParsePermissionType(rolesArray[i]));
                 }
             }
 

@@ -98,7 +98,7 @@ namespace Independentsoft.Graph.Mails
 
             if (!string.IsNullOrEmpty(standardFolderValue))
             {
-                standardFolder = m.ParseStandardMailboxFolder(standardFolderValue);
+                standardFolder = EnumStrings.ParseStandardMailboxFolder(standardFolderValue);
             }
         }
 

@@ -250,14 +250,14 @@ namespace Independentsoft.Graph.Mails
 
             if (!string.IsNullOrEmpty(importance))
             {
-                this.Importance = m.ParseImportance(importance);
+                this.Importance = EnumStrings.ParseImportance(importance);
             }
 
             string inferenceClassification = jsonObject.GetStringValue("inferenceClassification");
 
             if (!string.IsNullOrEmpty(inferenceClassification))
             {
-                this.InferenceClassification = m.ParseInferenceClassification(inferenceClassification);
+                this.InferenceClassification = EnumStrings.ParseInferenceClassification(inferenceClassification);
             }
 
             arrayEnum = jsonObject.GetArrayValues("internetMessageHeaders").GetEnumerator();
@@ -440,12 +440,12 @@ namespace Independentsoft.Graph.Mails
 
             if (Importance != Importance.None)
             {
-                json += JsonWriter.CreateStringProperty("importance", m.FormatImportance(Importance));
+                json += JsonWriter.CreateStringProperty("importance", EnumStrings.FormatImportance(Importance));
             }
 
             if (InferenceClassification != InferenceClassification.None)
             {
-                json += JsonWriter.CreateStringProperty("inferenceClassification", m.InferenceClassificationToString(InferenceClassification));
+                json += JsonWriter.CreateStringProperty("inferenceClassification", EnumStrings.InferenceClassificationToString(InferenceClassification));
             }
 
             if (InternetMessageHeaders.Count > 0)
@@ -559,12 +559,12 @@ namespace Independentsoft.Graph.Mails
 
             if (Importance != Importance.None)
             {
-                json += JsonWriter.CreateStringProperty("importance", m.FormatImportance(Importance));
+                json += JsonWriter.CreateStringProperty("importance", EnumStrings.FormatImportance(Importance));
             }
 
             if (InferenceClassification != InferenceClassification.None)
             {
-                json += JsonWriter.CreateStringProperty("inferenceClassification", m.InferenceClassificationToString(InferenceClassification));
+                json += JsonWriter.CreateStringProperty("inferenceClassification", EnumStrings.InferenceClassificationToString(InferenceClassification));
             }
 
             if (InternetMessageHeaders.Count > 0)
@@ -723,12 +723,12 @@ namespace Independentsoft.Graph.Mails
 
             if (propertyNames.Contains("importance") || (propertyNames.Count == 0 && Importance != Importance.None))
             {
-                json += JsonWriter.UpdateStringProperty("importance", m.FormatImportance(Importance));
+                json += JsonWriter.UpdateStringProperty("importance", EnumStrings.FormatImportance(Importance));
             }
 
             if (propertyNames.Contains("inferenceClassification") || (propertyNames.Count == 0 && InferenceClassification != InferenceClassification.None))
             {
-                json += JsonWriter.UpdateStringProperty("inferenceClassification", m.InferenceClassificationToString(InferenceClassification));
+                json += JsonWriter.UpdateStringProperty("inferenceClassification", EnumStrings.InferenceClassificationToString(InferenceClassification));
             }
 
             if (propertyNames.Contains("internetMessageHeaders") || (propertyNames.Count == 0 && InternetMessageHeaders.Count > 0))

@@ -114,7 +114,7 @@ namespace Independentsoft.Graph.Mails
 
             if (MarkImportance != Importance.None)
             {
-                json += JsonWriter.CreateStringProperty("markImportance", m.FormatImportance(MarkImportance));
+                json += JsonWriter.CreateStringProperty("markImportance", EnumStrings.FormatImportance(MarkImportance));
             }
 
             if (MoveToFolder != null)
@@ -191,7 +191,7 @@ namespace Independentsoft.Graph.Mails
 
             if (propertyNames.Contains("markImportance") || (propertyNames.Count == 0 && MarkImportance != Importance.None))
             {
-                json += JsonWriter.UpdateStringProperty("markImportance", m.FormatImportance(MarkImportance));
+                json += JsonWriter.UpdateStringProperty("markImportance", EnumStrings.FormatImportance(MarkImportance));
             }
 
 

@@ -206,7 +206,7 @@ namespace Independentsoft.Graph.Mails
 
             if (importance != null)
             {
-                this.Importance = m.ParseImportance(importance);
+                this.Importance = EnumStrings.ParseImportance(importance);
             }
 
             this.IsApprovalRequest = json.GetBooleanValue(MessageRulePredicatesPropertyName.IsApprovalRequest);
@@ -244,7 +244,7 @@ namespace Independentsoft.Graph.Mails
 
             if (sensitivity != null)
             {
-                this.Sensitivity = m.ParseSensitivity(sensitivity);
+                this.Sensitivity = EnumStrings.ParseSensitivity(sensitivity);
             }
 
             this.SentCcMe = json.GetBooleanValue(MessageRulePredicatesPropertyName.SentCcMe);
@@ -316,7 +316,7 @@ namespace Independentsoft.Graph.Mails
 
             if (this.Importance != Importance.None)
             {
-                jsonString += JsonWriter.CreateStringProperty(MessageRulePredicatesPropertyName.Importance, m.FormatImportance(this.Importance));
+                jsonString += JsonWriter.CreateStringProperty(MessageRulePredicatesPropertyName.Importance, EnumStrings.FormatImportance(this.Importance));
             }
 
             if (this.IsApprovalRequest != false)
@@ -396,7 +396,7 @@ namespace Independentsoft.Graph.Mails
 
             if (this.Sensitivity != Sensitivity.None)
             {
-                jsonString += JsonWriter.CreateStringProperty(MessageRulePredicatesPropertyName.Sensitivity, m.FormatSensitivity(this.Sensitivity));
+                jsonString += JsonWriter.CreateStringProperty(MessageRulePredicatesPropertyName.Sensitivity, EnumStrings.FormatSensitivity(this.Sensitivity));
             }
 
             if (this.SentCcMe != false)
@@ -495,7 +495,7 @@ namespace Independentsoft.Graph.Mails
 
             if (propertyNames.Contains(MessageRulePredicatesPropertyName.Importance) || (propertyNames.Count == 0 && this.Importance != Importance.None))
             {
-                jsonString += JsonWriter.UpdateStringProperty(MessageRulePredicatesPropertyName.Importance, m.FormatImportance(this.Importance));
+                jsonString += JsonWriter.UpdateStringProperty(MessageRulePredicatesPropertyName.Importance, EnumStrings.FormatImportance(this.Importance));
             }
 
             if (propertyNames.Contains(MessageRulePredicatesPropertyName.IsApprovalRequest) || propertyNames.Count == 0)
@@ -575,7 +575,7 @@ namespace Independentsoft.Graph.Mails
 
             if (propertyNames.Contains(MessageRulePredicatesPropertyName.Sensitivity) || (propertyNames.Count == 0 && this.Sensitivity != Sensitivity.None))
             {
-                jsonString += JsonWriter.UpdateStringProperty(MessageRulePredicatesPropertyName.Sensitivity, m.FormatSensitivity(this.Sensitivity));
+                jsonString += JsonWriter.UpdateStringProperty(MessageRulePredicatesPropertyName.Sensitivity, EnumStrings.FormatSensitivity(this.Sensitivity));
             }
 
             if (propertyNames.Contains(MessageRulePredicatesPropertyName.SentCcMe) || propertyNames.Count == 0)

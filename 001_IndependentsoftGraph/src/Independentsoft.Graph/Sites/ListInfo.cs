@@ -65,7 +65,7 @@ namespace Independentsoft.Graph.Sites
 			
 			if (TemplateType != ListTemplateType.InvalidType)
 			{
-				jsonString += "\"template\":\"" + m.ListTemplateTypeToString(TemplateType) + "\",";
+				jsonString += "\"template\":\"" + EnumStrings.ListTemplateTypeToString(TemplateType) + "\",";
 			}
 
 			jsonString = jsonString.TrimEnd(new char[] { ',' });
@@ -108,7 +108,7 @@ namespace Independentsoft.Graph.Sites
 			
 			if ((propertyNames.Contains("template") || (propertyNames.Count == 0 && TemplateType != ListTemplateType.InvalidType)))
 			{
-				jsonString += "\"template\":\"" + m.ListTemplateTypeToString(TemplateType) + "\",";
+				jsonString += "\"template\":\"" + EnumStrings.ListTemplateTypeToString(TemplateType) + "\",";
 			}
 
 			jsonString = jsonString.TrimEnd(new char[] { ',' });

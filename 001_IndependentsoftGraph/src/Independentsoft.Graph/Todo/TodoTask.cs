@@ -72,7 +72,7 @@ namespace Independentsoft.Graph.Todo
 
             if (importance != null)
             {
-                Importance = m.ParseImportance(importance);
+                Importance = EnumStrings.ParseImportance(importance);
             }
 
             IsReminderOn = json.GetBooleanValue("isReminderOn");
@@ -126,7 +126,7 @@ namespace Independentsoft.Graph.Todo
             }
             if (Importance != Importance.None)
             {
-                json += JsonWriter.CreateStringProperty("importance", m.FormatImportance(Importance));
+                json += JsonWriter.CreateStringProperty("importance", EnumStrings.FormatImportance(Importance));
             }
             if (IsReminderOn)
             {
@@ -196,7 +196,7 @@ namespace Independentsoft.Graph.Todo
             }
             if (propertyNames.Contains("importance") || (propertyNames.Count == 0 && Importance != Importance.None))
             {
-                json += JsonWriter.UpdateStringProperty("importance", m.FormatImportance(Importance));
+                json += JsonWriter.UpdateStringProperty("importance", EnumStrings.FormatImportance(Importance));
             }
             if (propertyNames.Contains("isReminderOn") || (propertyNames.Count == 0))
             {

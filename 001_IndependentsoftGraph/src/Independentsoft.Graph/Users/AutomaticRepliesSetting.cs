@@ -21,8 +21,8 @@ namespace Independentsoft.Graph.Users
 
         internal AutomaticRepliesSetting(JsonObject jsonObject)
         {
-            Status = m.ParseAutomaticRepliesStatus(jsonObject.GetStringValue("status"));
-            ExternalAudience = m.ParseExternalAudience(jsonObject.GetStringValue("externalAudience"));
+            Status = EnumStrings.ParseAutomaticRepliesStatus(jsonObject.GetStringValue("status"));
+            ExternalAudience = EnumStrings.ParseExternalAudience(jsonObject.GetStringValue("externalAudience"));
             InternalReplyMessage = jsonObject.GetStringValue("internalReplyMessage");
             ExternalReplyMessage = jsonObject.GetStringValue("externalReplyMessage");
 
@@ -58,12 +58,12 @@ namespace Independentsoft.Graph.Users
 
             if (propertyNames.Contains("status") || propertyNames.Count == 0)
             {
-                json += JsonWriter.StringProperty("status", m.FormatAutomaticRepliesStatus(Status));
+                json += JsonWriter.StringProperty("status", EnumStrings.FormatAutomaticRepliesStatus(Status));
             }
 
             if (propertyNames.Contains("externalAudience") || propertyNames.Count == 0)
             {
-                json += JsonWriter.StringProperty("externalAudience", m.FormatExternalAudience(ExternalAudience));
+                json += JsonWriter.StringProperty("externalAudience", EnumStrings.FormatExternalAudience(ExternalAudience));
             }
 
             if (propertyNames.Contains("internalReplyMessage") || (propertyNames.Count == 0 && InternalReplyMessage != null))

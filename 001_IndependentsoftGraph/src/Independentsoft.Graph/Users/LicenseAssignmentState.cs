@@ -20,7 +20,7 @@ namespace Independentsoft.Graph.Users
         {
             AssignedByGroup = jsonObject.GetStringValue("assignedByGroup");
             DisabledPlans = jsonObject.GetStringArrayValues("disabledPlans");
-            Error = m.ParseLicenseAssignmentFailureError(jsonObject.GetStringValue("error"));
+            Error = EnumStrings.ParseLicenseAssignmentFailureError(jsonObject.GetStringValue("error"));
             LastUpdatedDateTime = jsonObject.GetDateTimeValue("lastUpdatedDateTime");
             SkuId = jsonObject.GetStringValue("skuId");
             State = GraphEnumMapping.ToAssignmentState(jsonObject.GetStringValue("state"));

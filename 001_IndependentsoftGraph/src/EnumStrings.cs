@@ -3,7 +3,7 @@ using Independentsoft.Graph.Calendars;
 using Independentsoft.Graph.Files;
 using Independentsoft.Graph.Mails;
 
-internal partial class m
+internal partial class EnumStrings
 {
 	internal static ReferenceAttachmentPermission ParseReferenceAttachmentPermission(string key)
 	{

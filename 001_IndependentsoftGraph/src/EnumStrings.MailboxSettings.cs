@@ -1,4 +1,4 @@
-internal partial class m
+internal partial class EnumStrings
 {
 	internal static global::Independentsoft.Graph.Users.LicenseAssignmentFailureError ParseLicenseAssignmentFailureError(string value)
 	{

@@ -1,4 +1,4 @@
-internal partial class m
+internal partial class EnumStrings
 {
 	internal static Independentsoft.Graph.Files.PermissionType ParsePermissionType(string value)
 	{

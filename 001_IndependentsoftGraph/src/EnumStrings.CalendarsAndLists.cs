@@ -2,7 +2,7 @@ using Independentsoft.Graph.Calendars;
 using Independentsoft.Graph.Files;
 using Independentsoft.Graph.Sites;
 
-internal partial class m
+internal partial class EnumStrings
 {
     internal static string ListTemplateTypeToString(ListTemplateType listTemplateType)
     {
