@@ -84,10 +84,10 @@ internal class JsonWriter {
 	internal static string DateTimeProperty(string name, DateTime value, bool withTime) {
 	    if (name != null) {
 	   	if (withTime) {
-			return atj.qum(30079) + name + atj.qum(14397) + asx.psh(value) + atj.qum(14392);
+			return atj.qum(30079) + name + atj.qum(14397) + DateUtil.FormatDateTime(value) + atj.qum(14392);
 		}
 		    	
-		return atj.qum(30079) + name + atj.qum(14397) + asx.psi(value) + atj.qum(14392);
+		return atj.qum(30079) + name + atj.qum(14397) + DateUtil.FormatDate(value) + atj.qum(14392);
 	    }
 	
 	    return "";

@@ -52,11 +52,11 @@ public class IsEqualTo : ICondition
 
         if (propertyName.IndexOf("Date", StringComparison.Ordinal) > -1)
         {
-            this.value = "\"" + asx.psh(value) + "\"";
+            this.value = "\"" + DateUtil.FormatDateTime(value) + "\"";
         }
         else
         {
-            this.value = asx.psh(value);
+            this.value = DateUtil.FormatDateTime(value);
         }
     }
 
