@@ -111,13 +111,13 @@ namespace Independentsoft.Graph
         }
 
         // RefreshWorkbookSession (Independentsoft.Graph/GraphClient.WorkbookSessions.cs): keeps the session alive; the session is the one named, else the current one.
-        private async Task cje(string workbookId, string sessionId, ResourceId resourceId)
+        private async Task RefreshWorkbookSessionInternal(string workbookId, string sessionId, ResourceId resourceId)
         {
             await PostWorkbookSessionAction(workbookId, sessionId, resourceId, "/refreshSession").ConfigureAwait(false);
         }
 
         // CloseWorkbookSession (Independentsoft.Graph/GraphClient.WorkbookSessions.cs): closes the session; later calls no longer send its id.
-        private async Task cjf(string workbookId, string sessionId, ResourceId resourceId)
+        private async Task CloseWorkbookSessionInternal(string workbookId, string sessionId, ResourceId resourceId)
         {
             await PostWorkbookSessionAction(workbookId, sessionId, resourceId, "/closeSession").ConfigureAwait(false);
 

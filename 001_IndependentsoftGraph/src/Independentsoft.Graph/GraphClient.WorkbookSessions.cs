@@ -12,27 +12,27 @@ namespace Independentsoft.Graph
 		/// <param name="workbookId" >key: id of workbook</param>
 		public Task RefreshWorkbookSession(string workbookId)
 		{
-			return cje(workbookId, null, null);
+			return RefreshWorkbookSessionInternal(workbookId, null, null);
 		}
 
 		/// <param name="workbookId" >key: id of workbook</param>
 		/// <param name="sessionId" >key: id of workbookSessionInfo</param>
 		public Task RefreshWorkbookSession(string workbookId, string sessionId)
 		{
-			return cje(workbookId, sessionId, null);
+			return RefreshWorkbookSessionInternal(workbookId, sessionId, null);
 		}
 
 		/// <param name="workbookId" >key: id of workbook</param>
 		public Task RefreshWorkbookSession(string workbookId, ResourceId resourceId)
 		{
-			return cje(workbookId, null, resourceId);
+			return RefreshWorkbookSessionInternal(workbookId, null, resourceId);
 		}
 
 		/// <param name="workbookId" >key: id of workbook</param>
 		/// <param name="sessionId" >key: id of workbookSessionInfo</param>
 		public Task RefreshWorkbookSession(string workbookId, string sessionId, ResourceId resourceId)
 		{
-			return cje(workbookId, sessionId, resourceId);
+			return RefreshWorkbookSessionInternal(workbookId, sessionId, resourceId);
 		}
 
 		#endregion
@@ -42,27 +42,27 @@ namespace Independentsoft.Graph
 		/// <param name="workbookId" >key: id of workbook</param>
 		public Task CloseWorkbookSession(string workbookId)
 		{
-			return cjf(workbookId, null, null);
+			return CloseWorkbookSessionInternal(workbookId, null, null);
 		}
 
 		/// <param name="workbookId" >key: id of workbook</param>
 		/// <param name="sessionId" >key: id of workbookSessionInfo</param>
 		public Task CloseWorkbookSession(string workbookId, string sessionId)
 		{
-			return cjf(workbookId, sessionId, null);
+			return CloseWorkbookSessionInternal(workbookId, sessionId, null);
 		}
 
 		/// <param name="workbookId" >key: id of workbook</param>
 		public Task CloseWorkbookSession(string workbookId, ResourceId resourceId)
 		{
-			return cjf(workbookId, null, resourceId);
+			return CloseWorkbookSessionInternal(workbookId, null, resourceId);
 		}
 
 		/// <param name="workbookId" >key: id of workbook</param>
 		/// <param name="sessionId" >key: id of workbookSessionInfo</param>
 		public Task CloseWorkbookSession(string workbookId, string sessionId, ResourceId resourceId)
 		{
-			return cjf(workbookId, sessionId, resourceId);
+			return CloseWorkbookSessionInternal(workbookId, sessionId, resourceId);
 		}
 
 		#endregion
