@@ -20,7 +20,7 @@ namespace Independentsoft.Graph
     {
         private const string CancelConstant = "cancel";
 
-        private string bzk;
+        private string currentWorkbookSessionId;
 
         private async Task DeleteAddInCalendarGroupInternal(string id, string userId)
         {

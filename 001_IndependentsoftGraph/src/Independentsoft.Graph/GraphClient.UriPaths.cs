@@ -636,18 +636,18 @@ namespace Independentsoft.Graph
         {
             get
             {
-                return bzk;
+                return currentWorkbookSessionId;
             }
 
             set
             {
-                bzk = value;
+                currentWorkbookSessionId = value;
 
                 httpClient.DefaultRequestHeaders.Remove("workbook-session-id");
 
                 if(value != null)
                 {
-                    httpClient.DefaultRequestHeaders.Add("workbook-session-id", bzk);
+                    httpClient.DefaultRequestHeaders.Add("workbook-session-id", currentWorkbookSessionId);
                 }
             }
         }
