@@ -70,7 +70,7 @@ namespace Independentsoft.Graph
 
 
 		#region Paths
-		private string cjg(string workbookId, UserId userId)
+		private string GetCreateWorkbookSessionUrl(string workbookId, UserId userId)
 		{
 			String path = _serviceRootUrl;
 
@@ -84,7 +84,7 @@ namespace Independentsoft.Graph
 			return path;
 		}
 
-		private string cjh(UserId userId)
+		private string GetWorkbooksUrl(UserId userId)
 		{
 			String path = _serviceRootUrl;
 
@@ -98,32 +98,32 @@ namespace Independentsoft.Graph
 			return path;
 		}
 
-		private string cji()
+		private string GetWorkbooksUrl()
 		{
 			return _serviceRootUrl + "/workbooks";
 		}
 
-		private string cjj(string workbookId)
+		private string GetCreateWorkbookSessionUrl(string workbookId)
 		{
 			return _serviceRootUrl + "/workbooks/" + workbookId + "/createSession";
 		}
 
-		private string cjk(string workbookId, string sessionId)
+		private string GetRefreshWorkbookSessionUrl(string workbookId, string sessionId)
 		{
 			return _serviceRootUrl + "/workbooks/" + workbookId + "/" + sessionId + "/refreshSession";
 		}
 
-		private string cjl(string workbookId, string sessionId, string columnId)
+		private string GetWorkbookColumnUrl(string workbookId, string sessionId, string columnId)
 		{
 			return _serviceRootUrl + "/workbooks/" + workbookId + "/" + sessionId + "/columns/" + columnId;
 		}
 
-		private string cjm(string workbookId, string sessionId, string columnId, string cellAddress)
+		private string GetWorkbookColumnCellAddressUrl(string workbookId, string sessionId, string columnId, string cellAddress)
 		{
 			return _serviceRootUrl + "/workbooks/" + workbookId + "/" + sessionId + "/columns/" + columnId + "/cellAddress(address='" + cellAddress;
 		}
 
-		private string cjn(string workbookId, string sessionId, string columnId)
+		private string GetDeleteWorkbookColumnUrl(string workbookId, string sessionId, string columnId)
 		{
 			return _serviceRootUrl + "/workbooks/" + workbookId + "/" + sessionId + "/columns/" + columnId + "/delete";
 		}
@@ -133,32 +133,32 @@ namespace Independentsoft.Graph
 			return _serviceRootUrl + "/workbooks/" + workbookId + "/" + sessionId + "/columns/" + columnId;
 		}
 
-		private string cjp(string workbookId, string sessionId)
+		private string GetCloseWorkbookSessionUrl(string workbookId, string sessionId)
 		{
 			return _serviceRootUrl + "/workbooks/" + workbookId + "/" + sessionId + "/close";
 		}
 
-		private string cjq(string workbookId, string sessionId)
+		private string GetWorkbookSessionUrl(string workbookId, string sessionId)
 		{
 			return _serviceRootUrl + "/workbooks/" + workbookId + "/" + sessionId;
 		}
 
-		private string cjr(string workbookId)
+		private string GetRefreshWorkbookSessionUrl(string workbookId)
 		{
 			return _serviceRootUrl + "/workbooks/" + workbookId + "/refreshSession";
 		}
 
-		private string cjs(string workbookId)
+		private string GetCloseWorkbookUrl(string workbookId)
 		{
 			return _serviceRootUrl + "/workbooks/" + workbookId + "/close";
 		}
 
-		private string cjt(string workbookId)
+		private string GetDeleteWorkbookUrl(string workbookId)
 		{
 			return _serviceRootUrl + "/workbooks/" + workbookId + "/delete";
 		}
 
-		private string cju(string workbookId, string sessionId, string rangeAddress, UserId userId)
+		private string GetWorkbookRangeUrl(string workbookId, string sessionId, string rangeAddress, UserId userId)
 		{
 			String path = _serviceRootUrl;
 
@@ -172,7 +172,7 @@ namespace Independentsoft.Graph
 			return path;
 		}
 
-		private string cjv(string workbookId, string sessionId, UserId userId)
+		private string GetDeleteWorkbookSessionUrl(string workbookId, string sessionId, UserId userId)
 		{
 			String path = _serviceRootUrl;
 
@@ -186,7 +186,7 @@ namespace Independentsoft.Graph
 			return path;
 		}
 
-		private string cjw(string workbookId, string sessionId, UserId userId)
+		private string GetWorkbookSessionUrl(string workbookId, string sessionId, UserId userId)
 		{
 			String path = _serviceRootUrl;
 
@@ -200,7 +200,7 @@ namespace Independentsoft.Graph
 			return path;
 		}
 
-		private string cjx(UserId userId)
+		private string GetWorkbookFunctionsUrl(UserId userId)
 		{
 			String path = _serviceRootUrl;
 
@@ -214,7 +214,7 @@ namespace Independentsoft.Graph
 			return path;
 		}
 
-		private string cjy(string workbookId, UserId userId)
+		private string GetWorkbookFunctionsUrl(string workbookId, UserId userId)
 		{
 			String path = _serviceRootUrl;
 
@@ -228,7 +228,7 @@ namespace Independentsoft.Graph
 			return path;
 		}
 
-		private string cjz(UserId userId)
+		private string GetWorkbookApplicationFunctionsUrl(UserId userId)
 		{
 			String path = _serviceRootUrl;
 
@@ -242,7 +242,7 @@ namespace Independentsoft.Graph
 			return path;
 		}
 
-		private string cka(UserId userId)
+		private string GetWorkbookApplicationUrl(UserId userId)
 		{
 			String path = _serviceRootUrl;
 
@@ -256,7 +256,7 @@ namespace Independentsoft.Graph
 			return path;
 		}
 
-		private string ckb(string itemId, UserId userId)
+		private string GetUserWorkbookUrl(string itemId, UserId userId)
 		{
 			String path = _serviceRootUrl;
 
@@ -270,7 +270,7 @@ namespace Independentsoft.Graph
 			return path;
 		}
 
-		private string ckc(UserId userId)
+		private string GetWorksheetsUrl(UserId userId)
 		{
 			String path = _serviceRootUrl;
 			
@@ -287,7 +287,7 @@ namespace Independentsoft.Graph
 			return path;
 		}
 
-		private string ckd(string sessionId)
+		private string GetActiveChartsInAllWorksheetsUrl(string sessionId)
 		{
 			String path = _serviceRootUrl;
 			
@@ -303,27 +303,27 @@ namespace Independentsoft.Graph
 			return path;
 		}
 
-		private string cke(string sheetName)
+		private string GetWorksheetUrl(string sheetName)
 		{
 			return _serviceRootUrl + "/workbooks/worksheets/" + sheetName;
 		}
 
-		private string ckf(string sheetName)
+		private string GetDeleteWorksheetUrl(string sheetName)
 		{
 			return _serviceRootUrl + "/workbooks/worksheets/" + sheetName + "/delete";
 		}
 
-		private string ckg(string sheetName)
+		private string GetAddWorksheetUrl(string sheetName)
 		{
 			return _serviceRootUrl + "/workbooks/worksheets/" + sheetName + "/add";
 		}
 
-		private string ckh()
+		private string GetWorksheetsUrl()
 		{
 			return _serviceRootUrl + "/workbooks/worksheets";
 		}
 
-		private string cki(UserId userId)
+		private string GetDriveItemsWorksheetsUrl(UserId userId)
 		{
 			String path = _serviceRootUrl;
 
@@ -341,7 +341,7 @@ namespace Independentsoft.Graph
 			return path;
 		}
 
-		private string ckj(ResourceId resourceId, string sessionId)
+		private string GetActiveChartsInWorksheetUrl(ResourceId resourceId, string sessionId)
 		{
 			String path = _serviceRootUrl;
 
@@ -360,7 +360,7 @@ namespace Independentsoft.Graph
 			return path;
 		}
 
-		private string ckk(ResourceId resourceId, string sessionId)
+		private string GetChartAreaPositionAndSizeUrl(ResourceId resourceId, string sessionId)
 		{
 			String path = _serviceRootUrl;
 
@@ -379,7 +379,7 @@ namespace Independentsoft.Graph
 			return path;
 		}
 
-		private string ckl(ResourceId resourceId, string sessionId)
+		private string GetChartTitleUrl(ResourceId resourceId, string sessionId)
 		{
 			String path = _serviceRootUrl;
 
@@ -398,7 +398,7 @@ namespace Independentsoft.Graph
 			return path;
 		}
 
-		private string ckm(ResourceId resourceId, string sessionId)
+		private string GetFirstChartUrl(ResourceId resourceId, string sessionId)
 		{
 			String path = _serviceRootUrl;
 
@@ -419,7 +419,7 @@ namespace Independentsoft.Graph
 			return path;
 		}
 
-		private string ckn(ResourceId resourceId, string sessionId)
+		private string GetAddChartUrl(ResourceId resourceId, string sessionId)
 		{
 			String path = _serviceRootUrl;
 
@@ -456,7 +456,7 @@ namespace Independentsoft.Graph
 			return path;
 		}
 
-		private string ckp(UserId userId)
+		private string GetUserDriveUrl(UserId userId)
 		{
 			return _serviceRootUrl + userId.Path + "/drive";
 		}
