@@ -68,7 +68,7 @@ namespace Independentsoft.Graph
                 throw new System.ArgumentNullException(Strings.messageId);
             }
 
-            string empty = string.Concat(ckq(impersonatedUserId), Strings.controllerEmail, messageId, Strings.createReply);
+            string empty = string.Concat(GetMessagesUrl(impersonatedUserId), Strings.controllerEmail, messageId, Strings.createReply);
             string empty2 = Strings.emptyString;
             if (message != null)
             {

@@ -197,8 +197,8 @@ namespace Independentsoft.Graph
         // SnoozeReminder in Independentsoft.Graph/GraphClient.WorkbookChartPosition.cs (calendars/events).
 
 
-        // ckq in Independentsoft.Graph/GraphClient.WorkbookSessions.cs and CreateMessage in Independentsoft.Graph/GraphClient.CreateMessageAndRule.cs (mail-messages): where a user's new message is posted.
-        private string ckr(UserId userId, string conversationId)
+        // GetMessagesUrl in Independentsoft.Graph/GraphClient.WorkbookSessions.cs and CreateMessage in Independentsoft.Graph/GraphClient.CreateMessageAndRule.cs (mail-messages): where a user's new message is posted.
+        private string GetMessagesUrl(UserId userId, string conversationId)
         {
             return _serviceRootUrl + (userId ?? new UserId()).Path + "/messages";
         }

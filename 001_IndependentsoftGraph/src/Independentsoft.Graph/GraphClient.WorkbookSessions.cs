@@ -461,9 +461,9 @@ namespace Independentsoft.Graph
 			return _serviceRootUrl + userId.Path + "/drive";
 		}
 
-		private string ckq(UserId userId)
+		private string GetMessagesUrl(UserId userId)
 		{
-			return ckr(userId, null);
+			return GetMessagesUrl(userId, null);
 		}
 
 		#endregion
