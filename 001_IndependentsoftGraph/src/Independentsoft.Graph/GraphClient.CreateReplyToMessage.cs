@@ -87,7 +87,7 @@ namespace Independentsoft.Graph
             try
             {
                 request.Content = new StringContent(empty2, RequestEncoding, Strings.odataMetadataMinimal);
-                HttpResponseMessage res = await bzl(request).ConfigureAwait(continueOnCapturedContext: false);
+                HttpResponseMessage res = await SendAsync(request).ConfigureAwait(continueOnCapturedContext: false);
                 using HttpResponseMessage response = res;
                 if (response.IsSuccessStatusCode)
                 {
@@ -100,7 +100,7 @@ namespace Independentsoft.Graph
                 }
                 else
                 {
-                    await GraphClient.cmn(response, empty, empty2).ConfigureAwait(continueOnCapturedContext: false);
+                    await GraphClient.OnRequestError(response, empty, empty2).ConfigureAwait(continueOnCapturedContext: false);
                 }
             }
             finally

@@ -53,7 +53,7 @@ namespace Independentsoft.Graph
 
             using HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Get, url);
 
-            using HttpResponseMessage responseMessage = await bzl(requestMessage).ConfigureAwait(false);
+            using HttpResponseMessage responseMessage = await SendAsync(requestMessage).ConfigureAwait(false);
 
             if (responseMessage.IsSuccessStatusCode)
             {
@@ -62,7 +62,7 @@ namespace Independentsoft.Graph
             }
             else
             {
-                await cmn(responseMessage, url, null).ConfigureAwait(false);
+                await OnRequestError(responseMessage, url, null).ConfigureAwait(false);
             }
             return onlineMeeting;
         }

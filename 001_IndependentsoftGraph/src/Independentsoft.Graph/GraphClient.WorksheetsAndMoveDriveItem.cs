@@ -50,7 +50,7 @@ namespace Independentsoft.Graph
 			IList<Worksheet> worksheets = new List<Worksheet>();
 			using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
 			{
-				using (HttpResponseMessage response = await bzl(request).ConfigureAwait(false))
+				using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
 				{
 					if (response.IsSuccessStatusCode)
 					{
@@ -69,7 +69,7 @@ namespace Independentsoft.Graph
 					}
 					else
 					{
-						await cmn(response, url, null).ConfigureAwait(false);
+						await OnRequestError(response, url, null).ConfigureAwait(false);
 					}
 				}
 			}
