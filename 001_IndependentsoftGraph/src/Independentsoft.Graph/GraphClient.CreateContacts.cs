@@ -28,7 +28,7 @@ public partial class GraphClient
 
 	public async Task<Contact> CreateContact(Contact contact, string contactFolderId, UserId userId)
 	{
-		return await cee(contact, contactFolderId, userId).ConfigureAwait(continueOnCapturedContext: false);
+		return await CreateContactCoreAsync(contact, contactFolderId, userId).ConfigureAwait(continueOnCapturedContext: false);
 	}
 
 	public async Task<ContactFolder> CreateContactFolder(string displayName)
@@ -43,7 +43,7 @@ public partial class GraphClient
 
 	public async Task<ContactFolder> CreateContactFolder(string displayName, UserId userId)
 	{
-		return await ceg(displayName, null, userId).ConfigureAwait(continueOnCapturedContext: false);
+		return await CreateContactFolderCoreAsync(displayName, null, userId).ConfigureAwait(continueOnCapturedContext: false);
 	}
 
 	public async Task<ContactFolder> CreateContactFolder(string displayName, string parentFolderId, string userId)
@@ -53,6 +53,6 @@ public partial class GraphClient
 
 	public async Task<ContactFolder> CreateContactFolder(string displayName, string parentFolderId, UserId userId)
 	{
-		return await ceg(displayName, parentFolderId, userId).ConfigureAwait(continueOnCapturedContext: false);
+		return await CreateContactFolderCoreAsync(displayName, parentFolderId, userId).ConfigureAwait(continueOnCapturedContext: false);
 	}
 }

@@ -93,7 +93,7 @@ namespace Independentsoft.Graph
 
 		public async Task<DriveItem> MoveDriveItem(string itemId, string name, ItemReference parentReference, ResourceId resourceId)
 		{
-			return await cbk(itemId, name, parentReference, resourceId).ConfigureAwait(false);
+			return await MoveDriveItemAsync(itemId, name, parentReference, resourceId).ConfigureAwait(false);
 		}
 	}
 }
