@@ -19,12 +19,12 @@ namespace Independentsoft.Msg
 				return;
 			}
 
-			this.baw = "";
+			this.transportMessageHeaders = "";
 			ParseMimeMessage(message);
 
 			for (int num = 0; num < message.Headers.Count; num++)
 			{
-				this.baw = this.baw + message.Headers[num].ToString() + atj.qum(28700);
+				this.transportMessageHeaders = this.transportMessageHeaders + message.Headers[num].ToString() + atj.qum(28700);
 			}
 
 			for (int num2 = 0; num2 < message.To.Count; num2++)
@@ -640,18 +640,18 @@ namespace Independentsoft.Msg
 				}
 			}
 
-			string bcc = "";
+			string appointmentMessageClass = "";
 
 			for (int i = 0; i < msg.Bcc.Count; i++)
 			{
 				if (msg.Bcc[i] != null)
 				{
-					bcc += msg.Bcc[i].ToString();
+					appointmentMessageClass += msg.Bcc[i].ToString();
 				}
 
 				if (i < msg.Bcc.Count - 1)
 				{
-					bcc += ", ";
+					appointmentMessageClass += ", ";
 				}
 			}
 
@@ -684,9 +684,9 @@ namespace Independentsoft.Msg
 				msg.Headers.Add(cc1);
 			}
 			
-			if (bcc.Length > 0)
+			if (appointmentMessageClass.Length > 0)
 			{
-				Independentsoft.Email.Mime.Header bcc1 = new Header((StandardHeader.Bcc), bcc);
+				Independentsoft.Email.Mime.Header bcc1 = new Header((StandardHeader.Bcc), appointmentMessageClass);
 				msg.Headers.Remove(StandardHeader.Bcc);
 				msg.Headers.Add(bcc1);
 			}

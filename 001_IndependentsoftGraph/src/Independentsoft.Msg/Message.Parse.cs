@@ -78,7 +78,7 @@ namespace Independentsoft.Msg
             {
                 if (propertyCodePage.Value != null)
                 {
-                    azj = BitConverter.ToUInt32(propertyCodePage.Value, 0);
+                    internetCodePage = BitConverter.ToUInt32(propertyCodePage.Value, 0);
                 }
             }
 
@@ -87,23 +87,23 @@ namespace Independentsoft.Msg
             {
                 if (propertyInternetCodePage.Value != null)
                 {
-                    azg = BitConverter.ToUInt32(propertyInternetCodePage.Value, 0);
+                    messageCodePage = BitConverter.ToUInt32(propertyInternetCodePage.Value, 0);
                 }
             }
 
-            if (azg > 0)
+            if (messageCodePage > 0)
             {
                 try
                 {
-                    bgx = System.Text.Encoding.GetEncoding((int)azg);
+                    encoding = System.Text.Encoding.GetEncoding((int)messageCodePage);
                 }
                 catch { }
             }
-            else if (azj > 0)
+            else if (internetCodePage > 0)
             {
                 try
                 {
-                    bgx = System.Text.Encoding.GetEncoding((int)azj);
+                    encoding = System.Text.Encoding.GetEncoding((int)internetCodePage);
                 }
                 catch { }
             }
@@ -119,7 +119,7 @@ namespace Independentsoft.Msg
 
                     if ((supportMask & 262144) == 262144)
                     {
-                        bgx = Encoding.Unicode;
+                        encoding = Encoding.Unicode;
                         bgt = atj.qum(31761);
                         stringType = 0x1F;
                         bgv = atj.qum(31788);
@@ -128,7 +128,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            int byteLength = bgx.GetBytes(atj.qum(31787)).Length;
+            int byteLength = encoding.GetBytes(atj.qum(31787)).Length;
 
             MessageProperty propertyCreationTime = ayb.ContainsKey(atj.qum(31781)) ? ayb[atj.qum(31781)] : null;
             if (propertyCreationTime != null)
@@ -144,7 +144,7 @@ namespace Independentsoft.Msg
                         DateTime returnDate = new DateTime(1601, 1, 1);
                         try
                         {
-                            ayt = returnDate.AddTicks(fileTime).ToLocalTime();
+                            creationTime = returnDate.AddTicks(fileTime).ToLocalTime();
                         }
                         catch (Exception) { }
                     }
@@ -165,7 +165,7 @@ namespace Independentsoft.Msg
                         DateTime returnDate = new DateTime(1601, 1, 1);
                         try
                         {
-                            ayu = returnDate.AddTicks(fileTime).ToLocalTime();
+                            lastModificationTime = returnDate.AddTicks(fileTime).ToLocalTime();
                         }
                         catch (Exception) { }
                     }
@@ -186,7 +186,7 @@ namespace Independentsoft.Msg
                         DateTime returnDate = new DateTime(1601, 1, 1);
                         try
                         {
-                            ayv = returnDate.AddTicks(fileTime).ToLocalTime();
+                            messageDeliveryTime = returnDate.AddTicks(fileTime).ToLocalTime();
                         }
                         catch (Exception) { }
                     }
@@ -207,7 +207,7 @@ namespace Independentsoft.Msg
                         DateTime returnDate = new DateTime(1601, 1, 1);
                         try
                         {
-                            ayw = returnDate.AddTicks(fileTime).ToLocalTime();
+                            clientSubmitTime = returnDate.AddTicks(fileTime).ToLocalTime();
                         }
                         catch (Exception) { }
                     }
@@ -228,7 +228,7 @@ namespace Independentsoft.Msg
                         DateTime returnDate = new DateTime(1601, 1, 1);
                         try
                         {
-                            ayx = returnDate.AddTicks(fileTime).ToLocalTime();
+                            deferredDeliveryTime = returnDate.AddTicks(fileTime).ToLocalTime();
                         }
                         catch (Exception) { }
                     }
@@ -249,7 +249,7 @@ namespace Independentsoft.Msg
                         DateTime returnDate = new DateTime(1601, 1, 1);
                         try
                         {
-                            ayy = returnDate.AddTicks(fileTime).ToLocalTime();
+                            providerSubmitTime = returnDate.AddTicks(fileTime).ToLocalTime();
                         }
                         catch (Exception) { }
                     }
@@ -270,7 +270,7 @@ namespace Independentsoft.Msg
                         DateTime returnDate = new DateTime(1601, 1, 1);
                         try
                         {
-                            ayz = returnDate.AddTicks(fileTime).ToLocalTime();
+                            reportTime = returnDate.AddTicks(fileTime).ToLocalTime();
                         }
                         catch (Exception) { }
                     }
@@ -291,7 +291,7 @@ namespace Independentsoft.Msg
                         DateTime returnDate = new DateTime(1601, 1, 1);
                         try
                         {
-                            bax = returnDate.AddTicks(fileTime).ToLocalTime();
+                            lastVerbExecutionTime = returnDate.AddTicks(fileTime).ToLocalTime();
                         }
                         catch (Exception) { }
                     }
@@ -303,7 +303,7 @@ namespace Independentsoft.Msg
             {
                 if (propertyEndDate.Value != null)
                 {
-                    azh = BitConverter.ToUInt32(propertyEndDate.Value, 0);
+                    iconIndex = BitConverter.ToUInt32(propertyEndDate.Value, 0);
                 }
             }
 
@@ -312,7 +312,7 @@ namespace Independentsoft.Msg
             {
                 if (propertyMessageSize.Value != null)
                 {
-                    azi = BitConverter.ToUInt32(propertyMessageSize.Value, 0);
+                    size = BitConverter.ToUInt32(propertyMessageSize.Value, 0);
                 }
             }
 
@@ -333,7 +333,7 @@ namespace Independentsoft.Msg
                 {
                     if (BitConverter.ToUInt16(propertyIsHidden.Value, 0) > 0)
                     {
-                        azl = true;
+                        isHidden = true;
                     }
                 }
             }
@@ -345,7 +345,7 @@ namespace Independentsoft.Msg
                 {
                     if (BitConverter.ToUInt16(propertyIsRead.Value, 0) > 0)
                     {
-                        azm = true;
+                        isReadOnly = true;
                     }
                 }
             }
@@ -357,7 +357,7 @@ namespace Independentsoft.Msg
                 {
                     if (BitConverter.ToUInt16(propertyHasRead.Value, 0) > 0)
                     {
-                        azn = true;
+                        isSystem = true;
                     }
                 }
             }
@@ -369,7 +369,7 @@ namespace Independentsoft.Msg
                 {
                     if (BitConverter.ToUInt16(propertyHasAttachments.Value, 0) > 0)
                     {
-                        azo = true;
+                        disableFullFidelity = true;
                     }
                 }
             }
@@ -381,7 +381,7 @@ namespace Independentsoft.Msg
                 {
                     if (BitConverter.ToUInt16(propertyRtfInSync.Value, 0) > 0)
                     {
-                        azp = true;
+                        hasAttachment = true;
                     }
                 }
             }
@@ -393,7 +393,7 @@ namespace Independentsoft.Msg
                 {
                     if (BitConverter.ToUInt16(propertyIsConversationIndexTrackingEnabled.Value, 0) > 0)
                     {
-                        azq = true;
+                        rtfInSync = true;
                     }
                 }
             }
@@ -405,7 +405,7 @@ namespace Independentsoft.Msg
                 {
                     if (BitConverter.ToUInt16(propertyFlagStatus.Value, 0) > 0)
                     {
-                        azr = true;
+                        readReceiptRequested = true;
                     }
                 }
             }
@@ -417,7 +417,7 @@ namespace Independentsoft.Msg
                 {
                     if (BitConverter.ToUInt16(propertyIconIndex.Value, 0) > 0)
                     {
-                        azs = true;
+                        deliveryReportRequested = true;
                     }
                 }
             }
@@ -510,7 +510,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bbb = bgx.GetString(property.Value, 0, property.Value.Length);
+                                outlookVersion = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -535,7 +535,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bbc = BitConverter.ToUInt32(property.Value, 0);
+                                outlookInternalVersion = BitConverter.ToUInt32(property.Value, 0);
                             }
                         }
                     }
@@ -568,7 +568,7 @@ namespace Independentsoft.Msg
                                     DateTime returnDate = new DateTime(1601, 1, 1);
                                     try
                                     {
-                                        bbd = returnDate.AddTicks(fileTime).ToLocalTime();
+                                        commonStartTime = returnDate.AddTicks(fileTime).ToLocalTime();
                                     }
                                     catch (Exception) { }
                                 }
@@ -604,7 +604,7 @@ namespace Independentsoft.Msg
                                     DateTime returnDate = new DateTime(1601, 1, 1);
                                     try
                                     {
-                                        bbe = returnDate.AddTicks(fileTime).ToLocalTime();
+                                        commonEndTime = returnDate.AddTicks(fileTime).ToLocalTime();
                                     }
                                     catch (Exception) { }
                                 }
@@ -640,7 +640,7 @@ namespace Independentsoft.Msg
                                     DateTime returnDate = new DateTime(1601, 1, 1);
                                     try
                                     {
-                                        bbf = returnDate.AddTicks(fileTime).ToLocalTime();
+                                        flagDueBy = returnDate.AddTicks(fileTime).ToLocalTime();
                                     }
                                     catch (Exception) { }
                                 }
@@ -680,7 +680,7 @@ namespace Independentsoft.Msg
                                     {
                                         if (stream.Buffer != null)
                                         {
-                                            bbj.Add(bgx.GetString(stream.Buffer, 0, stream.Buffer.Length - byteLength));
+                                            bbj.Add(encoding.GetString(stream.Buffer, 0, stream.Buffer.Length - byteLength));
                                         }
                                     }
                                 }
@@ -720,7 +720,7 @@ namespace Independentsoft.Msg
                                     {
                                         if (stream.Buffer != null)
                                         {
-                                            bbk.Add(bgx.GetString(stream.Buffer, 0, stream.Buffer.Length - byteLength));
+                                            bbk.Add(encoding.GetString(stream.Buffer, 0, stream.Buffer.Length - byteLength));
                                         }
                                     }
                                 }
@@ -750,7 +750,7 @@ namespace Independentsoft.Msg
                             {
                                 uint count = property.Size / 4;
 
-                                bbl = new List<string>();
+                                categories = new List<string>();
 
                                 for (int i = 0; i < count; i++)
                                 {
@@ -766,7 +766,7 @@ namespace Independentsoft.Msg
                                         {
                                             if (stream.Buffer.Length >= trailingLength)
                                             {
-                                                bbl.Add(bgx.GetString(stream.Buffer, 0, stream.Buffer.Length - trailingLength));
+                                                categories.Add(encoding.GetString(stream.Buffer, 0, stream.Buffer.Length - trailingLength));
                                             }
                                         }
                                     }
@@ -794,7 +794,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bbm = bgx.GetString(property.Value, 0, property.Value.Length);
+                                billingInformation = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -818,7 +818,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bbn = bgx.GetString(property.Value, 0, property.Value.Length);
+                                mileage = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -842,7 +842,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bbt = bgx.GetString(property.Value, 0, property.Value.Length);
+                                internetAccountName = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -866,7 +866,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bbo = bgx.GetString(property.Value, 0, property.Value.Length);
+                                reminderSoundFile = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -892,7 +892,7 @@ namespace Independentsoft.Msg
                             {
                                 if (BitConverter.ToUInt16(property.Value, 0) > 0)
                                 {
-                                    bbp = true;
+                                    isPrivate = true;
                                 }
                             }
                         }
@@ -919,7 +919,7 @@ namespace Independentsoft.Msg
                             {
                                 if (BitConverter.ToUInt16(property.Value, 0) > 0)
                                 {
-                                    bbr = true;
+                                    reminderOverrideDefault = true;
                                 }
                             }
                         }
@@ -946,7 +946,7 @@ namespace Independentsoft.Msg
                             {
                                 if (BitConverter.ToUInt16(property.Value, 0) > 0)
                                 {
-                                    bbs = true;
+                                    reminderPlaySound = true;
                                 }
                             }
                         }
@@ -980,7 +980,7 @@ namespace Independentsoft.Msg
                                     DateTime returnDate = new DateTime(1601, 1, 1);
                                     try
                                     {
-                                        bbu = returnDate.AddTicks(fileTime).ToLocalTime();
+                                        appointmentStartTime = returnDate.AddTicks(fileTime).ToLocalTime();
                                     }
                                     catch (Exception) { }
                                 }
@@ -1016,7 +1016,7 @@ namespace Independentsoft.Msg
                                     DateTime returnDate = new DateTime(1601, 1, 1);
                                     try
                                     {
-                                        bbv = returnDate.AddTicks(fileTime).ToLocalTime();
+                                        appointmentEndTime = returnDate.AddTicks(fileTime).ToLocalTime();
                                     }
                                     catch (Exception) { }
                                 }
@@ -1043,7 +1043,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bbx = bgx.GetString(property.Value, 0, property.Value.Length);
+                                location = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -1067,7 +1067,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bcc = bgx.GetString(property.Value, 0, property.Value.Length);
+                                appointmentMessageClass = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -1091,7 +1091,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bcd = bgx.GetString(property.Value, 0, property.Value.Length);
+                                timeZone = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -1115,7 +1115,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bce = bgx.GetString(property.Value, 0, property.Value.Length);
+                                recurrencePatternDescription = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -1311,7 +1311,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bch = BitConverter.ToInt32(property.Value, 0);
+                                label = BitConverter.ToInt32(property.Value, 0);
                             }
                         }
                     }
@@ -1335,7 +1335,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bci = BitConverter.ToUInt32(property.Value, 0);
+                                duration = BitConverter.ToUInt32(property.Value, 0);
                             }
                         }
                     }
@@ -1359,7 +1359,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bcl = bgx.GetString(property.Value, 0, property.Value.Length);
+                                owner = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -1383,7 +1383,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bcm = bgx.GetString(property.Value, 0, property.Value.Length);
+                                bcm = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -1407,8 +1407,8 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bcn = BitConverter.ToDouble(property.Value, 0);
-                                bcn *= 100;
+                                percentComplete = BitConverter.ToDouble(property.Value, 0);
+                                percentComplete *= 100;
                             }
                         }
                     }
@@ -1536,7 +1536,7 @@ namespace Independentsoft.Msg
                             {
                                 if (BitConverter.ToUInt16(property.Value, 0) > 0)
                                 {
-                                    bbg = true;
+                                    isRecurring = true;
                                 }
                             }
                         }
@@ -1563,7 +1563,7 @@ namespace Independentsoft.Msg
                             {
                                 if (BitConverter.ToUInt16(property.Value, 0) > 0)
                                 {
-                                    bbw = true;
+                                    isAllDayEvent = true;
                                 }
                             }
                         }
@@ -1590,7 +1590,7 @@ namespace Independentsoft.Msg
                             {
                                 if (BitConverter.ToUInt16(property.Value, 0) > 0)
                                 {
-                                    bbq = true;
+                                    isReminderSet = true;
                                 }
                             }
                         }
@@ -1624,7 +1624,7 @@ namespace Independentsoft.Msg
                                     DateTime returnDate = new DateTime(1601, 1, 1);
                                     try
                                     {
-                                        bbh = returnDate.AddTicks(fileTime).ToLocalTime();
+                                        reminderTime = returnDate.AddTicks(fileTime).ToLocalTime();
                                     }
                                     catch (Exception) { }
                                 }
@@ -1651,7 +1651,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bbi = BitConverter.ToUInt32(property.Value, 0);
+                                reminderMinutesBeforeStart = BitConverter.ToUInt32(property.Value, 0);
                             }
                         }
                     }
@@ -1684,7 +1684,7 @@ namespace Independentsoft.Msg
                                     DateTime returnDate = new DateTime(1601, 1, 1);
                                     try
                                     {
-                                        bcj = returnDate.AddTicks(fileTime).ToLocalTime();
+                                        taskStartDate = returnDate.AddTicks(fileTime).ToLocalTime();
                                     }
                                     catch (Exception) { }
                                 }
@@ -1720,7 +1720,7 @@ namespace Independentsoft.Msg
                                     DateTime returnDate = new DateTime(1601, 1, 1);
                                     try
                                     {
-                                        bck = returnDate.AddTicks(fileTime).ToLocalTime();
+                                        taskDueDate = returnDate.AddTicks(fileTime).ToLocalTime();
                                     }
                                     catch (Exception) { }
                                 }
@@ -2050,7 +2050,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bdd = bgx.GetString(property.Value, 0, property.Value.Length);
+                                bdd = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2074,7 +2074,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bde = bgx.GetString(property.Value, 0, property.Value.Length);
+                                bde = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2145,7 +2145,7 @@ namespace Independentsoft.Msg
                         {
                             if (stream.Buffer != null)
                             {
-                                bdh.Add(bgx.GetString(stream.Buffer, 0, stream.Buffer.Length - byteLength));
+                                bdh.Add(encoding.GetString(stream.Buffer, 0, stream.Buffer.Length - byteLength));
                             }
                         }
                     }
@@ -2252,7 +2252,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bfu = bgx.GetString(property.Value, 0, property.Value.Length);
+                                bfu = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2276,7 +2276,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bfv = bgx.GetString(property.Value, 0, property.Value.Length);
+                                bfv = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2300,7 +2300,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bfw = bgx.GetString(property.Value, 0, property.Value.Length);
+                                bfw = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2324,7 +2324,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bfx = bgx.GetString(property.Value, 0, property.Value.Length);
+                                bfx = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2348,7 +2348,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bfg = bgx.GetString(property.Value, 0, property.Value.Length);
+                                bfg = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2372,7 +2372,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bfc = bgx.GetString(property.Value, 0, property.Value.Length);
+                                bfc = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2396,7 +2396,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bff = bgx.GetString(property.Value, 0, property.Value.Length);
+                                bff = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2420,7 +2420,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bfd = bgx.GetString(property.Value, 0, property.Value.Length);
+                                bfd = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2444,7 +2444,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bfb = bgx.GetString(property.Value, 0, property.Value.Length);
+                                bfb = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2468,7 +2468,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bfy = bgx.GetString(property.Value, 0, property.Value.Length);
+                                bfy = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2492,7 +2492,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bfz = bgx.GetString(property.Value, 0, property.Value.Length);
+                                bfz = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2516,7 +2516,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bga = bgx.GetString(property.Value, 0, property.Value.Length);
+                                bga = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2540,7 +2540,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bgb = bgx.GetString(property.Value, 0, property.Value.Length);
+                                bgb = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2564,7 +2564,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bgc = bgx.GetString(property.Value, 0, property.Value.Length);
+                                bgc = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2588,7 +2588,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bgd = bgx.GetString(property.Value, 0, property.Value.Length);
+                                bgd = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2612,7 +2612,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bge = bgx.GetString(property.Value, 0, property.Value.Length);
+                                bge = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2636,7 +2636,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bgf = bgx.GetString(property.Value, 0, property.Value.Length);
+                                bgf = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2660,7 +2660,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bgg = bgx.GetString(property.Value, 0, property.Value.Length);
+                                bgg = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2684,7 +2684,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bgh = bgx.GetString(property.Value, 0, property.Value.Length);
+                                bgh = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2708,7 +2708,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bgi = bgx.GetString(property.Value, 0, property.Value.Length);
+                                bgi = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2732,7 +2732,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bgj = bgx.GetString(property.Value, 0, property.Value.Length);
+                                bgj = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2756,7 +2756,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bgk = bgx.GetString(property.Value, 0, property.Value.Length);
+                                bgk = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2780,7 +2780,7 @@ namespace Independentsoft.Msg
                         {
                             if (property.Value != null)
                             {
-                                bgl = bgx.GetString(property.Value, 0, property.Value.Length);
+                                bgl = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2859,17 +2859,17 @@ namespace Independentsoft.Msg
                 }
             }
 
-            for (int i = 0; i < bgr.Count; i++)
+            for (int i = 0; i < extendedProperties.Count; i++)
             {
                 string propertyTag = null;
-                if (bgr[i].Tag is ExtendedPropertyId)
+                if (extendedProperties[i].Tag is ExtendedPropertyId)
                 {
-                    ExtendedPropertyId propertyId = (ExtendedPropertyId)bgr[i].Tag;
+                    ExtendedPropertyId propertyId = (ExtendedPropertyId)extendedProperties[i].Tag;
                     propertyTag = NamedPropertyKey.FromId((uint)propertyId.Id, propertyId.Guid);
                 }
                 else
                 {
-                    ExtendedPropertyName extendedPropertyName = (ExtendedPropertyName)bgr[i].Tag;
+                    ExtendedPropertyName extendedPropertyName = (ExtendedPropertyName)extendedProperties[i].Tag;
                     propertyTag = NamedPropertyKey.FromName(extendedPropertyName.Name, extendedPropertyName.Guid);
                 }
 
@@ -2886,9 +2886,9 @@ namespace Independentsoft.Msg
                                 if (propertyKey.StartsWith(searchString))
                                 {
                                     MessageProperty property = ayb[propertyKey];
-                                    bgr[i].Tag.Type = property.Type;
+                                    extendedProperties[i].Tag.Type = property.Type;
 
-                                    if (bgr[i].Tag.Type == PropertyType.MultipleBinary)
+                                    if (extendedProperties[i].Tag.Type == PropertyType.MultipleBinary)
                                     {
                                         searchString += atj.qum(32490);
 
@@ -2937,14 +2937,14 @@ namespace Independentsoft.Msg
                                                         memoryStream.Write(bytes, 0, bytes.Length);
                                                     }
 
-                                                    bgr[i].Value = memoryStream.ToArray();
+                                                    extendedProperties[i].Value = memoryStream.ToArray();
                                                 }
                                             }
                                         }
                                     }
                                     else
                                     {
-                                        bgr[i].Value = property.Value;
+                                        extendedProperties[i].Value = property.Value;
                                     }
                                 }
                             }
@@ -2953,30 +2953,30 @@ namespace Independentsoft.Msg
                 }
             }
 
-            Stream aycStream = (Stream)directoryEntryList[atj.qum(32481) + bgt];
-            Stream aydStream = (Stream)directoryEntryList[atj.qum(32496) + bgt];
-            Stream ayeStream = (Stream)directoryEntryList[atj.qum(32387) + bgt];
-            Stream ayfStream = (Stream)directoryEntryList[atj.qum(32402) + bgt];
-            Stream aygStream = (Stream)directoryEntryList[atj.qum(32445) + bgt];
-            Stream ayhStream = (Stream)directoryEntryList[atj.qum(32332) + bgt];
-            Stream ayiStream = (Stream)directoryEntryList[atj.qum(32351) + bgt];
-            Stream ayjStream = (Stream)directoryEntryList[atj.qum(32366) + bgt];
-            Stream aykStream = (Stream)directoryEntryList[atj.qum(32377) + bgt];
-            Stream aylStream = (Stream)directoryEntryList[atj.qum(32264) + bgt];
-            Stream aymStream = (Stream)directoryEntryList[atj.qum(32283) + bgt];
-            Stream aynStream = (Stream)directoryEntryList[atj.qum(32298)];
+            Stream messageClassStream = (Stream)directoryEntryList[atj.qum(32481) + bgt];
+            Stream subjectStream = (Stream)directoryEntryList[atj.qum(32496) + bgt];
+            Stream subjectPrefixStream = (Stream)directoryEntryList[atj.qum(32387) + bgt];
+            Stream conversationTopicStream = (Stream)directoryEntryList[atj.qum(32402) + bgt];
+            Stream displayBccStream = (Stream)directoryEntryList[atj.qum(32445) + bgt];
+            Stream displayCcStream = (Stream)directoryEntryList[atj.qum(32332) + bgt];
+            Stream displayToStream = (Stream)directoryEntryList[atj.qum(32351) + bgt];
+            Stream originalDisplayToStream = (Stream)directoryEntryList[atj.qum(32366) + bgt];
+            Stream replyToStream = (Stream)directoryEntryList[atj.qum(32377) + bgt];
+            Stream normalizedSubjectStream = (Stream)directoryEntryList[atj.qum(32264) + bgt];
+            Stream bodyStream = (Stream)directoryEntryList[atj.qum(32283) + bgt];
+            Stream rtfCompressedStream = (Stream)directoryEntryList[atj.qum(32298)];
             Stream ayoStream = (Stream)directoryEntryList[atj.qum(32305)];
-            Stream aypStream = (Stream)directoryEntryList[atj.qum(32732)];
+            Stream changeKeyStream = (Stream)directoryEntryList[atj.qum(32732)];
             Stream ayqStream = (Stream)directoryEntryList[atj.qum(32747)];
-            Stream ayrStream = (Stream)directoryEntryList[atj.qum(32758)];
-            Stream aysStream = (Stream)directoryEntryList[atj.qum(32669)];
-            Stream azaStream = (Stream)directoryEntryList[atj.qum(32680) + bgt];
-            Stream azbStream = (Stream)directoryEntryList[atj.qum(32699) + bgt];
-            Stream azcStream = (Stream)directoryEntryList[atj.qum(32586) + bgt];
-            Stream azdStream = (Stream)directoryEntryList[atj.qum(32597) + bgt];
-            Stream azeStream = (Stream)directoryEntryList[atj.qum(32612) + bgt];
-            Stream azfStream = (Stream)directoryEntryList[atj.qum(32631) + bgt];
-            Stream azkStream = (Stream)directoryEntryList[atj.qum(32518)];
+            Stream readReceiptEntryIdStream = (Stream)directoryEntryList[atj.qum(32758)];
+            Stream readReceiptSearchKeyStream = (Stream)directoryEntryList[atj.qum(32669)];
+            Stream reportTextStream = (Stream)directoryEntryList[atj.qum(32680) + bgt];
+            Stream creatorNameStream = (Stream)directoryEntryList[atj.qum(32699) + bgt];
+            Stream lastModifierNameStream = (Stream)directoryEntryList[atj.qum(32586) + bgt];
+            Stream internetMessageIdStream = (Stream)directoryEntryList[atj.qum(32597) + bgt];
+            Stream inReplyToStream = (Stream)directoryEntryList[atj.qum(32612) + bgt];
+            Stream internetReferencesStream = (Stream)directoryEntryList[atj.qum(32631) + bgt];
+            Stream conversationIndexStream = (Stream)directoryEntryList[atj.qum(32518)];
             Stream aztStream = (Stream)directoryEntryList[atj.qum(32557)];
             Stream aztEncodedStream = (Stream)directoryEntryList[atj.qum(32568) + bgt];
             Stream baaStream = (Stream)directoryEntryList[atj.qum(30923) + bgt];
@@ -2989,11 +2989,11 @@ namespace Independentsoft.Msg
             Stream bahStream = (Stream)directoryEntryList[atj.qum(30792)];
             Stream baiStream = (Stream)directoryEntryList[atj.qum(30807) + bgt];
             Stream bajStream = (Stream)directoryEntryList[atj.qum(30822)];
-            Stream bakStream = (Stream)directoryEntryList[atj.qum(30733) + bgt];
-            Stream balStream = (Stream)directoryEntryList[atj.qum(30748) + bgt];
+            Stream senderAddressTypeStream = (Stream)directoryEntryList[atj.qum(30733) + bgt];
+            Stream senderEmailAddressStream = (Stream)directoryEntryList[atj.qum(30748) + bgt];
             Stream bamStream = (Stream)directoryEntryList[atj.qum(30767) + bgt];
-            Stream banStream = (Stream)directoryEntryList[atj.qum(30782)];
-            Stream baoStream = (Stream)directoryEntryList[atj.qum(31173) + bgt];
+            Stream senderEntryIdStream = (Stream)directoryEntryList[atj.qum(30782)];
+            Stream senderNameStream = (Stream)directoryEntryList[atj.qum(31173) + bgt];
             Stream bapStream = (Stream)directoryEntryList[atj.qum(31188)];
             Stream baqStream = (Stream)directoryEntryList[atj.qum(31203) + bgt];
             Stream barStream = (Stream)directoryEntryList[atj.qum(31218) + bgt];
@@ -3001,7 +3001,7 @@ namespace Independentsoft.Msg
             Stream batStream = (Stream)directoryEntryList[atj.qum(31148)];
             Stream bauStream = (Stream)directoryEntryList[atj.qum(31163) + bgt];
             Stream bavStream = (Stream)directoryEntryList[atj.qum(31050)];
-            Stream bawStream = (Stream)directoryEntryList[atj.qum(31057) + bgt];
+            Stream transportMessageHeadersStream = (Stream)directoryEntryList[atj.qum(31057) + bgt];
             Stream bdiStream = (Stream)directoryEntryList[atj.qum(31072) + bgt];
             Stream bdjStream = (Stream)directoryEntryList[atj.qum(31091) + bgt];
             Stream bdlStream = (Stream)directoryEntryList[atj.qum(30978) + bgt];
@@ -3063,172 +3063,172 @@ namespace Independentsoft.Msg
             Stream bfoStream = (Stream)directoryEntryList[atj.qum(30026) + bgt];
             Stream bfpStream = (Stream)directoryEntryList[atj.qum(30037) + bgt];
 
-            if (aycStream != null)
+            if (messageClassStream != null)
             {
-                if (aycStream.Buffer != null)
+                if (messageClassStream.Buffer != null)
                 {
-                    ayc = bgx.GetString(aycStream.Buffer, 0, aycStream.Buffer.Length);
+                    messageClass = encoding.GetString(messageClassStream.Buffer, 0, messageClassStream.Buffer.Length);
                 }
             }
-            if (aydStream != null)
+            if (subjectStream != null)
             {
-                if (aydStream.Buffer != null)
+                if (subjectStream.Buffer != null)
                 {
-                    ayd = bgx.GetString(aydStream.Buffer, 0, aydStream.Buffer.Length);
+                    subject = encoding.GetString(subjectStream.Buffer, 0, subjectStream.Buffer.Length);
                 }
             }
-            if (ayeStream != null)
+            if (subjectPrefixStream != null)
             {
-                if (ayeStream.Buffer != null)
+                if (subjectPrefixStream.Buffer != null)
                 {
-                    aye = bgx.GetString(ayeStream.Buffer, 0, ayeStream.Buffer.Length);
+                    subjectPrefix = encoding.GetString(subjectPrefixStream.Buffer, 0, subjectPrefixStream.Buffer.Length);
                 }
             }
-            if (ayfStream != null)
+            if (conversationTopicStream != null)
             {
-                if (ayfStream.Buffer != null)
+                if (conversationTopicStream.Buffer != null)
                 {
-                    ayf = bgx.GetString(ayfStream.Buffer, 0, ayfStream.Buffer.Length);
+                    conversationTopic = encoding.GetString(conversationTopicStream.Buffer, 0, conversationTopicStream.Buffer.Length);
                 }
             }
-            if (aygStream != null)
+            if (displayBccStream != null)
             {
-                if (aygStream.Buffer != null)
+                if (displayBccStream.Buffer != null)
                 {
-                    ayg = bgx.GetString(aygStream.Buffer, 0, aygStream.Buffer.Length);
+                    displayBcc = encoding.GetString(displayBccStream.Buffer, 0, displayBccStream.Buffer.Length);
                 }
             }
-            if (ayhStream != null)
+            if (displayCcStream != null)
             {
-                if (ayhStream.Buffer != null)
+                if (displayCcStream.Buffer != null)
                 {
-                    ayh = bgx.GetString(ayhStream.Buffer, 0, ayhStream.Buffer.Length);
+                    displayCc = encoding.GetString(displayCcStream.Buffer, 0, displayCcStream.Buffer.Length);
                 }
             }
-            if (ayiStream != null)
+            if (displayToStream != null)
             {
-                if (ayiStream.Buffer != null)
+                if (displayToStream.Buffer != null)
                 {
-                    ayi = bgx.GetString(ayiStream.Buffer, 0, ayiStream.Buffer.Length);
+                    displayTo = encoding.GetString(displayToStream.Buffer, 0, displayToStream.Buffer.Length);
                 }
             }
-            if (ayjStream != null)
+            if (originalDisplayToStream != null)
             {
-                if (ayjStream.Buffer != null)
+                if (originalDisplayToStream.Buffer != null)
                 {
-                    ayj = bgx.GetString(ayjStream.Buffer, 0, ayjStream.Buffer.Length);
+                    originalDisplayTo = encoding.GetString(originalDisplayToStream.Buffer, 0, originalDisplayToStream.Buffer.Length);
                 }
             }
-            if (aykStream != null)
+            if (replyToStream != null)
             {
-                if (aykStream.Buffer != null)
+                if (replyToStream.Buffer != null)
                 {
-                    ayk = bgx.GetString(aykStream.Buffer, 0, aykStream.Buffer.Length);
+                    replyTo = encoding.GetString(replyToStream.Buffer, 0, replyToStream.Buffer.Length);
                 }
             }
-            if (aylStream != null)
+            if (normalizedSubjectStream != null)
             {
-                if (aylStream.Buffer != null)
+                if (normalizedSubjectStream.Buffer != null)
                 {
-                    ayl = bgx.GetString(aylStream.Buffer, 0, aylStream.Buffer.Length);
+                    normalizedSubject = encoding.GetString(normalizedSubjectStream.Buffer, 0, normalizedSubjectStream.Buffer.Length);
                 }
             }
-            if (aymStream != null)
+            if (bodyStream != null)
             {
-                if (aymStream.Buffer != null)
+                if (bodyStream.Buffer != null)
                 {
-                    aym = bgx.GetString(aymStream.Buffer, 0, aymStream.Buffer.Length);
+                    body = encoding.GetString(bodyStream.Buffer, 0, bodyStream.Buffer.Length);
                 }
             }
-            if (aynStream != null)
+            if (rtfCompressedStream != null)
             {
-                if (aynStream.Buffer != null)
+                if (rtfCompressedStream.Buffer != null)
                 {
-                    ayn = aynStream.Buffer;
+                    rtfCompressed = rtfCompressedStream.Buffer;
                 }
             }
             if (ayoStream != null)
             {
                 if (ayoStream.Buffer != null)
                 {
-                    ayo = ayoStream.Buffer;
+                    searchKey = ayoStream.Buffer;
                 }
             }
-            if (aypStream != null)
+            if (changeKeyStream != null)
             {
-                if (aypStream.Buffer != null)
+                if (changeKeyStream.Buffer != null)
                 {
-                    ayp = aypStream.Buffer;
+                    changeKey = changeKeyStream.Buffer;
                 }
             }
             if (ayqStream != null)
             {
                 if (ayqStream.Buffer != null)
                 {
-                    ayq = ayqStream.Buffer;
+                    entryId = ayqStream.Buffer;
                 }
             }
-            if (ayrStream != null)
+            if (readReceiptEntryIdStream != null)
             {
-                if (ayrStream.Buffer != null)
+                if (readReceiptEntryIdStream.Buffer != null)
                 {
-                    ayr = ayrStream.Buffer;
+                    readReceiptEntryId = readReceiptEntryIdStream.Buffer;
                 }
             }
-            if (aysStream != null)
+            if (readReceiptSearchKeyStream != null)
             {
-                if (aysStream.Buffer != null)
+                if (readReceiptSearchKeyStream.Buffer != null)
                 {
-                    ays = aysStream.Buffer;
+                    readReceiptSearchKey = readReceiptSearchKeyStream.Buffer;
                 }
             }
-            if (azaStream != null)
+            if (reportTextStream != null)
             {
-                if (azaStream.Buffer != null)
+                if (reportTextStream.Buffer != null)
                 {
-                    aza = bgx.GetString(azaStream.Buffer, 0, azaStream.Buffer.Length);
+                    reportText = encoding.GetString(reportTextStream.Buffer, 0, reportTextStream.Buffer.Length);
                 }
             }
-            if (azbStream != null)
+            if (creatorNameStream != null)
             {
-                if (azbStream.Buffer != null)
+                if (creatorNameStream.Buffer != null)
                 {
-                    azb = bgx.GetString(azbStream.Buffer, 0, azbStream.Buffer.Length);
+                    creatorName = encoding.GetString(creatorNameStream.Buffer, 0, creatorNameStream.Buffer.Length);
                 }
             }
-            if (azcStream != null)
+            if (lastModifierNameStream != null)
             {
-                if (azcStream.Buffer != null)
+                if (lastModifierNameStream.Buffer != null)
                 {
-                    azc = bgx.GetString(azcStream.Buffer, 0, azcStream.Buffer.Length);
+                    lastModifierName = encoding.GetString(lastModifierNameStream.Buffer, 0, lastModifierNameStream.Buffer.Length);
                 }
             }
-            if (azdStream != null)
+            if (internetMessageIdStream != null)
             {
-                if (azdStream.Buffer != null)
+                if (internetMessageIdStream.Buffer != null)
                 {
-                    azd = bgx.GetString(azdStream.Buffer, 0, azdStream.Buffer.Length);
+                    internetMessageId = encoding.GetString(internetMessageIdStream.Buffer, 0, internetMessageIdStream.Buffer.Length);
                 }
             }
-            if (azeStream != null)
+            if (inReplyToStream != null)
             {
-                if (azeStream.Buffer != null)
+                if (inReplyToStream.Buffer != null)
                 {
-                    aze = bgx.GetString(azeStream.Buffer, 0, azeStream.Buffer.Length);
+                    inReplyTo = encoding.GetString(inReplyToStream.Buffer, 0, inReplyToStream.Buffer.Length);
                 }
             }
-            if (azfStream != null)
+            if (internetReferencesStream != null)
             {
-                if (azfStream.Buffer != null)
+                if (internetReferencesStream.Buffer != null)
                 {
-                    azf = bgx.GetString(azfStream.Buffer, 0, azfStream.Buffer.Length);
+                    internetReferences = encoding.GetString(internetReferencesStream.Buffer, 0, internetReferencesStream.Buffer.Length);
                 }
             }
-            if (azkStream != null)
+            if (conversationIndexStream != null)
             {
-                if (azkStream.Buffer != null)
+                if (conversationIndexStream.Buffer != null)
                 {
-                    azk = azkStream.Buffer;
+                    conversationIndex = conversationIndexStream.Buffer;
                 }
             }
             if (aztStream != null && aztStream.Buffer != null)
@@ -3242,11 +3242,11 @@ namespace Independentsoft.Msg
                     System.Text.Encoding encoding = null;
                     try
                     {
-                        encoding = System.Text.Encoding.GetEncoding((int)azj);
+                        encoding = System.Text.Encoding.GetEncoding((int)internetCodePage);
                     }
                     catch { }
 
-                    if (azj > 0 && encoding != null)
+                    if (internetCodePage > 0 && encoding != null)
                     {
                         string value = encoding.GetString(aztEncodedStream.Buffer, 0, aztEncodedStream.Buffer.Length);
                         azt = encoding.GetBytes(value);
@@ -3259,7 +3259,7 @@ namespace Independentsoft.Msg
                     }
                     else
                     {
-                        string value = bgx.GetString(aztEncodedStream.Buffer, 0, aztEncodedStream.Buffer.Length);
+                        string value = this.encoding.GetString(aztEncodedStream.Buffer, 0, aztEncodedStream.Buffer.Length);
                         Encoding charsetEncoding = System.Text.Encoding.UTF7;
                         int index = value.IndexOf(atj.qum(30052));
                         if (index > 0)
@@ -3284,14 +3284,14 @@ namespace Independentsoft.Msg
             {
                 if (baaStream.Buffer != null)
                 {
-                    baa = bgx.GetString(baaStream.Buffer, 0, baaStream.Buffer.Length);
+                    baa = encoding.GetString(baaStream.Buffer, 0, baaStream.Buffer.Length);
                 }
             }
             if (babStream != null)
             {
                 if (babStream.Buffer != null)
                 {
-                    bab = bgx.GetString(babStream.Buffer, 0, babStream.Buffer.Length);
+                    bab = encoding.GetString(babStream.Buffer, 0, babStream.Buffer.Length);
                 }
             }
             if (bacStream != null)
@@ -3305,7 +3305,7 @@ namespace Independentsoft.Msg
             {
                 if (badStream.Buffer != null)
                 {
-                    bad = bgx.GetString(badStream.Buffer, 0, badStream.Buffer.Length);
+                    bad = encoding.GetString(badStream.Buffer, 0, badStream.Buffer.Length);
                 }
             }
             if (baeStream != null)
@@ -3319,14 +3319,14 @@ namespace Independentsoft.Msg
             {
                 if (bafStream.Buffer != null)
                 {
-                    baf = bgx.GetString(bafStream.Buffer, 0, bafStream.Buffer.Length);
+                    baf = encoding.GetString(bafStream.Buffer, 0, bafStream.Buffer.Length);
                 }
             }
             if (bagStream != null)
             {
                 if (bagStream.Buffer != null)
                 {
-                    bag = bgx.GetString(bagStream.Buffer, 0, bagStream.Buffer.Length);
+                    bag = encoding.GetString(bagStream.Buffer, 0, bagStream.Buffer.Length);
                 }
             }
             if (bahStream != null)
@@ -3340,7 +3340,7 @@ namespace Independentsoft.Msg
             {
                 if (baiStream.Buffer != null)
                 {
-                    bai = bgx.GetString(baiStream.Buffer, 0, baiStream.Buffer.Length);
+                    bai = encoding.GetString(baiStream.Buffer, 0, baiStream.Buffer.Length);
                 }
             }
             if (bajStream != null)
@@ -3350,39 +3350,39 @@ namespace Independentsoft.Msg
                     baj = bajStream.Buffer;
                 }
             }
-            if (bakStream != null)
+            if (senderAddressTypeStream != null)
             {
-                if (bakStream.Buffer != null)
+                if (senderAddressTypeStream.Buffer != null)
                 {
-                    bak = bgx.GetString(bakStream.Buffer, 0, bakStream.Buffer.Length);
+                    senderAddressType = encoding.GetString(senderAddressTypeStream.Buffer, 0, senderAddressTypeStream.Buffer.Length);
                 }
             }
-            if (balStream != null)
+            if (senderEmailAddressStream != null)
             {
-                if (balStream.Buffer != null)
+                if (senderEmailAddressStream.Buffer != null)
                 {
-                    bal = bgx.GetString(balStream.Buffer, 0, balStream.Buffer.Length);
+                    senderEmailAddress = encoding.GetString(senderEmailAddressStream.Buffer, 0, senderEmailAddressStream.Buffer.Length);
                 }
             }
             if (bamStream != null)
             {
                 if (bamStream.Buffer != null)
                 {
-                    bam = bgx.GetString(bamStream.Buffer, 0, bamStream.Buffer.Length);
+                    bam = encoding.GetString(bamStream.Buffer, 0, bamStream.Buffer.Length);
                 }
             }
-            if (banStream != null)
+            if (senderEntryIdStream != null)
             {
-                if (banStream.Buffer != null)
+                if (senderEntryIdStream.Buffer != null)
                 {
-                    ban = banStream.Buffer;
+                    senderEntryId = senderEntryIdStream.Buffer;
                 }
             }
-            if (baoStream != null)
+            if (senderNameStream != null)
             {
-                if (baoStream.Buffer != null)
+                if (senderNameStream.Buffer != null)
                 {
-                    bao = bgx.GetString(baoStream.Buffer, 0, baoStream.Buffer.Length);
+                    senderName = encoding.GetString(senderNameStream.Buffer, 0, senderNameStream.Buffer.Length);
                 }
             }
             if (bapStream != null)
@@ -3396,21 +3396,21 @@ namespace Independentsoft.Msg
             {
                 if (baqStream.Buffer != null)
                 {
-                    baq = bgx.GetString(baqStream.Buffer, 0, baqStream.Buffer.Length);
+                    baq = encoding.GetString(baqStream.Buffer, 0, baqStream.Buffer.Length);
                 }
             }
             if (barStream != null)
             {
                 if (barStream.Buffer != null)
                 {
-                    bar = bgx.GetString(barStream.Buffer, 0, barStream.Buffer.Length);
+                    bar = encoding.GetString(barStream.Buffer, 0, barStream.Buffer.Length);
                 }
             }
             if (basStream != null)
             {
                 if (basStream.Buffer != null)
                 {
-                    bas = bgx.GetString(basStream.Buffer, 0, basStream.Buffer.Length);
+                    bas = encoding.GetString(basStream.Buffer, 0, basStream.Buffer.Length);
                 }
             }
             if (batStream != null)
@@ -3424,7 +3424,7 @@ namespace Independentsoft.Msg
             {
                 if (bauStream.Buffer != null)
                 {
-                    bau = bgx.GetString(bauStream.Buffer, 0, bauStream.Buffer.Length);
+                    bau = encoding.GetString(bauStream.Buffer, 0, bauStream.Buffer.Length);
                 }
             }
             if (bavStream != null)
@@ -3434,431 +3434,431 @@ namespace Independentsoft.Msg
                     bav = bavStream.Buffer;
                 }
             }
-            if (bawStream != null)
+            if (transportMessageHeadersStream != null)
             {
-                if (bawStream.Buffer != null)
+                if (transportMessageHeadersStream.Buffer != null)
                 {
-                    baw = bgx.GetString(bawStream.Buffer, 0, bawStream.Buffer.Length);
+                    transportMessageHeaders = encoding.GetString(transportMessageHeadersStream.Buffer, 0, transportMessageHeadersStream.Buffer.Length);
                 }
             }
             if (bdiStream != null)
             {
                 if (bdiStream.Buffer != null)
                 {
-                    bdi = bgx.GetString(bdiStream.Buffer, 0, bdiStream.Buffer.Length);
+                    bdi = encoding.GetString(bdiStream.Buffer, 0, bdiStream.Buffer.Length);
                 }
             }
             if (bdjStream != null)
             {
                 if (bdjStream.Buffer != null)
                 {
-                    bdj = bgx.GetString(bdjStream.Buffer, 0, bdjStream.Buffer.Length);
+                    bdj = encoding.GetString(bdjStream.Buffer, 0, bdjStream.Buffer.Length);
                 }
             }
             if (bdlStream != null)
             {
                 if (bdlStream.Buffer != null)
                 {
-                    bdl = bgx.GetString(bdlStream.Buffer, 0, bdlStream.Buffer.Length);
+                    bdl = encoding.GetString(bdlStream.Buffer, 0, bdlStream.Buffer.Length);
                 }
             }
             if (bdmStream != null)
             {
                 if (bdmStream.Buffer != null)
                 {
-                    bdm = bgx.GetString(bdmStream.Buffer, 0, bdmStream.Buffer.Length);
+                    bdm = encoding.GetString(bdmStream.Buffer, 0, bdmStream.Buffer.Length);
                 }
             }
             if (bdnStream != null)
             {
                 if (bdnStream.Buffer != null)
                 {
-                    bdn = bgx.GetString(bdnStream.Buffer, 0, bdnStream.Buffer.Length);
+                    bdn = encoding.GetString(bdnStream.Buffer, 0, bdnStream.Buffer.Length);
                 }
             }
             if (bdoStream != null)
             {
                 if (bdoStream.Buffer != null)
                 {
-                    bdo = bgx.GetString(bdoStream.Buffer, 0, bdoStream.Buffer.Length);
+                    bdo = encoding.GetString(bdoStream.Buffer, 0, bdoStream.Buffer.Length);
                 }
             }
             if (bdpStream != null)
             {
                 if (bdpStream.Buffer != null)
                 {
-                    bdp = bgx.GetString(bdpStream.Buffer, 0, bdpStream.Buffer.Length);
+                    bdp = encoding.GetString(bdpStream.Buffer, 0, bdpStream.Buffer.Length);
                 }
             }
             if (bdqStream != null)
             {
                 if (bdqStream.Buffer != null)
                 {
-                    bdq = bgx.GetString(bdqStream.Buffer, 0, bdqStream.Buffer.Length);
+                    bdq = encoding.GetString(bdqStream.Buffer, 0, bdqStream.Buffer.Length);
                 }
             }
             if (bdrStream != null)
             {
                 if (bdrStream.Buffer != null)
                 {
-                    bdr = bgx.GetString(bdrStream.Buffer, 0, bdrStream.Buffer.Length);
+                    bdr = encoding.GetString(bdrStream.Buffer, 0, bdrStream.Buffer.Length);
                 }
             }
             if (bdsStream != null)
             {
                 if (bdsStream.Buffer != null)
                 {
-                    bds = bgx.GetString(bdsStream.Buffer, 0, bdsStream.Buffer.Length);
+                    bds = encoding.GetString(bdsStream.Buffer, 0, bdsStream.Buffer.Length);
                 }
             }
             if (bdtStream != null)
             {
                 if (bdtStream.Buffer != null)
                 {
-                    bdt = bgx.GetString(bdtStream.Buffer, 0, bdtStream.Buffer.Length);
+                    bdt = encoding.GetString(bdtStream.Buffer, 0, bdtStream.Buffer.Length);
                 }
             }
             if (bfbStream != null)
             {
                 if (bfbStream.Buffer != null)
                 {
-                    bfb = bgx.GetString(bfbStream.Buffer, 0, bfbStream.Buffer.Length);
+                    bfb = encoding.GetString(bfbStream.Buffer, 0, bfbStream.Buffer.Length);
                 }
             }
             if (bduStream != null)
             {
                 if (bduStream.Buffer != null)
                 {
-                    bdu = bgx.GetString(bduStream.Buffer, 0, bduStream.Buffer.Length);
+                    bdu = encoding.GetString(bduStream.Buffer, 0, bduStream.Buffer.Length);
                 }
             }
             if (bdvStream != null)
             {
                 if (bdvStream.Buffer != null)
                 {
-                    bdv = bgx.GetString(bdvStream.Buffer, 0, bdvStream.Buffer.Length);
+                    bdv = encoding.GetString(bdvStream.Buffer, 0, bdvStream.Buffer.Length);
                 }
             }
             if (bdwStream != null)
             {
                 if (bdwStream.Buffer != null)
                 {
-                    bdw = bgx.GetString(bdwStream.Buffer, 0, bdwStream.Buffer.Length);
+                    bdw = encoding.GetString(bdwStream.Buffer, 0, bdwStream.Buffer.Length);
                 }
             }
             if (bdxStream != null)
             {
                 if (bdxStream.Buffer != null)
                 {
-                    bdx = bgx.GetString(bdxStream.Buffer, 0, bdxStream.Buffer.Length);
+                    bdx = encoding.GetString(bdxStream.Buffer, 0, bdxStream.Buffer.Length);
                 }
             }
             if (bdyStream != null)
             {
                 if (bdyStream.Buffer != null)
                 {
-                    bdy = bgx.GetString(bdyStream.Buffer, 0, bdyStream.Buffer.Length);
+                    bdy = encoding.GetString(bdyStream.Buffer, 0, bdyStream.Buffer.Length);
                 }
             }
             if (bdzStream != null)
             {
                 if (bdzStream.Buffer != null)
                 {
-                    bdz = bgx.GetString(bdzStream.Buffer, 0, bdzStream.Buffer.Length);
+                    bdz = encoding.GetString(bdzStream.Buffer, 0, bdzStream.Buffer.Length);
                 }
             }
             if (beaStream != null)
             {
                 if (beaStream.Buffer != null)
                 {
-                    bea = bgx.GetString(beaStream.Buffer, 0, beaStream.Buffer.Length);
+                    bea = encoding.GetString(beaStream.Buffer, 0, beaStream.Buffer.Length);
                 }
             }
             if (bebStream != null)
             {
                 if (bebStream.Buffer != null)
                 {
-                    beb = bgx.GetString(bebStream.Buffer, 0, bebStream.Buffer.Length);
+                    beb = encoding.GetString(bebStream.Buffer, 0, bebStream.Buffer.Length);
                 }
             }
             if (becStream != null)
             {
                 if (becStream.Buffer != null)
                 {
-                    bec = bgx.GetString(becStream.Buffer, 0, becStream.Buffer.Length);
+                    bec = encoding.GetString(becStream.Buffer, 0, becStream.Buffer.Length);
                 }
             }
             if (bedStream != null)
             {
                 if (bedStream.Buffer != null)
                 {
-                    bed = bgx.GetString(bedStream.Buffer, 0, bedStream.Buffer.Length);
+                    bed = encoding.GetString(bedStream.Buffer, 0, bedStream.Buffer.Length);
                 }
             }
             if (beeStream != null)
             {
                 if (beeStream.Buffer != null)
                 {
-                    bee = bgx.GetString(beeStream.Buffer, 0, beeStream.Buffer.Length);
+                    bee = encoding.GetString(beeStream.Buffer, 0, beeStream.Buffer.Length);
                 }
             }
             if (befStream != null)
             {
                 if (befStream.Buffer != null)
                 {
-                    bef = bgx.GetString(befStream.Buffer, 0, befStream.Buffer.Length);
+                    bef = encoding.GetString(befStream.Buffer, 0, befStream.Buffer.Length);
                 }
             }
             if (begStream != null)
             {
                 if (begStream.Buffer != null)
                 {
-                    beg = bgx.GetString(begStream.Buffer, 0, begStream.Buffer.Length);
+                    beg = encoding.GetString(begStream.Buffer, 0, begStream.Buffer.Length);
                 }
             }
             if (behStream != null)
             {
                 if (behStream.Buffer != null)
                 {
-                    beh = bgx.GetString(behStream.Buffer, 0, behStream.Buffer.Length);
+                    beh = encoding.GetString(behStream.Buffer, 0, behStream.Buffer.Length);
                 }
             }
             if (beiStream != null)
             {
                 if (beiStream.Buffer != null)
                 {
-                    bei = bgx.GetString(beiStream.Buffer, 0, beiStream.Buffer.Length);
+                    bei = encoding.GetString(beiStream.Buffer, 0, beiStream.Buffer.Length);
                 }
             }
             if (bejStream != null)
             {
                 if (bejStream.Buffer != null)
                 {
-                    bej = bgx.GetString(bejStream.Buffer, 0, bejStream.Buffer.Length);
+                    bej = encoding.GetString(bejStream.Buffer, 0, bejStream.Buffer.Length);
                 }
             }
             if (bekStream != null)
             {
                 if (bekStream.Buffer != null)
                 {
-                    bek = bgx.GetString(bekStream.Buffer, 0, bekStream.Buffer.Length);
+                    bek = encoding.GetString(bekStream.Buffer, 0, bekStream.Buffer.Length);
                 }
             }
             if (belStream != null)
             {
                 if (belStream.Buffer != null)
                 {
-                    bel = bgx.GetString(belStream.Buffer, 0, belStream.Buffer.Length);
+                    bel = encoding.GetString(belStream.Buffer, 0, belStream.Buffer.Length);
                 }
             }
             if (bemStream != null)
             {
                 if (bemStream.Buffer != null)
                 {
-                    bem = bgx.GetString(bemStream.Buffer, 0, bemStream.Buffer.Length);
+                    bem = encoding.GetString(bemStream.Buffer, 0, bemStream.Buffer.Length);
                 }
             }
             if (benStream != null)
             {
                 if (benStream.Buffer != null)
                 {
-                    ben = bgx.GetString(benStream.Buffer, 0, benStream.Buffer.Length);
+                    ben = encoding.GetString(benStream.Buffer, 0, benStream.Buffer.Length);
                 }
             }
             if (bfcStream != null)
             {
                 if (bfcStream.Buffer != null)
                 {
-                    bfc = bgx.GetString(bfcStream.Buffer, 0, bfcStream.Buffer.Length);
+                    bfc = encoding.GetString(bfcStream.Buffer, 0, bfcStream.Buffer.Length);
                 }
             }
             if (beoStream != null)
             {
                 if (beoStream.Buffer != null)
                 {
-                    beo = bgx.GetString(beoStream.Buffer, 0, beoStream.Buffer.Length);
+                    beo = encoding.GetString(beoStream.Buffer, 0, beoStream.Buffer.Length);
                 }
             }
             if (bepStream != null)
             {
                 if (bepStream.Buffer != null)
                 {
-                    bep = bgx.GetString(bepStream.Buffer, 0, bepStream.Buffer.Length);
+                    bep = encoding.GetString(bepStream.Buffer, 0, bepStream.Buffer.Length);
                 }
             }
             if (beqStream != null)
             {
                 if (beqStream.Buffer != null)
                 {
-                    beq = bgx.GetString(beqStream.Buffer, 0, beqStream.Buffer.Length);
+                    beq = encoding.GetString(beqStream.Buffer, 0, beqStream.Buffer.Length);
                 }
             }
             if (berStream != null)
             {
                 if (berStream.Buffer != null)
                 {
-                    ber = bgx.GetString(berStream.Buffer, 0, berStream.Buffer.Length);
+                    ber = encoding.GetString(berStream.Buffer, 0, berStream.Buffer.Length);
                 }
             }
             if (bdkStream != null)
             {
                 if (bdkStream.Buffer != null)
                 {
-                    bdk = bgx.GetString(bdkStream.Buffer, 0, bdkStream.Buffer.Length);
+                    bdk = encoding.GetString(bdkStream.Buffer, 0, bdkStream.Buffer.Length);
                 }
             }
             if (besStream != null)
             {
                 if (besStream.Buffer != null)
                 {
-                    bes = bgx.GetString(besStream.Buffer, 0, besStream.Buffer.Length);
+                    bes = encoding.GetString(besStream.Buffer, 0, besStream.Buffer.Length);
                 }
             }
             if (betStream != null)
             {
                 if (betStream.Buffer != null)
                 {
-                    bet = bgx.GetString(betStream.Buffer, 0, betStream.Buffer.Length);
+                    bet = encoding.GetString(betStream.Buffer, 0, betStream.Buffer.Length);
                 }
             }
             if (beuStream != null)
             {
                 if (beuStream.Buffer != null)
                 {
-                    beu = bgx.GetString(beuStream.Buffer, 0, beuStream.Buffer.Length);
+                    beu = encoding.GetString(beuStream.Buffer, 0, beuStream.Buffer.Length);
                 }
             }
             if (bevStream != null)
             {
                 if (bevStream.Buffer != null)
                 {
-                    bev = bgx.GetString(bevStream.Buffer, 0, bevStream.Buffer.Length);
+                    bev = encoding.GetString(bevStream.Buffer, 0, bevStream.Buffer.Length);
                 }
             }
             if (bewStream != null)
             {
                 if (bewStream.Buffer != null)
                 {
-                    bew = bgx.GetString(bewStream.Buffer, 0, bewStream.Buffer.Length);
+                    bew = encoding.GetString(bewStream.Buffer, 0, bewStream.Buffer.Length);
                 }
             }
             if (bexStream != null)
             {
                 if (bexStream.Buffer != null)
                 {
-                    bex = bgx.GetString(bexStream.Buffer, 0, bexStream.Buffer.Length);
+                    bex = encoding.GetString(bexStream.Buffer, 0, bexStream.Buffer.Length);
                 }
             }
             if (beyStream != null)
             {
                 if (beyStream.Buffer != null)
                 {
-                    bey = bgx.GetString(beyStream.Buffer, 0, beyStream.Buffer.Length);
+                    bey = encoding.GetString(beyStream.Buffer, 0, beyStream.Buffer.Length);
                 }
             }
             if (bezStream != null)
             {
                 if (bezStream.Buffer != null)
                 {
-                    bez = bgx.GetString(bezStream.Buffer, 0, bezStream.Buffer.Length);
+                    bez = encoding.GetString(bezStream.Buffer, 0, bezStream.Buffer.Length);
                 }
             }
             if (bfaStream != null)
             {
                 if (bfaStream.Buffer != null)
                 {
-                    bfa = bgx.GetString(bfaStream.Buffer, 0, bfaStream.Buffer.Length);
+                    bfa = encoding.GetString(bfaStream.Buffer, 0, bfaStream.Buffer.Length);
                 }
             }
             if (bfdStream != null)
             {
                 if (bfdStream.Buffer != null)
                 {
-                    bfd = bgx.GetString(bfdStream.Buffer, 0, bfdStream.Buffer.Length);
+                    bfd = encoding.GetString(bfdStream.Buffer, 0, bfdStream.Buffer.Length);
                 }
             }
             if (bfeStream != null)
             {
                 if (bfeStream.Buffer != null)
                 {
-                    bfe = bgx.GetString(bfeStream.Buffer, 0, bfeStream.Buffer.Length);
+                    bfe = encoding.GetString(bfeStream.Buffer, 0, bfeStream.Buffer.Length);
                 }
             }
             if (bffStream != null)
             {
                 if (bffStream.Buffer != null)
                 {
-                    bff = bgx.GetString(bffStream.Buffer, 0, bffStream.Buffer.Length);
+                    bff = encoding.GetString(bffStream.Buffer, 0, bffStream.Buffer.Length);
                 }
             }
             if (bfgStream != null)
             {
                 if (bfgStream.Buffer != null)
                 {
-                    bfg = bgx.GetString(bfgStream.Buffer, 0, bfgStream.Buffer.Length);
+                    bfg = encoding.GetString(bfgStream.Buffer, 0, bfgStream.Buffer.Length);
                 }
             }
             if (bfhStream != null)
             {
                 if (bfhStream.Buffer != null)
                 {
-                    bfh = bgx.GetString(bfhStream.Buffer, 0, bfhStream.Buffer.Length);
+                    bfh = encoding.GetString(bfhStream.Buffer, 0, bfhStream.Buffer.Length);
                 }
             }
             if (bfiStream != null)
             {
                 if (bfiStream.Buffer != null)
                 {
-                    bfi = bgx.GetString(bfiStream.Buffer, 0, bfiStream.Buffer.Length);
+                    bfi = encoding.GetString(bfiStream.Buffer, 0, bfiStream.Buffer.Length);
                 }
             }
             if (bfjStream != null)
             {
                 if (bfjStream.Buffer != null)
                 {
-                    bfj = bgx.GetString(bfjStream.Buffer, 0, bfjStream.Buffer.Length);
+                    bfj = encoding.GetString(bfjStream.Buffer, 0, bfjStream.Buffer.Length);
                 }
             }
             if (bfkStream != null)
             {
                 if (bfkStream.Buffer != null)
                 {
-                    bfk = bgx.GetString(bfkStream.Buffer, 0, bfkStream.Buffer.Length);
+                    bfk = encoding.GetString(bfkStream.Buffer, 0, bfkStream.Buffer.Length);
                 }
             }
             if (bflStream != null)
             {
                 if (bflStream.Buffer != null)
                 {
-                    bfl = bgx.GetString(bflStream.Buffer, 0, bflStream.Buffer.Length);
+                    bfl = encoding.GetString(bflStream.Buffer, 0, bflStream.Buffer.Length);
                 }
             }
             if (bfmStream != null)
             {
                 if (bfmStream.Buffer != null)
                 {
-                    bfm = bgx.GetString(bfmStream.Buffer, 0, bfmStream.Buffer.Length);
+                    bfm = encoding.GetString(bfmStream.Buffer, 0, bfmStream.Buffer.Length);
                 }
             }
             if (bfnStream != null)
             {
                 if (bfnStream.Buffer != null)
                 {
-                    bfn = bgx.GetString(bfnStream.Buffer, 0, bfnStream.Buffer.Length);
+                    bfn = encoding.GetString(bfnStream.Buffer, 0, bfnStream.Buffer.Length);
                 }
             }
             if (bfoStream != null)
             {
                 if (bfoStream.Buffer != null)
                 {
-                    bfo = bgx.GetString(bfoStream.Buffer, 0, bfoStream.Buffer.Length);
+                    bfo = encoding.GetString(bfoStream.Buffer, 0, bfoStream.Buffer.Length);
                 }
             }
             if (bfpStream != null)
             {
                 if (bfpStream.Buffer != null)
                 {
-                    bfp = bgx.GetString(bfpStream.Buffer, 0, bfpStream.Buffer.Length);
+                    bfp = encoding.GetString(bfpStream.Buffer, 0, bfpStream.Buffer.Length);
                 }
             }
 
@@ -3982,56 +3982,56 @@ namespace Independentsoft.Msg
                     {
                         if (displayNameStream.Buffer != null)
                         {
-                            recipient.DisplayName = bgx.GetString(displayNameStream.Buffer, 0, displayNameStream.Buffer.Length);
+                            recipient.DisplayName = encoding.GetString(displayNameStream.Buffer, 0, displayNameStream.Buffer.Length);
                         }
                     }
                     if (addressTypeStream != null)
                     {
                         if (addressTypeStream.Buffer != null)
                         {
-                            recipient.AddressType = bgx.GetString(addressTypeStream.Buffer, 0, addressTypeStream.Buffer.Length);
+                            recipient.AddressType = encoding.GetString(addressTypeStream.Buffer, 0, addressTypeStream.Buffer.Length);
                         }
                     }
                     if (emailAddressStream != null)
                     {
                         if (emailAddressStream.Buffer != null)
                         {
-                            recipient.EmailAddress = bgx.GetString(emailAddressStream.Buffer, 0, emailAddressStream.Buffer.Length);
+                            recipient.EmailAddress = encoding.GetString(emailAddressStream.Buffer, 0, emailAddressStream.Buffer.Length);
                         }
                     }
                     if (smtpAddressStream != null)
                     {
                         if (smtpAddressStream.Buffer != null)
                         {
-                            recipient.SmtpAddress = bgx.GetString(smtpAddressStream.Buffer, 0, smtpAddressStream.Buffer.Length);
+                            recipient.SmtpAddress = encoding.GetString(smtpAddressStream.Buffer, 0, smtpAddressStream.Buffer.Length);
                         }
                     }
                     if (displayName7BitStream != null)
                     {
                         if (displayName7BitStream.Buffer != null)
                         {
-                            recipient.DisplayName7Bit = bgx.GetString(displayName7BitStream.Buffer, 0, displayName7BitStream.Buffer.Length);
+                            recipient.DisplayName7Bit = encoding.GetString(displayName7BitStream.Buffer, 0, displayName7BitStream.Buffer.Length);
                         }
                     }
                     if (transmitableDisplayNameStream != null)
                     {
                         if (transmitableDisplayNameStream.Buffer != null)
                         {
-                            recipient.TransmitableDisplayName = bgx.GetString(transmitableDisplayNameStream.Buffer, 0, transmitableDisplayNameStream.Buffer.Length);
+                            recipient.TransmitableDisplayName = encoding.GetString(transmitableDisplayNameStream.Buffer, 0, transmitableDisplayNameStream.Buffer.Length);
                         }
                     }
                     if (originatingAddressTypeStream != null)
                     {
                         if (originatingAddressTypeStream.Buffer != null)
                         {
-                            recipient.OriginatingAddressType = bgx.GetString(originatingAddressTypeStream.Buffer, 0, originatingAddressTypeStream.Buffer.Length);
+                            recipient.OriginatingAddressType = encoding.GetString(originatingAddressTypeStream.Buffer, 0, originatingAddressTypeStream.Buffer.Length);
                         }
                     }
                     if (originatingEmailAddressStream != null)
                     {
                         if (originatingEmailAddressStream.Buffer != null)
                         {
-                            recipient.OriginatingEmailAddress = bgx.GetString(originatingEmailAddressStream.Buffer, 0, originatingEmailAddressStream.Buffer.Length);
+                            recipient.OriginatingEmailAddress = encoding.GetString(originatingEmailAddressStream.Buffer, 0, originatingEmailAddressStream.Buffer.Length);
                         }
                     }
                     if (entryIdStream != null)
@@ -4304,28 +4304,28 @@ namespace Independentsoft.Msg
                 {
                     if (contentBaseStream.Buffer != null)
                     {
-                        attachment.ContentBase = bgx.GetString(contentBaseStream.Buffer, 0, contentBaseStream.Buffer.Length);
+                        attachment.ContentBase = encoding.GetString(contentBaseStream.Buffer, 0, contentBaseStream.Buffer.Length);
                     }
                 }
                 if (contentIdStream != null)
                 {
                     if (contentIdStream.Buffer != null)
                     {
-                        attachment.ContentId = bgx.GetString(contentIdStream.Buffer, 0, contentIdStream.Buffer.Length);
+                        attachment.ContentId = encoding.GetString(contentIdStream.Buffer, 0, contentIdStream.Buffer.Length);
                     }
                 }
                 if (contentLocationStream != null)
                 {
                     if (contentLocationStream.Buffer != null)
                     {
-                        attachment.ContentLocation = bgx.GetString(contentLocationStream.Buffer, 0, contentLocationStream.Buffer.Length);
+                        attachment.ContentLocation = encoding.GetString(contentLocationStream.Buffer, 0, contentLocationStream.Buffer.Length);
                     }
                 }
                 if (contentDispositionStream != null)
                 {
                     if (contentDispositionStream.Buffer != null)
                     {
-                        attachment.ContentDisposition = bgx.GetString(contentDispositionStream.Buffer, 0, contentDispositionStream.Buffer.Length);
+                        attachment.ContentDisposition = encoding.GetString(contentDispositionStream.Buffer, 0, contentDispositionStream.Buffer.Length);
                     }
                 }
                 if (dataStream != null)
@@ -4346,42 +4346,42 @@ namespace Independentsoft.Msg
                 {
                     if (extensionStream.Buffer != null)
                     {
-                        attachment.Extension = bgx.GetString(extensionStream.Buffer, 0, extensionStream.Buffer.Length);
+                        attachment.Extension = encoding.GetString(extensionStream.Buffer, 0, extensionStream.Buffer.Length);
                     }
                 }
                 if (fileNameStream != null)
                 {
                     if (fileNameStream.Buffer != null)
                     {
-                        attachment.FileName = bgx.GetString(fileNameStream.Buffer, 0, fileNameStream.Buffer.Length);
+                        attachment.FileName = encoding.GetString(fileNameStream.Buffer, 0, fileNameStream.Buffer.Length);
                     }
                 }
                 if (longFileNameStream != null)
                 {
                     if (longFileNameStream.Buffer != null)
                     {
-                        attachment.LongFileName = bgx.GetString(longFileNameStream.Buffer, 0, longFileNameStream.Buffer.Length);
+                        attachment.LongFileName = encoding.GetString(longFileNameStream.Buffer, 0, longFileNameStream.Buffer.Length);
                     }
                 }
                 if (longPathName != null)
                 {
                     if (longPathName.Buffer != null)
                     {
-                        attachment.LongPathName = bgx.GetString(longPathName.Buffer, 0, longPathName.Buffer.Length);
+                        attachment.LongPathName = encoding.GetString(longPathName.Buffer, 0, longPathName.Buffer.Length);
                     }
                 }
                 if (mimeTagStream != null)
                 {
                     if (mimeTagStream.Buffer != null)
                     {
-                        attachment.MimeTag = bgx.GetString(mimeTagStream.Buffer, 0, mimeTagStream.Buffer.Length);
+                        attachment.MimeTag = encoding.GetString(mimeTagStream.Buffer, 0, mimeTagStream.Buffer.Length);
                     }
                 }
                 if (pathNameStream != null)
                 {
                     if (pathNameStream.Buffer != null)
                     {
-                        attachment.PathName = bgx.GetString(pathNameStream.Buffer, 0, pathNameStream.Buffer.Length);
+                        attachment.PathName = encoding.GetString(pathNameStream.Buffer, 0, pathNameStream.Buffer.Length);
                     }
                 }
                 if (renderingStream != null)
@@ -4402,14 +4402,14 @@ namespace Independentsoft.Msg
                 {
                     if (transportNameStream.Buffer != null)
                     {
-                        attachment.TransportName = bgx.GetString(transportNameStream.Buffer, 0, transportNameStream.Buffer.Length);
+                        attachment.TransportName = encoding.GetString(transportNameStream.Buffer, 0, transportNameStream.Buffer.Length);
                     }
                 }
                 if (displayNameStream != null)
                 {
                     if (displayNameStream.Buffer != null)
                     {
-                        attachment.DisplayName = bgx.GetString(displayNameStream.Buffer, 0, displayNameStream.Buffer.Length);
+                        attachment.DisplayName = encoding.GetString(displayNameStream.Buffer, 0, displayNameStream.Buffer.Length);
                     }
                 }
 

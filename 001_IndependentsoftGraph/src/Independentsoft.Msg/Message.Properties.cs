@@ -46,11 +46,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bgx;
+				return this.encoding;
 			}
 			set
 			{
-				this.bgx = value;
+				this.encoding = value;
 			}
 		}
 
@@ -58,11 +58,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.ayc;
+				return this.messageClass;
 			}
 			set
 			{
-				this.ayc = value;
+				this.messageClass = value;
 			}
 		}
 
@@ -70,11 +70,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.ayd;
+				return this.subject;
 			}
 			set
 			{
-				this.ayd = value;
+				this.subject = value;
 			}
 		}
 
@@ -82,11 +82,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.aye;
+				return this.subjectPrefix;
 			}
 			set
 			{
-				this.aye = value;
+				this.subjectPrefix = value;
 			}
 		}
 
@@ -94,11 +94,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.ayf;
+				return this.conversationTopic;
 			}
 			set
 			{
-				this.ayf = value;
+				this.conversationTopic = value;
 			}
 		}
 
@@ -106,11 +106,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.ayg;
+				return this.displayBcc;
 			}
 			set
 			{
-				this.ayg = value;
+				this.displayBcc = value;
 			}
 		}
 
@@ -118,11 +118,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.ayh;
+				return this.displayCc;
 			}
 			set
 			{
-				this.ayh = value;
+				this.displayCc = value;
 			}
 		}
 
@@ -130,11 +130,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.ayi;
+				return this.displayTo;
 			}
 			set
 			{
-				this.ayi = value;
+				this.displayTo = value;
 			}
 		}
 
@@ -142,11 +142,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.ayj;
+				return this.originalDisplayTo;
 			}
 			set
 			{
-				this.ayj = value;
+				this.originalDisplayTo = value;
 			}
 		}
 
@@ -154,11 +154,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.ayk;
+				return this.replyTo;
 			}
 			set
 			{
-				this.ayk = value;
+				this.replyTo = value;
 			}
 		}
 
@@ -166,11 +166,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.ayl;
+				return this.normalizedSubject;
 			}
 			set
 			{
-				this.ayl = value;
+				this.normalizedSubject = value;
 			}
 		}
 
@@ -178,11 +178,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.aym;
+				return this.body;
 			}
 			set
 			{
-				this.aym = value;
+				this.body = value;
 			}
 		}
 
@@ -190,9 +190,9 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				if (this.ayn != null && this.ayn.Length != 0)
+				if (this.rtfCompressed != null && this.rtfCompressed.Length != 0)
 				{
-					return Util.DecompressRtf(this.ayn);
+					return Util.DecompressRtf(this.rtfCompressed);
 				}
 
 				return null;
@@ -213,8 +213,8 @@ namespace Independentsoft.Msg
 						writer.Write(crc.Value);
 						writer.Write(value);
 
-						this.ayn = new byte[stream.Length];
-						Array.Copy(stream.ToArray(), 0, this.ayn, 0, this.ayn.Length);
+						this.rtfCompressed = new byte[stream.Length];
+						Array.Copy(stream.ToArray(), 0, this.rtfCompressed, 0, this.rtfCompressed.Length);
 						this.RtfInSync = true;
 					}
 				}
@@ -225,11 +225,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.ayn;
+				return this.rtfCompressed;
 			}
 			set
 			{
-				this.ayn = value;
+				this.rtfCompressed = value;
 			}
 		}
 
@@ -237,11 +237,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.ayo;
+				return this.searchKey;
 			}
 			set
 			{
-				this.ayo = value;
+				this.searchKey = value;
 			}
 		}
 
@@ -249,11 +249,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.ayp;
+				return this.changeKey;
 			}
 			set
 			{
-				this.ayp = value;
+				this.changeKey = value;
 			}
 		}
 
@@ -261,11 +261,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.ayq;
+				return this.entryId;
 			}
 			set
 			{
-				this.ayq = value;
+				this.entryId = value;
 			}
 		}
 
@@ -273,11 +273,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.ayr;
+				return this.readReceiptEntryId;
 			}
 			set
 			{
-				this.ayr = value;
+				this.readReceiptEntryId = value;
 			}
 		}
 
@@ -285,11 +285,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.ays;
+				return this.readReceiptSearchKey;
 			}
 			set
 			{
-				this.ays = value;
+				this.readReceiptSearchKey = value;
 			}
 		}
 
@@ -297,11 +297,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.ayt;
+				return this.creationTime;
 			}
 			set
 			{
-				this.ayt = value;
+				this.creationTime = value;
 			}
 		}
 
@@ -309,11 +309,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.ayu;
+				return this.lastModificationTime;
 			}
 			set
 			{
-				this.ayu = value;
+				this.lastModificationTime = value;
 			}
 		}
 
@@ -321,11 +321,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.ayv;
+				return this.messageDeliveryTime;
 			}
 			set
 			{
-				this.ayv = value;
+				this.messageDeliveryTime = value;
 			}
 		}
 
@@ -333,11 +333,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.ayw;
+				return this.clientSubmitTime;
 			}
 			set
 			{
-				this.ayw = value;
+				this.clientSubmitTime = value;
 			}
 		}
 
@@ -345,11 +345,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.ayx;
+				return this.deferredDeliveryTime;
 			}
 			set
 			{
-				this.ayx = value;
+				this.deferredDeliveryTime = value;
 			}
 		}
 
@@ -357,11 +357,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.ayy;
+				return this.providerSubmitTime;
 			}
 			set
 			{
-				this.ayy = value;
+				this.providerSubmitTime = value;
 			}
 		}
 
@@ -369,11 +369,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.ayz;
+				return this.reportTime;
 			}
 			set
 			{
-				this.ayz = value;
+				this.reportTime = value;
 			}
 		}
 
@@ -381,11 +381,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bax;
+				return this.lastVerbExecutionTime;
 			}
 			set
 			{
-				this.bax = value;
+				this.lastVerbExecutionTime = value;
 			}
 		}
 
@@ -393,11 +393,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.aza;
+				return this.reportText;
 			}
 			set
 			{
-				this.aza = value;
+				this.reportText = value;
 			}
 		}
 
@@ -405,11 +405,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.azb;
+				return this.creatorName;
 			}
 			set
 			{
-				this.azb = value;
+				this.creatorName = value;
 			}
 		}
 
@@ -417,11 +417,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.azc;
+				return this.lastModifierName;
 			}
 			set
 			{
-				this.azc = value;
+				this.lastModifierName = value;
 			}
 		}
 
@@ -429,11 +429,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.azd;
+				return this.internetMessageId;
 			}
 			set
 			{
-				this.azd = value;
+				this.internetMessageId = value;
 			}
 		}
 
@@ -441,11 +441,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.aze;
+				return this.inReplyTo;
 			}
 			set
 			{
-				this.aze = value;
+				this.inReplyTo = value;
 			}
 		}
 
@@ -453,11 +453,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.azf;
+				return this.internetReferences;
 			}
 			set
 			{
-				this.azf = value;
+				this.internetReferences = value;
 			}
 		}
 
@@ -465,11 +465,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.azg;
+				return this.messageCodePage;
 			}
 			set
 			{
-				this.azg = (uint)value;
+				this.messageCodePage = (uint)value;
 			}
 		}
 
@@ -477,11 +477,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.azh;
+				return this.iconIndex;
 			}
 			set
 			{
-				this.azh = (uint)value;
+				this.iconIndex = (uint)value;
 			}
 		}
 
@@ -489,11 +489,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.azi;
+				return this.size;
 			}
 			set
 			{
-				this.azi = (uint)value;
+				this.size = (uint)value;
 			}
 		}
 
@@ -501,11 +501,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.azj;
+				return this.internetCodePage;
 			}
 			set
 			{
-				this.azj = (uint)value;
+				this.internetCodePage = (uint)value;
 			}
 		}
 
@@ -513,11 +513,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.azk;
+				return this.conversationIndex;
 			}
 			set
 			{
-				this.azk = value;
+				this.conversationIndex = value;
 			}
 		}
 
@@ -525,11 +525,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.azl;
+				return this.isHidden;
 			}
 			set
 			{
-				this.azl = value;
+				this.isHidden = value;
 			}
 		}
 
@@ -537,11 +537,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.azm;
+				return this.isReadOnly;
 			}
 			set
 			{
-				this.azm = value;
+				this.isReadOnly = value;
 			}
 		}
 
@@ -549,11 +549,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.azn;
+				return this.isSystem;
 			}
 			set
 			{
-				this.azn = value;
+				this.isSystem = value;
 			}
 		}
 
@@ -561,11 +561,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.azo;
+				return this.disableFullFidelity;
 			}
 			set
 			{
-				this.azo = value;
+				this.disableFullFidelity = value;
 			}
 		}
 
@@ -573,11 +573,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.azp;
+				return this.hasAttachment;
 			}
 			set
 			{
-				this.azp = value;
+				this.hasAttachment = value;
 			}
 		}
 
@@ -585,11 +585,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.azq;
+				return this.rtfInSync;
 			}
 			set
 			{
-				this.azq = value;
+				this.rtfInSync = value;
 			}
 		}
 
@@ -597,11 +597,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.azr;
+				return this.readReceiptRequested;
 			}
 			set
 			{
-				this.azr = value;
+				this.readReceiptRequested = value;
 			}
 		}
 
@@ -609,11 +609,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.azs;
+				return this.deliveryReportRequested;
 			}
 			set
 			{
-				this.azs = value;
+				this.deliveryReportRequested = value;
 			}
 		}
 
@@ -668,7 +668,7 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bgr;
+				return this.extendedProperties;
 			}
 		}
 
@@ -683,11 +683,11 @@ namespace Independentsoft.Msg
 					return null;
 				}
 
-				return (this.azt != null ? Util.GetEncoding(this.azj) : System.Text.Encoding.UTF8).GetString(bodyHtml, 0, bodyHtml.Length);
+				return (this.azt != null ? Util.GetEncoding(this.internetCodePage) : System.Text.Encoding.UTF8).GetString(bodyHtml, 0, bodyHtml.Length);
 			}
 			set
 			{
-				this.azt = value != null ? Util.GetEncoding(this.azj).GetBytes(value) : null;
+				this.azt = value != null ? Util.GetEncoding(this.internetCodePage).GetBytes(value) : null;
 			}
 		}
 
@@ -719,11 +719,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.baw;
+				return this.transportMessageHeaders;
 			}
 			set
 			{
-				this.baw = value;
+				this.transportMessageHeaders = value;
 			}
 		}
 
@@ -731,11 +731,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bak;
+				return this.senderAddressType;
 			}
 			set
 			{
-				this.bak = value;
+				this.senderAddressType = value;
 			}
 		}
 
@@ -743,11 +743,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bal;
+				return this.senderEmailAddress;
 			}
 			set
 			{
-				this.bal = value;
+				this.senderEmailAddress = value;
 			}
 		}
 
@@ -755,11 +755,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.ban;
+				return this.senderEntryId;
 			}
 			set
 			{
-				this.ban = value;
+				this.senderEntryId = value;
 			}
 		}
 
@@ -767,11 +767,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bao;
+				return this.senderName;
 			}
 			set
 			{
-				this.bao = value;
+				this.senderName = value;
 			}
 		}
 
@@ -779,11 +779,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bbb;
+				return this.outlookVersion;
 			}
 			set
 			{
-				this.bbb = value;
+				this.outlookVersion = value;
 			}
 		}
 
@@ -791,11 +791,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bbc;
+				return this.outlookInternalVersion;
 			}
 			set
 			{
-				this.bbc = (uint)value;
+				this.outlookInternalVersion = (uint)value;
 			}
 		}
 
@@ -803,11 +803,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bbd;
+				return this.commonStartTime;
 			}
 			set
 			{
-				this.bbd = value;
+				this.commonStartTime = value;
 			}
 		}
 
@@ -815,11 +815,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bbe;
+				return this.commonEndTime;
 			}
 			set
 			{
-				this.bbe = value;
+				this.commonEndTime = value;
 			}
 		}
 
@@ -827,11 +827,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bbf;
+				return this.flagDueBy;
 			}
 			set
 			{
-				this.bbf = value;
+				this.flagDueBy = value;
 			}
 		}
 
@@ -839,11 +839,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bbg;
+				return this.isRecurring;
 			}
 			set
 			{
-				this.bbg = value;
+				this.isRecurring = value;
 			}
 		}
 
@@ -851,11 +851,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bbh;
+				return this.reminderTime;
 			}
 			set
 			{
-				this.bbh = value;
+				this.reminderTime = value;
 			}
 		}
 
@@ -863,11 +863,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bbi;
+				return this.reminderMinutesBeforeStart;
 			}
 			set
 			{
-				this.bbi = (uint)value;
+				this.reminderMinutesBeforeStart = (uint)value;
 			}
 		}
 
@@ -875,7 +875,7 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bbl;
+				return this.categories;
 			}
 		}
 
@@ -883,11 +883,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bbm;
+				return this.billingInformation;
 			}
 			set
 			{
-				this.bbm = value;
+				this.billingInformation = value;
 			}
 		}
 
@@ -895,11 +895,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bbn;
+				return this.mileage;
 			}
 			set
 			{
-				this.bbn = value;
+				this.mileage = value;
 			}
 		}
 
@@ -907,11 +907,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bbo;
+				return this.reminderSoundFile;
 			}
 			set
 			{
-				this.bbo = value;
+				this.reminderSoundFile = value;
 			}
 		}
 
@@ -919,11 +919,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bbp;
+				return this.isPrivate;
 			}
 			set
 			{
-				this.bbp = value;
+				this.isPrivate = value;
 			}
 		}
 
@@ -931,11 +931,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bbq;
+				return this.isReminderSet;
 			}
 			set
 			{
-				this.bbq = value;
+				this.isReminderSet = value;
 			}
 		}
 
@@ -943,11 +943,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bbr;
+				return this.reminderOverrideDefault;
 			}
 			set
 			{
-				this.bbr = value;
+				this.reminderOverrideDefault = value;
 			}
 		}
 
@@ -955,11 +955,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bbs;
+				return this.reminderPlaySound;
 			}
 			set
 			{
-				this.bbs = value;
+				this.reminderPlaySound = value;
 			}
 		}
 
@@ -967,11 +967,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bbt;
+				return this.internetAccountName;
 			}
 			set
 			{
-				this.bbt = value;
+				this.internetAccountName = value;
 			}
 		}
 
@@ -979,11 +979,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bbu;
+				return this.appointmentStartTime;
 			}
 			set
 			{
-				this.bbu = value;
+				this.appointmentStartTime = value;
 			}
 		}
 
@@ -991,11 +991,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bbv;
+				return this.appointmentEndTime;
 			}
 			set
 			{
-				this.bbv = value;
+				this.appointmentEndTime = value;
 			}
 		}
 
@@ -1003,11 +1003,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bbw;
+				return this.isAllDayEvent;
 			}
 			set
 			{
-				this.bbw = value;
+				this.isAllDayEvent = value;
 			}
 		}
 
@@ -1015,11 +1015,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bbx;
+				return this.location;
 			}
 			set
 			{
-				this.bbx = value;
+				this.location = value;
 			}
 		}
 
@@ -1063,11 +1063,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bcc;
+				return this.appointmentMessageClass;
 			}
 			set
 			{
-				this.bcc = value;
+				this.appointmentMessageClass = value;
 			}
 		}
 
@@ -1075,11 +1075,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bcd;
+				return this.timeZone;
 			}
 			set
 			{
-				this.bcd = value;
+				this.timeZone = value;
 			}
 		}
 
@@ -1087,11 +1087,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bce;
+				return this.recurrencePatternDescription;
 			}
 			set
 			{
-				this.bce = value;
+				this.recurrencePatternDescription = value;
 			}
 		}
 
@@ -1099,11 +1099,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bch;
+				return this.label;
 			}
 			set
 			{
-				this.bch = (int)value;
+				this.label = (int)value;
 			}
 		}
 
@@ -1111,11 +1111,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bci;
+				return this.duration;
 			}
 			set
 			{
-				this.bci = (uint)value;
+				this.duration = (uint)value;
 			}
 		}
 
@@ -1123,11 +1123,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bcj;
+				return this.taskStartDate;
 			}
 			set
 			{
-				this.bcj = value;
+				this.taskStartDate = value;
 			}
 		}
 
@@ -1135,11 +1135,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bck;
+				return this.taskDueDate;
 			}
 			set
 			{
-				this.bck = value;
+				this.taskDueDate = value;
 			}
 		}
 
@@ -1147,11 +1147,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bcl;
+				return this.owner;
 			}
 			set
 			{
-				this.bcl = value;
+				this.owner = value;
 			}
 		}
 
@@ -1159,11 +1159,11 @@ namespace Independentsoft.Msg
 		{
 			get
 			{
-				return this.bcn;
+				return this.percentComplete;
 			}
 			set
 			{
-				this.bcn = value;
+				this.percentComplete = value;
 			}
 		}
 

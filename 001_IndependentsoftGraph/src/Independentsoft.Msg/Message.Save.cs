@@ -140,7 +140,7 @@ namespace Independentsoft.Msg
                 else
                 {
                     NameId nameId = new NameId();
-                    nameId.Compute(bgx.GetBytes(bgs[i].Name));
+                    nameId.Compute(encoding.GetBytes(bgs[i].Name));
 
                     uint j = ((uint)(4096 + ((nameId.Value ^ (uint)(stringIndex << 1 | 0x0001)) % 31)));
 

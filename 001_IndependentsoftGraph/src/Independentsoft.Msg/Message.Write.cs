@@ -11,7 +11,7 @@ namespace Independentsoft.Msg
 
         private DirectoryEntryList GetDirectoryEntries(ref IList<NamedProperty> namedProperties)
         {
-            int terminatorLength = bgx.GetBytes(atj.qum(31787)).Length;
+            int terminatorLength = encoding.GetBytes(atj.qum(31787)).Length;
             DirectoryEntryList entries = new DirectoryEntryList();
             MemoryStream propertyStream = new MemoryStream();
 
@@ -32,7 +32,7 @@ namespace Independentsoft.Msg
                 propertyStream.Write(reserved, 0, 4);
             }
 
-            if (bgx == System.Text.Encoding.Unicode || bgx is System.Text.UnicodeEncoding)
+            if (encoding == System.Text.Encoding.Unicode || encoding is System.Text.UnicodeEncoding)
             {
                 bgt = atj.qum(31761);
                 stringType = 31u;
@@ -54,59 +54,59 @@ namespace Independentsoft.Msg
                 WriteValue(propertyStream, 0x340D0003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(storeSupportMasks)), true);
             }
 
-            WriteString(entries, propertyStream, 32481, 0x001A0000, ayc, terminatorLength);
-            WriteString(entries, propertyStream, 32496, 0x00370000, ayd, terminatorLength);
-            WriteString(entries, propertyStream, 32387, 0x003D0000, aye, terminatorLength);
-            WriteString(entries, propertyStream, 32402, 0x00700000, ayf, terminatorLength);
-            WriteString(entries, propertyStream, 32445, 0x0E020000, ayg, terminatorLength);
-            WriteString(entries, propertyStream, 32332, 0x0E030000, ayh, terminatorLength);
-            WriteString(entries, propertyStream, 32351, 0x0E040000, ayi, terminatorLength);
-            WriteString(entries, propertyStream, 32366, 0x00740000, ayj, terminatorLength);
+            WriteString(entries, propertyStream, 32481, 0x001A0000, messageClass, terminatorLength);
+            WriteString(entries, propertyStream, 32496, 0x00370000, subject, terminatorLength);
+            WriteString(entries, propertyStream, 32387, 0x003D0000, subjectPrefix, terminatorLength);
+            WriteString(entries, propertyStream, 32402, 0x00700000, conversationTopic, terminatorLength);
+            WriteString(entries, propertyStream, 32445, 0x0E020000, displayBcc, terminatorLength);
+            WriteString(entries, propertyStream, 32332, 0x0E030000, displayCc, terminatorLength);
+            WriteString(entries, propertyStream, 32351, 0x0E040000, displayTo, terminatorLength);
+            WriteString(entries, propertyStream, 32366, 0x00740000, originalDisplayTo, terminatorLength);
 
-            if (ayk != null)
+            if (replyTo != null)
             {
-                WriteString(entries, propertyStream, 32377, 0x00500000, ayk, terminatorLength);
-                WriteBinary(entries, propertyStream, 28881, 0x004F0102, Util.CreateEntryIds(ayk));
+                WriteString(entries, propertyStream, 32377, 0x00500000, replyTo, terminatorLength);
+                WriteBinary(entries, propertyStream, 28881, 0x004F0102, Util.CreateEntryIds(replyTo));
             }
 
-            WriteString(entries, propertyStream, 32264, 0x0E1D0000, ayl, terminatorLength);
-            WriteString(entries, propertyStream, 32283, 0x10000000, aym, terminatorLength);
-            WriteBinary(entries, propertyStream, 32298, 0x10090102, ayn);
-            WriteBinary(entries, propertyStream, 32305, 0x300B0102, ayo);
-            WriteBinary(entries, propertyStream, 32732, 0x65E20102, ayp);
-            WriteBinary(entries, propertyStream, 32747, 0x0FFF0102, ayq);
-            WriteBinary(entries, propertyStream, 32758, 0x00460102, ayr);
-            WriteBinary(entries, propertyStream, 32669, 0x00530102, ays);
+            WriteString(entries, propertyStream, 32264, 0x0E1D0000, normalizedSubject, terminatorLength);
+            WriteString(entries, propertyStream, 32283, 0x10000000, body, terminatorLength);
+            WriteBinary(entries, propertyStream, 32298, 0x10090102, rtfCompressed);
+            WriteBinary(entries, propertyStream, 32305, 0x300B0102, searchKey);
+            WriteBinary(entries, propertyStream, 32732, 0x65E20102, changeKey);
+            WriteBinary(entries, propertyStream, 32747, 0x0FFF0102, entryId);
+            WriteBinary(entries, propertyStream, 32758, 0x00460102, readReceiptEntryId);
+            WriteBinary(entries, propertyStream, 32669, 0x00530102, readReceiptSearchKey);
 
-            WriteTime(propertyStream, 0x30070040, ayt, false);
-            WriteTime(propertyStream, 0x30080040, ayu, false);
-            WriteTime(propertyStream, 0x0E060040, ayv, true);
-            WriteTime(propertyStream, 0x00390040, ayw, true);
-            WriteTime(propertyStream, 0x000F0040, ayx, true);
-            WriteTime(propertyStream, 0x00480040, ayy, true);
-            WriteTime(propertyStream, 0x00320040, ayz, true);
-            WriteTime(propertyStream, 0x10820040, bax, true);
+            WriteTime(propertyStream, 0x30070040, creationTime, false);
+            WriteTime(propertyStream, 0x30080040, lastModificationTime, false);
+            WriteTime(propertyStream, 0x0E060040, messageDeliveryTime, true);
+            WriteTime(propertyStream, 0x00390040, clientSubmitTime, true);
+            WriteTime(propertyStream, 0x000F0040, deferredDeliveryTime, true);
+            WriteTime(propertyStream, 0x00480040, providerSubmitTime, true);
+            WriteTime(propertyStream, 0x00320040, reportTime, true);
+            WriteTime(propertyStream, 0x10820040, lastVerbExecutionTime, true);
 
-            WriteString(entries, propertyStream, 32680, 0x10010000, aza, terminatorLength);
-            WriteString(entries, propertyStream, 32699, 0x3FF80000, azb, terminatorLength);
-            WriteString(entries, propertyStream, 32586, 0x3FFA0000, azc, terminatorLength);
-            WriteString(entries, propertyStream, 32597, 0x10350000, azd, terminatorLength);
-            WriteString(entries, propertyStream, 32612, 0x10420000, aze, terminatorLength);
-            WriteString(entries, propertyStream, 32631, 0x10390000, azf, terminatorLength);
+            WriteString(entries, propertyStream, 32680, 0x10010000, reportText, terminatorLength);
+            WriteString(entries, propertyStream, 32699, 0x3FF80000, creatorName, terminatorLength);
+            WriteString(entries, propertyStream, 32586, 0x3FFA0000, lastModifierName, terminatorLength);
+            WriteString(entries, propertyStream, 32597, 0x10350000, internetMessageId, terminatorLength);
+            WriteString(entries, propertyStream, 32612, 0x10420000, inReplyTo, terminatorLength);
+            WriteString(entries, propertyStream, 32631, 0x10390000, internetReferences, terminatorLength);
 
-            if (azg > 0u)
+            if (messageCodePage > 0u)
             {
-                WriteValue(propertyStream, 0x3FFD0003, PropertyType.Integer32, BitConverter.GetBytes(azg), true);
+                WriteValue(propertyStream, 0x3FFD0003, PropertyType.Integer32, BitConverter.GetBytes(messageCodePage), true);
             }
 
-            if (azh > 0u)
+            if (iconIndex > 0u)
             {
-                WriteValue(propertyStream, 0x10800003, PropertyType.Integer32, BitConverter.GetBytes(azh), true);
+                WriteValue(propertyStream, 0x10800003, PropertyType.Integer32, BitConverter.GetBytes(iconIndex), true);
             }
 
-            if (azi > 0u)
+            if (size > 0u)
             {
-                WriteValue(propertyStream, 0x0E080003, PropertyType.Integer32, BitConverter.GetBytes(azi), true);
+                WriteValue(propertyStream, 0x0E080003, PropertyType.Integer32, BitConverter.GetBytes(size), true);
             }
 
             if (messageFlags != null && messageFlags.Count > 0)
@@ -114,21 +114,21 @@ namespace Independentsoft.Msg
                 WriteValue(propertyStream, 0x0E070003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(messageFlags)), true);
             }
 
-            if (azj > 0u)
+            if (internetCodePage > 0u)
             {
-                WriteValue(propertyStream, 0x3FDE0003, PropertyType.Integer32, BitConverter.GetBytes(azj), true);
+                WriteValue(propertyStream, 0x3FDE0003, PropertyType.Integer32, BitConverter.GetBytes(internetCodePage), true);
             }
 
-            WriteBinary(entries, propertyStream, 32518, 0x00710102, azk);
+            WriteBinary(entries, propertyStream, 32518, 0x00710102, conversationIndex);
 
-            WriteBoolean(propertyStream, 0x10F4000B, azl);
-            WriteBoolean(propertyStream, 0x10F6000B, azm);
-            WriteBoolean(propertyStream, 0x10F5000B, azn);
-            WriteBoolean(propertyStream, 0x10F2000B, azo);
+            WriteBoolean(propertyStream, 0x10F4000B, isHidden);
+            WriteBoolean(propertyStream, 0x10F6000B, isReadOnly);
+            WriteBoolean(propertyStream, 0x10F5000B, isSystem);
+            WriteBoolean(propertyStream, 0x10F2000B, disableFullFidelity);
             WriteBoolean(propertyStream, 0x0E1B000B, attachments.Count > 0);
-            WriteBoolean(propertyStream, 0x0E1F000B, azq);
-            WriteBoolean(propertyStream, 0x0029000B, azr);
-            WriteBoolean(propertyStream, 0x0023000B, azs);
+            WriteBoolean(propertyStream, 0x0E1F000B, rtfInSync);
+            WriteBoolean(propertyStream, 0x0029000B, readReceiptRequested);
+            WriteBoolean(propertyStream, 0x0023000B, deliveryReportRequested);
 
             WriteBinary(entries, propertyStream, 32557, 0x10130102, azt);
 
@@ -177,11 +177,11 @@ namespace Independentsoft.Msg
             WriteBinary(entries, propertyStream, 30792, 0x003F0102, bah);
             WriteString(entries, propertyStream, 30807, 0x00400000, bai, terminatorLength);
             WriteBinary(entries, propertyStream, 30822, 0x00510102, baj);
-            WriteString(entries, propertyStream, 30733, 0x0C1E0000, bak, terminatorLength);
-            WriteString(entries, propertyStream, 30748, 0x0C1F0000, bal, terminatorLength);
+            WriteString(entries, propertyStream, 30733, 0x0C1E0000, senderAddressType, terminatorLength);
+            WriteString(entries, propertyStream, 30748, 0x0C1F0000, senderEmailAddress, terminatorLength);
             WriteString(entries, propertyStream, 30767, 0x5D010000, bam, terminatorLength);
-            WriteBinary(entries, propertyStream, 30782, 0x0C190102, ban);
-            WriteString(entries, propertyStream, 31173, 0x0C1A0000, bao, terminatorLength);
+            WriteBinary(entries, propertyStream, 30782, 0x0C190102, senderEntryId);
+            WriteString(entries, propertyStream, 31173, 0x0C1A0000, senderName, terminatorLength);
             WriteBinary(entries, propertyStream, 31188, 0x0C1D0102, bap);
             WriteString(entries, propertyStream, 31203, 0x00640000, baq, terminatorLength);
             WriteString(entries, propertyStream, 31218, 0x00650000, bar, terminatorLength);
@@ -189,18 +189,18 @@ namespace Independentsoft.Msg
             WriteBinary(entries, propertyStream, 31148, 0x00410102, bat);
             WriteString(entries, propertyStream, 31163, 0x00420000, bau, terminatorLength);
             WriteBinary(entries, propertyStream, 31050, 0x003B0102, bav);
-            WriteString(entries, propertyStream, 31057, 0x007D0000, baw, terminatorLength);
+            WriteString(entries, propertyStream, 31057, 0x007D0000, transportMessageHeaders, terminatorLength);
 
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8554, StandardPropertySet.Common, bbb, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8554, StandardPropertySet.Common, outlookVersion, terminatorLength);
 
-            if (bbc > 0u)
+            if (outlookInternalVersion > 0u)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8552, StandardPropertySet.Common, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(bbc));
+                WriteNamedValue(propertyStream, namedProperties, 0x8552, StandardPropertySet.Common, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(outlookInternalVersion));
             }
 
-            WriteNamedTime(propertyStream, namedProperties, 0x8516, StandardPropertySet.Common, bbd);
-            WriteNamedTime(propertyStream, namedProperties, 0x8517, StandardPropertySet.Common, bbe);
-            WriteNamedTime(propertyStream, namedProperties, 0x8560, StandardPropertySet.Common, bbf);
+            WriteNamedTime(propertyStream, namedProperties, 0x8516, StandardPropertySet.Common, commonStartTime);
+            WriteNamedTime(propertyStream, namedProperties, 0x8517, StandardPropertySet.Common, commonEndTime);
+            WriteNamedTime(propertyStream, namedProperties, 0x8560, StandardPropertySet.Common, flagDueBy);
 
             if (bbj.Count > 0)
             {
@@ -212,7 +212,7 @@ namespace Independentsoft.Msg
                 WriteNamedMultipleStrings(entries, propertyStream, namedProperties, 0x853A, StandardPropertySet.Common, bbk);
             }
 
-            if (bbl.Count > 0)
+            if (categories.Count > 0)
             {
                 NamedProperty keywordsProperty = new NamedProperty();
                 keywordsProperty.Name = atj.qum(32019);
@@ -220,25 +220,25 @@ namespace Independentsoft.Msg
                 keywordsProperty.Kind = NamedPropertyKind.String;
 
                 uint keywordsTag = GetNamedPropertyTag(namedProperties, keywordsProperty, multipleStringType);
-                WriteMultipleStrings(entries, propertyStream, GetNamedStreamName(keywordsTag), keywordsTag, bbl);
+                WriteMultipleStrings(entries, propertyStream, GetNamedStreamName(keywordsTag), keywordsTag, categories);
             }
 
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8535, StandardPropertySet.Common, bbm, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8534, StandardPropertySet.Common, bbn, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8580, StandardPropertySet.Common, bbt, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x851F, StandardPropertySet.Common, bbo, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8535, StandardPropertySet.Common, billingInformation, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8534, StandardPropertySet.Common, mileage, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8580, StandardPropertySet.Common, internetAccountName, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x851F, StandardPropertySet.Common, reminderSoundFile, terminatorLength);
 
-            WriteNamedBoolean(propertyStream, namedProperties, 0x8506, StandardPropertySet.Common, bbp);
-            WriteNamedBoolean(propertyStream, namedProperties, 0x851C, StandardPropertySet.Common, bbr);
-            WriteNamedBoolean(propertyStream, namedProperties, 0x851E, StandardPropertySet.Common, bbs);
+            WriteNamedBoolean(propertyStream, namedProperties, 0x8506, StandardPropertySet.Common, isPrivate);
+            WriteNamedBoolean(propertyStream, namedProperties, 0x851C, StandardPropertySet.Common, reminderOverrideDefault);
+            WriteNamedBoolean(propertyStream, namedProperties, 0x851E, StandardPropertySet.Common, reminderPlaySound);
 
-            WriteNamedTime(propertyStream, namedProperties, 0x820D, StandardPropertySet.Appointment, bbu);
-            WriteNamedTime(propertyStream, namedProperties, 0x820E, StandardPropertySet.Appointment, bbv);
+            WriteNamedTime(propertyStream, namedProperties, 0x820D, StandardPropertySet.Appointment, appointmentStartTime);
+            WriteNamedTime(propertyStream, namedProperties, 0x820E, StandardPropertySet.Appointment, appointmentEndTime);
 
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8208, StandardPropertySet.Appointment, bbx, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x0024, meetingPropertySet, bcc, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8234, StandardPropertySet.Appointment, bcd, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8232, StandardPropertySet.Appointment, bce, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8208, StandardPropertySet.Appointment, location, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x0024, meetingPropertySet, appointmentMessageClass, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8234, StandardPropertySet.Appointment, timeZone, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8232, StandardPropertySet.Appointment, recurrencePatternDescription, terminatorLength);
 
             if (busyStatus != Independentsoft.Msg.BusyStatus.None)
             {
@@ -262,22 +262,22 @@ namespace Independentsoft.Msg
 
             WriteNamedBinary(entries, propertyStream, namedProperties, 0x0003, meetingPropertySet, bcg);
 
-            if (bch > -1)
+            if (label > -1)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8214, StandardPropertySet.Appointment, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(bch));
+                WriteNamedValue(propertyStream, namedProperties, 0x8214, StandardPropertySet.Appointment, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(label));
             }
 
-            if (bci > 0u)
+            if (duration > 0u)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8213, StandardPropertySet.Appointment, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(bci));
+                WriteNamedValue(propertyStream, namedProperties, 0x8213, StandardPropertySet.Appointment, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(duration));
             }
 
-            WriteNamedString(entries, propertyStream, namedProperties, 0x811F, StandardPropertySet.Task, bcl, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x811F, StandardPropertySet.Task, owner, terminatorLength);
             WriteNamedString(entries, propertyStream, namedProperties, 0x8121, StandardPropertySet.Task, bcm, terminatorLength);
 
-            if (bcn > 0d)
+            if (percentComplete > 0d)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8102, StandardPropertySet.Task, 0x0005, PropertyType.Floating64, BitConverter.GetBytes(bcn / 100d));
+                WriteNamedValue(propertyStream, namedProperties, 0x8102, StandardPropertySet.Task, 0x0005, PropertyType.Floating64, BitConverter.GetBytes(percentComplete / 100d));
             }
 
             if (bco > 0u)
@@ -292,19 +292,19 @@ namespace Independentsoft.Msg
 
             WriteNamedBoolean(propertyStream, namedProperties, 0x8103, StandardPropertySet.Task, bcq);
             WriteNamedBoolean(propertyStream, namedProperties, 0x811C, StandardPropertySet.Task, bcr);
-            WriteNamedBoolean(propertyStream, namedProperties, 0x8223, StandardPropertySet.Appointment, bbg);
-            WriteNamedBoolean(propertyStream, namedProperties, 0x8215, StandardPropertySet.Appointment, bbw);
-            WriteNamedBoolean(propertyStream, namedProperties, 0x8503, StandardPropertySet.Common, bbq);
+            WriteNamedBoolean(propertyStream, namedProperties, 0x8223, StandardPropertySet.Appointment, isRecurring);
+            WriteNamedBoolean(propertyStream, namedProperties, 0x8215, StandardPropertySet.Appointment, isAllDayEvent);
+            WriteNamedBoolean(propertyStream, namedProperties, 0x8503, StandardPropertySet.Common, isReminderSet);
 
-            WriteNamedTime(propertyStream, namedProperties, 0x8502, StandardPropertySet.Common, bbh);
+            WriteNamedTime(propertyStream, namedProperties, 0x8502, StandardPropertySet.Common, reminderTime);
 
-            if (bbi > 0u)
+            if (reminderMinutesBeforeStart > 0u)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8501, StandardPropertySet.Common, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(bbi));
+                WriteNamedValue(propertyStream, namedProperties, 0x8501, StandardPropertySet.Common, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(reminderMinutesBeforeStart));
             }
 
-            WriteNamedTime(propertyStream, namedProperties, 0x8104, StandardPropertySet.Task, bcj);
-            WriteNamedTime(propertyStream, namedProperties, 0x8105, StandardPropertySet.Task, bck);
+            WriteNamedTime(propertyStream, namedProperties, 0x8104, StandardPropertySet.Task, taskStartDate);
+            WriteNamedTime(propertyStream, namedProperties, 0x8105, StandardPropertySet.Task, taskDueDate);
             WriteNamedTime(propertyStream, namedProperties, 0x810F, StandardPropertySet.Task, bcs);
 
             if (taskStatus != Independentsoft.Msg.TaskStatus.None)
@@ -492,9 +492,9 @@ namespace Independentsoft.Msg
             WriteNamedBinary(entries, propertyStream, namedProperties, 0x8095, StandardPropertySet.Address, bgn);
             WriteNamedBinary(entries, propertyStream, namedProperties, 0x80A5, StandardPropertySet.Address, bgo);
 
-            for (int i = 0; i < bgr.Count; i++)
+            for (int i = 0; i < extendedProperties.Count; i++)
             {
-                var extendedProperty = bgr[i];
+                var extendedProperty = extendedProperties[i];
 
                 if (extendedProperty.Value == null)
                 {
@@ -539,25 +539,25 @@ namespace Independentsoft.Msg
                 else if (type != PropertyType.MultipleCurrency && type != PropertyType.MultipleFloating32 && type != PropertyType.MultipleFloating64 && type != PropertyType.MultipleFloatingTime && type != PropertyType.MultipleGuid && type != PropertyType.MultipleInteger16 && type != PropertyType.MultipleInteger32 && type != PropertyType.MultipleInteger64 && type != PropertyType.MultipleString && type != PropertyType.MultipleString8 && type != PropertyType.MultipleTime)
                 {
                     byte[] data = extendedProperty.Value;
-                    bool isUnicode = bgx == System.Text.Encoding.Unicode || bgx is System.Text.UnicodeEncoding;
+                    bool isUnicode = encoding == System.Text.Encoding.Unicode || encoding is System.Text.UnicodeEncoding;
 
                     if (type == PropertyType.String && !isUnicode)
                     {
                         string text = System.Text.Encoding.Unicode.GetString(data, 0, data.Length);
-                        data = bgx.GetBytes(text);
+                        data = encoding.GetBytes(text);
                         tag = (uint)(32768 + index << 16) | stringType;
                     }
                     else if (type == PropertyType.String8 && isUnicode)
                     {
                         string text = System.Text.Encoding.UTF8.GetString(data, 0, data.Length);
-                        data = bgx.GetBytes(text);
+                        data = encoding.GetBytes(text);
                         tag = (uint)(32768 + index << 16) | stringType;
                     }
 
                     entries.Add(new Stream(GetNamedStreamName(tag), data));
 
                     PropertyType entryType = type == PropertyType.Binary || type == PropertyType.Object ? PropertyType.Integer32 : PropertyType.String8;
-                    WriteSize(propertyStream, tag, entryType, Util.GetSize(data, type, bgx));
+                    WriteSize(propertyStream, tag, entryType, Util.GetSize(data, type, encoding));
                 }
             }
 
@@ -589,7 +589,7 @@ namespace Independentsoft.Msg
 
                 if (recipient.DisplayName != null)
                 {
-                    byte[] buffer = bgx.GetBytes(recipient.DisplayName);
+                    byte[] buffer = encoding.GetBytes(recipient.DisplayName);
                     WriteStringBytes(storage.DirectoryEntries, recipientStream, 31303, 0x30010000, buffer, terminatorLength);
                     WriteStringBytes(storage.DirectoryEntries, recipientStream, 28924, 0x5FF60000, buffer, terminatorLength);
                 }
@@ -759,12 +759,12 @@ namespace Independentsoft.Msg
             propertyStream.Write(entry.GetBytes(), 0, 16);
         }
 
-        private static void WriteSize(MemoryStream propertyStream, uint tag, PropertyType type, uint azi)
+        private static void WriteSize(MemoryStream propertyStream, uint tag, PropertyType type, uint size)
         {
             MessageProperty entry = new MessageProperty();
             entry.Id = tag;
             entry.Type = type;
-            entry.Size = azi;
+            entry.Size = size;
             entry.IsReadable = true;
             entry.IsWritable = true;
             propertyStream.Write(entry.GetBytes(), 0, 16);
@@ -824,7 +824,7 @@ namespace Independentsoft.Msg
                 return;
             }
 
-            WriteStringBytes(entries, propertyStream, streamNameKey, propertyId, bgx.GetBytes(value), terminatorLength);
+            WriteStringBytes(entries, propertyStream, streamNameKey, propertyId, encoding.GetBytes(value), terminatorLength);
         }
 
         private void WriteStringBytes(DirectoryEntryList entries, MemoryStream propertyStream, int streamNameKey, uint propertyId, byte[] buffer, int terminatorLength)
@@ -839,7 +839,7 @@ namespace Independentsoft.Msg
 
             for (int i = 0; i < values.Count; i++)
             {
-                byte[] buffer = bgx.GetBytes(values[i] + atj.qum(31787));
+                byte[] buffer = encoding.GetBytes(values[i] + atj.qum(31787));
                 lengths.Write(BitConverter.GetBytes((uint)buffer.Length), 0, 4);
                 entries.Add(new Stream(streamName + atj.qum(32017) + string.Format(atj.qum(31863), i), buffer));
             }
@@ -948,7 +948,7 @@ namespace Independentsoft.Msg
             }
 
             uint tag = GetNamedPropertyTag(namedProperties, CreateNamedProperty(id, guid, NamedPropertyKind.String), stringType);
-            byte[] buffer = bgx.GetBytes(value);
+            byte[] buffer = encoding.GetBytes(value);
             entries.Add(new Stream(GetNamedStreamName(tag), buffer));
             WriteSize(propertyStream, tag, PropertyType.String8, (uint)(buffer.Length + terminatorLength));
             return buffer;
