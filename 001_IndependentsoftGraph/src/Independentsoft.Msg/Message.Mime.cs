@@ -196,9 +196,9 @@ namespace Independentsoft.Msg
 
 			if (message.From != null)
 			{
-				this.bar = message.From.EmailAddress;
-				this.bau = message.From.Name;
-				this.baq = atj.qum(28697);
+				this.sentRepresentingEmailAddress = message.From.EmailAddress;
+				this.sentRepresentingName = message.From.Name;
+				this.sentRepresentingAddressType = atj.qum(28697);
 			}
 
 			this.Subject = message.Subject;

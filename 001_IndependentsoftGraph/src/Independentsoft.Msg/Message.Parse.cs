@@ -10,7 +10,7 @@ namespace Independentsoft.Msg
         private void Parse(DirectoryEntryList directoryEntryList, IDictionary<string, string> valueDictionary)
         {
             int propertyIndex = 24;
-            ayb = new Dictionary<string, MessageProperty>();
+            properties = new Dictionary<string, MessageProperty>();
             Stream propertyStorage = (Stream)directoryEntryList[atj.qum(31832)];
 
             UInt32 recipientCount = 0;
@@ -66,14 +66,14 @@ namespace Independentsoft.Msg
                         string key = string.Format(atj.qum(31863), messageProperty.Id);
                         try
                         {
-                            ayb.Add(key, messageProperty);
+                            properties.Add(key, messageProperty);
                         }
                         catch (ArgumentException) { }
                     }
                 }
             }
 
-            MessageProperty propertyCodePage = ayb.ContainsKey(atj.qum(31756)) ? ayb[atj.qum(31756)] : null;
+            MessageProperty propertyCodePage = properties.ContainsKey(atj.qum(31756)) ? properties[atj.qum(31756)] : null;
             if (propertyCodePage != null)
             {
                 if (propertyCodePage.Value != null)
@@ -82,7 +82,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyInternetCodePage = ayb.ContainsKey(atj.qum(31751)) ? ayb[atj.qum(31751)] : null;
+            MessageProperty propertyInternetCodePage = properties.ContainsKey(atj.qum(31751)) ? properties[atj.qum(31751)] : null;
             if (propertyInternetCodePage != null)
             {
                 if (propertyInternetCodePage.Value != null)
@@ -108,7 +108,7 @@ namespace Independentsoft.Msg
                 catch { }
             }
 
-            MessageProperty propertyStoreSupportMask = ayb.ContainsKey(atj.qum(31774)) ? ayb[atj.qum(31774)] : null;
+            MessageProperty propertyStoreSupportMask = properties.ContainsKey(atj.qum(31774)) ? properties[atj.qum(31774)] : null;
             if (propertyStoreSupportMask != null)
             {
                 if (propertyStoreSupportMask.Value != null)
@@ -120,9 +120,9 @@ namespace Independentsoft.Msg
                     if ((supportMask & 262144) == 262144)
                     {
                         encoding = Encoding.Unicode;
-                        bgt = atj.qum(31761);
+                        stringTypeHex = atj.qum(31761);
                         stringType = 0x1F;
-                        bgv = atj.qum(31788);
+                        multipleStringTypeHex = atj.qum(31788);
                         multipleStringType = 4127;
                     }
                 }
@@ -130,7 +130,7 @@ namespace Independentsoft.Msg
 
             int byteLength = encoding.GetBytes(atj.qum(31787)).Length;
 
-            MessageProperty propertyCreationTime = ayb.ContainsKey(atj.qum(31781)) ? ayb[atj.qum(31781)] : null;
+            MessageProperty propertyCreationTime = properties.ContainsKey(atj.qum(31781)) ? properties[atj.qum(31781)] : null;
             if (propertyCreationTime != null)
             {
                 if (propertyCreationTime.Value != null)
@@ -151,7 +151,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyLastModificationTime = ayb.ContainsKey(atj.qum(31804)) ? ayb[atj.qum(31804)] : null;
+            MessageProperty propertyLastModificationTime = properties.ContainsKey(atj.qum(31804)) ? properties[atj.qum(31804)] : null;
             if (propertyLastModificationTime != null)
             {
                 if (propertyLastModificationTime.Value != null)
@@ -172,7 +172,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyClientSubmitTime = ayb.ContainsKey(atj.qum(31799)) ? ayb[atj.qum(31799)] : null;
+            MessageProperty propertyClientSubmitTime = properties.ContainsKey(atj.qum(31799)) ? properties[atj.qum(31799)] : null;
             if (propertyClientSubmitTime != null)
             {
                 if (propertyClientSubmitTime.Value != null)
@@ -193,7 +193,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyDeliveryTime = ayb.ContainsKey(atj.qum(32206)) ? ayb[atj.qum(32206)] : null;
+            MessageProperty propertyDeliveryTime = properties.ContainsKey(atj.qum(32206)) ? properties[atj.qum(32206)] : null;
             if (propertyDeliveryTime != null)
             {
                 if (propertyDeliveryTime.Value != null)
@@ -214,7 +214,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyReceiveTime = ayb.ContainsKey(atj.qum(32193)) ? ayb[atj.qum(32193)] : null;
+            MessageProperty propertyReceiveTime = properties.ContainsKey(atj.qum(32193)) ? properties[atj.qum(32193)] : null;
             if (propertyReceiveTime != null)
             {
                 if (propertyReceiveTime.Value != null)
@@ -235,7 +235,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyLastModicationTime = ayb.ContainsKey(atj.qum(32216)) ? ayb[atj.qum(32216)] : null;
+            MessageProperty propertyLastModicationTime = properties.ContainsKey(atj.qum(32216)) ? properties[atj.qum(32216)] : null;
             if (propertyLastModicationTime != null)
             {
                 if (propertyLastModicationTime.Value != null)
@@ -256,7 +256,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyRecordModificationTime = ayb.ContainsKey(atj.qum(32211)) ? ayb[atj.qum(32211)] : null;
+            MessageProperty propertyRecordModificationTime = properties.ContainsKey(atj.qum(32211)) ? properties[atj.qum(32211)] : null;
             if (propertyRecordModificationTime != null)
             {
                 if (propertyRecordModificationTime.Value != null)
@@ -277,7 +277,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyStartDate = ayb.ContainsKey(atj.qum(32234)) ? ayb[atj.qum(32234)] : null;
+            MessageProperty propertyStartDate = properties.ContainsKey(atj.qum(32234)) ? properties[atj.qum(32234)] : null;
             if (propertyStartDate != null)
             {
                 if (propertyStartDate.Value != null)
@@ -298,7 +298,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyEndDate = ayb.ContainsKey(atj.qum(32253)) ? ayb[atj.qum(32253)] : null;
+            MessageProperty propertyEndDate = properties.ContainsKey(atj.qum(32253)) ? properties[atj.qum(32253)] : null;
             if (propertyEndDate != null)
             {
                 if (propertyEndDate.Value != null)
@@ -307,7 +307,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyMessageSize = ayb.ContainsKey(atj.qum(32244)) ? ayb[atj.qum(32244)] : null;
+            MessageProperty propertyMessageSize = properties.ContainsKey(atj.qum(32244)) ? properties[atj.qum(32244)] : null;
             if (propertyMessageSize != null)
             {
                 if (propertyMessageSize.Value != null)
@@ -316,7 +316,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyMessageFlags = ayb.ContainsKey(atj.qum(32143)) ? ayb[atj.qum(32143)] : null;
+            MessageProperty propertyMessageFlags = properties.ContainsKey(atj.qum(32143)) ? properties[atj.qum(32143)] : null;
             if (propertyMessageFlags != null)
             {
                 if (propertyMessageFlags.Value != null)
@@ -326,7 +326,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyIsHidden = ayb.ContainsKey(atj.qum(32134)) ? ayb[atj.qum(32134)] : null;
+            MessageProperty propertyIsHidden = properties.ContainsKey(atj.qum(32134)) ? properties[atj.qum(32134)] : null;
             if (propertyIsHidden != null)
             {
                 if (propertyIsHidden.Value != null)
@@ -338,7 +338,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyIsRead = ayb.ContainsKey(atj.qum(32153)) ? ayb[atj.qum(32153)] : null;
+            MessageProperty propertyIsRead = properties.ContainsKey(atj.qum(32153)) ? properties[atj.qum(32153)] : null;
             if (propertyIsRead != null)
             {
                 if (propertyIsRead.Value != null)
@@ -350,7 +350,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyHasRead = ayb.ContainsKey(atj.qum(32144)) ? ayb[atj.qum(32144)] : null;
+            MessageProperty propertyHasRead = properties.ContainsKey(atj.qum(32144)) ? properties[atj.qum(32144)] : null;
             if (propertyHasRead != null)
             {
                 if (propertyHasRead.Value != null)
@@ -362,7 +362,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyHasAttachments = ayb.ContainsKey(atj.qum(32171)) ? ayb[atj.qum(32171)] : null;
+            MessageProperty propertyHasAttachments = properties.ContainsKey(atj.qum(32171)) ? properties[atj.qum(32171)] : null;
             if (propertyHasAttachments != null)
             {
                 if (propertyHasAttachments.Value != null)
@@ -374,7 +374,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyRtfInSync = ayb.ContainsKey(atj.qum(32162)) ? ayb[atj.qum(32162)] : null;
+            MessageProperty propertyRtfInSync = properties.ContainsKey(atj.qum(32162)) ? properties[atj.qum(32162)] : null;
             if (propertyRtfInSync != null)
             {
                 if (propertyRtfInSync.Value != null)
@@ -386,7 +386,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyIsConversationIndexTrackingEnabled = ayb.ContainsKey(atj.qum(32181)) ? ayb[atj.qum(32181)] : null;
+            MessageProperty propertyIsConversationIndexTrackingEnabled = properties.ContainsKey(atj.qum(32181)) ? properties[atj.qum(32181)] : null;
             if (propertyIsConversationIndexTrackingEnabled != null)
             {
                 if (propertyIsConversationIndexTrackingEnabled.Value != null)
@@ -398,7 +398,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyFlagStatus = ayb.ContainsKey(atj.qum(32076)) ? ayb[atj.qum(32076)] : null;
+            MessageProperty propertyFlagStatus = properties.ContainsKey(atj.qum(32076)) ? properties[atj.qum(32076)] : null;
             if (propertyFlagStatus != null)
             {
                 if (propertyFlagStatus.Value != null)
@@ -410,7 +410,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyIconIndex = ayb.ContainsKey(atj.qum(32071)) ? ayb[atj.qum(32071)] : null;
+            MessageProperty propertyIconIndex = properties.ContainsKey(atj.qum(32071)) ? properties[atj.qum(32071)] : null;
             if (propertyIconIndex != null)
             {
                 if (propertyIconIndex.Value != null)
@@ -422,7 +422,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyBccAddressType = ayb.ContainsKey(atj.qum(32094)) ? ayb[atj.qum(32094)] : null;
+            MessageProperty propertyBccAddressType = properties.ContainsKey(atj.qum(32094)) ? properties[atj.qum(32094)] : null;
             if (propertyBccAddressType != null)
             {
                 if (propertyBccAddressType.Value != null)
@@ -432,7 +432,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyCcAddressType = ayb.ContainsKey(atj.qum(32081)) ? ayb[atj.qum(32081)] : null;
+            MessageProperty propertyCcAddressType = properties.ContainsKey(atj.qum(32081)) ? properties[atj.qum(32081)] : null;
             if (propertyCcAddressType != null)
             {
                 if (propertyCcAddressType.Value != null)
@@ -442,7 +442,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyReceivedByAddressType = ayb.ContainsKey(atj.qum(32104)) ? ayb[atj.qum(32104)] : null;
+            MessageProperty propertyReceivedByAddressType = properties.ContainsKey(atj.qum(32104)) ? properties[atj.qum(32104)] : null;
             if (propertyReceivedByAddressType != null)
             {
                 if (propertyReceivedByAddressType.Value != null)
@@ -452,7 +452,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyReceivedRepresentingAddressType = ayb.ContainsKey(atj.qum(32099)) ? ayb[atj.qum(32099)] : null;
+            MessageProperty propertyReceivedRepresentingAddressType = properties.ContainsKey(atj.qum(32099)) ? properties[atj.qum(32099)] : null;
             if (propertyReceivedRepresentingAddressType != null)
             {
                 if (propertyReceivedRepresentingAddressType.Value != null)
@@ -462,7 +462,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyReplyRecipientAddressType = ayb.ContainsKey(atj.qum(32122)) ? ayb[atj.qum(32122)] : null;
+            MessageProperty propertyReplyRecipientAddressType = properties.ContainsKey(atj.qum(32122)) ? properties[atj.qum(32122)] : null;
             if (propertyReplyRecipientAddressType != null)
             {
                 if (propertyReplyRecipientAddressType.Value != null)
@@ -472,7 +472,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyRecipientType = ayb.ContainsKey(atj.qum(32013)) ? ayb[atj.qum(32013)] : null;
+            MessageProperty propertyRecipientType = properties.ContainsKey(atj.qum(32013)) ? properties[atj.qum(32013)] : null;
             if (propertyRecipientType != null)
             {
                 if (propertyRecipientType.Value != null)
@@ -482,7 +482,7 @@ namespace Independentsoft.Msg
                 }
             }
 
-            MessageProperty propertyObjectType = ayb.ContainsKey(atj.qum(32004)) ? ayb[atj.qum(32004)] : null;
+            MessageProperty propertyObjectType = properties.ContainsKey(atj.qum(32004)) ? properties[atj.qum(32004)] : null;
             if (propertyObjectType != null)
             {
                 if (propertyObjectType.Value != null)
@@ -502,9 +502,9 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -529,7 +529,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32031);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -553,7 +553,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32026);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -589,7 +589,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32026);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -625,7 +625,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32026);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -659,9 +659,9 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgv;
+                        propertyName += multipleStringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -669,7 +669,7 @@ namespace Independentsoft.Msg
                             {
                                 uint count = property.Size / 4;
 
-                                bbj = new List<string>();
+                                companies = new List<string>();
 
                                 for (int i = 0; i < count; i++)
                                 {
@@ -680,7 +680,7 @@ namespace Independentsoft.Msg
                                     {
                                         if (stream.Buffer != null)
                                         {
-                                            bbj.Add(encoding.GetString(stream.Buffer, 0, stream.Buffer.Length - byteLength));
+                                            companies.Add(encoding.GetString(stream.Buffer, 0, stream.Buffer.Length - byteLength));
                                         }
                                     }
                                 }
@@ -699,9 +699,9 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgv;
+                        propertyName += multipleStringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -709,7 +709,7 @@ namespace Independentsoft.Msg
                             {
                                 uint count = property.Size / 4;
 
-                                bbk = new List<string>();
+                                contacts = new List<string>();
 
                                 for (int i = 0; i < count; i++)
                                 {
@@ -720,7 +720,7 @@ namespace Independentsoft.Msg
                                     {
                                         if (stream.Buffer != null)
                                         {
-                                            bbk.Add(encoding.GetString(stream.Buffer, 0, stream.Buffer.Length - byteLength));
+                                            contacts.Add(encoding.GetString(stream.Buffer, 0, stream.Buffer.Length - byteLength));
                                         }
                                     }
                                 }
@@ -740,9 +740,9 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgv;
+                        propertyName += multipleStringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -786,9 +786,9 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -810,9 +810,9 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -834,9 +834,9 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -858,9 +858,9 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -884,7 +884,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32042);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -911,7 +911,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32042);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -938,7 +938,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32042);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -965,7 +965,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32026);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1001,7 +1001,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32026);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1035,9 +1035,9 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1059,9 +1059,9 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1083,9 +1083,9 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1107,9 +1107,9 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1133,13 +1133,13 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32033);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bcf = new RecurrencePattern(property.Value);
+                                recurrencePattern = new RecurrencePattern(property.Value);
                             }
                         }
                     }
@@ -1157,13 +1157,13 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32033);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bcf = new RecurrencePattern(property.Value);
+                                recurrencePattern = new RecurrencePattern(property.Value);
                             }
                         }
                     }
@@ -1181,7 +1181,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32031);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1206,7 +1206,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32031);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1231,7 +1231,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32031);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1256,7 +1256,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32031);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1281,13 +1281,13 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32033);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bcg = property.Value;
+                                globalObjectId = property.Value;
                             }
                         }
                     }
@@ -1305,7 +1305,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32031);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1329,7 +1329,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32031);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1351,9 +1351,9 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1375,15 +1375,15 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bcm = encoding.GetString(property.Value, 0, property.Value.Length);
+                                taskAssigner = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -1401,7 +1401,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32060);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1426,13 +1426,13 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32031);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bco = BitConverter.ToUInt32(property.Value, 0);
+                                taskActualEffort = BitConverter.ToUInt32(property.Value, 0);
                             }
                         }
                     }
@@ -1450,13 +1450,13 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32031);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bcp = BitConverter.ToUInt32(property.Value, 0);
+                                taskEstimatedEffort = BitConverter.ToUInt32(property.Value, 0);
                             }
                         }
                     }
@@ -1474,7 +1474,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32042);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1482,7 +1482,7 @@ namespace Independentsoft.Msg
                             {
                                 if (BitConverter.ToUInt16(property.Value, 0) > 0)
                                 {
-                                    bcq = true;
+                                    isTeamTask = true;
                                 }
                             }
                         }
@@ -1501,7 +1501,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32042);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1509,7 +1509,7 @@ namespace Independentsoft.Msg
                             {
                                 if (BitConverter.ToUInt16(property.Value, 0) > 0)
                                 {
-                                    bcr = true;
+                                    isTaskComplete = true;
                                 }
                             }
                         }
@@ -1528,7 +1528,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32042);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1555,7 +1555,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32042);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1582,7 +1582,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32042);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1609,7 +1609,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32026);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1645,7 +1645,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32031);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1669,7 +1669,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32026);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1705,7 +1705,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32026);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1741,7 +1741,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32026);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1756,7 +1756,7 @@ namespace Independentsoft.Msg
                                     DateTime returnDate = new DateTime(1601, 1, 1);
                                     try
                                     {
-                                        bcs = returnDate.AddTicks(fileTime).ToLocalTime();
+                                        taskDateCompleted = returnDate.AddTicks(fileTime).ToLocalTime();
                                     }
                                     catch (Exception) { }
                                 }
@@ -1777,7 +1777,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32031);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1802,7 +1802,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32031);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1827,7 +1827,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32031);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1852,13 +1852,13 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32031);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bcz = BitConverter.ToUInt32(property.Value, 0);
+                                noteTop = BitConverter.ToUInt32(property.Value, 0);
                             }
                         }
                     }
@@ -1876,13 +1876,13 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32031);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bcy = BitConverter.ToUInt32(property.Value, 0);
+                                noteLeft = BitConverter.ToUInt32(property.Value, 0);
                             }
                         }
                     }
@@ -1900,13 +1900,13 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32031);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bcx = BitConverter.ToUInt32(property.Value, 0);
+                                noteHeight = BitConverter.ToUInt32(property.Value, 0);
                             }
                         }
                     }
@@ -1924,13 +1924,13 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32031);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bcw = BitConverter.ToUInt32(property.Value, 0);
+                                noteWidth = BitConverter.ToUInt32(property.Value, 0);
                             }
                         }
                     }
@@ -1948,7 +1948,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32031);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1972,7 +1972,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32026);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -1987,7 +1987,7 @@ namespace Independentsoft.Msg
                                     DateTime returnDate = new DateTime(1601, 1, 1);
                                     try
                                     {
-                                        bdb = returnDate.AddTicks(fileTime).ToLocalTime();
+                                        journalStartTime = returnDate.AddTicks(fileTime).ToLocalTime();
                                     }
                                     catch (Exception) { }
                                 }
@@ -2008,7 +2008,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32026);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -2023,7 +2023,7 @@ namespace Independentsoft.Msg
                                     DateTime returnDate = new DateTime(1601, 1, 1);
                                     try
                                     {
-                                        bdc = returnDate.AddTicks(fileTime).ToLocalTime();
+                                        journalEndTime = returnDate.AddTicks(fileTime).ToLocalTime();
                                     }
                                     catch (Exception) { }
                                 }
@@ -2042,15 +2042,15 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bdd = encoding.GetString(property.Value, 0, property.Value.Length);
+                                journalType = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2066,15 +2066,15 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bde = encoding.GetString(property.Value, 0, property.Value.Length);
+                                journalTypeDescription = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2092,20 +2092,20 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32031);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bdf = BitConverter.ToUInt32(property.Value, 0);
+                                journalDuration = BitConverter.ToUInt32(property.Value, 0);
                             }
                         }
                     }
                 }
             }
 
-            MessageProperty replyRequestTime = ayb.ContainsKey(atj.qum(32059)) ? ayb[atj.qum(32059)] : null;
+            MessageProperty replyRequestTime = properties.ContainsKey(atj.qum(32059)) ? properties[atj.qum(32059)] : null;
             if (replyRequestTime != null)
             {
                 if (replyRequestTime.Value != null)
@@ -2119,25 +2119,25 @@ namespace Independentsoft.Msg
                         DateTime returnDate = new DateTime(1601, 1, 1);
                         try
                         {
-                            bdg = returnDate.AddTicks(fileTime).ToLocalTime();
+                            birthday = returnDate.AddTicks(fileTime).ToLocalTime();
                         }
                         catch (Exception) { }
                     }
                 }
             }
 
-            MessageProperty propertyReceivedByAddress = ayb.ContainsKey(atj.qum(32050) + bgv) ? ayb[atj.qum(32050) + bgv] : null;
+            MessageProperty propertyReceivedByAddress = properties.ContainsKey(atj.qum(32050) + multipleStringTypeHex) ? properties[atj.qum(32050) + multipleStringTypeHex] : null;
             if (propertyReceivedByAddress != null)
             {
                 if (propertyReceivedByAddress.Value != null)
                 {
                     uint streamCount = propertyReceivedByAddress.Size / 4;
 
-                    bdh = new List<string>();
+                    children = new List<string>();
 
                     for (int i = 0; i < streamCount; i++)
                     {
-                        string streamName = atj.qum(32457) + bgv + atj.qum(32017) + string.Format(atj.qum(31863), i);
+                        string streamName = atj.qum(32457) + multipleStringTypeHex + atj.qum(32017) + string.Format(atj.qum(31863), i);
 
                         Stream stream = (Stream)directoryEntryList[streamName];
 
@@ -2145,14 +2145,14 @@ namespace Independentsoft.Msg
                         {
                             if (stream.Buffer != null)
                             {
-                                bdh.Add(encoding.GetString(stream.Buffer, 0, stream.Buffer.Length - byteLength));
+                                children.Add(encoding.GetString(stream.Buffer, 0, stream.Buffer.Length - byteLength));
                             }
                         }
                     }
                 }
             }
 
-            MessageProperty propertyReceivedTime = ayb.ContainsKey(atj.qum(32472)) ? ayb[atj.qum(32472)] : null;
+            MessageProperty propertyReceivedTime = properties.ContainsKey(atj.qum(32472)) ? properties[atj.qum(32472)] : null;
             if (propertyReceivedTime != null)
             {
                 if (propertyReceivedTime.Value != null)
@@ -2166,14 +2166,14 @@ namespace Independentsoft.Msg
                         DateTime returnDate = new DateTime(1601, 1, 1);
                         try
                         {
-                            bfq = returnDate.AddTicks(fileTime).ToLocalTime();
+                            weddingAnniversary = returnDate.AddTicks(fileTime).ToLocalTime();
                         }
                         catch (Exception) { }
                     }
                 }
             }
 
-            MessageProperty propertyCommonAttachFlags = ayb.ContainsKey(atj.qum(32467)) ? ayb[atj.qum(32467)] : null;
+            MessageProperty propertyCommonAttachFlags = properties.ContainsKey(atj.qum(32467)) ? properties[atj.qum(32467)] : null;
             if (propertyCommonAttachFlags != null)
             {
                 if (propertyCommonAttachFlags.Value != null)
@@ -2194,7 +2194,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32031);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -2219,7 +2219,7 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32042);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
@@ -2227,7 +2227,7 @@ namespace Independentsoft.Msg
                             {
                                 if (BitConverter.ToUInt16(property.Value, 0) > 0)
                                 {
-                                    bft = true;
+                                    hasPicture = true;
                                 }
                             }
                         }
@@ -2244,15 +2244,15 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bfu = encoding.GetString(property.Value, 0, property.Value.Length);
+                                fileAs = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2268,15 +2268,15 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bfv = encoding.GetString(property.Value, 0, property.Value.Length);
+                                instantMessagingAddress = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2292,15 +2292,15 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bfw = encoding.GetString(property.Value, 0, property.Value.Length);
+                                freeBusyLocation = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2316,15 +2316,15 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bfx = encoding.GetString(property.Value, 0, property.Value.Length);
+                                businessAddress = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2340,15 +2340,15 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bfg = encoding.GetString(property.Value, 0, property.Value.Length);
+                                businessAddressStreet = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2364,15 +2364,15 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bfc = encoding.GetString(property.Value, 0, property.Value.Length);
+                                businessAddressCity = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2388,15 +2388,15 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bff = encoding.GetString(property.Value, 0, property.Value.Length);
+                                businessAddressState = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2412,15 +2412,15 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bfd = encoding.GetString(property.Value, 0, property.Value.Length);
+                                businessAddressPostalCode = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2436,15 +2436,15 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bfb = encoding.GetString(property.Value, 0, property.Value.Length);
+                                businessAddressCountry = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2460,15 +2460,15 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bfy = encoding.GetString(property.Value, 0, property.Value.Length);
+                                homeAddress = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2484,15 +2484,15 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bfz = encoding.GetString(property.Value, 0, property.Value.Length);
+                                otherAddress = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2508,15 +2508,15 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bga = encoding.GetString(property.Value, 0, property.Value.Length);
+                                email1Address = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2532,15 +2532,15 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bgb = encoding.GetString(property.Value, 0, property.Value.Length);
+                                email2Address = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2556,15 +2556,15 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bgc = encoding.GetString(property.Value, 0, property.Value.Length);
+                                email3Address = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2580,15 +2580,15 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bgd = encoding.GetString(property.Value, 0, property.Value.Length);
+                                email1OriginalDisplayName = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2604,15 +2604,15 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bge = encoding.GetString(property.Value, 0, property.Value.Length);
+                                email2OriginalDisplayName = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2628,15 +2628,15 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bgf = encoding.GetString(property.Value, 0, property.Value.Length);
+                                email3OriginalDisplayName = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2652,15 +2652,15 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bgg = encoding.GetString(property.Value, 0, property.Value.Length);
+                                email1DisplayName = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2676,15 +2676,15 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bgh = encoding.GetString(property.Value, 0, property.Value.Length);
+                                email2DisplayName = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2700,15 +2700,15 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bgi = encoding.GetString(property.Value, 0, property.Value.Length);
+                                email3DisplayName = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2724,15 +2724,15 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bgj = encoding.GetString(property.Value, 0, property.Value.Length);
+                                email1AddressType = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2748,15 +2748,15 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bgk = encoding.GetString(property.Value, 0, property.Value.Length);
+                                email2AddressType = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2772,15 +2772,15 @@ namespace Independentsoft.Msg
                     {
                         string propertyName = valueDictionary[propertyTagToFind];
 
-                        propertyName += bgt;
+                        propertyName += stringTypeHex;
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bgl = encoding.GetString(property.Value, 0, property.Value.Length);
+                                email3AddressType = encoding.GetString(property.Value, 0, property.Value.Length);
                             }
                         }
                     }
@@ -2798,13 +2798,13 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32033);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bgm = property.Value;
+                                email1OriginalEntryId = property.Value;
                             }
                         }
                     }
@@ -2822,13 +2822,13 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32033);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bgn = property.Value;
+                                email2OriginalEntryId = property.Value;
                             }
                         }
                     }
@@ -2846,13 +2846,13 @@ namespace Independentsoft.Msg
 
                         propertyName += atj.qum(32033);
 
-                        MessageProperty property = ayb.ContainsKey(propertyName) ? ayb[propertyName] : null;
+                        MessageProperty property = properties.ContainsKey(propertyName) ? properties[propertyName] : null;
 
                         if (property != null)
                         {
                             if (property.Value != null)
                             {
-                                bgo = property.Value;
+                                email3OriginalEntryId = property.Value;
                             }
                         }
                     }
@@ -2881,11 +2881,11 @@ namespace Independentsoft.Msg
                         {
                             string searchString = valueDictionary[propertyTag];
 
-                            foreach (string propertyKey in ayb.Keys)
+                            foreach (string propertyKey in properties.Keys)
                             {
                                 if (propertyKey.StartsWith(searchString))
                                 {
-                                    MessageProperty property = ayb[propertyKey];
+                                    MessageProperty property = properties[propertyKey];
                                     extendedProperties[i].Tag.Type = property.Type;
 
                                     if (extendedProperties[i].Tag.Type == PropertyType.MultipleBinary)
@@ -2953,115 +2953,115 @@ namespace Independentsoft.Msg
                 }
             }
 
-            Stream messageClassStream = (Stream)directoryEntryList[atj.qum(32481) + bgt];
-            Stream subjectStream = (Stream)directoryEntryList[atj.qum(32496) + bgt];
-            Stream subjectPrefixStream = (Stream)directoryEntryList[atj.qum(32387) + bgt];
-            Stream conversationTopicStream = (Stream)directoryEntryList[atj.qum(32402) + bgt];
-            Stream displayBccStream = (Stream)directoryEntryList[atj.qum(32445) + bgt];
-            Stream displayCcStream = (Stream)directoryEntryList[atj.qum(32332) + bgt];
-            Stream displayToStream = (Stream)directoryEntryList[atj.qum(32351) + bgt];
-            Stream originalDisplayToStream = (Stream)directoryEntryList[atj.qum(32366) + bgt];
-            Stream replyToStream = (Stream)directoryEntryList[atj.qum(32377) + bgt];
-            Stream normalizedSubjectStream = (Stream)directoryEntryList[atj.qum(32264) + bgt];
-            Stream bodyStream = (Stream)directoryEntryList[atj.qum(32283) + bgt];
+            Stream messageClassStream = (Stream)directoryEntryList[atj.qum(32481) + stringTypeHex];
+            Stream subjectStream = (Stream)directoryEntryList[atj.qum(32496) + stringTypeHex];
+            Stream subjectPrefixStream = (Stream)directoryEntryList[atj.qum(32387) + stringTypeHex];
+            Stream conversationTopicStream = (Stream)directoryEntryList[atj.qum(32402) + stringTypeHex];
+            Stream displayBccStream = (Stream)directoryEntryList[atj.qum(32445) + stringTypeHex];
+            Stream displayCcStream = (Stream)directoryEntryList[atj.qum(32332) + stringTypeHex];
+            Stream displayToStream = (Stream)directoryEntryList[atj.qum(32351) + stringTypeHex];
+            Stream originalDisplayToStream = (Stream)directoryEntryList[atj.qum(32366) + stringTypeHex];
+            Stream replyToStream = (Stream)directoryEntryList[atj.qum(32377) + stringTypeHex];
+            Stream normalizedSubjectStream = (Stream)directoryEntryList[atj.qum(32264) + stringTypeHex];
+            Stream bodyStream = (Stream)directoryEntryList[atj.qum(32283) + stringTypeHex];
             Stream rtfCompressedStream = (Stream)directoryEntryList[atj.qum(32298)];
             Stream ayoStream = (Stream)directoryEntryList[atj.qum(32305)];
             Stream changeKeyStream = (Stream)directoryEntryList[atj.qum(32732)];
             Stream ayqStream = (Stream)directoryEntryList[atj.qum(32747)];
             Stream readReceiptEntryIdStream = (Stream)directoryEntryList[atj.qum(32758)];
             Stream readReceiptSearchKeyStream = (Stream)directoryEntryList[atj.qum(32669)];
-            Stream reportTextStream = (Stream)directoryEntryList[atj.qum(32680) + bgt];
-            Stream creatorNameStream = (Stream)directoryEntryList[atj.qum(32699) + bgt];
-            Stream lastModifierNameStream = (Stream)directoryEntryList[atj.qum(32586) + bgt];
-            Stream internetMessageIdStream = (Stream)directoryEntryList[atj.qum(32597) + bgt];
-            Stream inReplyToStream = (Stream)directoryEntryList[atj.qum(32612) + bgt];
-            Stream internetReferencesStream = (Stream)directoryEntryList[atj.qum(32631) + bgt];
+            Stream reportTextStream = (Stream)directoryEntryList[atj.qum(32680) + stringTypeHex];
+            Stream creatorNameStream = (Stream)directoryEntryList[atj.qum(32699) + stringTypeHex];
+            Stream lastModifierNameStream = (Stream)directoryEntryList[atj.qum(32586) + stringTypeHex];
+            Stream internetMessageIdStream = (Stream)directoryEntryList[atj.qum(32597) + stringTypeHex];
+            Stream inReplyToStream = (Stream)directoryEntryList[atj.qum(32612) + stringTypeHex];
+            Stream internetReferencesStream = (Stream)directoryEntryList[atj.qum(32631) + stringTypeHex];
             Stream conversationIndexStream = (Stream)directoryEntryList[atj.qum(32518)];
-            Stream aztStream = (Stream)directoryEntryList[atj.qum(32557)];
-            Stream aztEncodedStream = (Stream)directoryEntryList[atj.qum(32568) + bgt];
-            Stream baaStream = (Stream)directoryEntryList[atj.qum(30923) + bgt];
-            Stream babStream = (Stream)directoryEntryList[atj.qum(30938) + bgt];
-            Stream bacStream = (Stream)directoryEntryList[atj.qum(30949)];
-            Stream badStream = (Stream)directoryEntryList[atj.qum(30960) + bgt];
-            Stream baeStream = (Stream)directoryEntryList[atj.qum(30851)];
-            Stream bafStream = (Stream)directoryEntryList[atj.qum(30894) + bgt];
-            Stream bagStream = (Stream)directoryEntryList[atj.qum(30905) + bgt];
-            Stream bahStream = (Stream)directoryEntryList[atj.qum(30792)];
-            Stream baiStream = (Stream)directoryEntryList[atj.qum(30807) + bgt];
-            Stream bajStream = (Stream)directoryEntryList[atj.qum(30822)];
-            Stream senderAddressTypeStream = (Stream)directoryEntryList[atj.qum(30733) + bgt];
-            Stream senderEmailAddressStream = (Stream)directoryEntryList[atj.qum(30748) + bgt];
-            Stream bamStream = (Stream)directoryEntryList[atj.qum(30767) + bgt];
+            Stream bodyHtmlStream = (Stream)directoryEntryList[atj.qum(32557)];
+            Stream bodyHtmlEncodedStream = (Stream)directoryEntryList[atj.qum(32568) + stringTypeHex];
+            Stream receivedRepresentingAddressTypeStream = (Stream)directoryEntryList[atj.qum(30923) + stringTypeHex];
+            Stream receivedRepresentingEmailAddressStream = (Stream)directoryEntryList[atj.qum(30938) + stringTypeHex];
+            Stream receivedRepresentingEntryIdStream = (Stream)directoryEntryList[atj.qum(30949)];
+            Stream receivedRepresentingNameStream = (Stream)directoryEntryList[atj.qum(30960) + stringTypeHex];
+            Stream receivedRepresentingSearchKeyStream = (Stream)directoryEntryList[atj.qum(30851)];
+            Stream receivedByAddressTypeStream = (Stream)directoryEntryList[atj.qum(30894) + stringTypeHex];
+            Stream receivedByEmailAddressStream = (Stream)directoryEntryList[atj.qum(30905) + stringTypeHex];
+            Stream receivedByEntryIdStream = (Stream)directoryEntryList[atj.qum(30792)];
+            Stream receivedByNameStream = (Stream)directoryEntryList[atj.qum(30807) + stringTypeHex];
+            Stream receivedBySearchKeyStream = (Stream)directoryEntryList[atj.qum(30822)];
+            Stream senderAddressTypeStream = (Stream)directoryEntryList[atj.qum(30733) + stringTypeHex];
+            Stream senderEmailAddressStream = (Stream)directoryEntryList[atj.qum(30748) + stringTypeHex];
+            Stream senderSmtpAddressStream = (Stream)directoryEntryList[atj.qum(30767) + stringTypeHex];
             Stream senderEntryIdStream = (Stream)directoryEntryList[atj.qum(30782)];
-            Stream senderNameStream = (Stream)directoryEntryList[atj.qum(31173) + bgt];
-            Stream bapStream = (Stream)directoryEntryList[atj.qum(31188)];
-            Stream baqStream = (Stream)directoryEntryList[atj.qum(31203) + bgt];
-            Stream barStream = (Stream)directoryEntryList[atj.qum(31218) + bgt];
-            Stream basStream = (Stream)directoryEntryList[atj.qum(31133) + bgt];
-            Stream batStream = (Stream)directoryEntryList[atj.qum(31148)];
-            Stream bauStream = (Stream)directoryEntryList[atj.qum(31163) + bgt];
-            Stream bavStream = (Stream)directoryEntryList[atj.qum(31050)];
-            Stream transportMessageHeadersStream = (Stream)directoryEntryList[atj.qum(31057) + bgt];
-            Stream bdiStream = (Stream)directoryEntryList[atj.qum(31072) + bgt];
-            Stream bdjStream = (Stream)directoryEntryList[atj.qum(31091) + bgt];
-            Stream bdlStream = (Stream)directoryEntryList[atj.qum(30978) + bgt];
-            Stream bdmStream = (Stream)directoryEntryList[atj.qum(31021) + bgt];
-            Stream bdnStream = (Stream)directoryEntryList[atj.qum(31036) + bgt];
-            Stream bdoStream = (Stream)directoryEntryList[atj.qum(31439) + bgt];
-            Stream bdpStream = (Stream)directoryEntryList[atj.qum(31454) + bgt];
-            Stream bdqStream = (Stream)directoryEntryList[atj.qum(31465) + bgt];
-            Stream bdrStream = (Stream)directoryEntryList[atj.qum(31480) + bgt];
-            Stream bdsStream = (Stream)directoryEntryList[atj.qum(31371) + bgt];
-            Stream bdtStream = (Stream)directoryEntryList[atj.qum(31386) + bgt];
-            Stream bduStream = (Stream)directoryEntryList[atj.qum(31397) + bgt];
-            Stream bdvStream = (Stream)directoryEntryList[atj.qum(31412) + bgt];
-            Stream bdwStream = (Stream)directoryEntryList[atj.qum(31303) + bgt];
-            Stream bdxStream = (Stream)directoryEntryList[atj.qum(31318) + bgt];
-            Stream bdyStream = (Stream)directoryEntryList[atj.qum(31329) + bgt];
-            Stream bdzStream = (Stream)directoryEntryList[atj.qum(31344) + bgt];
-            Stream beaStream = (Stream)directoryEntryList[atj.qum(31235) + bgt];
-            Stream bebStream = (Stream)directoryEntryList[atj.qum(31250) + bgt];
-            Stream becStream = (Stream)directoryEntryList[atj.qum(31293) + bgt];
-            Stream bedStream = (Stream)directoryEntryList[atj.qum(31692) + bgt];
-            Stream beeStream = (Stream)directoryEntryList[atj.qum(31711) + bgt];
-            Stream befStream = (Stream)directoryEntryList[atj.qum(31726) + bgt];
-            Stream begStream = (Stream)directoryEntryList[atj.qum(31737) + bgt];
-            Stream behStream = (Stream)directoryEntryList[atj.qum(31624) + bgt];
-            Stream beiStream = (Stream)directoryEntryList[atj.qum(31643) + bgt];
-            Stream bejStream = (Stream)directoryEntryList[atj.qum(31658) + bgt];
-            Stream bekStream = (Stream)directoryEntryList[atj.qum(31669) + bgt];
-            Stream belStream = (Stream)directoryEntryList[atj.qum(31556) + bgt];
-            Stream bemStream = (Stream)directoryEntryList[atj.qum(31575) + bgt];
-            Stream benStream = (Stream)directoryEntryList[atj.qum(31590) + bgt];
-            Stream beoStream = (Stream)directoryEntryList[atj.qum(31601) + bgt];
-            Stream bepStream = (Stream)directoryEntryList[atj.qum(31488) + bgt];
-            Stream beqStream = (Stream)directoryEntryList[atj.qum(31507) + bgt];
-            Stream berStream = (Stream)directoryEntryList[atj.qum(31522) + bgt];
-            Stream bdkStream = (Stream)directoryEntryList[atj.qum(29901) + bgt];
-            Stream besStream = (Stream)directoryEntryList[atj.qum(29916) + bgt];
-            Stream betStream = (Stream)directoryEntryList[atj.qum(29935) + bgt];
-            Stream beuStream = (Stream)directoryEntryList[atj.qum(29950) + bgt];
-            Stream bevStream = (Stream)directoryEntryList[atj.qum(29833) + bgt];
-            Stream bewStream = (Stream)directoryEntryList[atj.qum(29848) + bgt];
-            Stream bexStream = (Stream)directoryEntryList[atj.qum(29867) + bgt];
-            Stream beyStream = (Stream)directoryEntryList[atj.qum(29882) + bgt];
-            Stream bezStream = (Stream)directoryEntryList[atj.qum(29765) + bgt];
-            Stream bfaStream = (Stream)directoryEntryList[atj.qum(29780) + bgt];
-            Stream bfcStream = (Stream)directoryEntryList[atj.qum(29799) + bgt];
-            Stream bfbStream = (Stream)directoryEntryList[atj.qum(29814) + bgt];
-            Stream bfdStream = (Stream)directoryEntryList[atj.qum(29697) + bgt];
-            Stream bfeStream = (Stream)directoryEntryList[atj.qum(29712) + bgt];
-            Stream bffStream = (Stream)directoryEntryList[atj.qum(29731) + bgt];
-            Stream bfgStream = (Stream)directoryEntryList[atj.qum(29746) + bgt];
-            Stream bfhStream = (Stream)directoryEntryList[atj.qum(30173) + bgt];
-            Stream bfiStream = (Stream)directoryEntryList[atj.qum(30188) + bgt];
-            Stream bfjStream = (Stream)directoryEntryList[atj.qum(30207) + bgt];
-            Stream bfkStream = (Stream)directoryEntryList[atj.qum(30094) + bgt];
-            Stream bflStream = (Stream)directoryEntryList[atj.qum(30105) + bgt];
-            Stream bfmStream = (Stream)directoryEntryList[atj.qum(30120) + bgt];
-            Stream bfnStream = (Stream)directoryEntryList[atj.qum(30139) + bgt];
-            Stream bfoStream = (Stream)directoryEntryList[atj.qum(30026) + bgt];
-            Stream bfpStream = (Stream)directoryEntryList[atj.qum(30037) + bgt];
+            Stream senderNameStream = (Stream)directoryEntryList[atj.qum(31173) + stringTypeHex];
+            Stream senderSearchKeyStream = (Stream)directoryEntryList[atj.qum(31188)];
+            Stream sentRepresentingAddressTypeStream = (Stream)directoryEntryList[atj.qum(31203) + stringTypeHex];
+            Stream sentRepresentingEmailAddressStream = (Stream)directoryEntryList[atj.qum(31218) + stringTypeHex];
+            Stream sentRepresentingSmtpAddressStream = (Stream)directoryEntryList[atj.qum(31133) + stringTypeHex];
+            Stream sentRepresentingEntryIdStream = (Stream)directoryEntryList[atj.qum(31148)];
+            Stream sentRepresentingNameStream = (Stream)directoryEntryList[atj.qum(31163) + stringTypeHex];
+            Stream sentRepresentingSearchKeyStream = (Stream)directoryEntryList[atj.qum(31050)];
+            Stream transportMessageHeadersStream = (Stream)directoryEntryList[atj.qum(31057) + stringTypeHex];
+            Stream assistantNameStream = (Stream)directoryEntryList[atj.qum(31072) + stringTypeHex];
+            Stream assistantPhoneStream = (Stream)directoryEntryList[atj.qum(31091) + stringTypeHex];
+            Stream businessPhone2Stream = (Stream)directoryEntryList[atj.qum(30978) + stringTypeHex];
+            Stream businessFaxStream = (Stream)directoryEntryList[atj.qum(31021) + stringTypeHex];
+            Stream businessHomePageStream = (Stream)directoryEntryList[atj.qum(31036) + stringTypeHex];
+            Stream callbackPhoneStream = (Stream)directoryEntryList[atj.qum(31439) + stringTypeHex];
+            Stream carPhoneStream = (Stream)directoryEntryList[atj.qum(31454) + stringTypeHex];
+            Stream mobilePhoneStream = (Stream)directoryEntryList[atj.qum(31465) + stringTypeHex];
+            Stream companyMainPhoneStream = (Stream)directoryEntryList[atj.qum(31480) + stringTypeHex];
+            Stream companyNameStream = (Stream)directoryEntryList[atj.qum(31371) + stringTypeHex];
+            Stream computerNetworkNameStream = (Stream)directoryEntryList[atj.qum(31386) + stringTypeHex];
+            Stream customerIdStream = (Stream)directoryEntryList[atj.qum(31397) + stringTypeHex];
+            Stream departmentNameStream = (Stream)directoryEntryList[atj.qum(31412) + stringTypeHex];
+            Stream bdwStream = (Stream)directoryEntryList[atj.qum(31303) + stringTypeHex];
+            Stream displayNamePrefixStream = (Stream)directoryEntryList[atj.qum(31318) + stringTypeHex];
+            Stream ftpSiteStream = (Stream)directoryEntryList[atj.qum(31329) + stringTypeHex];
+            Stream generationStream = (Stream)directoryEntryList[atj.qum(31344) + stringTypeHex];
+            Stream givenNameStream = (Stream)directoryEntryList[atj.qum(31235) + stringTypeHex];
+            Stream governmentIdNumberStream = (Stream)directoryEntryList[atj.qum(31250) + stringTypeHex];
+            Stream hobbiesStream = (Stream)directoryEntryList[atj.qum(31293) + stringTypeHex];
+            Stream homePhone2Stream = (Stream)directoryEntryList[atj.qum(31692) + stringTypeHex];
+            Stream homeAddressCityStream = (Stream)directoryEntryList[atj.qum(31711) + stringTypeHex];
+            Stream homeAddressCountryStream = (Stream)directoryEntryList[atj.qum(31726) + stringTypeHex];
+            Stream homeAddressPostalCodeStream = (Stream)directoryEntryList[atj.qum(31737) + stringTypeHex];
+            Stream homeAddressPostOfficeBoxStream = (Stream)directoryEntryList[atj.qum(31624) + stringTypeHex];
+            Stream homeAddressStateStream = (Stream)directoryEntryList[atj.qum(31643) + stringTypeHex];
+            Stream homeAddressStreetStream = (Stream)directoryEntryList[atj.qum(31658) + stringTypeHex];
+            Stream homeFaxStream = (Stream)directoryEntryList[atj.qum(31669) + stringTypeHex];
+            Stream homePhoneStream = (Stream)directoryEntryList[atj.qum(31556) + stringTypeHex];
+            Stream initialsStream = (Stream)directoryEntryList[atj.qum(31575) + stringTypeHex];
+            Stream isdnStream = (Stream)directoryEntryList[atj.qum(31590) + stringTypeHex];
+            Stream managerNameStream = (Stream)directoryEntryList[atj.qum(31601) + stringTypeHex];
+            Stream middleNameStream = (Stream)directoryEntryList[atj.qum(31488) + stringTypeHex];
+            Stream nicknameStream = (Stream)directoryEntryList[atj.qum(31507) + stringTypeHex];
+            Stream officeLocationStream = (Stream)directoryEntryList[atj.qum(31522) + stringTypeHex];
+            Stream businessPhoneStream = (Stream)directoryEntryList[atj.qum(29901) + stringTypeHex];
+            Stream otherAddressCityStream = (Stream)directoryEntryList[atj.qum(29916) + stringTypeHex];
+            Stream otherAddressCountryStream = (Stream)directoryEntryList[atj.qum(29935) + stringTypeHex];
+            Stream otherAddressPostalCodeStream = (Stream)directoryEntryList[atj.qum(29950) + stringTypeHex];
+            Stream otherAddressStateStream = (Stream)directoryEntryList[atj.qum(29833) + stringTypeHex];
+            Stream otherAddressStreetStream = (Stream)directoryEntryList[atj.qum(29848) + stringTypeHex];
+            Stream otherPhoneStream = (Stream)directoryEntryList[atj.qum(29867) + stringTypeHex];
+            Stream pagerStream = (Stream)directoryEntryList[atj.qum(29882) + stringTypeHex];
+            Stream personalHomePageStream = (Stream)directoryEntryList[atj.qum(29765) + stringTypeHex];
+            Stream postalAddressStream = (Stream)directoryEntryList[atj.qum(29780) + stringTypeHex];
+            Stream businessAddressCityStream = (Stream)directoryEntryList[atj.qum(29799) + stringTypeHex];
+            Stream businessAddressCountryStream = (Stream)directoryEntryList[atj.qum(29814) + stringTypeHex];
+            Stream businessAddressPostalCodeStream = (Stream)directoryEntryList[atj.qum(29697) + stringTypeHex];
+            Stream businessAddressPostOfficeBoxStream = (Stream)directoryEntryList[atj.qum(29712) + stringTypeHex];
+            Stream businessAddressStateStream = (Stream)directoryEntryList[atj.qum(29731) + stringTypeHex];
+            Stream businessAddressStreetStream = (Stream)directoryEntryList[atj.qum(29746) + stringTypeHex];
+            Stream primaryFaxStream = (Stream)directoryEntryList[atj.qum(30173) + stringTypeHex];
+            Stream primaryPhoneStream = (Stream)directoryEntryList[atj.qum(30188) + stringTypeHex];
+            Stream professionStream = (Stream)directoryEntryList[atj.qum(30207) + stringTypeHex];
+            Stream radioPhoneStream = (Stream)directoryEntryList[atj.qum(30094) + stringTypeHex];
+            Stream spouseNameStream = (Stream)directoryEntryList[atj.qum(30105) + stringTypeHex];
+            Stream surnameStream = (Stream)directoryEntryList[atj.qum(30120) + stringTypeHex];
+            Stream telexStream = (Stream)directoryEntryList[atj.qum(30139) + stringTypeHex];
+            Stream titleStream = (Stream)directoryEntryList[atj.qum(30026) + stringTypeHex];
+            Stream ttyTddPhoneStream = (Stream)directoryEntryList[atj.qum(30037) + stringTypeHex];
 
             if (messageClassStream != null)
             {
@@ -3231,13 +3231,13 @@ namespace Independentsoft.Msg
                     conversationIndex = conversationIndexStream.Buffer;
                 }
             }
-            if (aztStream != null && aztStream.Buffer != null)
+            if (bodyHtmlStream != null && bodyHtmlStream.Buffer != null)
             {
-                azt = aztStream.Buffer;
+                bodyHtml = bodyHtmlStream.Buffer;
             }
-            else if (aztEncodedStream != null)
+            else if (bodyHtmlEncodedStream != null)
             {
-                if (aztEncodedStream.Buffer != null)
+                if (bodyHtmlEncodedStream.Buffer != null)
                 {
                     System.Text.Encoding encoding = null;
                     try
@@ -3248,18 +3248,18 @@ namespace Independentsoft.Msg
 
                     if (internetCodePage > 0 && encoding != null)
                     {
-                        string value = encoding.GetString(aztEncodedStream.Buffer, 0, aztEncodedStream.Buffer.Length);
-                        azt = encoding.GetBytes(value);
+                        string value = encoding.GetString(bodyHtmlEncodedStream.Buffer, 0, bodyHtmlEncodedStream.Buffer.Length);
+                        bodyHtml = encoding.GetBytes(value);
                     }
-                    else if (Utf8Helper.IsUTF8Bytes(aztEncodedStream.Buffer, aztEncodedStream.Buffer.Length))
+                    else if (Utf8Helper.IsUTF8Bytes(bodyHtmlEncodedStream.Buffer, bodyHtmlEncodedStream.Buffer.Length))
                     {
                         var utf8Encoding = System.Text.Encoding.UTF8;
-                        string value = utf8Encoding.GetString(aztEncodedStream.Buffer, 0, aztEncodedStream.Buffer.Length);
-                        azt = utf8Encoding.GetBytes(value);
+                        string value = utf8Encoding.GetString(bodyHtmlEncodedStream.Buffer, 0, bodyHtmlEncodedStream.Buffer.Length);
+                        bodyHtml = utf8Encoding.GetBytes(value);
                     }
                     else
                     {
-                        string value = this.encoding.GetString(aztEncodedStream.Buffer, 0, aztEncodedStream.Buffer.Length);
+                        string value = this.encoding.GetString(bodyHtmlEncodedStream.Buffer, 0, bodyHtmlEncodedStream.Buffer.Length);
                         Encoding charsetEncoding = System.Text.Encoding.UTF7;
                         int index = value.IndexOf(atj.qum(30052));
                         if (index > 0)
@@ -3275,79 +3275,79 @@ namespace Independentsoft.Msg
                             }
                         }
 
-                        value = charsetEncoding.GetString(aztEncodedStream.Buffer, 0, aztEncodedStream.Buffer.Length);
-                        azt = charsetEncoding.GetBytes(value);
+                        value = charsetEncoding.GetString(bodyHtmlEncodedStream.Buffer, 0, bodyHtmlEncodedStream.Buffer.Length);
+                        bodyHtml = charsetEncoding.GetBytes(value);
                     }
                 }
             }
-            if (baaStream != null)
+            if (receivedRepresentingAddressTypeStream != null)
             {
-                if (baaStream.Buffer != null)
+                if (receivedRepresentingAddressTypeStream.Buffer != null)
                 {
-                    baa = encoding.GetString(baaStream.Buffer, 0, baaStream.Buffer.Length);
+                    receivedRepresentingAddressType = encoding.GetString(receivedRepresentingAddressTypeStream.Buffer, 0, receivedRepresentingAddressTypeStream.Buffer.Length);
                 }
             }
-            if (babStream != null)
+            if (receivedRepresentingEmailAddressStream != null)
             {
-                if (babStream.Buffer != null)
+                if (receivedRepresentingEmailAddressStream.Buffer != null)
                 {
-                    bab = encoding.GetString(babStream.Buffer, 0, babStream.Buffer.Length);
+                    receivedRepresentingEmailAddress = encoding.GetString(receivedRepresentingEmailAddressStream.Buffer, 0, receivedRepresentingEmailAddressStream.Buffer.Length);
                 }
             }
-            if (bacStream != null)
+            if (receivedRepresentingEntryIdStream != null)
             {
-                if (bacStream.Buffer != null)
+                if (receivedRepresentingEntryIdStream.Buffer != null)
                 {
-                    bac = bacStream.Buffer;
+                    receivedRepresentingEntryId = receivedRepresentingEntryIdStream.Buffer;
                 }
             }
-            if (badStream != null)
+            if (receivedRepresentingNameStream != null)
             {
-                if (badStream.Buffer != null)
+                if (receivedRepresentingNameStream.Buffer != null)
                 {
-                    bad = encoding.GetString(badStream.Buffer, 0, badStream.Buffer.Length);
+                    receivedRepresentingName = encoding.GetString(receivedRepresentingNameStream.Buffer, 0, receivedRepresentingNameStream.Buffer.Length);
                 }
             }
-            if (baeStream != null)
+            if (receivedRepresentingSearchKeyStream != null)
             {
-                if (baeStream.Buffer != null)
+                if (receivedRepresentingSearchKeyStream.Buffer != null)
                 {
-                    bae = baeStream.Buffer;
+                    receivedRepresentingSearchKey = receivedRepresentingSearchKeyStream.Buffer;
                 }
             }
-            if (bafStream != null)
+            if (receivedByAddressTypeStream != null)
             {
-                if (bafStream.Buffer != null)
+                if (receivedByAddressTypeStream.Buffer != null)
                 {
-                    baf = encoding.GetString(bafStream.Buffer, 0, bafStream.Buffer.Length);
+                    receivedByAddressType = encoding.GetString(receivedByAddressTypeStream.Buffer, 0, receivedByAddressTypeStream.Buffer.Length);
                 }
             }
-            if (bagStream != null)
+            if (receivedByEmailAddressStream != null)
             {
-                if (bagStream.Buffer != null)
+                if (receivedByEmailAddressStream.Buffer != null)
                 {
-                    bag = encoding.GetString(bagStream.Buffer, 0, bagStream.Buffer.Length);
+                    receivedByEmailAddress = encoding.GetString(receivedByEmailAddressStream.Buffer, 0, receivedByEmailAddressStream.Buffer.Length);
                 }
             }
-            if (bahStream != null)
+            if (receivedByEntryIdStream != null)
             {
-                if (bahStream.Buffer != null)
+                if (receivedByEntryIdStream.Buffer != null)
                 {
-                    bah = bahStream.Buffer;
+                    receivedByEntryId = receivedByEntryIdStream.Buffer;
                 }
             }
-            if (baiStream != null)
+            if (receivedByNameStream != null)
             {
-                if (baiStream.Buffer != null)
+                if (receivedByNameStream.Buffer != null)
                 {
-                    bai = encoding.GetString(baiStream.Buffer, 0, baiStream.Buffer.Length);
+                    receivedByName = encoding.GetString(receivedByNameStream.Buffer, 0, receivedByNameStream.Buffer.Length);
                 }
             }
-            if (bajStream != null)
+            if (receivedBySearchKeyStream != null)
             {
-                if (bajStream.Buffer != null)
+                if (receivedBySearchKeyStream.Buffer != null)
                 {
-                    baj = bajStream.Buffer;
+                    receivedBySearchKey = receivedBySearchKeyStream.Buffer;
                 }
             }
             if (senderAddressTypeStream != null)
@@ -3364,11 +3364,11 @@ namespace Independentsoft.Msg
                     senderEmailAddress = encoding.GetString(senderEmailAddressStream.Buffer, 0, senderEmailAddressStream.Buffer.Length);
                 }
             }
-            if (bamStream != null)
+            if (senderSmtpAddressStream != null)
             {
-                if (bamStream.Buffer != null)
+                if (senderSmtpAddressStream.Buffer != null)
                 {
-                    bam = encoding.GetString(bamStream.Buffer, 0, bamStream.Buffer.Length);
+                    senderSmtpAddress = encoding.GetString(senderSmtpAddressStream.Buffer, 0, senderSmtpAddressStream.Buffer.Length);
                 }
             }
             if (senderEntryIdStream != null)
@@ -3385,53 +3385,53 @@ namespace Independentsoft.Msg
                     senderName = encoding.GetString(senderNameStream.Buffer, 0, senderNameStream.Buffer.Length);
                 }
             }
-            if (bapStream != null)
+            if (senderSearchKeyStream != null)
             {
-                if (bapStream.Buffer != null)
+                if (senderSearchKeyStream.Buffer != null)
                 {
-                    bap = bapStream.Buffer;
+                    senderSearchKey = senderSearchKeyStream.Buffer;
                 }
             }
-            if (baqStream != null)
+            if (sentRepresentingAddressTypeStream != null)
             {
-                if (baqStream.Buffer != null)
+                if (sentRepresentingAddressTypeStream.Buffer != null)
                 {
-                    baq = encoding.GetString(baqStream.Buffer, 0, baqStream.Buffer.Length);
+                    sentRepresentingAddressType = encoding.GetString(sentRepresentingAddressTypeStream.Buffer, 0, sentRepresentingAddressTypeStream.Buffer.Length);
                 }
             }
-            if (barStream != null)
+            if (sentRepresentingEmailAddressStream != null)
             {
-                if (barStream.Buffer != null)
+                if (sentRepresentingEmailAddressStream.Buffer != null)
                 {
-                    bar = encoding.GetString(barStream.Buffer, 0, barStream.Buffer.Length);
+                    sentRepresentingEmailAddress = encoding.GetString(sentRepresentingEmailAddressStream.Buffer, 0, sentRepresentingEmailAddressStream.Buffer.Length);
                 }
             }
-            if (basStream != null)
+            if (sentRepresentingSmtpAddressStream != null)
             {
-                if (basStream.Buffer != null)
+                if (sentRepresentingSmtpAddressStream.Buffer != null)
                 {
-                    bas = encoding.GetString(basStream.Buffer, 0, basStream.Buffer.Length);
+                    sentRepresentingSmtpAddress = encoding.GetString(sentRepresentingSmtpAddressStream.Buffer, 0, sentRepresentingSmtpAddressStream.Buffer.Length);
                 }
             }
-            if (batStream != null)
+            if (sentRepresentingEntryIdStream != null)
             {
-                if (batStream.Buffer != null)
+                if (sentRepresentingEntryIdStream.Buffer != null)
                 {
-                    bat = batStream.Buffer;
+                    sentRepresentingEntryId = sentRepresentingEntryIdStream.Buffer;
                 }
             }
-            if (bauStream != null)
+            if (sentRepresentingNameStream != null)
             {
-                if (bauStream.Buffer != null)
+                if (sentRepresentingNameStream.Buffer != null)
                 {
-                    bau = encoding.GetString(bauStream.Buffer, 0, bauStream.Buffer.Length);
+                    sentRepresentingName = encoding.GetString(sentRepresentingNameStream.Buffer, 0, sentRepresentingNameStream.Buffer.Length);
                 }
             }
-            if (bavStream != null)
+            if (sentRepresentingSearchKeyStream != null)
             {
-                if (bavStream.Buffer != null)
+                if (sentRepresentingSearchKeyStream.Buffer != null)
                 {
-                    bav = bavStream.Buffer;
+                    sentRepresentingSearchKey = sentRepresentingSearchKeyStream.Buffer;
                 }
             }
             if (transportMessageHeadersStream != null)
@@ -3441,424 +3441,424 @@ namespace Independentsoft.Msg
                     transportMessageHeaders = encoding.GetString(transportMessageHeadersStream.Buffer, 0, transportMessageHeadersStream.Buffer.Length);
                 }
             }
-            if (bdiStream != null)
+            if (assistantNameStream != null)
             {
-                if (bdiStream.Buffer != null)
+                if (assistantNameStream.Buffer != null)
                 {
-                    bdi = encoding.GetString(bdiStream.Buffer, 0, bdiStream.Buffer.Length);
+                    assistantName = encoding.GetString(assistantNameStream.Buffer, 0, assistantNameStream.Buffer.Length);
                 }
             }
-            if (bdjStream != null)
+            if (assistantPhoneStream != null)
             {
-                if (bdjStream.Buffer != null)
+                if (assistantPhoneStream.Buffer != null)
                 {
-                    bdj = encoding.GetString(bdjStream.Buffer, 0, bdjStream.Buffer.Length);
+                    assistantPhone = encoding.GetString(assistantPhoneStream.Buffer, 0, assistantPhoneStream.Buffer.Length);
                 }
             }
-            if (bdlStream != null)
+            if (businessPhone2Stream != null)
             {
-                if (bdlStream.Buffer != null)
+                if (businessPhone2Stream.Buffer != null)
                 {
-                    bdl = encoding.GetString(bdlStream.Buffer, 0, bdlStream.Buffer.Length);
+                    businessPhone2 = encoding.GetString(businessPhone2Stream.Buffer, 0, businessPhone2Stream.Buffer.Length);
                 }
             }
-            if (bdmStream != null)
+            if (businessFaxStream != null)
             {
-                if (bdmStream.Buffer != null)
+                if (businessFaxStream.Buffer != null)
                 {
-                    bdm = encoding.GetString(bdmStream.Buffer, 0, bdmStream.Buffer.Length);
+                    businessFax = encoding.GetString(businessFaxStream.Buffer, 0, businessFaxStream.Buffer.Length);
                 }
             }
-            if (bdnStream != null)
+            if (businessHomePageStream != null)
             {
-                if (bdnStream.Buffer != null)
+                if (businessHomePageStream.Buffer != null)
                 {
-                    bdn = encoding.GetString(bdnStream.Buffer, 0, bdnStream.Buffer.Length);
+                    businessHomePage = encoding.GetString(businessHomePageStream.Buffer, 0, businessHomePageStream.Buffer.Length);
                 }
             }
-            if (bdoStream != null)
+            if (callbackPhoneStream != null)
             {
-                if (bdoStream.Buffer != null)
+                if (callbackPhoneStream.Buffer != null)
                 {
-                    bdo = encoding.GetString(bdoStream.Buffer, 0, bdoStream.Buffer.Length);
+                    callbackPhone = encoding.GetString(callbackPhoneStream.Buffer, 0, callbackPhoneStream.Buffer.Length);
                 }
             }
-            if (bdpStream != null)
+            if (carPhoneStream != null)
             {
-                if (bdpStream.Buffer != null)
+                if (carPhoneStream.Buffer != null)
                 {
-                    bdp = encoding.GetString(bdpStream.Buffer, 0, bdpStream.Buffer.Length);
+                    carPhone = encoding.GetString(carPhoneStream.Buffer, 0, carPhoneStream.Buffer.Length);
                 }
             }
-            if (bdqStream != null)
+            if (mobilePhoneStream != null)
             {
-                if (bdqStream.Buffer != null)
+                if (mobilePhoneStream.Buffer != null)
                 {
-                    bdq = encoding.GetString(bdqStream.Buffer, 0, bdqStream.Buffer.Length);
+                    mobilePhone = encoding.GetString(mobilePhoneStream.Buffer, 0, mobilePhoneStream.Buffer.Length);
                 }
             }
-            if (bdrStream != null)
+            if (companyMainPhoneStream != null)
             {
-                if (bdrStream.Buffer != null)
+                if (companyMainPhoneStream.Buffer != null)
                 {
-                    bdr = encoding.GetString(bdrStream.Buffer, 0, bdrStream.Buffer.Length);
+                    companyMainPhone = encoding.GetString(companyMainPhoneStream.Buffer, 0, companyMainPhoneStream.Buffer.Length);
                 }
             }
-            if (bdsStream != null)
+            if (companyNameStream != null)
             {
-                if (bdsStream.Buffer != null)
+                if (companyNameStream.Buffer != null)
                 {
-                    bds = encoding.GetString(bdsStream.Buffer, 0, bdsStream.Buffer.Length);
+                    companyName = encoding.GetString(companyNameStream.Buffer, 0, companyNameStream.Buffer.Length);
                 }
             }
-            if (bdtStream != null)
+            if (computerNetworkNameStream != null)
             {
-                if (bdtStream.Buffer != null)
+                if (computerNetworkNameStream.Buffer != null)
                 {
-                    bdt = encoding.GetString(bdtStream.Buffer, 0, bdtStream.Buffer.Length);
+                    computerNetworkName = encoding.GetString(computerNetworkNameStream.Buffer, 0, computerNetworkNameStream.Buffer.Length);
                 }
             }
-            if (bfbStream != null)
+            if (businessAddressCountryStream != null)
             {
-                if (bfbStream.Buffer != null)
+                if (businessAddressCountryStream.Buffer != null)
                 {
-                    bfb = encoding.GetString(bfbStream.Buffer, 0, bfbStream.Buffer.Length);
+                    businessAddressCountry = encoding.GetString(businessAddressCountryStream.Buffer, 0, businessAddressCountryStream.Buffer.Length);
                 }
             }
-            if (bduStream != null)
+            if (customerIdStream != null)
             {
-                if (bduStream.Buffer != null)
+                if (customerIdStream.Buffer != null)
                 {
-                    bdu = encoding.GetString(bduStream.Buffer, 0, bduStream.Buffer.Length);
+                    customerId = encoding.GetString(customerIdStream.Buffer, 0, customerIdStream.Buffer.Length);
                 }
             }
-            if (bdvStream != null)
+            if (departmentNameStream != null)
             {
-                if (bdvStream.Buffer != null)
+                if (departmentNameStream.Buffer != null)
                 {
-                    bdv = encoding.GetString(bdvStream.Buffer, 0, bdvStream.Buffer.Length);
+                    departmentName = encoding.GetString(departmentNameStream.Buffer, 0, departmentNameStream.Buffer.Length);
                 }
             }
             if (bdwStream != null)
             {
                 if (bdwStream.Buffer != null)
                 {
-                    bdw = encoding.GetString(bdwStream.Buffer, 0, bdwStream.Buffer.Length);
+                    displayName = encoding.GetString(bdwStream.Buffer, 0, bdwStream.Buffer.Length);
                 }
             }
-            if (bdxStream != null)
+            if (displayNamePrefixStream != null)
             {
-                if (bdxStream.Buffer != null)
+                if (displayNamePrefixStream.Buffer != null)
                 {
-                    bdx = encoding.GetString(bdxStream.Buffer, 0, bdxStream.Buffer.Length);
+                    displayNamePrefix = encoding.GetString(displayNamePrefixStream.Buffer, 0, displayNamePrefixStream.Buffer.Length);
                 }
             }
-            if (bdyStream != null)
+            if (ftpSiteStream != null)
             {
-                if (bdyStream.Buffer != null)
+                if (ftpSiteStream.Buffer != null)
                 {
-                    bdy = encoding.GetString(bdyStream.Buffer, 0, bdyStream.Buffer.Length);
+                    ftpSite = encoding.GetString(ftpSiteStream.Buffer, 0, ftpSiteStream.Buffer.Length);
                 }
             }
-            if (bdzStream != null)
+            if (generationStream != null)
             {
-                if (bdzStream.Buffer != null)
+                if (generationStream.Buffer != null)
                 {
-                    bdz = encoding.GetString(bdzStream.Buffer, 0, bdzStream.Buffer.Length);
+                    generation = encoding.GetString(generationStream.Buffer, 0, generationStream.Buffer.Length);
                 }
             }
-            if (beaStream != null)
+            if (givenNameStream != null)
             {
-                if (beaStream.Buffer != null)
+                if (givenNameStream.Buffer != null)
                 {
-                    bea = encoding.GetString(beaStream.Buffer, 0, beaStream.Buffer.Length);
+                    givenName = encoding.GetString(givenNameStream.Buffer, 0, givenNameStream.Buffer.Length);
                 }
             }
-            if (bebStream != null)
+            if (governmentIdNumberStream != null)
             {
-                if (bebStream.Buffer != null)
+                if (governmentIdNumberStream.Buffer != null)
                 {
-                    beb = encoding.GetString(bebStream.Buffer, 0, bebStream.Buffer.Length);
+                    governmentIdNumber = encoding.GetString(governmentIdNumberStream.Buffer, 0, governmentIdNumberStream.Buffer.Length);
                 }
             }
-            if (becStream != null)
+            if (hobbiesStream != null)
             {
-                if (becStream.Buffer != null)
+                if (hobbiesStream.Buffer != null)
                 {
-                    bec = encoding.GetString(becStream.Buffer, 0, becStream.Buffer.Length);
+                    hobbies = encoding.GetString(hobbiesStream.Buffer, 0, hobbiesStream.Buffer.Length);
                 }
             }
-            if (bedStream != null)
+            if (homePhone2Stream != null)
             {
-                if (bedStream.Buffer != null)
+                if (homePhone2Stream.Buffer != null)
                 {
-                    bed = encoding.GetString(bedStream.Buffer, 0, bedStream.Buffer.Length);
+                    homePhone2 = encoding.GetString(homePhone2Stream.Buffer, 0, homePhone2Stream.Buffer.Length);
                 }
             }
-            if (beeStream != null)
+            if (homeAddressCityStream != null)
             {
-                if (beeStream.Buffer != null)
+                if (homeAddressCityStream.Buffer != null)
                 {
-                    bee = encoding.GetString(beeStream.Buffer, 0, beeStream.Buffer.Length);
+                    homeAddressCity = encoding.GetString(homeAddressCityStream.Buffer, 0, homeAddressCityStream.Buffer.Length);
                 }
             }
-            if (befStream != null)
+            if (homeAddressCountryStream != null)
             {
-                if (befStream.Buffer != null)
+                if (homeAddressCountryStream.Buffer != null)
                 {
-                    bef = encoding.GetString(befStream.Buffer, 0, befStream.Buffer.Length);
+                    homeAddressCountry = encoding.GetString(homeAddressCountryStream.Buffer, 0, homeAddressCountryStream.Buffer.Length);
                 }
             }
-            if (begStream != null)
+            if (homeAddressPostalCodeStream != null)
             {
-                if (begStream.Buffer != null)
+                if (homeAddressPostalCodeStream.Buffer != null)
                 {
-                    beg = encoding.GetString(begStream.Buffer, 0, begStream.Buffer.Length);
+                    homeAddressPostalCode = encoding.GetString(homeAddressPostalCodeStream.Buffer, 0, homeAddressPostalCodeStream.Buffer.Length);
                 }
             }
-            if (behStream != null)
+            if (homeAddressPostOfficeBoxStream != null)
             {
-                if (behStream.Buffer != null)
+                if (homeAddressPostOfficeBoxStream.Buffer != null)
                 {
-                    beh = encoding.GetString(behStream.Buffer, 0, behStream.Buffer.Length);
+                    homeAddressPostOfficeBox = encoding.GetString(homeAddressPostOfficeBoxStream.Buffer, 0, homeAddressPostOfficeBoxStream.Buffer.Length);
                 }
             }
-            if (beiStream != null)
+            if (homeAddressStateStream != null)
             {
-                if (beiStream.Buffer != null)
+                if (homeAddressStateStream.Buffer != null)
                 {
-                    bei = encoding.GetString(beiStream.Buffer, 0, beiStream.Buffer.Length);
+                    homeAddressState = encoding.GetString(homeAddressStateStream.Buffer, 0, homeAddressStateStream.Buffer.Length);
                 }
             }
-            if (bejStream != null)
+            if (homeAddressStreetStream != null)
             {
-                if (bejStream.Buffer != null)
+                if (homeAddressStreetStream.Buffer != null)
                 {
-                    bej = encoding.GetString(bejStream.Buffer, 0, bejStream.Buffer.Length);
+                    homeAddressStreet = encoding.GetString(homeAddressStreetStream.Buffer, 0, homeAddressStreetStream.Buffer.Length);
                 }
             }
-            if (bekStream != null)
+            if (homeFaxStream != null)
             {
-                if (bekStream.Buffer != null)
+                if (homeFaxStream.Buffer != null)
                 {
-                    bek = encoding.GetString(bekStream.Buffer, 0, bekStream.Buffer.Length);
+                    homeFax = encoding.GetString(homeFaxStream.Buffer, 0, homeFaxStream.Buffer.Length);
                 }
             }
-            if (belStream != null)
+            if (homePhoneStream != null)
             {
-                if (belStream.Buffer != null)
+                if (homePhoneStream.Buffer != null)
                 {
-                    bel = encoding.GetString(belStream.Buffer, 0, belStream.Buffer.Length);
+                    homePhone = encoding.GetString(homePhoneStream.Buffer, 0, homePhoneStream.Buffer.Length);
                 }
             }
-            if (bemStream != null)
+            if (initialsStream != null)
             {
-                if (bemStream.Buffer != null)
+                if (initialsStream.Buffer != null)
                 {
-                    bem = encoding.GetString(bemStream.Buffer, 0, bemStream.Buffer.Length);
+                    initials = encoding.GetString(initialsStream.Buffer, 0, initialsStream.Buffer.Length);
                 }
             }
-            if (benStream != null)
+            if (isdnStream != null)
             {
-                if (benStream.Buffer != null)
+                if (isdnStream.Buffer != null)
                 {
-                    ben = encoding.GetString(benStream.Buffer, 0, benStream.Buffer.Length);
+                    isdn = encoding.GetString(isdnStream.Buffer, 0, isdnStream.Buffer.Length);
                 }
             }
-            if (bfcStream != null)
+            if (businessAddressCityStream != null)
             {
-                if (bfcStream.Buffer != null)
+                if (businessAddressCityStream.Buffer != null)
                 {
-                    bfc = encoding.GetString(bfcStream.Buffer, 0, bfcStream.Buffer.Length);
+                    businessAddressCity = encoding.GetString(businessAddressCityStream.Buffer, 0, businessAddressCityStream.Buffer.Length);
                 }
             }
-            if (beoStream != null)
+            if (managerNameStream != null)
             {
-                if (beoStream.Buffer != null)
+                if (managerNameStream.Buffer != null)
                 {
-                    beo = encoding.GetString(beoStream.Buffer, 0, beoStream.Buffer.Length);
+                    managerName = encoding.GetString(managerNameStream.Buffer, 0, managerNameStream.Buffer.Length);
                 }
             }
-            if (bepStream != null)
+            if (middleNameStream != null)
             {
-                if (bepStream.Buffer != null)
+                if (middleNameStream.Buffer != null)
                 {
-                    bep = encoding.GetString(bepStream.Buffer, 0, bepStream.Buffer.Length);
+                    middleName = encoding.GetString(middleNameStream.Buffer, 0, middleNameStream.Buffer.Length);
                 }
             }
-            if (beqStream != null)
+            if (nicknameStream != null)
             {
-                if (beqStream.Buffer != null)
+                if (nicknameStream.Buffer != null)
                 {
-                    beq = encoding.GetString(beqStream.Buffer, 0, beqStream.Buffer.Length);
+                    nickname = encoding.GetString(nicknameStream.Buffer, 0, nicknameStream.Buffer.Length);
                 }
             }
-            if (berStream != null)
+            if (officeLocationStream != null)
             {
-                if (berStream.Buffer != null)
+                if (officeLocationStream.Buffer != null)
                 {
-                    ber = encoding.GetString(berStream.Buffer, 0, berStream.Buffer.Length);
+                    officeLocation = encoding.GetString(officeLocationStream.Buffer, 0, officeLocationStream.Buffer.Length);
                 }
             }
-            if (bdkStream != null)
+            if (businessPhoneStream != null)
             {
-                if (bdkStream.Buffer != null)
+                if (businessPhoneStream.Buffer != null)
                 {
-                    bdk = encoding.GetString(bdkStream.Buffer, 0, bdkStream.Buffer.Length);
+                    businessPhone = encoding.GetString(businessPhoneStream.Buffer, 0, businessPhoneStream.Buffer.Length);
                 }
             }
-            if (besStream != null)
+            if (otherAddressCityStream != null)
             {
-                if (besStream.Buffer != null)
+                if (otherAddressCityStream.Buffer != null)
                 {
-                    bes = encoding.GetString(besStream.Buffer, 0, besStream.Buffer.Length);
+                    otherAddressCity = encoding.GetString(otherAddressCityStream.Buffer, 0, otherAddressCityStream.Buffer.Length);
                 }
             }
-            if (betStream != null)
+            if (otherAddressCountryStream != null)
             {
-                if (betStream.Buffer != null)
+                if (otherAddressCountryStream.Buffer != null)
                 {
-                    bet = encoding.GetString(betStream.Buffer, 0, betStream.Buffer.Length);
+                    otherAddressCountry = encoding.GetString(otherAddressCountryStream.Buffer, 0, otherAddressCountryStream.Buffer.Length);
                 }
             }
-            if (beuStream != null)
+            if (otherAddressPostalCodeStream != null)
             {
-                if (beuStream.Buffer != null)
+                if (otherAddressPostalCodeStream.Buffer != null)
                 {
-                    beu = encoding.GetString(beuStream.Buffer, 0, beuStream.Buffer.Length);
+                    otherAddressPostalCode = encoding.GetString(otherAddressPostalCodeStream.Buffer, 0, otherAddressPostalCodeStream.Buffer.Length);
                 }
             }
-            if (bevStream != null)
+            if (otherAddressStateStream != null)
             {
-                if (bevStream.Buffer != null)
+                if (otherAddressStateStream.Buffer != null)
                 {
-                    bev = encoding.GetString(bevStream.Buffer, 0, bevStream.Buffer.Length);
+                    otherAddressState = encoding.GetString(otherAddressStateStream.Buffer, 0, otherAddressStateStream.Buffer.Length);
                 }
             }
-            if (bewStream != null)
+            if (otherAddressStreetStream != null)
             {
-                if (bewStream.Buffer != null)
+                if (otherAddressStreetStream.Buffer != null)
                 {
-                    bew = encoding.GetString(bewStream.Buffer, 0, bewStream.Buffer.Length);
+                    otherAddressStreet = encoding.GetString(otherAddressStreetStream.Buffer, 0, otherAddressStreetStream.Buffer.Length);
                 }
             }
-            if (bexStream != null)
+            if (otherPhoneStream != null)
             {
-                if (bexStream.Buffer != null)
+                if (otherPhoneStream.Buffer != null)
                 {
-                    bex = encoding.GetString(bexStream.Buffer, 0, bexStream.Buffer.Length);
+                    otherPhone = encoding.GetString(otherPhoneStream.Buffer, 0, otherPhoneStream.Buffer.Length);
                 }
             }
-            if (beyStream != null)
+            if (pagerStream != null)
             {
-                if (beyStream.Buffer != null)
+                if (pagerStream.Buffer != null)
                 {
-                    bey = encoding.GetString(beyStream.Buffer, 0, beyStream.Buffer.Length);
+                    pager = encoding.GetString(pagerStream.Buffer, 0, pagerStream.Buffer.Length);
                 }
             }
-            if (bezStream != null)
+            if (personalHomePageStream != null)
             {
-                if (bezStream.Buffer != null)
+                if (personalHomePageStream.Buffer != null)
                 {
-                    bez = encoding.GetString(bezStream.Buffer, 0, bezStream.Buffer.Length);
+                    personalHomePage = encoding.GetString(personalHomePageStream.Buffer, 0, personalHomePageStream.Buffer.Length);
                 }
             }
-            if (bfaStream != null)
+            if (postalAddressStream != null)
             {
-                if (bfaStream.Buffer != null)
+                if (postalAddressStream.Buffer != null)
                 {
-                    bfa = encoding.GetString(bfaStream.Buffer, 0, bfaStream.Buffer.Length);
+                    postalAddress = encoding.GetString(postalAddressStream.Buffer, 0, postalAddressStream.Buffer.Length);
                 }
             }
-            if (bfdStream != null)
+            if (businessAddressPostalCodeStream != null)
             {
-                if (bfdStream.Buffer != null)
+                if (businessAddressPostalCodeStream.Buffer != null)
                 {
-                    bfd = encoding.GetString(bfdStream.Buffer, 0, bfdStream.Buffer.Length);
+                    businessAddressPostalCode = encoding.GetString(businessAddressPostalCodeStream.Buffer, 0, businessAddressPostalCodeStream.Buffer.Length);
                 }
             }
-            if (bfeStream != null)
+            if (businessAddressPostOfficeBoxStream != null)
             {
-                if (bfeStream.Buffer != null)
+                if (businessAddressPostOfficeBoxStream.Buffer != null)
                 {
-                    bfe = encoding.GetString(bfeStream.Buffer, 0, bfeStream.Buffer.Length);
+                    businessAddressPostOfficeBox = encoding.GetString(businessAddressPostOfficeBoxStream.Buffer, 0, businessAddressPostOfficeBoxStream.Buffer.Length);
                 }
             }
-            if (bffStream != null)
+            if (businessAddressStateStream != null)
             {
-                if (bffStream.Buffer != null)
+                if (businessAddressStateStream.Buffer != null)
                 {
-                    bff = encoding.GetString(bffStream.Buffer, 0, bffStream.Buffer.Length);
+                    businessAddressState = encoding.GetString(businessAddressStateStream.Buffer, 0, businessAddressStateStream.Buffer.Length);
                 }
             }
-            if (bfgStream != null)
+            if (businessAddressStreetStream != null)
             {
-                if (bfgStream.Buffer != null)
+                if (businessAddressStreetStream.Buffer != null)
                 {
-                    bfg = encoding.GetString(bfgStream.Buffer, 0, bfgStream.Buffer.Length);
+                    businessAddressStreet = encoding.GetString(businessAddressStreetStream.Buffer, 0, businessAddressStreetStream.Buffer.Length);
                 }
             }
-            if (bfhStream != null)
+            if (primaryFaxStream != null)
             {
-                if (bfhStream.Buffer != null)
+                if (primaryFaxStream.Buffer != null)
                 {
-                    bfh = encoding.GetString(bfhStream.Buffer, 0, bfhStream.Buffer.Length);
+                    primaryFax = encoding.GetString(primaryFaxStream.Buffer, 0, primaryFaxStream.Buffer.Length);
                 }
             }
-            if (bfiStream != null)
+            if (primaryPhoneStream != null)
             {
-                if (bfiStream.Buffer != null)
+                if (primaryPhoneStream.Buffer != null)
                 {
-                    bfi = encoding.GetString(bfiStream.Buffer, 0, bfiStream.Buffer.Length);
+                    primaryPhone = encoding.GetString(primaryPhoneStream.Buffer, 0, primaryPhoneStream.Buffer.Length);
                 }
             }
-            if (bfjStream != null)
+            if (professionStream != null)
             {
-                if (bfjStream.Buffer != null)
+                if (professionStream.Buffer != null)
                 {
-                    bfj = encoding.GetString(bfjStream.Buffer, 0, bfjStream.Buffer.Length);
+                    profession = encoding.GetString(professionStream.Buffer, 0, professionStream.Buffer.Length);
                 }
             }
-            if (bfkStream != null)
+            if (radioPhoneStream != null)
             {
-                if (bfkStream.Buffer != null)
+                if (radioPhoneStream.Buffer != null)
                 {
-                    bfk = encoding.GetString(bfkStream.Buffer, 0, bfkStream.Buffer.Length);
+                    radioPhone = encoding.GetString(radioPhoneStream.Buffer, 0, radioPhoneStream.Buffer.Length);
                 }
             }
-            if (bflStream != null)
+            if (spouseNameStream != null)
             {
-                if (bflStream.Buffer != null)
+                if (spouseNameStream.Buffer != null)
                 {
-                    bfl = encoding.GetString(bflStream.Buffer, 0, bflStream.Buffer.Length);
+                    spouseName = encoding.GetString(spouseNameStream.Buffer, 0, spouseNameStream.Buffer.Length);
                 }
             }
-            if (bfmStream != null)
+            if (surnameStream != null)
             {
-                if (bfmStream.Buffer != null)
+                if (surnameStream.Buffer != null)
                 {
-                    bfm = encoding.GetString(bfmStream.Buffer, 0, bfmStream.Buffer.Length);
+                    surname = encoding.GetString(surnameStream.Buffer, 0, surnameStream.Buffer.Length);
                 }
             }
-            if (bfnStream != null)
+            if (telexStream != null)
             {
-                if (bfnStream.Buffer != null)
+                if (telexStream.Buffer != null)
                 {
-                    bfn = encoding.GetString(bfnStream.Buffer, 0, bfnStream.Buffer.Length);
+                    telex = encoding.GetString(telexStream.Buffer, 0, telexStream.Buffer.Length);
                 }
             }
-            if (bfoStream != null)
+            if (titleStream != null)
             {
-                if (bfoStream.Buffer != null)
+                if (titleStream.Buffer != null)
                 {
-                    bfo = encoding.GetString(bfoStream.Buffer, 0, bfoStream.Buffer.Length);
+                    title = encoding.GetString(titleStream.Buffer, 0, titleStream.Buffer.Length);
                 }
             }
-            if (bfpStream != null)
+            if (ttyTddPhoneStream != null)
             {
-                if (bfpStream.Buffer != null)
+                if (ttyTddPhoneStream.Buffer != null)
                 {
-                    bfp = encoding.GetString(bfpStream.Buffer, 0, bfpStream.Buffer.Length);
+                    ttyTddPhone = encoding.GetString(ttyTddPhoneStream.Buffer, 0, ttyTddPhoneStream.Buffer.Length);
                 }
             }
 
@@ -3966,14 +3966,14 @@ namespace Independentsoft.Msg
                         }
                     }
 
-                    Independentsoft.IO.StructuredStorage.Stream displayNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(31303) + bgt];
-                    Independentsoft.IO.StructuredStorage.Stream addressTypeStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30001) + bgt];
-                    Independentsoft.IO.StructuredStorage.Stream emailAddressStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30400) + bgt];
-                    Independentsoft.IO.StructuredStorage.Stream smtpAddressStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30419) + bgt];
-                    Independentsoft.IO.StructuredStorage.Stream displayName7BitStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30434) + bgt];
-                    Independentsoft.IO.StructuredStorage.Stream transmitableDisplayNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30349) + bgt];
-                    Independentsoft.IO.StructuredStorage.Stream originatingAddressTypeStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30364) + bgt];
-                    Independentsoft.IO.StructuredStorage.Stream originatingEmailAddressStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30383) + bgt];
+                    Independentsoft.IO.StructuredStorage.Stream displayNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(31303) + stringTypeHex];
+                    Independentsoft.IO.StructuredStorage.Stream addressTypeStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30001) + stringTypeHex];
+                    Independentsoft.IO.StructuredStorage.Stream emailAddressStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30400) + stringTypeHex];
+                    Independentsoft.IO.StructuredStorage.Stream smtpAddressStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30419) + stringTypeHex];
+                    Independentsoft.IO.StructuredStorage.Stream displayName7BitStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30434) + stringTypeHex];
+                    Independentsoft.IO.StructuredStorage.Stream transmitableDisplayNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30349) + stringTypeHex];
+                    Independentsoft.IO.StructuredStorage.Stream originatingAddressTypeStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30364) + stringTypeHex];
+                    Independentsoft.IO.StructuredStorage.Stream originatingEmailAddressStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30383) + stringTypeHex];
                     Independentsoft.IO.StructuredStorage.Stream entryIdStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(32747)];
                     Independentsoft.IO.StructuredStorage.Stream searchKeyStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(32305)];
                     Independentsoft.IO.StructuredStorage.Stream instanceKeyStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30398)];
@@ -4265,22 +4265,22 @@ namespace Independentsoft.Msg
                 }
 
                 Independentsoft.IO.StructuredStorage.Stream additionalInfoStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30254)];
-                Independentsoft.IO.StructuredStorage.Stream contentBaseStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30261) + bgt];
-                Independentsoft.IO.StructuredStorage.Stream contentIdStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30660) + bgt];
-                Independentsoft.IO.StructuredStorage.Stream contentLocationStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30679) + bgt];
-                Independentsoft.IO.StructuredStorage.Stream contentDispositionStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30694) + bgt];
+                Independentsoft.IO.StructuredStorage.Stream contentBaseStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30261) + stringTypeHex];
+                Independentsoft.IO.StructuredStorage.Stream contentIdStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30660) + stringTypeHex];
+                Independentsoft.IO.StructuredStorage.Stream contentLocationStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30679) + stringTypeHex];
+                Independentsoft.IO.StructuredStorage.Stream contentDispositionStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30694) + stringTypeHex];
                 Independentsoft.IO.StructuredStorage.Stream dataStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30705)];
                 Independentsoft.IO.StructuredStorage.Stream encodingStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30620)];
-                Independentsoft.IO.StructuredStorage.Stream extensionStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30635) + bgt];
-                Independentsoft.IO.StructuredStorage.Stream fileNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30650) + bgt];
-                Independentsoft.IO.StructuredStorage.Stream longFileNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30533) + bgt];
-                Independentsoft.IO.StructuredStorage.Stream longPathName = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30548) + bgt];
-                Independentsoft.IO.StructuredStorage.Stream mimeTagStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30567) + bgt];
-                Independentsoft.IO.StructuredStorage.Stream pathNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30582) + bgt];
+                Independentsoft.IO.StructuredStorage.Stream extensionStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30635) + stringTypeHex];
+                Independentsoft.IO.StructuredStorage.Stream fileNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30650) + stringTypeHex];
+                Independentsoft.IO.StructuredStorage.Stream longFileNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30533) + stringTypeHex];
+                Independentsoft.IO.StructuredStorage.Stream longPathName = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30548) + stringTypeHex];
+                Independentsoft.IO.StructuredStorage.Stream mimeTagStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30567) + stringTypeHex];
+                Independentsoft.IO.StructuredStorage.Stream pathNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30582) + stringTypeHex];
                 Independentsoft.IO.StructuredStorage.Stream renderingStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30465)];
                 Independentsoft.IO.StructuredStorage.Stream tagStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30508)];
-                Independentsoft.IO.StructuredStorage.Stream transportNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30523) + bgt];
-                Independentsoft.IO.StructuredStorage.Stream displayNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(31303) + bgt];
+                Independentsoft.IO.StructuredStorage.Stream transportNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(30523) + stringTypeHex];
+                Independentsoft.IO.StructuredStorage.Stream displayNameStream = (Independentsoft.IO.StructuredStorage.Stream)storage.DirectoryEntries[atj.qum(31303) + stringTypeHex];
 
                 if (storage.DirectoryEntries[atj.qum(28874)] != null)
                 {

@@ -623,9 +623,9 @@ namespace Independentsoft.Msg
 			{
 				byte[] bodyRtf = this.BodyRtf;
 
-				if (this.azt != null)
+				if (this.bodyHtml != null)
 				{
-					return this.azt;
+					return this.bodyHtml;
 				}
 
 				if (bodyRtf == null || bodyRtf.Length == 0)
@@ -644,7 +644,7 @@ namespace Independentsoft.Msg
 			}
 			set
 			{
-				this.azt = value;
+				this.bodyHtml = value;
 			}
 		}
 
@@ -683,11 +683,11 @@ namespace Independentsoft.Msg
 					return null;
 				}
 
-				return (this.azt != null ? Util.GetEncoding(this.internetCodePage) : System.Text.Encoding.UTF8).GetString(bodyHtml, 0, bodyHtml.Length);
+				return (this.bodyHtml != null ? Util.GetEncoding(this.internetCodePage) : System.Text.Encoding.UTF8).GetString(bodyHtml, 0, bodyHtml.Length);
 			}
 			set
 			{
-				this.azt = value != null ? Util.GetEncoding(this.internetCodePage).GetBytes(value) : null;
+				this.bodyHtml = value != null ? Util.GetEncoding(this.internetCodePage).GetBytes(value) : null;
 			}
 		}
 

@@ -68,34 +68,34 @@ namespace Independentsoft.Msg
             IList<string> stringList = new List<string>();
             IDictionary<string, System.IO.MemoryStream> memoryStreamDictonary = new Dictionary<string, System.IO.MemoryStream>();
 
-            bgs = new List<NamedProperty>();
+            namedProperties = new List<NamedProperty>();
 
-            DirectoryEntryList directoryList = GetDirectoryEntries(ref bgs);
+            DirectoryEntryList directoryList = GetDirectoryEntries(ref namedProperties);
 
             int index = 0;
             
-            for(int i = 0; i < bgs.Count; i++)
+            for(int i = 0; i < namedProperties.Count; i++)
             {
-                int stringIndex = Find(bgs[i].PropertySet, guids);
+                int stringIndex = Find(namedProperties[i].PropertySet, guids);
 
-                if(stringIndex == -1 && bgs[i].PropertySet != null)
+                if(stringIndex == -1 && namedProperties[i].PropertySet != null)
                 {
-                    guids.Add(bgs[i].PropertySet);
+                    guids.Add(namedProperties[i].PropertySet);
                     stringIndex = guids.Count - 1;
                 }
 
                 uint indextAndKind = 0;
                 ushort kind = 0;
 
-                if (bgs[i].Name != null)
+                if (namedProperties[i].Name != null)
                 {
-                    stringList.Add(bgs[i].Name);
+                    stringList.Add(namedProperties[i].Name);
                     kind = 1;
                     indextAndKind = (uint)index; 
                 }
                 else
                 {
-                    indextAndKind = bgs[i].Id;
+                    indextAndKind = namedProperties[i].Id;
                 }
 
                 uint mapiScaleIndex = (uint)(((uint)(ushort)i) << 16);
@@ -140,7 +140,7 @@ namespace Independentsoft.Msg
                 else
                 {
                     NameId nameId = new NameId();
-                    nameId.Compute(encoding.GetBytes(bgs[i].Name));
+                    nameId.Compute(encoding.GetBytes(namedProperties[i].Name));
 
                     uint j = ((uint)(4096 + ((nameId.Value ^ (uint)(stringIndex << 1 | 0x0001)) % 31)));
 
@@ -160,9 +160,9 @@ namespace Independentsoft.Msg
                     }
                 }
 
-                if (bgs[i].Name != null)
+                if (namedProperties[i].Name != null)
                 {
-                    byte[] nameBuffer = Encoding.Unicode.GetBytes(bgs[i].Name);
+                    byte[] nameBuffer = Encoding.Unicode.GetBytes(namedProperties[i].Name);
                     int pad2 = (nameBuffer.Length) % 4;
                     index += nameBuffer.Length + pad2 + 4;
                 }

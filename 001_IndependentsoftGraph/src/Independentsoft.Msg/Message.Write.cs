@@ -34,9 +34,9 @@ namespace Independentsoft.Msg
 
             if (encoding == System.Text.Encoding.Unicode || encoding is System.Text.UnicodeEncoding)
             {
-                bgt = atj.qum(31761);
+                stringTypeHex = atj.qum(31761);
                 stringType = 31u;
-                bgv = atj.qum(31788);
+                multipleStringTypeHex = atj.qum(31788);
                 multipleStringType = 4127u;
 
                 if (!storeSupportMasks.Contains(StoreSupportMask.Unicode))
@@ -130,7 +130,7 @@ namespace Independentsoft.Msg
             WriteBoolean(propertyStream, 0x0029000B, readReceiptRequested);
             WriteBoolean(propertyStream, 0x0023000B, deliveryReportRequested);
 
-            WriteBinary(entries, propertyStream, 32557, 0x10130102, azt);
+            WriteBinary(entries, propertyStream, 32557, 0x10130102, bodyHtml);
 
             if (sensitivity != Independentsoft.Msg.Sensitivity.None)
             {
@@ -167,28 +167,28 @@ namespace Independentsoft.Msg
                 WriteValue(propertyStream, 0x0FFE0003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(objectType)), true);
             }
 
-            WriteString(entries, propertyStream, 30923, 0x00770000, baa, terminatorLength);
-            WriteString(entries, propertyStream, 30938, 0x00780000, bab, terminatorLength);
-            WriteBinary(entries, propertyStream, 30949, 0x00430102, bac);
-            WriteString(entries, propertyStream, 30960, 0x00440000, bad, terminatorLength);
-            WriteBinary(entries, propertyStream, 30851, 0x00520102, bae);
-            WriteString(entries, propertyStream, 30894, 0x00750000, baf, terminatorLength);
-            WriteString(entries, propertyStream, 30905, 0x00760000, bag, terminatorLength);
-            WriteBinary(entries, propertyStream, 30792, 0x003F0102, bah);
-            WriteString(entries, propertyStream, 30807, 0x00400000, bai, terminatorLength);
-            WriteBinary(entries, propertyStream, 30822, 0x00510102, baj);
+            WriteString(entries, propertyStream, 30923, 0x00770000, receivedRepresentingAddressType, terminatorLength);
+            WriteString(entries, propertyStream, 30938, 0x00780000, receivedRepresentingEmailAddress, terminatorLength);
+            WriteBinary(entries, propertyStream, 30949, 0x00430102, receivedRepresentingEntryId);
+            WriteString(entries, propertyStream, 30960, 0x00440000, receivedRepresentingName, terminatorLength);
+            WriteBinary(entries, propertyStream, 30851, 0x00520102, receivedRepresentingSearchKey);
+            WriteString(entries, propertyStream, 30894, 0x00750000, receivedByAddressType, terminatorLength);
+            WriteString(entries, propertyStream, 30905, 0x00760000, receivedByEmailAddress, terminatorLength);
+            WriteBinary(entries, propertyStream, 30792, 0x003F0102, receivedByEntryId);
+            WriteString(entries, propertyStream, 30807, 0x00400000, receivedByName, terminatorLength);
+            WriteBinary(entries, propertyStream, 30822, 0x00510102, receivedBySearchKey);
             WriteString(entries, propertyStream, 30733, 0x0C1E0000, senderAddressType, terminatorLength);
             WriteString(entries, propertyStream, 30748, 0x0C1F0000, senderEmailAddress, terminatorLength);
-            WriteString(entries, propertyStream, 30767, 0x5D010000, bam, terminatorLength);
+            WriteString(entries, propertyStream, 30767, 0x5D010000, senderSmtpAddress, terminatorLength);
             WriteBinary(entries, propertyStream, 30782, 0x0C190102, senderEntryId);
             WriteString(entries, propertyStream, 31173, 0x0C1A0000, senderName, terminatorLength);
-            WriteBinary(entries, propertyStream, 31188, 0x0C1D0102, bap);
-            WriteString(entries, propertyStream, 31203, 0x00640000, baq, terminatorLength);
-            WriteString(entries, propertyStream, 31218, 0x00650000, bar, terminatorLength);
-            WriteString(entries, propertyStream, 31133, 0x5D020000, bas, terminatorLength);
-            WriteBinary(entries, propertyStream, 31148, 0x00410102, bat);
-            WriteString(entries, propertyStream, 31163, 0x00420000, bau, terminatorLength);
-            WriteBinary(entries, propertyStream, 31050, 0x003B0102, bav);
+            WriteBinary(entries, propertyStream, 31188, 0x0C1D0102, senderSearchKey);
+            WriteString(entries, propertyStream, 31203, 0x00640000, sentRepresentingAddressType, terminatorLength);
+            WriteString(entries, propertyStream, 31218, 0x00650000, sentRepresentingEmailAddress, terminatorLength);
+            WriteString(entries, propertyStream, 31133, 0x5D020000, sentRepresentingSmtpAddress, terminatorLength);
+            WriteBinary(entries, propertyStream, 31148, 0x00410102, sentRepresentingEntryId);
+            WriteString(entries, propertyStream, 31163, 0x00420000, sentRepresentingName, terminatorLength);
+            WriteBinary(entries, propertyStream, 31050, 0x003B0102, sentRepresentingSearchKey);
             WriteString(entries, propertyStream, 31057, 0x007D0000, transportMessageHeaders, terminatorLength);
 
             WriteNamedString(entries, propertyStream, namedProperties, 0x8554, StandardPropertySet.Common, outlookVersion, terminatorLength);
@@ -202,14 +202,14 @@ namespace Independentsoft.Msg
             WriteNamedTime(propertyStream, namedProperties, 0x8517, StandardPropertySet.Common, commonEndTime);
             WriteNamedTime(propertyStream, namedProperties, 0x8560, StandardPropertySet.Common, flagDueBy);
 
-            if (bbj.Count > 0)
+            if (companies.Count > 0)
             {
-                WriteNamedMultipleStrings(entries, propertyStream, namedProperties, 0x8539, StandardPropertySet.Common, bbj);
+                WriteNamedMultipleStrings(entries, propertyStream, namedProperties, 0x8539, StandardPropertySet.Common, companies);
             }
 
-            if (bbk.Count > 0)
+            if (contacts.Count > 0)
             {
-                WriteNamedMultipleStrings(entries, propertyStream, namedProperties, 0x853A, StandardPropertySet.Common, bbk);
+                WriteNamedMultipleStrings(entries, propertyStream, namedProperties, 0x853A, StandardPropertySet.Common, contacts);
             }
 
             if (categories.Count > 0)
@@ -260,7 +260,7 @@ namespace Independentsoft.Msg
                 WriteNamedValue(propertyStream, namedProperties, 0x8231, StandardPropertySet.Appointment, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(recurrenceType)));
             }
 
-            WriteNamedBinary(entries, propertyStream, namedProperties, 0x0003, meetingPropertySet, bcg);
+            WriteNamedBinary(entries, propertyStream, namedProperties, 0x0003, meetingPropertySet, globalObjectId);
 
             if (label > -1)
             {
@@ -273,25 +273,25 @@ namespace Independentsoft.Msg
             }
 
             WriteNamedString(entries, propertyStream, namedProperties, 0x811F, StandardPropertySet.Task, owner, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8121, StandardPropertySet.Task, bcm, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8121, StandardPropertySet.Task, taskAssigner, terminatorLength);
 
             if (percentComplete > 0d)
             {
                 WriteNamedValue(propertyStream, namedProperties, 0x8102, StandardPropertySet.Task, 0x0005, PropertyType.Floating64, BitConverter.GetBytes(percentComplete / 100d));
             }
 
-            if (bco > 0u)
+            if (taskActualEffort > 0u)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8110, StandardPropertySet.Task, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(bco));
+                WriteNamedValue(propertyStream, namedProperties, 0x8110, StandardPropertySet.Task, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(taskActualEffort));
             }
 
-            if (bcp > 0u)
+            if (taskEstimatedEffort > 0u)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8111, StandardPropertySet.Task, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(bcp));
+                WriteNamedValue(propertyStream, namedProperties, 0x8111, StandardPropertySet.Task, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(taskEstimatedEffort));
             }
 
-            WriteNamedBoolean(propertyStream, namedProperties, 0x8103, StandardPropertySet.Task, bcq);
-            WriteNamedBoolean(propertyStream, namedProperties, 0x811C, StandardPropertySet.Task, bcr);
+            WriteNamedBoolean(propertyStream, namedProperties, 0x8103, StandardPropertySet.Task, isTeamTask);
+            WriteNamedBoolean(propertyStream, namedProperties, 0x811C, StandardPropertySet.Task, isTaskComplete);
             WriteNamedBoolean(propertyStream, namedProperties, 0x8223, StandardPropertySet.Appointment, isRecurring);
             WriteNamedBoolean(propertyStream, namedProperties, 0x8215, StandardPropertySet.Appointment, isAllDayEvent);
             WriteNamedBoolean(propertyStream, namedProperties, 0x8503, StandardPropertySet.Common, isReminderSet);
@@ -305,7 +305,7 @@ namespace Independentsoft.Msg
 
             WriteNamedTime(propertyStream, namedProperties, 0x8104, StandardPropertySet.Task, taskStartDate);
             WriteNamedTime(propertyStream, namedProperties, 0x8105, StandardPropertySet.Task, taskDueDate);
-            WriteNamedTime(propertyStream, namedProperties, 0x810F, StandardPropertySet.Task, bcs);
+            WriteNamedTime(propertyStream, namedProperties, 0x810F, StandardPropertySet.Task, taskDateCompleted);
 
             if (taskStatus != Independentsoft.Msg.TaskStatus.None)
             {
@@ -322,24 +322,24 @@ namespace Independentsoft.Msg
                 WriteNamedValue(propertyStream, namedProperties, 0x812A, StandardPropertySet.Task, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(taskDelegationState)));
             }
 
-            if (bcz > 0u)
+            if (noteTop > 0u)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8B05, StandardPropertySet.Note, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(bcz));
+                WriteNamedValue(propertyStream, namedProperties, 0x8B05, StandardPropertySet.Note, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(noteTop));
             }
 
-            if (bcy > 0u)
+            if (noteLeft > 0u)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8B04, StandardPropertySet.Note, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(bcy));
+                WriteNamedValue(propertyStream, namedProperties, 0x8B04, StandardPropertySet.Note, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(noteLeft));
             }
 
-            if (bcx > 0u)
+            if (noteHeight > 0u)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8B03, StandardPropertySet.Note, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(bcx));
+                WriteNamedValue(propertyStream, namedProperties, 0x8B03, StandardPropertySet.Note, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(noteHeight));
             }
 
-            if (bcw > 0u)
+            if (noteWidth > 0u)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8B02, StandardPropertySet.Note, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(bcw));
+                WriteNamedValue(propertyStream, namedProperties, 0x8B02, StandardPropertySet.Note, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(noteWidth));
             }
 
             if (noteColor != Independentsoft.Msg.NoteColor.None)
@@ -347,115 +347,115 @@ namespace Independentsoft.Msg
                 WriteNamedValue(propertyStream, namedProperties, 0x8B00, StandardPropertySet.Note, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(noteColor)));
             }
 
-            WriteNamedTime(propertyStream, namedProperties, 0x8706, StandardPropertySet.Journal, bdb);
-            WriteNamedTime(propertyStream, namedProperties, 0x8708, StandardPropertySet.Journal, bdc);
+            WriteNamedTime(propertyStream, namedProperties, 0x8706, StandardPropertySet.Journal, journalStartTime);
+            WriteNamedTime(propertyStream, namedProperties, 0x8708, StandardPropertySet.Journal, journalEndTime);
 
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8700, StandardPropertySet.Journal, bdd, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8712, StandardPropertySet.Journal, bde, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8700, StandardPropertySet.Journal, journalType, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8712, StandardPropertySet.Journal, journalTypeDescription, terminatorLength);
 
-            if (bdf > 0u)
+            if (journalDuration > 0u)
             {
-                WriteNamedValue(propertyStream, namedProperties, 0x8707, StandardPropertySet.Journal, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(bdf));
+                WriteNamedValue(propertyStream, namedProperties, 0x8707, StandardPropertySet.Journal, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(journalDuration));
             }
 
-            WriteTime(propertyStream, 0x3A420040, bdg, false);
+            WriteTime(propertyStream, 0x3A420040, birthday, false);
 
-            if (bdh.Count > 0)
+            if (children.Count > 0)
             {
-                WriteMultipleStrings(entries, propertyStream, atj.qum(32457) + bgv, 0x3A580000 | multipleStringType, bdh);
+                WriteMultipleStrings(entries, propertyStream, atj.qum(32457) + multipleStringTypeHex, 0x3A580000 | multipleStringType, children);
             }
 
-            WriteString(entries, propertyStream, 31072, 0x3A300000, bdi, terminatorLength);
-            WriteString(entries, propertyStream, 31091, 0x3A2E0000, bdj, terminatorLength);
-            WriteString(entries, propertyStream, 30978, 0x3A1B0000, bdl, terminatorLength);
-            WriteString(entries, propertyStream, 31021, 0x3A240000, bdm, terminatorLength);
-            WriteString(entries, propertyStream, 31036, 0x3A510000, bdn, terminatorLength);
-            WriteString(entries, propertyStream, 31439, 0x3A020000, bdo, terminatorLength);
-            WriteString(entries, propertyStream, 31454, 0x3A1E0000, bdp, terminatorLength);
-            WriteString(entries, propertyStream, 31465, 0x3A1C0000, bdq, terminatorLength);
-            WriteString(entries, propertyStream, 31480, 0x3A570000, bdr, terminatorLength);
-            WriteString(entries, propertyStream, 31371, 0x3A160000, bds, terminatorLength);
-            WriteString(entries, propertyStream, 31386, 0x3A490000, bdt, terminatorLength);
+            WriteString(entries, propertyStream, 31072, 0x3A300000, assistantName, terminatorLength);
+            WriteString(entries, propertyStream, 31091, 0x3A2E0000, assistantPhone, terminatorLength);
+            WriteString(entries, propertyStream, 30978, 0x3A1B0000, businessPhone2, terminatorLength);
+            WriteString(entries, propertyStream, 31021, 0x3A240000, businessFax, terminatorLength);
+            WriteString(entries, propertyStream, 31036, 0x3A510000, businessHomePage, terminatorLength);
+            WriteString(entries, propertyStream, 31439, 0x3A020000, callbackPhone, terminatorLength);
+            WriteString(entries, propertyStream, 31454, 0x3A1E0000, carPhone, terminatorLength);
+            WriteString(entries, propertyStream, 31465, 0x3A1C0000, mobilePhone, terminatorLength);
+            WriteString(entries, propertyStream, 31480, 0x3A570000, companyMainPhone, terminatorLength);
+            WriteString(entries, propertyStream, 31371, 0x3A160000, companyName, terminatorLength);
+            WriteString(entries, propertyStream, 31386, 0x3A490000, computerNetworkName, terminatorLength);
 
-            if (bfb != null)
+            if (businessAddressCountry != null)
             {
-                byte[] buffer = WriteNamedString(entries, propertyStream, namedProperties, 0x8049, StandardPropertySet.Address, bfb, terminatorLength);
+                byte[] buffer = WriteNamedString(entries, propertyStream, namedProperties, 0x8049, StandardPropertySet.Address, businessAddressCountry, terminatorLength);
                 WriteStringBytes(entries, propertyStream, 29814, 0x3A260000, buffer, terminatorLength);
             }
 
-            WriteString(entries, propertyStream, 31397, 0x3A4A0000, bdu, terminatorLength);
-            WriteString(entries, propertyStream, 31412, 0x3A180000, bdv, terminatorLength);
-            WriteString(entries, propertyStream, 31303, 0x30010000, bdw, terminatorLength);
-            WriteString(entries, propertyStream, 31318, 0x3A450000, bdx, terminatorLength);
-            WriteString(entries, propertyStream, 31329, 0x3A4C0000, bdy, terminatorLength);
-            WriteString(entries, propertyStream, 31344, 0x3A050000, bdz, terminatorLength);
-            WriteString(entries, propertyStream, 31235, 0x3A060000, bea, terminatorLength);
-            WriteString(entries, propertyStream, 31250, 0x3A070000, beb, terminatorLength);
-            WriteString(entries, propertyStream, 31293, 0x3A430000, bec, terminatorLength);
-            WriteString(entries, propertyStream, 31692, 0x3A2F0000, bed, terminatorLength);
-            WriteString(entries, propertyStream, 31711, 0x3A590000, bee, terminatorLength);
-            WriteString(entries, propertyStream, 31726, 0x3A5A0000, bef, terminatorLength);
-            WriteString(entries, propertyStream, 31737, 0x3A5B0000, beg, terminatorLength);
-            WriteString(entries, propertyStream, 31624, 0x3A5E0000, beh, terminatorLength);
-            WriteString(entries, propertyStream, 31643, 0x3A5C0000, bei, terminatorLength);
-            WriteString(entries, propertyStream, 31658, 0x3A5D0000, bej, terminatorLength);
-            WriteString(entries, propertyStream, 31669, 0x3A250000, bek, terminatorLength);
-            WriteString(entries, propertyStream, 31556, 0x3A090000, bel, terminatorLength);
-            WriteString(entries, propertyStream, 31575, 0x3A0A0000, bem, terminatorLength);
-            WriteString(entries, propertyStream, 31590, 0x3A2D0000, ben, terminatorLength);
+            WriteString(entries, propertyStream, 31397, 0x3A4A0000, customerId, terminatorLength);
+            WriteString(entries, propertyStream, 31412, 0x3A180000, departmentName, terminatorLength);
+            WriteString(entries, propertyStream, 31303, 0x30010000, displayName, terminatorLength);
+            WriteString(entries, propertyStream, 31318, 0x3A450000, displayNamePrefix, terminatorLength);
+            WriteString(entries, propertyStream, 31329, 0x3A4C0000, ftpSite, terminatorLength);
+            WriteString(entries, propertyStream, 31344, 0x3A050000, generation, terminatorLength);
+            WriteString(entries, propertyStream, 31235, 0x3A060000, givenName, terminatorLength);
+            WriteString(entries, propertyStream, 31250, 0x3A070000, governmentIdNumber, terminatorLength);
+            WriteString(entries, propertyStream, 31293, 0x3A430000, hobbies, terminatorLength);
+            WriteString(entries, propertyStream, 31692, 0x3A2F0000, homePhone2, terminatorLength);
+            WriteString(entries, propertyStream, 31711, 0x3A590000, homeAddressCity, terminatorLength);
+            WriteString(entries, propertyStream, 31726, 0x3A5A0000, homeAddressCountry, terminatorLength);
+            WriteString(entries, propertyStream, 31737, 0x3A5B0000, homeAddressPostalCode, terminatorLength);
+            WriteString(entries, propertyStream, 31624, 0x3A5E0000, homeAddressPostOfficeBox, terminatorLength);
+            WriteString(entries, propertyStream, 31643, 0x3A5C0000, homeAddressState, terminatorLength);
+            WriteString(entries, propertyStream, 31658, 0x3A5D0000, homeAddressStreet, terminatorLength);
+            WriteString(entries, propertyStream, 31669, 0x3A250000, homeFax, terminatorLength);
+            WriteString(entries, propertyStream, 31556, 0x3A090000, homePhone, terminatorLength);
+            WriteString(entries, propertyStream, 31575, 0x3A0A0000, initials, terminatorLength);
+            WriteString(entries, propertyStream, 31590, 0x3A2D0000, isdn, terminatorLength);
 
-            if (bfc != null)
+            if (businessAddressCity != null)
             {
-                byte[] buffer = WriteNamedString(entries, propertyStream, namedProperties, 0x8046, StandardPropertySet.Address, bfc, terminatorLength);
+                byte[] buffer = WriteNamedString(entries, propertyStream, namedProperties, 0x8046, StandardPropertySet.Address, businessAddressCity, terminatorLength);
                 WriteStringBytes(entries, propertyStream, 29799, 0x3A270000, buffer, terminatorLength);
             }
 
-            WriteString(entries, propertyStream, 31601, 0x3A4E0000, beo, terminatorLength);
-            WriteString(entries, propertyStream, 31488, 0x3A440000, bep, terminatorLength);
-            WriteString(entries, propertyStream, 31507, 0x3A4F0000, beq, terminatorLength);
-            WriteString(entries, propertyStream, 31522, 0x3A190000, ber, terminatorLength);
-            WriteString(entries, propertyStream, 29901, 0x3A080000, bdk, terminatorLength);
-            WriteString(entries, propertyStream, 29916, 0x3A5F0000, bes, terminatorLength);
-            WriteString(entries, propertyStream, 29935, 0x3A600000, bet, terminatorLength);
-            WriteString(entries, propertyStream, 29950, 0x3A610000, beu, terminatorLength);
-            WriteString(entries, propertyStream, 29833, 0x3A620000, bev, terminatorLength);
-            WriteString(entries, propertyStream, 29848, 0x3A630000, bew, terminatorLength);
-            WriteString(entries, propertyStream, 29867, 0x3A1F0000, bex, terminatorLength);
-            WriteString(entries, propertyStream, 29882, 0x3A210000, bey, terminatorLength);
-            WriteString(entries, propertyStream, 29765, 0x3A500000, bez, terminatorLength);
-            WriteString(entries, propertyStream, 29780, 0x3A150000, bfa, terminatorLength);
+            WriteString(entries, propertyStream, 31601, 0x3A4E0000, managerName, terminatorLength);
+            WriteString(entries, propertyStream, 31488, 0x3A440000, middleName, terminatorLength);
+            WriteString(entries, propertyStream, 31507, 0x3A4F0000, nickname, terminatorLength);
+            WriteString(entries, propertyStream, 31522, 0x3A190000, officeLocation, terminatorLength);
+            WriteString(entries, propertyStream, 29901, 0x3A080000, businessPhone, terminatorLength);
+            WriteString(entries, propertyStream, 29916, 0x3A5F0000, otherAddressCity, terminatorLength);
+            WriteString(entries, propertyStream, 29935, 0x3A600000, otherAddressCountry, terminatorLength);
+            WriteString(entries, propertyStream, 29950, 0x3A610000, otherAddressPostalCode, terminatorLength);
+            WriteString(entries, propertyStream, 29833, 0x3A620000, otherAddressState, terminatorLength);
+            WriteString(entries, propertyStream, 29848, 0x3A630000, otherAddressStreet, terminatorLength);
+            WriteString(entries, propertyStream, 29867, 0x3A1F0000, otherPhone, terminatorLength);
+            WriteString(entries, propertyStream, 29882, 0x3A210000, pager, terminatorLength);
+            WriteString(entries, propertyStream, 29765, 0x3A500000, personalHomePage, terminatorLength);
+            WriteString(entries, propertyStream, 29780, 0x3A150000, postalAddress, terminatorLength);
 
-            if (bfd != null)
+            if (businessAddressPostalCode != null)
             {
-                byte[] buffer = WriteNamedString(entries, propertyStream, namedProperties, 0x8048, StandardPropertySet.Address, bfd, terminatorLength);
+                byte[] buffer = WriteNamedString(entries, propertyStream, namedProperties, 0x8048, StandardPropertySet.Address, businessAddressPostalCode, terminatorLength);
                 WriteStringBytes(entries, propertyStream, 29697, 0x3A2A0000, buffer, terminatorLength);
             }
 
-            WriteString(entries, propertyStream, 29712, 0x3A2B0000, bfe, terminatorLength);
+            WriteString(entries, propertyStream, 29712, 0x3A2B0000, businessAddressPostOfficeBox, terminatorLength);
 
-            if (bff != null)
+            if (businessAddressState != null)
             {
-                byte[] buffer = WriteNamedString(entries, propertyStream, namedProperties, 0x8047, StandardPropertySet.Address, bff, terminatorLength);
+                byte[] buffer = WriteNamedString(entries, propertyStream, namedProperties, 0x8047, StandardPropertySet.Address, businessAddressState, terminatorLength);
                 WriteStringBytes(entries, propertyStream, 29731, 0x3A280000, buffer, terminatorLength);
             }
 
-            if (bfg != null)
+            if (businessAddressStreet != null)
             {
-                byte[] buffer = WriteNamedString(entries, propertyStream, namedProperties, 0x8045, StandardPropertySet.Address, bfg, terminatorLength);
+                byte[] buffer = WriteNamedString(entries, propertyStream, namedProperties, 0x8045, StandardPropertySet.Address, businessAddressStreet, terminatorLength);
                 WriteStringBytes(entries, propertyStream, 29746, 0x3A290000, buffer, terminatorLength);
             }
 
-            WriteString(entries, propertyStream, 30173, 0x3A230000, bfh, terminatorLength);
-            WriteString(entries, propertyStream, 30188, 0x3A1A0000, bfi, terminatorLength);
-            WriteString(entries, propertyStream, 30207, 0x3A460000, bfj, terminatorLength);
-            WriteString(entries, propertyStream, 30094, 0x3A1D0000, bfk, terminatorLength);
-            WriteString(entries, propertyStream, 30105, 0x3A480000, bfl, terminatorLength);
-            WriteString(entries, propertyStream, 30120, 0x3A110000, bfm, terminatorLength);
-            WriteString(entries, propertyStream, 30139, 0x3A2C0000, bfn, terminatorLength);
-            WriteString(entries, propertyStream, 30026, 0x3A170000, bfo, terminatorLength);
-            WriteString(entries, propertyStream, 30037, 0x3A4B0000, bfp, terminatorLength);
+            WriteString(entries, propertyStream, 30173, 0x3A230000, primaryFax, terminatorLength);
+            WriteString(entries, propertyStream, 30188, 0x3A1A0000, primaryPhone, terminatorLength);
+            WriteString(entries, propertyStream, 30207, 0x3A460000, profession, terminatorLength);
+            WriteString(entries, propertyStream, 30094, 0x3A1D0000, radioPhone, terminatorLength);
+            WriteString(entries, propertyStream, 30105, 0x3A480000, spouseName, terminatorLength);
+            WriteString(entries, propertyStream, 30120, 0x3A110000, surname, terminatorLength);
+            WriteString(entries, propertyStream, 30139, 0x3A2C0000, telex, terminatorLength);
+            WriteString(entries, propertyStream, 30026, 0x3A170000, title, terminatorLength);
+            WriteString(entries, propertyStream, 30037, 0x3A4B0000, ttyTddPhone, terminatorLength);
 
-            WriteTime(propertyStream, 0x3A410040, bfq, false);
+            WriteTime(propertyStream, 0x3A410040, weddingAnniversary, false);
 
             if (gender != Independentsoft.Msg.Gender.None)
             {
@@ -467,30 +467,30 @@ namespace Independentsoft.Msg
                 WriteNamedValue(propertyStream, namedProperties, 0x8022, StandardPropertySet.Address, 0x0003, PropertyType.Integer32, BitConverter.GetBytes(Conversion.ToUInt32(selectedMailingAddress)));
             }
 
-            WriteNamedBoolean(propertyStream, namedProperties, 0x8015, StandardPropertySet.Address, bft);
+            WriteNamedBoolean(propertyStream, namedProperties, 0x8015, StandardPropertySet.Address, hasPicture);
 
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8005, StandardPropertySet.Address, bfu, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8062, StandardPropertySet.Address, bfv, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x80D8, StandardPropertySet.Address, bfw, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x801B, StandardPropertySet.Address, bfx, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x801A, StandardPropertySet.Address, bfy, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x801C, StandardPropertySet.Address, bfz, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8083, StandardPropertySet.Address, bga, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8093, StandardPropertySet.Address, bgb, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x80A3, StandardPropertySet.Address, bgc, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8084, StandardPropertySet.Address, bgd, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8094, StandardPropertySet.Address, bge, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x80A4, StandardPropertySet.Address, bgf, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8080, StandardPropertySet.Address, bgg, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8090, StandardPropertySet.Address, bgh, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x80A0, StandardPropertySet.Address, bgi, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8082, StandardPropertySet.Address, bgj, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x8092, StandardPropertySet.Address, bgk, terminatorLength);
-            WriteNamedString(entries, propertyStream, namedProperties, 0x80A2, StandardPropertySet.Address, bgl, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8005, StandardPropertySet.Address, fileAs, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8062, StandardPropertySet.Address, instantMessagingAddress, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x80D8, StandardPropertySet.Address, freeBusyLocation, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x801B, StandardPropertySet.Address, businessAddress, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x801A, StandardPropertySet.Address, homeAddress, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x801C, StandardPropertySet.Address, otherAddress, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8083, StandardPropertySet.Address, email1Address, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8093, StandardPropertySet.Address, email2Address, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x80A3, StandardPropertySet.Address, email3Address, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8084, StandardPropertySet.Address, email1OriginalDisplayName, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8094, StandardPropertySet.Address, email2OriginalDisplayName, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x80A4, StandardPropertySet.Address, email3OriginalDisplayName, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8080, StandardPropertySet.Address, email1DisplayName, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8090, StandardPropertySet.Address, email2DisplayName, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x80A0, StandardPropertySet.Address, email3DisplayName, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8082, StandardPropertySet.Address, email1AddressType, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x8092, StandardPropertySet.Address, email2AddressType, terminatorLength);
+            WriteNamedString(entries, propertyStream, namedProperties, 0x80A2, StandardPropertySet.Address, email3AddressType, terminatorLength);
 
-            WriteNamedBinary(entries, propertyStream, namedProperties, 0x8085, StandardPropertySet.Address, bgm);
-            WriteNamedBinary(entries, propertyStream, namedProperties, 0x8095, StandardPropertySet.Address, bgn);
-            WriteNamedBinary(entries, propertyStream, namedProperties, 0x80A5, StandardPropertySet.Address, bgo);
+            WriteNamedBinary(entries, propertyStream, namedProperties, 0x8085, StandardPropertySet.Address, email1OriginalEntryId);
+            WriteNamedBinary(entries, propertyStream, namedProperties, 0x8095, StandardPropertySet.Address, email2OriginalEntryId);
+            WriteNamedBinary(entries, propertyStream, namedProperties, 0x80A5, StandardPropertySet.Address, email3OriginalEntryId);
 
             for (int i = 0; i < extendedProperties.Count; i++)
             {
@@ -829,7 +829,7 @@ namespace Independentsoft.Msg
 
         private void WriteStringBytes(DirectoryEntryList entries, MemoryStream propertyStream, int streamNameKey, uint propertyId, byte[] buffer, int terminatorLength)
         {
-            entries.Add(new Stream(atj.qum(streamNameKey) + bgt, buffer));
+            entries.Add(new Stream(atj.qum(streamNameKey) + stringTypeHex, buffer));
             WriteSize(propertyStream, propertyId | stringType, PropertyType.String8, (uint)(buffer.Length + terminatorLength));
         }
 
