@@ -435,7 +435,7 @@ internal class Util
         return fontEncoding;
     }
 
-    internal static c ParseRtf(byte[] buffer)
+    internal static EncapsulatedHtml ParseRtf(byte[] buffer)
     {
         var rtf = Encoding.UTF8.GetString(buffer, 0, buffer.Length);
         var defaultEncoding = GetDefaultEncoding(rtf);
@@ -721,7 +721,7 @@ internal class Util
 
         if (text != null)
         {
-            return new c(text, defaultEncoding);
+            return new EncapsulatedHtml(text, defaultEncoding);
         }
 
         return null;

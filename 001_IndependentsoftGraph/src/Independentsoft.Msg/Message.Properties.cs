@@ -633,11 +633,11 @@ namespace Independentsoft.Msg
 					return null;
 				}
 
-				c htmlContent = Util.ParseRtf(bodyRtf);
+				EncapsulatedHtml htmlContent = Util.ParseRtf(bodyRtf);
 
-				if (htmlContent != null && htmlContent.qya != null)
+				if (htmlContent != null && htmlContent.Html != null)
 				{
-					return System.Text.Encoding.UTF8.GetBytes(htmlContent.qya);
+					return System.Text.Encoding.UTF8.GetBytes(htmlContent.Html);
 				}
 
 				return null;

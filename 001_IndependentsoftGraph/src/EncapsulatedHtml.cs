@@ -2,16 +2,16 @@ using System.Collections.Generic;
 using System.Text;
 
 // Result of Util.ParseRtf: the HTML that an RTF body encapsulates (\fromhtml), taken out of the RTF text.
-internal class c
+internal class EncapsulatedHtml
 {
     private string html;
 
-    internal c(string text, Encoding encoding)
+    internal EncapsulatedHtml(string text, Encoding encoding)
     {
         html = Decapsulate(text, encoding);
     }
 
-    internal string qya
+    internal string Html
     {
         get
         {
