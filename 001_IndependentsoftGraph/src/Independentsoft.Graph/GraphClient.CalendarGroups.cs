@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Net.Http;
+using System.Web;
 using System.Net.Http.Headers;
 using Independentsoft.Graph.Mails;
 using Independentsoft.Graph.Users;
@@ -45,11 +46,11 @@ public partial class GraphClient
 
         if (userId != null)
         {
-            url = _serviceRootUrl + "/users/" + UrlUtility.UrlPathEncode(userId) + "/calendars/" + UrlUtility.UrlPathEncode(calendarId);
+            url = _serviceRootUrl + "/users/" + HttpUtility.UrlPathEncode(userId) + "/calendars/" + HttpUtility.UrlPathEncode(calendarId);
         }
         else
         {
-            url = _serviceRootUrl + "/me/calendars/" + UrlUtility.UrlPathEncode(calendarId);
+            url = _serviceRootUrl + "/me/calendars/" + HttpUtility.UrlPathEncode(calendarId);
         }
 
         HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Get, new Uri(url))).ConfigureAwait(false);
@@ -93,7 +94,7 @@ public partial class GraphClient
             throw new ArgumentNullException(nameof(groupId));
         }
 
-        string url = _serviceRootUrl + "/groups/" + UrlUtility.UrlPathEncode(groupId) + "/calendar";
+        string url = _serviceRootUrl + "/groups/" + HttpUtility.UrlPathEncode(groupId) + "/calendar";
 
         HttpResponseMessage response = await SendAsync(new HttpRequestMessage(HttpMethod.Get, new Uri(url))).ConfigureAwait(false);
 
@@ -155,7 +156,7 @@ public partial class GraphClient
         string url;
         if (userId != null)
         {
-            url = _serviceRootUrl + "/users/" + UrlUtility.UrlPathEncode(userId) + "/calendarGroups";
+            url = _serviceRootUrl + "/users/" + HttpUtility.UrlPathEncode(userId) + "/calendarGroups";
         }
         else
         {

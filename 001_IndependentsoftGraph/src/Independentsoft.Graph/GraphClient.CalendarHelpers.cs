@@ -240,12 +240,4 @@ namespace Independentsoft.Graph
             }
         }
     }
-
-    internal static class UrlUtility
-    {
-        internal static string UrlPathEncode(string value)
-        {
-            return Uri.EscapeDataString(value);
-        }
-    }
 }

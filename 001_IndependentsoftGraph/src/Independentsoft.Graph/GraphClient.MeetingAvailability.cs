@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Text;
 using System.Threading.Tasks;
+using System.Web;
 using System.Security.Policy;
 using Independentsoft.Graph.Groups;
 using Independentsoft.Graph.Directory;
@@ -93,7 +94,7 @@ public partial class GraphClient
         string url;
         if (userId != null)
         {
-            url = _serviceRootUrl + "/users/" + UrlUtility.UrlPathEncode(userId) + "/calendar/getSchedule";
+            url = _serviceRootUrl + "/users/" + HttpUtility.UrlPathEncode(userId) + "/calendar/getSchedule";
         }
         else
         {
@@ -290,7 +291,7 @@ public partial class GraphClient
         string url;
         if (userId != null)
         {
-            url = _serviceRootUrl + "/users/" + UrlUtility.UrlPathEncode(userId.ToString()) + "/findMeetingTimes";
+            url = _serviceRootUrl + "/users/" + HttpUtility.UrlPathEncode(userId.ToString()) + "/findMeetingTimes";
         }
         else
         {
