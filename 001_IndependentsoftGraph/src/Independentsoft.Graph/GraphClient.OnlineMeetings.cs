@@ -129,11 +129,6 @@ namespace Independentsoft.Graph
 			}
 		}
 
-		private async Task<string> GetOnlineMeetingIdAsync(Teams.OnlineMeeting onlineMeeting)
-		{
-			return await GetOnlineMeetingIdAsync(onlineMeeting, "/v1.0/me/onlineMeetings").ConfigureAwait(false);
-		}
-
 		private async Task<string> GetOnlineMeetingIdAsync(Teams.OnlineMeeting onlineMeeting, string meetingsPath)
 		{
 			if (onlineMeeting.Id != null)
