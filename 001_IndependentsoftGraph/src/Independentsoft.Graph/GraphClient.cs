@@ -116,7 +116,7 @@ namespace Independentsoft.Graph
 
             if (redirectUri != null)
             {
-                text = text + "&redirect_uri=" + Uri.EscapeDataString(redirectUri).Replace("%3A", ":").Replace("%2F", "/");
+                text = text + "&redirect_uri=" + EncodeRedirectUri(redirectUri);
             }
 
             if (responseType != null)
@@ -203,7 +203,7 @@ namespace Independentsoft.Graph
 
             text = text + "&scope=" + GetClientScopeAsSpaceDelimitedString(Scope);
             text = text + "&response_type=code";
-            text = text + "&redirect_uri=" + Uri.EscapeDataString(redirectUri).Replace("%3A", ":").Replace("%2F", "/");
+            text = text + "&redirect_uri=" + EncodeRedirectUri(redirectUri);
 
             if (responseMode != null)
             {
@@ -232,6 +232,12 @@ namespace Independentsoft.Graph
         private static string GetClientScopeAsSpaceDelimitedString(IList<string> scope)
         {
             return Uri.EscapeDataString(String.Join(" ", scope ?? new List<string>()));
+        }
+
+        // A redirect URI in a sign-in URL: its own query and other reserved characters escaped, its ':' and '/' as they are.
+        private static string EncodeRedirectUri(string redirectUri)
+        {
+            return Uri.EscapeDataString(redirectUri).Replace("%3A", ":").Replace("%2F", "/");
         }
 
 		private async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, bool skipAuthorization = false)
