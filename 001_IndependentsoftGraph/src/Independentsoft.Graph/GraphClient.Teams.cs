@@ -99,10 +99,6 @@ namespace Independentsoft.Graph
                 SetLastException(gex);
                 throw;
             }
-            catch (Exception ex)
-            {
-                throw;
-            }
         }
 
         /// <summary>
@@ -400,10 +396,6 @@ namespace Independentsoft.Graph
             catch (GraphException gex)
             {
                 SetLastException(gex);
-                throw;
-            }
-            catch (Exception ex)
-            {
                 throw;
             }
         }
