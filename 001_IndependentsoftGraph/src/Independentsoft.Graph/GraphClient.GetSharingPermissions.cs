@@ -39,7 +39,7 @@ public partial class GraphClient
             throw new ArgumentNullException(atj.qum(17543));
         }
 
-        string requestUrl = GetResourceUrl(resourceId, driveId);
+        string requestUrl = GetResourceUrl(resourceId, driveId) + atj.qum(21453) + "/" + itemId;
         SharingPermission permission = null;
 
         using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl))
