@@ -55,7 +55,7 @@ namespace Independentsoft.Graph
 
 							if (jResult != null)
 							{
-								foreach (JsonValue jValue in jResult.Values)
+								foreach (JsonValue jValue in jResult.GetArrayValues(Json.VALUE))
 								{
 									JsonObject jObject = jValue as JsonObject;
 
