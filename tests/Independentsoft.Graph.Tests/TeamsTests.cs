@@ -132,6 +132,9 @@ namespace Independentsoft.Graph.Tests
 
             Assert.Equal(new[] { "Release on Friday?", "Build is green" }, (await client.GetChannelMessages(teamId, channelId)).Select(m => m.Body.Content));
             Assert.Equal(2, (await client.GetChatMessagesAsync(teamId, channelId)).Count);
+            Assert.Equal(new[] { "Release on Friday?", "Build is green" }, (await client.GetChannelMessages(teamId, channelId, new QueryOptions.Query { Top = 1 })).Select(m => m.Body.Content));
+            Assert.Equal(new[] { "Release on Friday?", "Build is green" }, (await client.GetChatMessagesAsync(teamId, channelId, new QueryOptions.Query { Top = 1 })).Select(m => m.Body.Content));
+            Assert.Equal(new[] { "Release on Friday?", "Build is green" }, (await client.GetChatMessagesAsync(teamId, channelId, null, new QueryOptions.Query { Top = 1 })).Select(m => m.Body.Content));
             ChatMessage read = await client.GetChannelMessage(teamId, channelId, messageId);
             Assert.Equal("Release on Friday?", read.Body.Content);
             Assert.Equal("message", read.MessageType);

@@ -104,28 +104,36 @@ namespace Independentsoft.Graph
 
             List<ChatMessage> messages = new List<ChatMessage>();
 
-            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUri))
+            while (!string.IsNullOrEmpty(requestUri))
             {
-                using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
-                {
-                    if (response.IsSuccessStatusCode)
-                    {
-                        using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
-                        {
-                            JsonObject root = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
+                string pageUri = requestUri;
+                requestUri = null;
 
-                            if (root != null)
+                using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, pageUri))
+                {
+                    using (HttpResponseMessage response = await SendAsync(request).ConfigureAwait(false))
+                    {
+                        if (response.IsSuccessStatusCode)
+                        {
+                            using (Stream stream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
                             {
-                                foreach (JsonValue element in root.GetArrayValues("value"))
+                                JsonObject root = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
+
+                                if (root != null)
                                 {
-                                    messages.Add(new ChatMessage((JsonObject)element));
+                                    foreach (JsonValue element in root.GetArrayValues("value"))
+                                    {
+                                        messages.Add(new ChatMessage((JsonObject)element));
+                                    }
+
+                                    requestUri = root.GetStringValue("@odata.nextLink");
                                 }
                             }
                         }
-                    }
-                    else
-                    {
-                        await OnRequestError(response, requestUri, null).ConfigureAwait(false);
+                        else
+                        {
+                            await OnRequestError(response, pageUri, null).ConfigureAwait(false);
+                        }
                     }
                 }
             }

@@ -114,29 +114,37 @@ namespace Independentsoft.Graph
 
 			IList<ChatMessage> items = new List<ChatMessage>();
 
-			using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Get, uri))
+			while (!string.IsNullOrEmpty(uri))
 			{
-				using (HttpResponseMessage responseMessage = await SendAsync(requestMessage).ConfigureAwait(false))
-				{
-					if (responseMessage.IsSuccessStatusCode)
-					{
-						using (Stream responseStream = await responseMessage.Content.ReadAsStreamAsync().ConfigureAwait(false))
-						{
-							JsonObject rootElement = (JsonObject)new JsonParser(new StreamReader(responseStream)).Parse();
+				string requestUri = uri;
+				uri = null;
 
-							if (rootElement != null)
+				using (HttpRequestMessage requestMessage = new HttpRequestMessage(HttpMethod.Get, requestUri))
+				{
+					using (HttpResponseMessage responseMessage = await SendAsync(requestMessage).ConfigureAwait(false))
+					{
+						if (responseMessage.IsSuccessStatusCode)
+						{
+							using (Stream responseStream = await responseMessage.Content.ReadAsStreamAsync().ConfigureAwait(false))
 							{
-								foreach (JsonValue value in rootElement.GetArrayValues("value"))
+								JsonObject rootElement = (JsonObject)new JsonParser(new StreamReader(responseStream)).Parse();
+
+								if (rootElement != null)
 								{
-									ChatMessage chatMessage = new ChatMessage((JsonObject)value);
-									items.Add(chatMessage);
+									foreach (JsonValue value in rootElement.GetArrayValues("value"))
+									{
+										ChatMessage chatMessage = new ChatMessage((JsonObject)value);
+										items.Add(chatMessage);
+									}
+
+									uri = rootElement.GetStringValue("@odata.nextLink");
 								}
 							}
 						}
-					}
-					else
-					{
-						await OnRequestError(responseMessage, uri, null).ConfigureAwait(false);
+						else
+						{
+							await OnRequestError(responseMessage, requestUri, null).ConfigureAwait(false);
+						}
 					}
 				}
 			}

@@ -39,36 +39,44 @@ namespace Independentsoft.Graph
 
 			List<ChatMessage> messages = new List<ChatMessage>();
 
-			HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, uri);
-
-			try
+			while (!string.IsNullOrEmpty(uri))
 			{
-				using (HttpResponseMessage httpResponseMessage = await SendAsync(request).ConfigureAwait(false))
+				string requestUri = uri;
+				uri = null;
+
+				HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUri);
+
+				try
 				{
-					if (httpResponseMessage.IsSuccessStatusCode)
+					using (HttpResponseMessage httpResponseMessage = await SendAsync(request).ConfigureAwait(false))
 					{
-						using (Stream stream = await httpResponseMessage.Content.ReadAsStreamAsync().ConfigureAwait(false))
+						if (httpResponseMessage.IsSuccessStatusCode)
 						{
-							JsonObject jo = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
-							if (jo != null)
+							using (Stream stream = await httpResponseMessage.Content.ReadAsStreamAsync().ConfigureAwait(false))
 							{
-								foreach (JsonValue value in jo.GetArrayValues("value"))
+								JsonObject jo = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
+								if (jo != null)
 								{
-									ChatMessage message = new ChatMessage((JsonObject)value);
-									messages.Add(message);
+									foreach (JsonValue value in jo.GetArrayValues("value"))
+									{
+										ChatMessage message = new ChatMessage((JsonObject)value);
+										messages.Add(message);
+									}
+
+									uri = jo.GetStringValue("@odata.nextLink");
 								}
 							}
 						}
-					}
-					else
-					{
-						await OnRequestError(httpResponseMessage, uri, null).ConfigureAwait(false);
+						else
+						{
+							await OnRequestError(httpResponseMessage, requestUri, null).ConfigureAwait(false);
+						}
 					}
 				}
-			}
-			finally
-			{
-				request.Dispose();
+				finally
+				{
+					request.Dispose();
+				}
 			}
 
 			return messages;
