@@ -52,7 +52,7 @@ namespace Independentsoft.Graph
                 tmp.Sort = query.Sort;
             }
 
-            ODataAsyncResponse<Drive[]> response = await GetAsync<Drive[]>(tmp, authenticationResult);
+            ODataAsyncResponse<Drive[]> response = nextLink != null ? await GetAsync<Drive[]>(nextLink, authenticationResult) : await GetAsync<Drive[]>(tmp, authenticationResult);
 
             return new GetDrivesResponse(this, response.Data, response.NextLink, GetDeltaLink(tmp.ToString()), tmp);
         }
