@@ -41,6 +41,7 @@ namespace Independentsoft.Graph.Tests
             Assert.NotEqual(mine.Id, (await client.GetDrive(new GroupId(sales.Id))).Id);
             Assert.Equal(mine.Id, drives.Drives.Single().Id);
             Assert.Equal(mine.Id, (await client.GetMyDrives()).Single().Id);
+            Assert.Equal("Adele", Assert.IsType<Drive>((await client.GetMyDrives()).Single()).Owner.User.DisplayName);
             Assert.Equal("itemNotFound", (await Assert.ThrowsAsync<GraphException>(() => client.GetDrive(UnknownId))).Code);
         }
 

@@ -9,16 +9,16 @@ namespace Independentsoft.Graph
 {
     public partial class GraphClient
     {
-        public async Task<IList<DriveItem>> GetMyDrives()
+        public async Task<IList<Drive>> GetMyDrives()
         {
             return await GetMyDrivesInternal().ConfigureAwait(false);
         }
 
-        private async Task<IList<DriveItem>> GetMyDrivesInternal()
+        private async Task<IList<Drive>> GetMyDrivesInternal()
         {
             string url = _serviceRootUrl + "/me/drives";
 
-            IList<DriveItem> resources = new List<DriveItem>();
+            IList<Drive> resources = new List<Drive>();
 
             using (HttpRequestMessage message = new HttpRequestMessage(HttpMethod.Get, url))
             {
@@ -33,7 +33,7 @@ namespace Independentsoft.Graph
                             {
                                 foreach (Json.Parser.JsonObject item in responseObject.GetArrayValues("value"))
                                 {
-                                    DriveItem resource = new DriveItem(item);
+                                    Drive resource = new Drive(item);
                                     resources.Add(resource);
                                 }
                             }
