@@ -51,6 +51,9 @@ namespace GraphService
         /// <summary>How long an issued access token stays valid.</summary>
         public TimeSpan TokenLifetime = TimeSpan.FromHours(1);
 
+        /// <summary>How many items a page holds when the request sets no $top (Graph picks its own page size and hands back an @odata.nextLink).</summary>
+        public int PageSize = int.MaxValue;
+
         /// <summary>Users by user principal name with their passwords, and client ids with their secrets.</summary>
         public GraphServiceHandler(IDictionary<string, string> users, IDictionary<string, string> clientSecrets)
         {
@@ -507,12 +510,12 @@ namespace GraphService
             }
         }
 
-        /// <summary>One page of a collection: $top items from $skiptoken (or $skip) on, with a next link keeping the other query options while more remain.</summary>
-        private static HttpResponseMessage Page(string key, IEnumerable<JsonObject> values, Dictionary<string, string> query)
+        /// <summary>One page of a collection: $top (else PageSize) items from $skiptoken (or $skip) on, with a next link keeping the other query options while more remain.</summary>
+        private HttpResponseMessage Page(string key, IEnumerable<JsonObject> values, Dictionary<string, string> query)
         {
             List<JsonObject> all = values.Where(v => Matches(v, query.GetValueOrDefault("$filter")) && Searched(v, query.GetValueOrDefault("search"))).ToList();
             int skip = int.Parse(query.FirstOrDefault(q => string.Equals(q.Key, "$skiptoken", StringComparison.OrdinalIgnoreCase)).Value ?? query.GetValueOrDefault("$skip") ?? "0");
-            int top = int.Parse(query.GetValueOrDefault("$top") ?? int.MaxValue.ToString());
+            int top = int.Parse(query.GetValueOrDefault("$top") ?? PageSize.ToString());
             JsonObject page = new JsonObject { ["value"] = new JsonArray(all.Skip(skip).Take(top).Select(v => v.DeepClone()).ToArray()) };
 
             if (top < all.Count - skip)

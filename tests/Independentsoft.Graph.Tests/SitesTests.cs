@@ -89,6 +89,8 @@ namespace Independentsoft.Graph.Tests
             ListItem created = await client.CreateListItem(first, listId, siteId);
             await client.CreateSiteListItem(listId, siteId, second);
             IList<ListItem> items = await client.GetListItems(listId, siteId);
+            service.PageSize = 1;
+            Assert.Equal(items.Select(i => i.Id), (await client.GetListItems(listId, siteId)).Select(i => i.Id));
             ListItem read = await client.GetListItem(created.Id, listId, siteId);
             ListItem updated = await client.UpdateListItem(created.Id, listId, siteId, new List<ListItemField> { new ListItemField { Name = "Title", Value = "Dune Messiah" } });
             await client.DeleteListItem(created.Id, listId, siteId);

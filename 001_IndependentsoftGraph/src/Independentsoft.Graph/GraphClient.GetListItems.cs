@@ -120,37 +120,45 @@ namespace Independentsoft.Graph
 
             IList<ListItem> result = new List<ListItem>();
 
-            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, url))
+            while (!string.IsNullOrEmpty(url))
             {
-                using (HttpResponseMessage response = await SendRequest(request).ConfigureAwait(false))
+                string requestUrl = url;
+                url = null;
+
+                using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, requestUrl))
                 {
-                    if (response.IsSuccessStatusCode)
+                    using (HttpResponseMessage response = await SendRequest(request).ConfigureAwait(false))
                     {
-                        using (Stream responseStream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
+                        if (response.IsSuccessStatusCode)
                         {
-                            JsonParser parser = new JsonParser(new StreamReader(responseStream));
-                            JsonObject jsonObject = (JsonObject)parser.Parse();
-
-                            if (jsonObject != null)
+                            using (Stream responseStream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
                             {
-                                JsonArray jsonArray = jsonObject.GetJsonArray("value");
+                                JsonParser parser = new JsonParser(new StreamReader(responseStream));
+                                JsonObject jsonObject = (JsonObject)parser.Parse();
 
-                                if (jsonArray != null)
+                                if (jsonObject != null)
                                 {
-                                    foreach (JsonValue jsonValue in jsonArray)
+                                    JsonArray jsonArray = jsonObject.GetJsonArray("value");
+
+                                    if (jsonArray != null)
                                     {
-                                        if (jsonValue.ValueType == JsonType.Object)
+                                        foreach (JsonValue jsonValue in jsonArray)
                                         {
-                                            result.Add(new ListItem((JsonObject)jsonValue));
+                                            if (jsonValue.ValueType == JsonType.Object)
+                                            {
+                                                result.Add(new ListItem((JsonObject)jsonValue));
+                                            }
                                         }
                                     }
+
+                                    url = jsonObject.GetStringValue("@odata.nextLink");
                                 }
                             }
                         }
-                    }
-                    else
-                    {
-                        await CheckAndThrowException(response, url, null).ConfigureAwait(false);
+                        else
+                        {
+                            await CheckAndThrowException(response, requestUrl, null).ConfigureAwait(false);
+                        }
                     }
                 }
             }

@@ -281,19 +281,23 @@ namespace Independentsoft.Graph
 				}
 			}
 			uri += query2.ToUriString();
-			HttpResponseMessage httpResponse = await SendAsync(new HttpRequestMessage(HttpMethod.Get, uri)).ConfigureAwait(continueOnCapturedContext: false);
-			if (!httpResponse.IsSuccessStatusCode)
-			{
-				await OnRequestError(httpResponse, uri, null).ConfigureAwait(continueOnCapturedContext: false);
-			}
-			JsonObject obj = (JsonObject)new JsonParser(new StreamReader(await httpResponse.Content.ReadAsStreamAsync().ConfigureAwait(continueOnCapturedContext: false))).Parse();
 			IList<ListItem> response = new List<ListItem>();
-			if (obj != null && obj.GetValue("value") != null)
+			while (!string.IsNullOrEmpty(uri))
 			{
-				foreach (JsonObject item in obj.GetArrayValues("value"))
+				HttpResponseMessage httpResponse = await SendAsync(new HttpRequestMessage(HttpMethod.Get, uri)).ConfigureAwait(continueOnCapturedContext: false);
+				if (!httpResponse.IsSuccessStatusCode)
 				{
-					response.Add(new ListItem(item));
+					await OnRequestError(httpResponse, uri, null).ConfigureAwait(continueOnCapturedContext: false);
 				}
+				JsonObject obj = (JsonObject)new JsonParser(new StreamReader(await httpResponse.Content.ReadAsStreamAsync().ConfigureAwait(continueOnCapturedContext: false))).Parse();
+				if (obj != null && obj.GetValue("value") != null)
+				{
+					foreach (JsonObject item in obj.GetArrayValues("value"))
+					{
+						response.Add(new ListItem(item));
+					}
+				}
+				uri = obj != null ? obj.GetStringValue("@odata.nextLink") : null;
 			}
 			return response;
 		}
