@@ -111,6 +111,10 @@ namespace Independentsoft.Graph.Tests
             Assert.Equal(new[] { "Stand-up" }, (await client.GetEvents((await client.GetDefaultCalendar()).Id)).Select(e => e.Subject));
             Assert.Equal(new[] { "Stand-up" }, (await client.GetCalendarEventsAsync("adele@contoso.com", null)).Select(e => e.Subject));
             Assert.Equal(new[] { "Alex only" }, (await client.GetEvents(new UserId(Alex))).Select(e => e.Subject));
+
+            await client.CreateEvent(Meeting("Alex too", 7, 8), new UserId(Alex));
+            Assert.Equal(new[] { "Alex only", "Alex too" }, (await client.GetEvents(new UserId(Alex), new Query { Top = 1 })).Select(e => e.Subject));
+            Assert.Equal(new[] { "Alex only", "Alex too" }, (await client.GetCalendarEventsAsync(Alex, new Query { Top = 1 })).Select(e => e.Subject));
         }
 
         [Fact]

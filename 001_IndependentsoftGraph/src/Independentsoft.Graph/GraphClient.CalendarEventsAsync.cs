@@ -26,29 +26,37 @@ namespace Independentsoft.Graph
 
             IList<Event> events = new List<Event>();
 
-            using (HttpRequestMessage httpRequest = new HttpRequestMessage(HttpMethod.Get, requestUri))
+            while (!string.IsNullOrEmpty(requestUri))
             {
-                using (HttpResponseMessage httpResponse = await SendAsync(httpRequest).ConfigureAwait(false))
-                {
-                    if (httpResponse.IsSuccessStatusCode)
-                    {
-                        using (Stream stream = await httpResponse.Content.ReadAsStreamAsync().ConfigureAwait(false))
-                        {
-                            JsonObject result = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
+                string pageUri = requestUri;
+                requestUri = null;
 
-                            if (result != null)
+                using (HttpRequestMessage httpRequest = new HttpRequestMessage(HttpMethod.Get, pageUri))
+                {
+                    using (HttpResponseMessage httpResponse = await SendAsync(httpRequest).ConfigureAwait(false))
+                    {
+                        if (httpResponse.IsSuccessStatusCode)
+                        {
+                            using (Stream stream = await httpResponse.Content.ReadAsStreamAsync().ConfigureAwait(false))
                             {
-                                foreach (JsonValue value in result.GetArrayValues(atj.qum(31983)))
+                                JsonObject result = (JsonObject)new JsonParser(new StreamReader(stream)).Parse();
+
+                                if (result != null)
                                 {
-                                    Event event1 = new Event((JsonObject)value);
-                                    events.Add(event1);
+                                    foreach (JsonValue value in result.GetArrayValues(atj.qum(31983)))
+                                    {
+                                        Event event1 = new Event((JsonObject)value);
+                                        events.Add(event1);
+                                    }
+
+                                    requestUri = result.GetStringValue("@odata.nextLink");
                                 }
                             }
                         }
-                    }
-                    else
-                    {
-                        await OnRequestError(httpResponse, requestUri, null).ConfigureAwait(false);
+                        else
+                        {
+                            await OnRequestError(httpResponse, pageUri, null).ConfigureAwait(false);
+                        }
                     }
                 }
             }

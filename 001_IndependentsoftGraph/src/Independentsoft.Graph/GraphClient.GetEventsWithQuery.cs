@@ -24,28 +24,36 @@ namespace Independentsoft.Graph
 
             IList<Event> resources = new List<Event>();
 
-            using (HttpRequestMessage message = new HttpRequestMessage(HttpMethod.Get, url))
+            while (!string.IsNullOrEmpty(url))
             {
-                using (HttpResponseMessage response = await SendAsync(message).ConfigureAwait(false))
+                string requestUrl = url;
+                url = null;
+
+                using (HttpRequestMessage message = new HttpRequestMessage(HttpMethod.Get, requestUrl))
                 {
-                    if (response.IsSuccessStatusCode)
+                    using (HttpResponseMessage response = await SendAsync(message).ConfigureAwait(false))
                     {
-                        using (System.IO.Stream responseStream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
+                        if (response.IsSuccessStatusCode)
                         {
-                            Json.Parser.JsonObject responseObject = (Json.Parser.JsonObject)new Json.Parser.JsonParser(new System.IO.StreamReader(responseStream)).Parse();
-                            if (responseObject != null)
+                            using (System.IO.Stream responseStream = await response.Content.ReadAsStreamAsync().ConfigureAwait(false))
                             {
-                                foreach (Json.Parser.JsonObject item in responseObject.GetArrayValues("value"))
+                                Json.Parser.JsonObject responseObject = (Json.Parser.JsonObject)new Json.Parser.JsonParser(new System.IO.StreamReader(responseStream)).Parse();
+                                if (responseObject != null)
                                 {
-                                    Event resource = new Event(item);
-                                    resources.Add(resource);
+                                    foreach (Json.Parser.JsonObject item in responseObject.GetArrayValues("value"))
+                                    {
+                                        Event resource = new Event(item);
+                                        resources.Add(resource);
+                                    }
+
+                                    url = responseObject.GetStringValue("@odata.nextLink");
                                 }
                             }
                         }
-                    }
-                    else
-                    {
-                        await OnRequestError(response, url, null).ConfigureAwait(false);
+                        else
+                        {
+                            await OnRequestError(response, requestUrl, null).ConfigureAwait(false);
+                        }
                     }
                 }
             }
