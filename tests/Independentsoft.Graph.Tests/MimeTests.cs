@@ -173,6 +173,10 @@ namespace Independentsoft.Email.Mime.Tests
             Mails.Message message = new Mails.Message { Subject = "Budget", Body = new ItemBody("See the numbers."), From = new EmailAddress("alex@contoso.com", "Alex Wilber"), Importance = Importance.High };
             message.ToRecipients.Add(new EmailAddress("adele@contoso.com", "Adele Vance"));
             message.CcRecipients.Add(new EmailAddress("megan@contoso.com", "Megan Bowen"));
+            ExtendedPropertyName projectCode = new ExtendedPropertyName("ProjectCode", "{4A3F2C1B-0D9E-4F8A-B7C6-5E4D3C2B1A09}", ExtendedPropertyType.String);
+            ExtendedPropertyName revision = new ExtendedPropertyName("Revision", "{4A3F2C1B-0D9E-4F8A-B7C6-5E4D3C2B1A09}", ExtendedPropertyType.Integer);
+            message.ExtendedProperties.Add(new SingleValueExtendedProperty(projectCode, "PX-42"));
+            message.ExtendedProperties.Add(new SingleValueExtendedProperty(revision, 7));
             string id = (await client.CreateMessage(message, StandardMailboxFolder.Inbox)).Id;
 
             Mails.Message minutes = new Mails.Message { Subject = "Minutes", Body = new ItemBody("Agreed.") };
@@ -200,9 +204,12 @@ namespace Independentsoft.Email.Mime.Tests
             Assert.Equal("alex@contoso.com", attached.Recipients.Single().EmailAddress);
             Assert.Equal("Budget", (await client.GetMessageFile(id, "adele@contoso.com")).Subject);
 
-            ExtendedPropertyName projectCode = new ExtendedPropertyName("ProjectCode", "{4A3F2C1B-0D9E-4F8A-B7C6-5E4D3C2B1A09}", ExtendedPropertyType.String);
-            await client.GetMessageFile(id, "adele@contoso.com", new List<ExtendedPropertyId> { projectCode });
+            Msg.Message withProperties = new Msg.Message(new MemoryStream((await client.GetMessageFile(id, "adele@contoso.com", new List<ExtendedPropertyId> { projectCode, revision })).GetBytes()));
             Assert.Contains(service.Queries, query => query.Contains("'" + projectCode + "'"));
+            Msg.ExtendedProperty code = withProperties.ExtendedProperties.Single(p => p.Tag is Msg.ExtendedPropertyName && ((Msg.ExtendedPropertyName)p.Tag).Name == "ProjectCode");
+            Assert.Equal("PX-42", Encoding.Unicode.GetString(code.Value));
+            Msg.ExtendedProperty number = withProperties.ExtendedProperties.Single(p => p.Tag is Msg.ExtendedPropertyName && ((Msg.ExtendedPropertyName)p.Tag).Name == "Revision");
+            Assert.Equal(7, BitConverter.ToInt32(number.Value, 0));
         }
 
         [Fact]

@@ -569,6 +569,77 @@ namespace Independentsoft.Graph
 						msg.InternetCodePage = Int64.Parse(((SingleValueExtendedProperty)prop).Value);
 					}
 				}
+
+				if (extendedPropertyIds != null && (prop.Id is ExtendedPropertyName || prop.Id is ExtendedPropertyNumericId))
+				{
+					foreach (ExtendedPropertyId id in extendedPropertyIds)
+					{
+						if (id.ToString().Equals(prop.Id.ToString(), StringComparison.InvariantCultureIgnoreCase))
+						{
+							ExtendedPropertyName name = prop.Id as ExtendedPropertyName;
+							ExtendedPropertyNumericId numericId = prop.Id as ExtendedPropertyNumericId;
+							ExtendedPropertyType type = name != null ? name.Type : numericId.Type;
+							byte[] set = new Guid(name != null ? name.Set : numericId.Set).ToByteArray();
+							string value = ((SingleValueExtendedProperty)prop).Value;
+
+							Msg.ExtendedProperty property = new Msg.ExtendedProperty(name != null ? (Msg.ExtendedPropertyTag)new Msg.ExtendedPropertyName(name.Name, set) : new Msg.ExtendedPropertyId(numericId.Id, set));
+
+							if (type == ExtendedPropertyType.String)
+							{
+								property.Tag.Type = Msg.PropertyType.String;
+								property.Value = Encoding.Unicode.GetBytes(value);
+							}
+							else if (type == ExtendedPropertyType.Integer)
+							{
+								property.Tag.Type = Msg.PropertyType.Integer32;
+								property.Value = BitConverter.GetBytes(Int32.Parse(value));
+							}
+							else if (type == ExtendedPropertyType.Long)
+							{
+								property.Tag.Type = Msg.PropertyType.Integer64;
+								property.Value = BitConverter.GetBytes(Int64.Parse(value));
+							}
+							else if (type == ExtendedPropertyType.Short)
+							{
+								property.Tag.Type = Msg.PropertyType.Integer16;
+								property.Value = BitConverter.GetBytes(Int16.Parse(value));
+							}
+							else if (type == ExtendedPropertyType.Boolean)
+							{
+								property.Tag.Type = Msg.PropertyType.Boolean;
+								property.Value = BitConverter.GetBytes(Boolean.Parse(value));
+							}
+							else if (type == ExtendedPropertyType.Double)
+							{
+								property.Tag.Type = Msg.PropertyType.Floating64;
+								property.Value = BitConverter.GetBytes(Double.Parse(value, System.Globalization.CultureInfo.InvariantCulture));
+							}
+							else if (type == ExtendedPropertyType.Float)
+							{
+								property.Tag.Type = Msg.PropertyType.Floating32;
+								property.Value = BitConverter.GetBytes(Single.Parse(value, System.Globalization.CultureInfo.InvariantCulture));
+							}
+							else if (type == ExtendedPropertyType.SystemTime)
+							{
+								property.Tag.Type = Msg.PropertyType.Time;
+								property.Value = BitConverter.GetBytes(Util.GetValueAsLocalDateTimeOffset(value).ToFileTime());
+							}
+							else if (type == ExtendedPropertyType.Binary)
+							{
+								property.Tag.Type = Msg.PropertyType.Binary;
+								property.Value = Convert.FromBase64String(value);
+							}
+							else if (type == ExtendedPropertyType.Clsid)
+							{
+								property.Tag.Type = Msg.PropertyType.Guid;
+								property.Value = new Guid(value).ToByteArray();
+							}
+
+							msg.ExtendedProperties.Add(property);
+							break;
+						}
+					}
+				}
 			}
 
 			msg.Encoding = Encoding.Unicode;
