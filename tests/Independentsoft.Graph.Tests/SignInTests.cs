@@ -155,11 +155,15 @@ namespace Independentsoft.Graph.Tests
             User alex = await client.GetUser("alex@contoso.com");
 
             alex.JobTitle = "Buyer";
-            await client.UpdateUser(alex, new List<string> { "jobTitle" });
+            alex.OnPremisesExtensionAttributes = new OnPremisesExtensionAttributes { ExtensionAttribute1 = "Cost-42" };
+            await client.UpdateUser(alex, new List<string> { "jobTitle", "onPremisesExtensionAttributes" });
             UserChanges next = await client.GetUserChanges(changes.DeltaLink);
 
             Assert.Equal(2, changes.Users.Count);
             Assert.Equal("Buyer", Assert.Single(next.Users).JobTitle);
+            Assert.Equal("Cost-42", (await client.GetUser("alex@contoso.com")).OnPremisesExtensionAttributes.ExtensionAttribute1);
+            User allan = await client.CreateUser(new User { DisplayName = "Allan", OnPremisesExtensionAttributes = new OnPremisesExtensionAttributes { ExtensionAttribute2 = "Site-7" } });
+            Assert.Equal("Site-7", (await client.GetUser(allan.Id)).OnPremisesExtensionAttributes.ExtensionAttribute2);
         }
     }
 }

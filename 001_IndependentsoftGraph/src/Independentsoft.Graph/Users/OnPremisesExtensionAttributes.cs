@@ -2,21 +2,21 @@ namespace Independentsoft.Graph.Users
 {
     public class OnPremisesExtensionAttributes : ICreatable, IUpdatable
     {
-        private readonly string extensionAttribute1;
-        private readonly string extensionAttribute2;
-        private readonly string extensionAttribute3;
-        private readonly string extensionAttribute4;
-        private readonly string extensionAttribute5;
-        private readonly string extensionAttribute6;
-        private readonly string extensionAttribute7;
-        private readonly string extensionAttribute8;
-        private readonly string extensionAttribute9;
-        private readonly string extensionAttribute10;
-        private readonly string extensionAttribute11;
-        private readonly string extensionAttribute12;
-        private readonly string extensionAttribute13;
-        private readonly string extensionAttribute14;
-        private readonly string extensionAttribute15;
+        private string extensionAttribute1;
+        private string extensionAttribute2;
+        private string extensionAttribute3;
+        private string extensionAttribute4;
+        private string extensionAttribute5;
+        private string extensionAttribute6;
+        private string extensionAttribute7;
+        private string extensionAttribute8;
+        private string extensionAttribute9;
+        private string extensionAttribute10;
+        private string extensionAttribute11;
+        private string extensionAttribute12;
+        private string extensionAttribute13;
+        private string extensionAttribute14;
+        private string extensionAttribute15;
 
         public string ExtensionAttribute1
         {
@@ -24,7 +24,10 @@ namespace Independentsoft.Graph.Users
             {
                 return extensionAttribute1;
             }
-
+            set
+            {
+                extensionAttribute1 = value;
+            }
         }
 
         public string ExtensionAttribute2
@@ -33,7 +36,10 @@ namespace Independentsoft.Graph.Users
             {
                 return extensionAttribute2;
             }
-
+            set
+            {
+                extensionAttribute2 = value;
+            }
         }
 
         public string ExtensionAttribute3
@@ -42,7 +48,10 @@ namespace Independentsoft.Graph.Users
             {
                 return extensionAttribute3;
             }
-
+            set
+            {
+                extensionAttribute3 = value;
+            }
         }
 
         public string ExtensionAttribute4
@@ -51,7 +60,10 @@ namespace Independentsoft.Graph.Users
             {
                 return extensionAttribute4;
             }
-
+            set
+            {
+                extensionAttribute4 = value;
+            }
         }
 
         public string ExtensionAttribute5
@@ -60,7 +72,10 @@ namespace Independentsoft.Graph.Users
             {
                 return extensionAttribute5;
             }
-
+            set
+            {
+                extensionAttribute5 = value;
+            }
         }
 
         public string ExtensionAttribute6
@@ -69,7 +84,10 @@ namespace Independentsoft.Graph.Users
             {
                 return extensionAttribute6;
             }
-
+            set
+            {
+                extensionAttribute6 = value;
+            }
         }
 
         public string ExtensionAttribute7
@@ -78,7 +96,10 @@ namespace Independentsoft.Graph.Users
             {
                 return extensionAttribute7;
             }
-
+            set
+            {
+                extensionAttribute7 = value;
+            }
         }
 
         public string ExtensionAttribute8
@@ -87,7 +108,10 @@ namespace Independentsoft.Graph.Users
             {
                 return extensionAttribute8;
             }
-
+            set
+            {
+                extensionAttribute8 = value;
+            }
         }
 
         public string ExtensionAttribute9
@@ -96,7 +120,10 @@ namespace Independentsoft.Graph.Users
             {
                 return extensionAttribute9;
             }
-
+            set
+            {
+                extensionAttribute9 = value;
+            }
         }
 
         public string ExtensionAttribute10
@@ -105,7 +132,10 @@ namespace Independentsoft.Graph.Users
             {
                 return extensionAttribute10;
             }
-
+            set
+            {
+                extensionAttribute10 = value;
+            }
         }
 
         public string ExtensionAttribute11
@@ -114,7 +144,10 @@ namespace Independentsoft.Graph.Users
             {
                 return extensionAttribute11;
             }
-
+            set
+            {
+                extensionAttribute11 = value;
+            }
         }
 
         public string ExtensionAttribute12
@@ -123,7 +156,10 @@ namespace Independentsoft.Graph.Users
             {
                 return extensionAttribute12;
             }
-
+            set
+            {
+                extensionAttribute12 = value;
+            }
         }
 
         public string ExtensionAttribute13
@@ -132,7 +168,10 @@ namespace Independentsoft.Graph.Users
             {
                 return extensionAttribute13;
             }
-
+            set
+            {
+                extensionAttribute13 = value;
+            }
         }
 
         public string ExtensionAttribute14
@@ -141,7 +180,10 @@ namespace Independentsoft.Graph.Users
             {
                 return extensionAttribute14;
             }
-
+            set
+            {
+                extensionAttribute14 = value;
+            }
         }
 
         public string ExtensionAttribute15
@@ -150,7 +192,10 @@ namespace Independentsoft.Graph.Users
             {
                 return extensionAttribute15;
             }
-
+            set
+            {
+                extensionAttribute15 = value;
+            }
         }
 
         public OnPremisesExtensionAttributes()

@@ -365,6 +365,11 @@ namespace Independentsoft.Graph.Users
 				json += JsonWriter.CreateStringProperty("officeLocation", OfficeLocation);
 			}
 
+			if (OnPremisesExtensionAttributes != null)
+			{
+				json += JsonWriter.CreatableProperty("onPremisesExtensionAttributes", OnPremisesExtensionAttributes);
+			}
+
 			if (OtherEmailAddresses.Count > 0)
 			{
 				json += JsonWriter.CreateStringListProperty("otherMails", OtherEmailAddresses);
@@ -573,6 +578,11 @@ namespace Independentsoft.Graph.Users
 			if (propertyNames.Contains("officeLocation") || propertyNames.Count == 0 && OfficeLocation != null)
 			{
 				json += JsonWriter.UpdateStringProperty("officeLocation", OfficeLocation);
+			}
+
+			if (propertyNames.Contains("onPremisesExtensionAttributes") || propertyNames.Count == 0 && OnPremisesExtensionAttributes != null)
+			{
+				json += JsonWriter.UpdatableProperty("onPremisesExtensionAttributes", OnPremisesExtensionAttributes);
 			}
 
 			if (propertyNames.Contains("otherMails") || propertyNames.Count == 0 && OtherEmailAddresses.Count > 0)
