@@ -58,6 +58,10 @@ namespace Independentsoft.Graph.Tests
             List books = new List { DisplayName = "Books", Info = new ListInfo { TemplateType = ListTemplateType.GenericList } };
             books.Columns.Add(new ColumnDefinition { Name = "Author", Column = new TextColumn() });
             books.Columns.Add(new ColumnDefinition { Name = "Notes", Description = "Say \"why\"", Column = new TextColumn() });
+            ChoiceColumn genre = new ChoiceColumn();
+            genre.Choices.Add("Science fiction");
+            genre.Choices.Add("Poetry");
+            books.Columns.Add(new ColumnDefinition { Name = "Genre", Column = genre });
 
             List created = await client.CreateList(books, siteId);
             List tasks = await client.CreateSiteList(null, siteId, new List { DisplayName = "Tasks" });
@@ -70,6 +74,7 @@ namespace Independentsoft.Graph.Tests
             Assert.Equal(ListTemplateType.GenericList, read.Info.TemplateType);
             Assert.IsType<TextColumn>(Assert.Single(read.Columns, c => c.Name == "Author").Column);
             Assert.Equal("Say \"why\"", Assert.Single(read.Columns, c => c.Name == "Notes").Description);
+            Assert.Equal(new[] { "Science fiction", "Poetry" }, ((ChoiceColumn)Assert.Single(read.Columns, c => c.Name == "Genre").Column).Choices);
             Assert.Equal("itemNotFound", (await Assert.ThrowsAsync<GraphException>(() => client.GetList(siteId, UnknownId))).Code);
             Assert.Equal(lists.Select(l => l.Id), (await client.GetLists("contoso.sharepoint.com:/sites/marketing:")).Select(l => l.Id));
         }

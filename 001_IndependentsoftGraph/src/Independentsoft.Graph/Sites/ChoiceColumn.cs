@@ -6,7 +6,7 @@ namespace Independentsoft.Graph.Sites
 {
     public class ChoiceColumn : Column
     {
-        public IList<ChoiceColor> Choices
+        public IList<string> Choices
         {
             get
             {
@@ -17,7 +17,7 @@ namespace Independentsoft.Graph.Sites
         public bool AllowTextEntry;
         public ChoicesDisplayAs DisplayAs;
                
-        private readonly IList<ChoiceColor> choices = new List<ChoiceColor>();
+        private readonly IList<string> choices = new List<string>();
 
         public ChoiceColumn()
         {
@@ -30,7 +30,7 @@ namespace Independentsoft.Graph.Sites
 
 			foreach (string item in jsonObject.GetStringArrayValues("choices"))
 			{
-				Choices.Add(EnumConverter.ParseChoiceColor(item));
+				Choices.Add(item);
 			}
 
 			string displayAsValue = jsonObject.GetStringValue("displayAs");
@@ -52,7 +52,7 @@ namespace Independentsoft.Graph.Sites
 
 			if (Choices.Count > 0)
 			{
-				json += JsonWriter.CreateStringListProperty("choices", new List<string>(System.Linq.Enumerable.Select(Choices, EnumConverter.FormatChoiceColor)));
+				json += JsonWriter.CreateStringListProperty("choices", Choices);
 			}
 					
 			json += JsonWriter.CreateStringProperty("displayAs", EnumConverter.FormatChoicesDisplayAs(DisplayAs));
@@ -85,7 +85,7 @@ namespace Independentsoft.Graph.Sites
 
 			if (propertyNames.Contains("choices") || (propertyNames.Count == 0 && Choices.Count > 0))
 			{
-				json += JsonWriter.UpdateStringListProperty("choices", new List<string>(System.Linq.Enumerable.Select(Choices, EnumConverter.FormatChoiceColor)));
+				json += JsonWriter.UpdateStringListProperty("choices", Choices);
 			}
 
 			if (propertyNames.Contains("displayAs") || propertyNames.Count == 0)
