@@ -287,6 +287,13 @@ namespace Independentsoft.Graph.Tests
             read.Save(saved);
             Assert.Equal(3, saved.Length);
 
+            Attachment linked = await client.CreateAttachment(new ReferenceAttachment { Name = "Plan.docx", SourceUrl = "https://contoso-my.sharepoint.com/personal/adele/Documents/Plan.docx", ProviderType = ReferenceAttachmentProvider.OneDriveBusiness, Permission = ReferenceAttachmentPermission.Edit }, messageId);
+            ReferenceAttachment link = (ReferenceAttachment)await client.GetAttachment(linked.Id, messageId, (QueryOptions.Query)null);
+            Assert.Equal("https://contoso-my.sharepoint.com/personal/adele/Documents/Plan.docx", link.SourceUrl);
+            Assert.Equal(ReferenceAttachmentProvider.OneDriveBusiness, link.ProviderType);
+            Assert.Equal(ReferenceAttachmentPermission.Edit, link.Permission);
+            await client.DeleteAttachment(linked.Id, messageId);
+
             await client.DeleteAttachment(added.Id, messageId);
             Assert.Empty(await client.GetAttachments(messageId));
             Assert.Equal("itemNotFound", (await Assert.ThrowsAsync<GraphException>(() => client.GetAttachment(added.Id, messageId, (QueryOptions.Query)null))).Code);

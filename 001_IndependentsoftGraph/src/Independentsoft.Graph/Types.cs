@@ -177,6 +177,30 @@ namespace Independentsoft.Graph
 			{
 				json += JsonWriter.CreateStringProperty("contentType", ContentType);
 			}
+			if (IsFolder)
+			{
+				json += JsonWriter.CreateBoolProperty("isFolder", IsFolder);
+			}
+			if (Permission != ReferenceAttachmentPermission.None)
+			{
+				json += JsonWriter.CreateStringProperty("permission", EnumStrings.ReferenceAttachmentPermissionToString(Permission));
+			}
+			if (PreviewUrl != null)
+			{
+				json += JsonWriter.CreateStringProperty("previewUrl", PreviewUrl);
+			}
+			if (ProviderType != ReferenceAttachmentProvider.None)
+			{
+				json += JsonWriter.CreateStringProperty("providerType", EnumStrings.ReferenceAttachmentProviderToString(ProviderType));
+			}
+			if (SourceUrl != null)
+			{
+				json += JsonWriter.CreateStringProperty("sourceUrl", SourceUrl);
+			}
+			if (ThumbnailUrl != null)
+			{
+				json += JsonWriter.CreateStringProperty("thumbnailUrl", ThumbnailUrl);
+			}
 			json = json.TrimEnd(',');
 			return "{" + json + "}";
 		}
