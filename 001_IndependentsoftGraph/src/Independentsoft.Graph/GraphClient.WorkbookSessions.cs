@@ -336,7 +336,7 @@ namespace Independentsoft.Graph
 				path += new UserId().Path;
 			}
 
-			path = path + "/me/drive/items/worksheets";
+			path = path + "/drive/items/worksheets";
 
 			return path;
 		}
