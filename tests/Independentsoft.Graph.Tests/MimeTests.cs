@@ -88,6 +88,25 @@ namespace Independentsoft.Email.Mime.Tests
 
             AssertSample(new Message(Encoding.UTF8.GetBytes(written)));
         }
+
+        [Fact]
+        public void AttachmentFromFileNamesItsContentDisposition()
+        {
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".bin");
+            File.WriteAllBytes(path, Data);
+
+            try
+            {
+                Attachment attachment = new Attachment(path);
+
+                Assert.Equal(Path.GetFileName(path), attachment.ContentDisposition.Parameters["name"].Value);
+                Assert.Equal(Data, attachment.GetBytes());
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
         private static void AssertConverted(Message message)
         {
             Assert.Equal("Grüße aus Köln", message.Subject);

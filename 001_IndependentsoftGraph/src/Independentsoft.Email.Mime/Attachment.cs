@@ -142,13 +142,13 @@ namespace Independentsoft.Email.Mime
 
         public void Open(string filePath)
         {
+            FileInfo fileInfo = new FileInfo(filePath);
+            this.name = fileInfo.Name;
+
             using (FileStream fileStream = new FileStream(filePath, FileMode.Open, FileAccess.Read))
             {
                 Open(fileStream);
             }
-
-            FileInfo fileInfo = new FileInfo(filePath);
-            this.name = fileInfo.Name;
         }
 
         private void Open(Stream inputStream)
