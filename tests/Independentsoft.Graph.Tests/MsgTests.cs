@@ -310,5 +310,18 @@ namespace Independentsoft.Msg.Tests
                 Assert.Equal(Bytes(i * 37 + 1, 100 + i), ((Independentsoft.IO.StructuredStorage.Stream)openedStorage.DirectoryEntries["Item" + i]).Buffer);
             }
         }
+
+        [Fact]
+        public void DirectoryEntryCollection_SortsByLengthThenName()
+        {
+            DirectoryEntryCollection entries = new DirectoryEntryCollection();
+            entries.Add(new Storage("Folder"));
+            entries.Add(new Independentsoft.IO.StructuredStorage.Stream("b", new byte[0]));
+            entries.Add(new Independentsoft.IO.StructuredStorage.Stream("A", new byte[0]));
+
+            entries.Sort();
+
+            Assert.Equal(new[] { "A", "b", "Folder" }, Array.ConvertAll(entries.ToArray(), e => e.Name));
+        }
     }
 }

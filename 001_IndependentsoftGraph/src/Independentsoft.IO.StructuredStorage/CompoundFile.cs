@@ -451,7 +451,7 @@ namespace Independentsoft.IO.StructuredStorage
             return ids[middle];
         }
 
-        private static int Compare(DirectoryEntry x, DirectoryEntry y)
+        internal static int Compare(DirectoryEntry x, DirectoryEntry y)
         {
             string a = x.Name != null ? x.Name : string.Empty;
             string b = y.Name != null ? y.Name : string.Empty;

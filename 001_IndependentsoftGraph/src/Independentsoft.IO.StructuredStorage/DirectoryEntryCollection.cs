@@ -183,7 +183,7 @@ namespace Independentsoft.IO.StructuredStorage
 
         public void Sort()
         {
-            directoryEntries.Sort();
+            directoryEntries.Sort(System.Collections.Generic.Comparer<DirectoryEntry>.Create(CompoundFile.Compare));
         }
     }
 }
