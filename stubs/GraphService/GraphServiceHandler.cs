@@ -26,6 +26,8 @@ namespace GraphService
             public DateTime Expires;
             public string RedirectUri;
             public bool Approved;
+            public string CodeChallenge;
+            public string CodeChallengeMethod;
         }
 
         private class Entry
@@ -75,7 +77,7 @@ namespace GraphService
             lock (sync)
             {
                 string code = NewToken();
-                codes[code] = new Grant { ClientId = query.GetValueOrDefault("client_id"), UserId = CheckPassword(username, password), RedirectUri = query.GetValueOrDefault("redirect_uri"), Scope = query.GetValueOrDefault("scope") };
+                codes[code] = new Grant { ClientId = query.GetValueOrDefault("client_id"), UserId = CheckPassword(username, password), RedirectUri = query.GetValueOrDefault("redirect_uri"), Scope = query.GetValueOrDefault("scope"), CodeChallenge = query.GetValueOrDefault("code_challenge"), CodeChallengeMethod = query.GetValueOrDefault("code_challenge_method") };
                 return code;
             }
         }
@@ -188,6 +190,17 @@ namespace GraphService
             return items.Where(i => i.Key.StartsWith("/users/", StringComparison.Ordinal) && i.Key.Count(c => c == '/') == 2 && string.Equals((string)i.Value.Json["userPrincipalName"], userPrincipalName, StringComparison.OrdinalIgnoreCase)).Select(i => (string)i.Value.Json["id"]).FirstOrDefault();
         }
 
+        // PKCE (RFC 7636): the challenge the authorize request carried, made from the verifier the token request sends.
+        private static string CodeChallengeOf(string codeVerifier, string method)
+        {
+            if (codeVerifier == null || method != "S256")
+            {
+                return codeVerifier;
+            }
+
+            return Convert.ToBase64String(System.Security.Cryptography.SHA256.HashData(Encoding.ASCII.GetBytes(codeVerifier))).TrimEnd('=').Replace('+', '-').Replace('/', '_');
+        }
+
         private static HttpResponseMessage OAuthError(HttpStatusCode status, string error, string description)
         {
             return Json(status, new JsonObject { ["error"] = error, ["error_description"] = description, ["error_codes"] = new JsonArray(), ["timestamp"] = DateTime.UtcNow.ToString("s"), ["trace_id"] = Guid.NewGuid().ToString(), ["correlation_id"] = Guid.NewGuid().ToString() });
@@ -241,6 +254,11 @@ namespace GraphService
                         if (!codes.Remove(form.GetValueOrDefault("code") ?? "", out grant) || grant.ClientId != clientId || grant.RedirectUri != form.GetValueOrDefault("redirect_uri"))
                         {
                             return OAuthError(HttpStatusCode.BadRequest, "invalid_grant", "The provided authorization code is invalid or expired.");
+                        }
+
+                        if (grant.CodeChallenge != null && grant.CodeChallenge != CodeChallengeOf(form.GetValueOrDefault("code_verifier"), grant.CodeChallengeMethod))
+                        {
+                            return OAuthError(HttpStatusCode.BadRequest, "invalid_grant", "The code_verifier does not match the code_challenge supplied in the authorization request for PKCE.");
                         }
 
                         break;

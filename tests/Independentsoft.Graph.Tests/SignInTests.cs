@@ -67,6 +67,11 @@ namespace Independentsoft.Graph.Tests
 
             Assert.Equal("alex@contoso.com", (await client.GetUser()).PrincipalName);
             Assert.Equal("invalid_grant", (await Assert.ThrowsAsync<GraphException>(() => client.GetOAuthTokenWithAuthorizationCode(code, redirect))).Code);
+
+            // PKCE with the RFC 7636 example: the code is redeemed with the verifier of the challenge sent at sign-in.
+            code = service.SignIn(client.GetAuthorizationCodeRequestUri(redirect) + "&code_challenge=E9Melhoa2OwvFrEMTJguCHaoeK1t8URWbuGJSstw-cM&code_challenge_method=S256", "adele@contoso.com", "Adele-Pass1");
+            await client.GetOAuthTokenWithAuthorizationCode(code, redirect, "dBjftJeZ4CVP-mB92K27uhbUJU1p1r_wW1gFWFOEjXk");
+            Assert.Equal("adele@contoso.com", (await client.GetUser()).PrincipalName);
         }
 
         [Fact]

@@ -8,7 +8,7 @@ namespace Independentsoft.Graph
 {
     public partial class GraphClient
     {
-		public async Task<OAuthToken> GetOAuthTokenAsync(string authorizationCode, string authorizationCodeRedirectUri, string clientSecret)
+		public async Task<OAuthToken> GetOAuthTokenAsync(string authorizationCode, string authorizationCodeRedirectUri, string clientSecret, string codeVerifier = null)
 		{
 			if (authorizationCode == null)
 			{
@@ -37,6 +37,11 @@ namespace Independentsoft.Graph
 			{
                 this.ClientSecret = clientSecret;
                 parameters += "&client_secret=" + Uri.EscapeDataString(clientSecret);
+			}
+
+			if (codeVerifier != null)
+			{
+				parameters += "&code_verifier=" + Uri.EscapeDataString(codeVerifier);
 			}
 			
 			HttpRequestMessage httpRequestMessage = new HttpRequestMessage(HttpMethod.Post, resource);

@@ -341,7 +341,7 @@ namespace Independentsoft.Graph
 
         public async Task<OAuthToken> GetOAuthTokenWithAuthorizationCode(string authorizationCode, string authorizationCodeRedirectUri, string codeVerifier)
         {
-            return await GetOAuthTokenAsync(authorizationCode, authorizationCodeRedirectUri, ClientSecret).ConfigureAwait(false);
+            return await GetOAuthTokenAsync(authorizationCode, authorizationCodeRedirectUri, ClientSecret, codeVerifier).ConfigureAwait(false);
         }
 
         public async Task<DeviceAuthorizationCode> RequestDeviceAuthorizationName()
