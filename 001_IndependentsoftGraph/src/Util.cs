@@ -902,12 +902,12 @@ internal class Util
             }
 
             var tag = rtf.Substring(i, closeIndex + 1 - i);
-            var font = tag.ToUpper().Substring(0, 2) == "<A" &&
-                       tag.ToUpper().Substring(0, 2) == "</" &&
-                       tag.ToUpper().Substring(0, 3) == "<DIR" &&
-                       tag.ToUpper().Substring(0, 3) == "<UL>"
+            var font = tag.ToUpper().StartsWith("<A", StringComparison.Ordinal) ||
+                       tag.ToUpper().StartsWith("</", StringComparison.Ordinal) ||
+                       tag.ToUpper().StartsWith("<DIR", StringComparison.Ordinal) ||
+                       tag.ToUpper().StartsWith("<UL>", StringComparison.Ordinal)
                 ? ""
-                : "f{0}";
+                : "f" + codePage;
 
             tag = tag[1] != '/'
                 ? "{\\htmltag" + font + tag + "}"

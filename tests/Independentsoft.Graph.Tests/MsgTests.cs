@@ -160,6 +160,14 @@ namespace Independentsoft.Msg.Tests
             Assert.Contains("Grüße z Brna", message.BodyHtmlText);
         }
 
+        [Fact]
+        public void HtmlToRtf_TagsNameTheFontExceptLinksAndEndTags()
+        {
+            string rtf = Util.ConvertHtmlToRtf("<p>Hi <a href=\"x\">there</a></p>", 1252);
+
+            Assert.Contains("{\\htmltagf1252<p>}Hi {\\htmltag<a href=\"x\">}there{\\htmltag</a>}{\\htmltag</p>}", rtf);
+        }
+
         [Theory]
         [InlineData(0x000A, RecurrencePatternType.HijriMonth)]
         [InlineData(0x000B, RecurrencePatternType.HijriMonthNth)]
