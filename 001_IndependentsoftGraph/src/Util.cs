@@ -918,7 +918,7 @@ internal class Util
         }
 
         return "{\\rtf1\\ansi\\ansicpg" + codePage + "\\fromhtml1 {\\fonttbl{\\f" + codePage +
-               "\\fswiss Arial;}}\r\n" + codePage + " {\\colortbl\\red0\\green0\\blue0;}\r\n" + codePage +
-               " \\deflang1031\\pard\\plain\\f" + codePage + "{" + rtf + "}";
+               "\\fswiss Arial;}}\r\n{\\colortbl\\red0\\green0\\blue0;}\r\n" +
+               "\\deflang1031\\pard\\plain\\f" + codePage + "{" + rtf + "}}";
     }
 }

@@ -166,6 +166,8 @@ namespace Independentsoft.Msg.Tests
             string rtf = Util.ConvertHtmlToRtf("<p>Hi <a href=\"x\">there</a></p>", 1252);
 
             Assert.Contains("{\\htmltagf1252<p>}Hi {\\htmltag<a href=\"x\">}there{\\htmltag</a>}{\\htmltag</p>}", rtf);
+            Assert.Equal("<p>Hi <a href=\"x\">there</a></p>", new EncapsulatedHtml(rtf, Encoding.Latin1).Html);
+            Assert.Equal(rtf.Split('{').Length, rtf.Split('}').Length);
         }
 
         [Theory]
