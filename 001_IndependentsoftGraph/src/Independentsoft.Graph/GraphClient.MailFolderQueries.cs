@@ -80,7 +80,7 @@ namespace Independentsoft.Graph
 
 		public async Task<MailFolderChanges> GetMailFolderChanges()
 		{
-			return await GetMailFolderChanges(null, null, null).ConfigureAwait(false);
+			return await GetMailFolderChanges((string)null, (UserId)null, (Query)null).ConfigureAwait(false);
 		}
 
 		public async Task<MailFolderChanges> GetMailFolderChanges(string nextLinkOrDeltaLink)
