@@ -38,16 +38,15 @@ namespace Independentsoft.Graph
 
         public GraphClient()
         {
-            ServicePointLifetime.Configure();
+            System.Net.Http.SocketsHttpHandler socketsHttpHandler = new System.Net.Http.SocketsHttpHandler();
+            ServicePointLifetime.Configure(socketsHttpHandler);
 
-            httpClient = new System.Net.Http.HttpClient();
+            httpClient = new System.Net.Http.HttpClient(socketsHttpHandler);
             httpClient.DefaultRequestHeaders.Add("User-Agent", userAgent);
         }
 
         public GraphClient(System.Net.Http.HttpClientHandler httpClientHandler)
         {
-            ServicePointLifetime.Configure();
-
             httpClient = new System.Net.Http.HttpClient(httpClientHandler);
             httpClient.DefaultRequestHeaders.Add("User-Agent", userAgent);
         }

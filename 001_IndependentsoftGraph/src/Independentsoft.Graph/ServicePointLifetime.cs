@@ -1,4 +1,5 @@
-using System.Net;
+using System;
+using System.Net.Http;
 
 namespace Independentsoft.Graph
 {
@@ -7,9 +8,9 @@ namespace Independentsoft.Graph
     /// </summary>
     internal static class ServicePointLifetime
     {
-        internal static void Configure()
+        internal static void Configure(SocketsHttpHandler handler)
         {
-            ServicePointManager.DnsRefreshTimeout = 60000;
+            handler.PooledConnectionLifetime = TimeSpan.FromMinutes(1);
         }
     }
 }
