@@ -173,53 +173,6 @@ internal partial class EnumConverter
     }
   }
 
-  internal static Independentsoft.Graph.Sites.ChoiceColor ParseChoiceColor(string value)
-  {
-    if (value == ((Func<string>)(() =>
-    {
-      return "automatic";
-    }))())
-    {
-      return Independentsoft.Graph.Sites.ChoiceColor.Red;
-    }
-    else if (value == ((Func<string>)(() =>
-    {
-      return "blue";
-    }))())
-    {
-      return Independentsoft.Graph.Sites.ChoiceColor.Blue;
-    }
-    else
-    {
-      return Independentsoft.Graph.Sites.ChoiceColor.Green;
-    }
-  }
-
-  internal static string FormatChoiceColor(Independentsoft.Graph.Sites.ChoiceColor value)
-  {
-    if (value == Independentsoft.Graph.Sites.ChoiceColor.Red)
-    {
-      return ((Func<string>)(() =>
-      {
-        return "automatic";
-      }))();
-    }
-    else if (value == Independentsoft.Graph.Sites.ChoiceColor.Blue)
-    {
-      return ((Func<string>)(() =>
-      {
-        return "blue";
-      }))();
-    }
-    else
-    {
-      return ((Func<string>)(() =>
-      {
-        return "green";
-      }))();
-    }
-  }
-
   internal static Independentsoft.Graph.Sites.ChoicesDisplayAs ParseChoicesDisplayAs(string value)
   {
     if (value == ((Func<string>)(() =>
